@@ -1,0 +1,3899 @@
+using System;
+using System.Linq;
+using java.lang;
+using main;
+using game_baseball;
+using bririlin.unity.ui;
+using bririlin.unity.util;
+using surface;
+using cfg;
+using data;
+using game;
+using bririlin.unity;
+
+namespace form
+{
+public partial class DebugForm : MyFormBase
+	{
+		public bool Update_param()
+		{
+			int length = 10;
+			int num = 0;
+			int num2 = this.state_;
+			if (num2 == num++)
+			{
+				string text = AppData.talks_[this.ch_talks];
+				string[] array = StringUtil.Split(text, "\t");
+				string text2 = array[4];
+				text2 = text2.Substring(0, AppData.ClampMax(10, StringEx.Length(text2) - 1));
+				string text3 = this.apdat_.eventMsgs_[this.ch_eventMsgs];
+				string[] array2 = StringUtil.Split(text3, "&");
+				string text4 = array2[2];
+				text4 = text4.Substring(10, AppData.Clamp(15, 0, StringEx.Length(text4) - 10 - 1));
+				DebugForm debugForm = this;
+				string[][] array3 = new string[][]
+				{
+					new string[]
+					{
+						"<< 次のページへ" + this.state_ + " >> ",
+						"\u3000\u3000\u3000\u3000mode:" + this.mode
+					},
+					new string[]
+					{
+						"年",
+						"\u3000\u3000\u3000" + (this.apdat_.save_.ints[1] + 1)
+					},
+					new string[]
+					{
+						"月",
+						"\u3000\u3000\u3000" + (this.apdat_.save_.ints[2] + 1)
+					},
+					new string[]
+					{
+						"週",
+						"\u3000\u3000\u3000" + (this.apdat_.save_.ints[3] + 1)
+					},
+					new string[]
+					{
+						"お金",
+						"\u3000\u3000\u3000" + AppData.CommaSeparate(this.apdat_.save_.lngs[0]) + "円"
+					},
+					new string[]
+					{
+						"研究ﾎﾟｲﾝﾄMAX(決定)",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"BGM_テスト",
+						"\u3000\u3000\u3000" + AppData.SOUND_FILENAME[0][this.ch_bgmIndex]
+					},
+					new string[]
+					{
+						"SE_テスト",
+						"\u3000\u3000\u3000" + AppData.SOUND_FILENAME[1][this.ch_seIndex]
+					},
+					new string[]
+					{
+						"BGM音量",
+						"\u3000\u3000\u3000" + this.ch_bgmVolumeIndex
+					},
+					new string[]
+					{
+						"SE音量",
+						"\u3000\u3000\u3000" + this.ch_seVolumeIndex
+					},
+					new string[]
+					{
+						"ｱﾄﾗｽﾁｪｯｸ",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"仮想ﾃﾞｰﾀの作成(決定)",
+						string.Concat(new object[]
+						{
+							"\u3000\u3000\u3000",
+							this.ch_virtualPlayData_value / 12 + 1,
+							"年",
+							this.ch_virtualPlayData_value % 12 + 1,
+							"月"
+						})
+					},
+					new string[]
+					{
+						"ﾌｧﾝ",
+						"\u3000\u3000\u3000" + this.udat_.Get_teamParam(6, new int[0]) + "人"
+					},
+					new string[]
+					{
+						"応援",
+						string.Concat(new object[]
+						{
+							"\u3000\u3000\u3000",
+							this.udat_.Get_teamParam(1, new int[0]),
+							""
+						})
+					},
+					new string[]
+					{
+						"知名度",
+						"\u3000\u3000\u3000" + this.udat_.Get_teamParam(2, new int[0]) + "pt"
+					},
+					new string[]
+					{
+						"新聞ﾁｪｯｸ",
+						string.Concat(new object[]
+						{
+							"\u3000\u3000\u3000",
+							this.ch_news + 1,
+							":",
+							this.apdat_.newsTitles_[this.ch_news]
+						})
+					},
+					new string[]
+					{
+						"会話文ﾁｪｯｸ",
+						"\u3000\u3000\u3000" + (this.ch_talks + 1) + ":" + text2
+					},
+					new string[]
+					{
+						"ｲﾍﾞﾝﾄﾒｯｾｰｼﾞﾁｪｯｸ",
+						"\u3000\u3000\u3000" + (this.ch_eventMsgs + 1) + ":"
+					},
+					new string[]
+					{
+						"ﾎﾟｯﾌﾟｱｯﾌﾟﾁｪｯｸ",
+						string.Concat(new object[]
+						{
+							"\u3000\u3000\u3000",
+							this.ch_popUp + 1,
+							":",
+							MyFormBase.LT(UserData.POPUP_MEM[this.ch_popUp])
+						})
+					},
+					new string[]
+					{
+						"ｲﾍﾞﾝﾄﾁｪｯｸ",
+						string.Concat(new object[]
+						{
+							"\u3000\u3000\u3000",
+							this.apdat_.eventData_[this.ch_event].id_,
+							":",
+							this.apdat_.eventData_[this.ch_event].name_
+						})
+					},
+					new string[]
+					{
+						"ﾚﾎﾟｰﾄﾁｪｯｸ",
+						"\u3000\u3000\u3000" + SubForm.REPORT_NAME[this.ch_report]
+					},
+					new string[]
+					{
+						"ﾒﾆｭｰopen",
+						"\u3000\u3000\u3000" + this.on_off[this.flg_menuOpen]
+					},
+					new string[]
+					{
+						"ｹﾞｰﾑ要素open(決定)",
+						string.Empty
+					},
+					new string[]
+					{
+						"ｹﾞｰﾑ要素openMAX(決定)",
+						string.Empty
+					},
+					new string[]
+					{
+						"ｹﾞｰﾑ要素openMAX2(決定)",
+						string.Empty
+					},
+					new string[]
+					{
+						"学園ﾎﾟｲﾝﾄLV",
+						"\u3000\u3000\u3000勉強Lv" + this.udat_.Get_researchSchoolPoint_lv(0)
+					},
+					new string[]
+					{
+						"学園ﾎﾟｲﾝﾄLV",
+						"\u3000\u3000\u3000ｽﾎﾟｰﾂLv" + this.udat_.Get_researchSchoolPoint_lv(1)
+					},
+					new string[]
+					{
+						"学園ﾎﾟｲﾝﾄLV",
+						"\u3000\u3000\u3000遊びLv" + this.udat_.Get_researchSchoolPoint_lv(2)
+					},
+					new string[]
+					{
+						"学園ﾎﾟｲﾝﾄLV",
+						"\u3000\u3000\u3000自然Lv" + this.udat_.Get_researchSchoolPoint_lv(3)
+					},
+					new string[]
+					{
+						"学園ﾎﾟｲﾝﾄLVUP_ﾁｪｯｸ",
+						"\u3000\u3000\u3000勉強" + this.apdat_.schoolPointLvUpData_[this.ch_schoolPointLvUp00].name_
+					},
+					new string[]
+					{
+						"学園ﾎﾟｲﾝﾄLVUP_ﾁｪｯｸ",
+						"\u3000\u3000\u3000ｽﾎﾟｰﾂ" + this.apdat_.schoolPointLvUpData_[this.ch_schoolPointLvUp01].name_
+					},
+					new string[]
+					{
+						"学園ﾎﾟｲﾝﾄLVUP_ﾁｪｯｸ",
+						"\u3000\u3000\u3000遊び" + this.apdat_.schoolPointLvUpData_[this.ch_schoolPointLvUp02].name_
+					},
+					new string[]
+					{
+						"学園ﾎﾟｲﾝﾄLVUP_ﾁｪｯｸ",
+						"\u3000\u3000\u3000自然" + this.apdat_.schoolPointLvUpData_[this.ch_schoolPointLvUp03].name_
+					},
+					new string[]
+					{
+						"知名度ﾎﾞｰﾅｽ_ﾁｪｯｸ",
+						"\u3000\u3000\u3000" + this.apdat_.nameValueBonusData_[this.ch_nameValue].name_
+					},
+					new string[]
+					{
+						"大会ﾁｪｯｸ_甲子園にｴﾝﾄﾘｰ(決定)",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"大会ﾁｪｯｸ_秋の全国にｴﾝﾄﾘｰ(決定)",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"大会ﾁｪｯｸ_春の選抜にｴﾝﾄﾘｰ(決定)",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"大会ﾁｪｯｸ_世界大会にｴﾝﾄﾘｰ(決定)",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"大会ﾁｪｯｸ_ｽﾍﾟｼｬﾙ大会にｴﾝﾄﾘｰ(決定)",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"xls_選手ﾊﾟﾗﾒｰﾀのﾛｸﾞｱｳﾄ(決定)",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"xls_チームﾊﾟﾗﾒｰﾀのﾛｸﾞｱｳﾄ(決定)",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"xls_施設ﾊﾟﾗﾒｰﾀのﾛｸﾞｱｳﾄ(決定)",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"xls_校内活動ﾊﾟﾗﾒｰﾀのﾛｸﾞｱｳﾄ(決定)",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"xls_ｱｲﾃﾑﾊﾟﾗﾒｰﾀのﾛｸﾞｱｳﾄ(決定)",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"xls_寮の食事ﾊﾟﾗﾒｰﾀのﾛｸﾞｱｳﾄ(決定)",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"xls_大会ﾊﾟﾗﾒｰﾀのﾛｸﾞｱｳﾄ(決定)",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"xls_ｽﾎﾟﾝｻｰﾊﾟﾗﾒｰﾀのﾛｸﾞｱｳﾄ(決定)",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"xls_拡張ﾊﾟﾗﾒｰﾀのﾛｸﾞｱｳﾄ(決定)",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"xls_ﾎﾟｲﾝﾄ使用のﾛｸﾞｱｳﾄ(決定)",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"月ごとのﾌﾟﾚｲﾃﾞｰﾀのﾛｸﾞｱｳﾄ(決定)",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"時間ストップ",
+						"\u3000\u3000\u3000" + this.on_off[(!BaseballForm.DEBUG_PROGRESSTIME_STOP) ? 0 : 1]
+					},
+					new string[]
+					{
+						"ﾏｯﾌﾟﾁｯﾌﾟのﾗｲﾄalpha",
+						"\u3000\u3000\u3000" + MapMain.LIGHT_ALPHA
+					},
+					new string[]
+					{
+						"試合のｲﾆﾝｸﾞ数の調整",
+						"\u3000\u3000\u3000" + GameManager.GAME_INNING_SHORT_NUM
+					},
+					new string[]
+					{
+						"大会参加ALLOK",
+						"\u3000\u3000\u3000" + this.on_off[(!MyConfig.DEBUG_CHMODE_SUBWINDOW_JOINTOURNAMENT_ALLOK) ? 0 : 1]
+					},
+					new string[]
+					{
+						"編成画面でcaptureﾎﾞﾀﾝを隠す",
+						"\u3000\u3000\u3000\u3000\u3000\u3000" + this.on_off[(!MyConfig.DEBUG_CHECK_CAPTURE_EDIT_DISAPPEAR) ? 0 : 1]
+					},
+					new string[]
+					{
+						"ﾄｰﾅﾒﾝﾄ大会の対戦ﾘｽﾄをﾘﾌﾚｯｼｭ(決定)(普段は4月に実行)",
+						"\u3000\u3000\u3000\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"ch_レビューのお願い(決定)",
+						"\u3000\u3000\u3000\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"ch_ｴﾗｰ発生(決定)",
+						"\u3000\u3000\u3000\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"ch_校長の一言(決定)",
+						"\u3000\u3000\u3000" + this.apdat_.associationCommentData_[this.ch_associationCommentDataId_].name_
+					},
+					new string[]
+					{
+						"ch_選手の一言",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"ch_対戦相手名前_data",
+						"\u3000\u3000\u3000" + this.apdat_.nameData_[this.ch_cpuNameDataId_].name_
+					},
+					new string[]
+					{
+						"ch_対戦相手名前_index1",
+						"\u3000\u3000\u3000" + this.apdat_.nameData_[this.ch_cpuNameDataId_].name1_[this.ch_cpuNameDataIndex1_]
+					},
+					new string[]
+					{
+						"ch_対戦相手名前_index2",
+						"\u3000\u3000\u3000" + this.apdat_.nameData_[this.ch_cpuNameDataId_].name2_[this.ch_cpuNameDataIndex2_]
+					},
+					new string[]
+					{
+						"ch_popup_選手名(決定)",
+						string.Concat(new object[]
+						{
+							"\u3000\u3000\u3000",
+							this.ch_popupPlayerDataName_,
+							":",
+							this.apdat_.playerData_[this.ch_popupPlayerDataName_].GetFullName()
+						})
+					},
+					new string[]
+					{
+						"ch_ﾏﾈｰｼﾞｬｰ(決定)",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"ch_吹き出し_選手_id:" + this.ch_fukidashi_player_id_,
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"ch_吹き出し_選手_index:" + (this.ch_fukidashi_player_index_ + 1) + "/" + Player.CF_STR[this.ch_fukidashi_player_id_].Length,
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"ch_吹き出し_施設_id:" + this.ch_fukidashi_tenant_dataId_,
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"ch_吹き出し_施設_index:" + (this.ch_fukidashi_tenant_index_ + 1) + "/" + this.apdat_.tenantData_[this.ch_fukidashi_tenant_dataId_].tenantUseFukidashi_.Length + " " + this.apdat_.tenantData_[this.ch_fukidashi_tenant_dataId_].name_,
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"ch_変化球習得(決定)",
+						"\u3000\u3000\u3000" + this.apdat_.throwBallData_[this.ch_report_learnBreakBall_].name_
+					},
+					new string[]
+					{
+						"ch_3択指示の変化球指定",
+						"\u3000\u3000\u3000\u3000\u3000" + ((MyConfig.DEBUG_CH_BRAKBALLSTR != -1) ? this.apdat_.throwBallData_[MyConfig.DEBUG_CH_BRAKBALLSTR].name_ : "指定しない")
+					},
+					new string[]
+					{
+						"ch_3択指示の会話の性格指定",
+						"\u3000\u3000\u3000\u3000\u3000" + ((MyConfig.DEBUG_CH_PERSONALITY_STR != -1) ? this.apdat_.playerPersonalityData_[MyConfig.DEBUG_CH_PERSONALITY_STR].name_ : "指定しない")
+					},
+					new string[]
+					{
+						"ch_ﾀﾞｲｼﾞｪｽﾄﾒｯｾｰｼﾞ追加(決定)",
+						"\u3000\u3000\u3000\u3000\u3000" + CH_DIGEST_MSG[this.ch_digestMsgId_]
+					},
+					new string[]
+					{
+						"ch_吹き出し_応援団_id:" + this.ch_fukidashi_assist_id_,
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"ch_吹き出し_応援団_index:" + (this.ch_fukidashi_assist_index_ + 1) + "/" + GameManager.ASSIST_CHEER_FUKIDASHI[this.ch_fukidashi_assist_id_].Length,
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"xxxxx",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"xxxxx",
+						"\u3000\u3000\u3000"
+					},
+					new string[]
+					{
+						"xxxxx",
+						"\u3000\u3000\u3000"
+					}
+				};
+				debugForm.TEXT_P0 = array3;
+				if (this.TEXT_P0 == null)
+				{
+					return false;
+				}
+				int num3 = this.TEXT_P0.Length;
+				if (this.canvas_.CheckKeyRepeat(131072))
+				{
+					this.select_ = (this.select_ - 1 + num3) % num3;
+				}
+				if (this.canvas_.CheckKeyRepeat(524288))
+				{
+					this.select_ = (this.select_ + 1) % num3;
+				}
+				int num4 = 15;
+				if (this.scrollValue_ > this.select_)
+				{
+					this.scrollValue_ = this.select_;
+				}
+				if (this.scrollValue_ + num4 <= this.select_)
+				{
+					this.scrollValue_ = this.select_ - num4 + 1;
+				}
+				int num5 = 0;
+				if (this.select_ == num5++)
+				{
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.state_ = (this.state_ - 1 + length) % length;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.state_ = (this.state_ + 1) % length;
+					}
+					if (this.canvas_.CheckKeyPulse(1048576))
+					{
+						this.state_ = (this.state_ + 1) % length;
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.apdat_.save_.ints[1] = AppData.ClampMin(this.apdat_.save_.ints[1] - 1, 0);
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.apdat_.save_.ints[1] = AppData.ClampMax(this.apdat_.save_.ints[1] + 1, 100);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num6 = this.apdat_.save_.ints[2];
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.apdat_.save_.ints[2] = (this.apdat_.save_.ints[2] - 1 + 12) % 12;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.apdat_.save_.ints[2] = (this.apdat_.save_.ints[2] + 1 + 12) % 12;
+					}
+					if (num6 != this.apdat_.save_.ints[2])
+					{
+						this.apdat_.mapMain_.Update_seasonMapchip();
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.apdat_.save_.ints[3] = (this.apdat_.save_.ints[3] - 1 + 4) % 4;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.apdat_.save_.ints[3] = (this.apdat_.save_.ints[3] + 1 + 4) % 4;
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					long num7 = 0L;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						num7 = -10000L;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						num7 = 10000L;
+					}
+					if (this.canvas_.CheckKeyState(1048576))
+					{
+						num7 = 10000000L;
+					}
+					if (num7 != 0L)
+					{
+						this.apdat_.AddMoney(num7, 4);
+					}
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					for (int i = 0; i < this.udat_.researchPoint_.Length; i++)
+					{
+						this.udat_.AddResearchPoint(i, 2000);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_bgmIndex = (this.ch_bgmIndex - 1 + AppData.SOUND_FILENAME[0].Length) % AppData.SOUND_FILENAME[0].Length;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_bgmIndex = (this.ch_bgmIndex + 1 + AppData.SOUND_FILENAME[0].Length) % AppData.SOUND_FILENAME[0].Length;
+					}
+					if (this.canvas_.CheckKeyRepeat(1048576))
+					{
+						this.apdat_.PlayBgm(AppData.BGM[this.ch_bgmIndex]);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_seIndex = (this.ch_seIndex - 1 + AppData.SOUND_FILENAME[1].Length) % AppData.SOUND_FILENAME[1].Length;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_seIndex = (this.ch_seIndex + 1 + AppData.SOUND_FILENAME[1].Length) % AppData.SOUND_FILENAME[1].Length;
+					}
+					if (this.canvas_.CheckKeyRepeat(1048576))
+					{
+						this.apdat_.PlaySe(AppData.SE[this.ch_seIndex]);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num8 = this.ch_bgmVolumeIndex;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_bgmVolumeIndex = (this.ch_bgmVolumeIndex - 1 + 6) % 6;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_bgmVolumeIndex = (this.ch_bgmVolumeIndex + 1 + 6) % 6;
+					}
+					if (num8 != this.ch_bgmVolumeIndex)
+					{
+						SoundPlayer instance = SoundPlayer.GetInstance();
+						this.apdat_.sysSave_.ints[4] = this.ch_bgmVolumeIndex;
+						instance.SetVolume(0, this.apdat_.sysSave_.ints[4] * 51);
+						instance.SetMute(0, this.apdat_.sysSave_.ints[4] == 0);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num9 = this.ch_seVolumeIndex;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_seVolumeIndex = (this.ch_seVolumeIndex - 1 + 6) % 6;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_seVolumeIndex = (this.ch_seVolumeIndex + 1 + 6) % 6;
+					}
+					if (num9 != this.ch_seVolumeIndex)
+					{
+						SoundPlayer instance2 = SoundPlayer.GetInstance();
+						this.apdat_.sysSave_.ints[5] = this.ch_seVolumeIndex;
+						instance2.SetVolume(1, this.apdat_.sysSave_.ints[5] * 51);
+						instance2.SetMute(1, this.apdat_.sysSave_.ints[5] == 0);
+						instance2.Play(this.apdat_.resSound_.sound[6]);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					if (this.canvas_.CheckKeyRepeat(1048576))
+					{
+						this.type_ = 1;
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num11 = this.apdat_.save_.ints[1] * 12 + this.apdat_.save_.ints[2];
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_virtualPlayData_value = AppData.ClampMin(this.ch_virtualPlayData_value - 1, num11);
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_virtualPlayData_value++;
+					}
+					if (this.canvas_.CheckKeyRepeat(1048576))
+					{
+						this.Proc_setVirtualPlayData(this.ch_virtualPlayData_value);
+						return this.Pop();
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num12 = 0;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						num12 = -100;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						num12 = 100;
+					}
+					if (this.canvas_.CheckKeyState(1048576))
+					{
+						num12 = 10000;
+					}
+					if (num12 != 0)
+					{
+						this.udat_.Add_teamParam(6, num12, new int[0]);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num13 = 0;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						num13 = -10;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						num13 = 10;
+					}
+					if (this.canvas_.CheckKeyState(1048576))
+					{
+						num13 = 100;
+					}
+					if (num13 != 0)
+					{
+						this.udat_.Add_teamParam(1, num13, new int[0]);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num14 = 0;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						num14 = -100;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						num14 = 100;
+					}
+					if (this.canvas_.CheckKeyState(1048576))
+					{
+						num14 = 1000;
+					}
+					if (num14 != 0)
+					{
+						this.udat_.Add_teamParam(2, num14, new int[0]);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num15 = this.apdat_.newsTitles_.Length;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_news = (this.ch_news - 1 + num15) % num15;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_news = (this.ch_news + 1 + num15) % num15;
+					}
+					if (this.canvas_.CheckKeyRepeat(1048576))
+					{
+						this.apdat_.Push(SubForm.MakeNews(this.ch_news, null));
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int length2 = AppData.talks_.Length;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_talks = (this.ch_talks - 1 + length2) % length2;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_talks = (this.ch_talks + 1 + length2) % length2;
+					}
+					if (this.canvas_.CheckKeyPulse(1048576))
+					{
+						SubForm value = SubForm.MakeTalkForm(this.ch_talks, "<x>");
+						this.apdat_.Push(value);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int length3 = this.apdat_.eventMsgs_.Length;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_eventMsgs = (this.ch_eventMsgs - 1 + length3) % length3;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_eventMsgs = (this.ch_eventMsgs + 1 + length3) % length3;
+					}
+					if (this.canvas_.CheckKeyPulse(1048576))
+					{
+						SubForm value2 = SubForm.MakeEvent(this.apdat_.eventMsgs_[this.ch_eventMsgs], "<x>");
+						this.apdat_.Push(value2);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int length4 = UserData.POPUP_MEM.Length;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_popUp = (this.ch_popUp - 1 + length4) % length4;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_popUp = (this.ch_popUp + 1 + length4) % length4;
+					}
+					if (this.canvas_.CheckKeyPulse(1048576))
+					{
+						this.apdat_.AddPopupMessage(this.ch_popUp, "<x>", new int[0]);
+						this.Pop();
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num16 = 0;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						num16 = -1;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						num16 = 1;
+					}
+					if (num16 != 0)
+					{
+						int num17 = this.apdat_.eventData_.Length;
+						this.ch_event = (this.ch_event + num16 + num17) % num17;
+						while (this.apdat_.eventData_[this.ch_event] == null)
+						{
+							this.ch_event = (this.ch_event + num16 + num17) % num17;
+						}
+					}
+					if (this.canvas_.CheckKeyPulse(1048576) && this.apdat_.eventData_[this.ch_event] != null)
+					{
+						this.apdat_.ExecEvent(this.ch_event, "「0」\t「1」\t「2」", null);
+						return this.Pop();
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num18 = SubForm.REPORT_NAME.Length;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_report = (this.ch_report - 1 + num18) % num18;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_report = (this.ch_report + 1 + num18) % num18;
+					}
+					if (this.canvas_.CheckKeyPulse(1048576))
+					{
+						SubForm subForm = new SubForm(21);
+						subForm.reportId_ = this.ch_report;
+						subForm.sponsorData_ = this.apdat_.sponsorData_[0];
+						subForm.trainingData_ = this.apdat_.trainingData_[1];
+						subForm.playerData_ = this.apdat_.playerData_[1];
+						subForm.throwBallData_ = this.apdat_.throwBallData_[1];
+						subForm.skillData_ = this.apdat_.skillData_[1];
+						subForm.trainingCombiData_ = this.apdat_.trainingCombiData_[1];
+						subForm.tournamentData_ = this.apdat_.tournamentData_[1];
+						subForm.value1_ = 11;
+						this.apdat_.Push(subForm);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(1048576))
+					{
+						this.flg_menuOpen = 1;
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(1048576))
+					{
+						this.udat_.Proc_openGameElement(0);
+						return this.Pop();
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(1048576))
+					{
+						this.udat_.Proc_openGameElement(1);
+						return this.Pop();
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(1048576))
+					{
+						this.udat_.Proc_openGameElement(2);
+						return this.Pop();
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num19 = 0;
+					int b = this.udat_.Get_researchSchoolPoint_lv(num19);
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						b = AppData.ClampMin(b - 1, 1);
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						b = AppData.ClampMax(b + 1, 9999);
+					}
+					if (b != this.udat_.Get_researchSchoolPoint_lv(num19))
+					{
+						int num20 = SchoolPointLvUpData.Get_needLvUpNum(b) - this.udat_.Get_researchSchoolPoint_value(num19);
+						this.udat_.Add_researchSchoolPoint(num19, 1, num20);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num21 = 1;
+					int num22 = this.udat_.Get_researchSchoolPoint_lv(num21);
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						num22 = AppData.ClampMin(num22 - 1, 1);
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						num22 = AppData.ClampMax(num22 + 1, 9999);
+					}
+					if (num22 != this.udat_.Get_researchSchoolPoint_lv(num21))
+					{
+						int num23 = SchoolPointLvUpData.Get_needLvUpNum(num22) - this.udat_.Get_researchSchoolPoint_value(num21);
+						this.udat_.Add_researchSchoolPoint(num21, 1, num23);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num24 = 2;
+					int num25 = this.udat_.Get_researchSchoolPoint_lv(num24);
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						num25 = AppData.ClampMin(num25 - 1, 1);
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						num25 = AppData.ClampMax(num25 + 1, 9999);
+					}
+					if (num25 != this.udat_.Get_researchSchoolPoint_lv(num24))
+					{
+						int num26 = SchoolPointLvUpData.Get_needLvUpNum(num25) - this.udat_.Get_researchSchoolPoint_value(num24);
+						this.udat_.Add_researchSchoolPoint(num24, 1, num26);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num27 = 3;
+					int num28 = this.udat_.Get_researchSchoolPoint_lv(num27);
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						num28 = AppData.ClampMin(num28 - 1, 1);
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						num28 = AppData.ClampMax(num28 + 1, 9999);
+					}
+					if (num28 != this.udat_.Get_researchSchoolPoint_lv(num27))
+					{
+						int num29 = SchoolPointLvUpData.Get_needLvUpNum(num28) - this.udat_.Get_researchSchoolPoint_value(num27);
+						this.udat_.Add_researchSchoolPoint(num27, 1, num29);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int length5 = this.apdat_.schoolPointLvUpData_.Length;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_schoolPointLvUp00 = (this.ch_schoolPointLvUp00 - 1 + length5) % length5;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_schoolPointLvUp00 = (this.ch_schoolPointLvUp00 + 1 + length5) % length5;
+					}
+					if (this.canvas_.CheckKeyRepeat(1048576))
+					{
+						SchoolPointLvUpData schoolPointLvUpData = this.apdat_.schoolPointLvUpData_[this.ch_schoolPointLvUp00];
+						string value_ = AppData.CommaSeparate(SchoolPointLvUpData.SCHOOLPOINTLVUP_ADD_VALUE[0]) + "円";
+						this.apdat_.ExecuteScript(schoolPointLvUpData.execsScripts_[0], true, value_, (int[])null, 0, 0, -1, 0);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int length6 = this.apdat_.schoolPointLvUpData_.Length;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_schoolPointLvUp01 = (this.ch_schoolPointLvUp01 - 1 + length6) % length6;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_schoolPointLvUp01 = (this.ch_schoolPointLvUp01 + 1 + length6) % length6;
+					}
+					if (this.canvas_.CheckKeyRepeat(1048576))
+					{
+						SchoolPointLvUpData schoolPointLvUpData2 = this.apdat_.schoolPointLvUpData_[this.ch_schoolPointLvUp01];
+						this.apdat_.ExecuteScript(schoolPointLvUpData2.execsScripts_[1], true, (string)null, (int[])null, 0, 0, -1, 0);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int length7 = this.apdat_.schoolPointLvUpData_.Length;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_schoolPointLvUp02 = (this.ch_schoolPointLvUp02 - 1 + length7) % length7;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_schoolPointLvUp02 = (this.ch_schoolPointLvUp02 + 1 + length7) % length7;
+					}
+					if (this.canvas_.CheckKeyRepeat(1048576))
+					{
+						SchoolPointLvUpData schoolPointLvUpData3 = this.apdat_.schoolPointLvUpData_[this.ch_schoolPointLvUp02];
+						this.apdat_.ExecuteScript(schoolPointLvUpData3.execsScripts_[2], true, (string)null, (int[])null, 0, 0, -1, 0);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int length8 = this.apdat_.schoolPointLvUpData_.Length;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_schoolPointLvUp03 = (this.ch_schoolPointLvUp03 - 1 + length8) % length8;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_schoolPointLvUp03 = (this.ch_schoolPointLvUp03 + 1 + length8) % length8;
+					}
+					if (this.canvas_.CheckKeyRepeat(1048576))
+					{
+						SchoolPointLvUpData schoolPointLvUpData4 = this.apdat_.schoolPointLvUpData_[this.ch_schoolPointLvUp03];
+						this.apdat_.ExecuteScript(schoolPointLvUpData4.execsScripts_[3], true, (string)null, (int[])null, 0, 0, -1, 0);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int length9 = this.apdat_.nameValueBonusData_.Length;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_nameValue = (this.ch_nameValue - 1 + length9) % length9;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_nameValue = (this.ch_nameValue + 1 + length9) % length9;
+					}
+					if (this.canvas_.CheckKeyRepeat(1048576))
+					{
+						NameValueBonusData nameValueBonusData = this.apdat_.nameValueBonusData_[this.ch_nameValue];
+						this.apdat_.ExecuteScript(nameValueBonusData.execsScripts_, true, (string)null, (int[])null, 0, 0, -1, 0);
+					}
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					int month_ = this.apdat_.save_.ints[1] + 1;
+					int num30 = TournamentData.data_summer_tournamet_g3.hold_month_[0];
+					if (this.apdat_.save_.ints[2] + 1 > num30)
+					{
+						month_++;
+					}
+					this.udat_.Entry_tournament(TournamentData.data_summer_tournamet_g3, month_, num30, 10, 0);
+					return this.Pop();
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					int month_2 = this.apdat_.save_.ints[1] + 1;
+					int num31 = TournamentData.data_autumn_tournamet_g3.hold_month_[0];
+					if (this.apdat_.save_.ints[2] + 1 > num31)
+					{
+						month_2++;
+					}
+					this.udat_.Entry_tournament(TournamentData.data_autumn_tournamet_g3, month_2, num31, 10, 0);
+					return this.Pop();
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					TournamentData.data_spring_tournamet_g3.paramI_[11]++;
+					this.udat_.Proc_tournamentAutoEntry(false, TournamentData.data_spring_tournamet_g3);
+					return this.Pop();
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					TournamentData.data_world_tournamet.paramI_[11]++;
+					this.udat_.Proc_tournamentAutoEntry(false, TournamentData.data_world_tournamet);
+					return this.Pop();
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					TournamentData.data_bririlin_tournamet.paramI_[11]++;
+					this.udat_.Proc_tournamentAutoEntry(false, TournamentData.data_bririlin_tournamet);
+					return this.Pop();
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					this.Proc_xls_setPlayerMaxParam();
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					this.Proc_xls_setTeamMaxParam();
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					this.Proc_xls_setTenantParam();
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					this.Proc_xls_clubActivityParam();
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					this.Proc_xls_setItemParam();
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					this.Proc_xls_setDormitoryMealParam();
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					this.Proc_xls_setTournamentParam();
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					this.Proc_xls_setSponsorParam();
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					this.Proc_xls_setExtendParam();
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					this.Proc_xls_logout_pointUse();
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					this.udat_.LogOut_monthPlayData(-1);
+				}
+				else if (this.select_ == num5++)
+				{
+					if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
+					{
+						BaseballForm.DEBUG_PROGRESSTIME_STOP = !BaseballForm.DEBUG_PROGRESSTIME_STOP;
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int lightAlpha = MapMain.LIGHT_ALPHA;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						MapMain.LIGHT_ALPHA = AppData.ClampMin(MapMain.LIGHT_ALPHA - 5, 0);
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						MapMain.LIGHT_ALPHA = AppData.ClampMax(MapMain.LIGHT_ALPHA + 5, 255);
+					}
+					if (lightAlpha != MapMain.LIGHT_ALPHA)
+					{
+						this.apdat_.frmBaseball_.SetAllDraw();
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						GameManager.GAME_INNING_SHORT_NUM = AppData.ClampMin(GameManager.GAME_INNING_SHORT_NUM - 1, 1);
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						GameManager.GAME_INNING_SHORT_NUM = AppData.ClampMax(GameManager.GAME_INNING_SHORT_NUM + 1, 99);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
+					{
+						MyConfig.DEBUG_CHMODE_SUBWINDOW_JOINTOURNAMENT_ALLOK = (!MyConfig.DEBUG_CHMODE_SUBWINDOW_JOINTOURNAMENT_ALLOK);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
+					{
+						MyConfig.DEBUG_CHECK_CAPTURE_EDIT_DISAPPEAR = (!MyConfig.DEBUG_CHECK_CAPTURE_EDIT_DISAPPEAR);
+					}
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					for (int k = 0; k < this.apdat_.tournamentData_.Length; k++)
+					{
+						this.apdat_.tournamentData_[k].Proc_startTournamentBattle();
+					}
+					this.Pop();
+					return true;
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					this.apdat_.sysSave_.ints[34] = 0;
+					this.apdat_.sysSave_.ints[35] = 0;
+					this.apdat_.ExecuteScript(TournamentData.data_summer_tournamet_g3.execsScript_victory_first_, true, this.apdat_.save_.strs[0], (int[])null, 0, 0, -1, 0);
+					if (!this.udat_.Is_review_getPrezent())
+					{
+						this.apdat_.ExecEvent(307, TournamentData.data_summer_tournamet_g3.Get_name(false, new int[0]), null);
+					}
+					this.Pop();
+					return true;
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					int num32 = 0;
+					int num33 = 12 / num32;
+				}
+				else if (this.select_ == num5++)
+				{
+					int length10 = this.apdat_.associationCommentData_.Length;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_associationCommentDataId_ = (this.ch_associationCommentDataId_ - 1 + length10) % length10;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_associationCommentDataId_ = (this.ch_associationCommentDataId_ + 1 + length10) % length10;
+					}
+					if (this.canvas_.CheckKeyRepeat(1048576))
+					{
+						AssociationCommentData associationCommentData = this.apdat_.associationCommentData_[this.ch_associationCommentDataId_];
+						string text5 = associationCommentData.Get_msg();
+						if (text5 != null)
+						{
+							this.Push(SubForm.MakeTalkForm2(text5, null, 4, 0, associationCommentData.spProcType_));
+						}
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int length11 = this.apdat_.playerCommentData_.Length;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_playerCommentDataId_ = (this.ch_playerCommentDataId_ - 1 + length11) % length11;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_playerCommentDataId_ = (this.ch_playerCommentDataId_ + 1 + length11) % length11;
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num34 = this.ch_cpuNameDataId_;
+					int num35 = this.apdat_.nameData_.Length;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_cpuNameDataId_ = (this.ch_cpuNameDataId_ - 1 + num35) % num35;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_cpuNameDataId_ = (this.ch_cpuNameDataId_ + 1 + num35) % num35;
+					}
+					if (num34 != this.ch_cpuNameDataId_)
+					{
+						this.ch_cpuNameDataIndex1_ = 0;
+						this.ch_cpuNameDataIndex2_ = 0;
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num36 = this.apdat_.nameData_[this.ch_cpuNameDataId_].name1_.Length;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_cpuNameDataIndex1_ = (this.ch_cpuNameDataIndex1_ - 1 + num36) % num36;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_cpuNameDataIndex1_ = (this.ch_cpuNameDataIndex1_ + 1 + num36) % num36;
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num37 = this.apdat_.nameData_[this.ch_cpuNameDataId_].name2_.Length;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_cpuNameDataIndex2_ = (this.ch_cpuNameDataIndex2_ - 1 + num37) % num37;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_cpuNameDataIndex2_ = (this.ch_cpuNameDataIndex2_ + 1 + num37) % num37;
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num38 = this.apdat_.playerData_.Length;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_popupPlayerDataName_ = (this.ch_popupPlayerDataName_ - 1 + num38) % num38;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_popupPlayerDataName_ = (this.ch_popupPlayerDataName_ + 1 + num38) % num38;
+					}
+					if (this.canvas_.CheckKeyRepeat(1048576))
+					{
+						PlayerData playerData = this.apdat_.playerData_[this.ch_popupPlayerDataName_];
+						this.apdat_.AddPopupMessage(8, playerData.GetName1() + "", new int[]
+						{
+							playerData.id_
+						});
+						this.Pop();
+						return true;
+					}
+				}
+				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				{
+					MyConfig.DEBUG_CH_MANAGER = true;
+					foreach (ManagerData managerData in this.apdat_.managerData_)
+					{
+						managerData.ChangeState(1);
+					}
+					SubForm value3 = new SubForm(85);
+					this.Push(value3);
+				}
+				else if (this.select_ == num5++)
+				{
+					int num39 = this.ch_fukidashi_player_id_;
+					int num40 = Player.CF_STR.Length;
+					if (num40 > 0)
+					{
+						if (this.canvas_.CheckKeyRepeat(65536))
+						{
+							this.ch_fukidashi_player_id_ = (this.ch_fukidashi_player_id_ - 1 + num40) % num40;
+						}
+						if (this.canvas_.CheckKeyRepeat(262144))
+						{
+							this.ch_fukidashi_player_id_ = (this.ch_fukidashi_player_id_ + 1 + num40) % num40;
+						}
+					}
+					if (num39 != this.ch_fukidashi_player_id_)
+					{
+						this.ch_fukidashi_player_index_ = 0;
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num41 = Player.CF_STR[this.ch_fukidashi_player_id_].Length;
+					if (num41 > 0)
+					{
+						if (this.canvas_.CheckKeyRepeat(65536))
+						{
+							this.ch_fukidashi_player_index_ = (this.ch_fukidashi_player_index_ - 1 + num41) % num41;
+						}
+						if (this.canvas_.CheckKeyRepeat(262144))
+						{
+							this.ch_fukidashi_player_index_ = (this.ch_fukidashi_player_index_ + 1 + num41) % num41;
+						}
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num42 = this.ch_fukidashi_tenant_dataId_;
+					int length12 = this.apdat_.tenantData_.Length;
+					if (length12 > 0)
+					{
+						if (this.canvas_.CheckKeyRepeat(65536))
+						{
+							this.ch_fukidashi_tenant_dataId_ = (this.ch_fukidashi_tenant_dataId_ - 1 + length12) % length12;
+						}
+						if (this.canvas_.CheckKeyRepeat(262144))
+						{
+							this.ch_fukidashi_tenant_dataId_ = (this.ch_fukidashi_tenant_dataId_ + 1 + length12) % length12;
+						}
+					}
+					if (num42 != this.ch_fukidashi_tenant_dataId_)
+					{
+						this.ch_fukidashi_tenant_index_ = 0;
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num43 = this.apdat_.tenantData_[this.ch_fukidashi_tenant_dataId_].tenantUseFukidashi_.Length;
+					if (num43 > 0)
+					{
+						if (this.canvas_.CheckKeyRepeat(65536))
+						{
+							this.ch_fukidashi_tenant_index_ = (this.ch_fukidashi_tenant_index_ - 1 + num43) % num43;
+						}
+						if (this.canvas_.CheckKeyRepeat(262144))
+						{
+							this.ch_fukidashi_tenant_index_ = (this.ch_fukidashi_tenant_index_ + 1 + num43) % num43;
+						}
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int length13 = this.apdat_.throwBallData_.Length;
+					if (this.canvas_.CheckKeyRepeat(65536))
+					{
+						this.ch_report_learnBreakBall_ = (this.ch_report_learnBreakBall_ - 1 + length13) % length13;
+					}
+					if (this.canvas_.CheckKeyRepeat(262144))
+					{
+						this.ch_report_learnBreakBall_ = (this.ch_report_learnBreakBall_ + 1 + length13) % length13;
+					}
+					if (this.canvas_.CheckKeyRepeat(1048576))
+					{
+						ThrowBallData throwBallData = this.apdat_.throwBallData_[this.ch_report_learnBreakBall_];
+						SubForm subForm2 = new SubForm(21);
+						subForm2.reportId_ = 15;
+						subForm2.playerData_ = this.udat_.playerDataList_.ElementAt(0);
+						subForm2.throwBallData_ = throwBallData;
+						this.apdat_.Push(subForm2);
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int length14 = this.apdat_.throwBallData_.Length;
+					bool flag = this.canvas_.CheckKeyRepeat(65536);
+					bool flag2 = this.canvas_.CheckKeyRepeat(262144);
+					if (flag || flag2)
+					{
+						if (MyConfig.DEBUG_CH_BRAKBALLSTR <= -1)
+						{
+							MyConfig.DEBUG_CH_BRAKBALLSTR = 0;
+						}
+						else
+						{
+							if (flag)
+							{
+								MyConfig.DEBUG_CH_BRAKBALLSTR--;
+							}
+							if (flag2)
+							{
+								MyConfig.DEBUG_CH_BRAKBALLSTR++;
+							}
+							if (MyConfig.DEBUG_CH_BRAKBALLSTR >= length14)
+							{
+								MyConfig.DEBUG_CH_BRAKBALLSTR = -1;
+							}
+						}
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int length15 = this.apdat_.playerPersonalityData_.Length;
+					bool flag3 = this.canvas_.CheckKeyRepeat(65536);
+					bool flag4 = this.canvas_.CheckKeyRepeat(262144);
+					if (flag3 || flag4)
+					{
+						if (MyConfig.DEBUG_CH_PERSONALITY_STR <= -1)
+						{
+							MyConfig.DEBUG_CH_PERSONALITY_STR = 0;
+						}
+						else
+						{
+							if (flag3)
+							{
+								MyConfig.DEBUG_CH_PERSONALITY_STR--;
+							}
+							if (flag4)
+							{
+								MyConfig.DEBUG_CH_PERSONALITY_STR++;
+							}
+							if (MyConfig.DEBUG_CH_PERSONALITY_STR >= length15)
+							{
+								MyConfig.DEBUG_CH_PERSONALITY_STR = -1;
+							}
+						}
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int length16 = CH_DIGEST_MSG.Length;
+					bool flag5 = this.canvas_.CheckKeyRepeat(65536);
+					bool flag6 = this.canvas_.CheckKeyRepeat(262144);
+					if (flag5)
+					{
+						this.ch_digestMsgId_ = (this.ch_digestMsgId_ - 1 + length16) % length16;
+					}
+					if (flag6)
+					{
+						this.ch_digestMsgId_ = (this.ch_digestMsgId_ + 1 + length16) % length16;
+					}
+					if (this.canvas_.CheckKeyRepeat(1048576))
+					{
+						int value_slump = 0;
+						int abs = 0;
+						int add = 0;
+						int all = 0;
+						Player player = null;
+						if (this.ch_digestMsgId_ == 0)
+						{
+							value_slump = 0;
+							add = 0;
+						}
+						else if (this.ch_digestMsgId_ == 1)
+						{
+							value_slump = 0;
+							add = 1;
+						}
+						else if (this.ch_digestMsgId_ == 2)
+						{
+							value_slump = 4;
+							abs = 1;
+							add = 1;
+						}
+						else if (this.ch_digestMsgId_ == 3)
+						{
+							value_slump = 6;
+						}
+						else if (this.ch_digestMsgId_ == 4)
+						{
+							value_slump = 7;
+						}
+						else if (this.ch_digestMsgId_ == 5)
+						{
+							value_slump = 8;
+						}
+						DigestMsgManager.GetInstance().AddMsg_batter(value_slump, abs, add, all, player);
+						this.Pop();
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num44 = this.ch_fukidashi_assist_id_;
+					int num45 = GameManager.ASSIST_CHEER_FUKIDASHI.Length;
+					if (num45 > 0)
+					{
+						if (this.canvas_.CheckKeyRepeat(65536))
+						{
+							this.ch_fukidashi_assist_id_ = (this.ch_fukidashi_assist_id_ - 1 + num45) % num45;
+						}
+						if (this.canvas_.CheckKeyRepeat(262144))
+						{
+							this.ch_fukidashi_assist_id_ = (this.ch_fukidashi_assist_id_ + 1 + num45) % num45;
+						}
+					}
+					if (num44 != this.ch_fukidashi_assist_id_)
+					{
+						this.ch_fukidashi_assist_index_ = 0;
+					}
+				}
+				else if (this.select_ == num5++)
+				{
+					int num46 = GameManager.ASSIST_CHEER_FUKIDASHI[this.ch_fukidashi_assist_id_].Length;
+					if (num46 > 0)
+					{
+						if (this.canvas_.CheckKeyRepeat(65536))
+						{
+							this.ch_fukidashi_assist_index_ = (this.ch_fukidashi_assist_index_ - 1 + num46) % num46;
+						}
+						if (this.canvas_.CheckKeyRepeat(262144))
+						{
+							this.ch_fukidashi_assist_index_ = (this.ch_fukidashi_assist_index_ + 1 + num46) % num46;
+						}
+					}
+				}
+				if (this.apdat_.IsPushSoftLabel(2))
+				{
+					return this.formMan_.Pop();
+				}
+			}
+			else
+			{
+				int num47 = this.state_;
+				if (num47 == num++)
+				{
+					CharaAnimeData charaAnimeData = this.apdat_.charaAnimeData_[this.charaAnimeData_dataId_];
+					CharaAnimeSebData charaAnimeSebData = this.apdat_.charaAnimeSebData_[charaAnimeData.charaAnimeSebDataId_];
+					if (this.charaAnimeData_anime_ == 1)
+					{
+						int num48 = this.frame_ % (int)charaAnimeSebData.animeFrame_[charaAnimeSebData.animeFrame_.Length - 1];
+						for (int l = 0; l < charaAnimeSebData.animeFrame_.Length; l++)
+						{
+							if (num48 < (int)charaAnimeSebData.animeFrame_[l])
+							{
+								this.charaAnimeData_frame_ = l;
+								break;
+							}
+						}
+					}
+					DebugForm debugForm2 = this;
+					string[][] array4 = new string[31][];
+					array4[0] = new string[]
+					{
+						"<< 次のページへ" + this.state_ + " >> ",
+						"\u3000\u3000\u3000\u3000mode:" + this.mode
+					};
+					array4[1] = new string[]
+					{
+						"ｱﾆﾒ_ﾃﾞｰﾀ",
+						"\u3000\u3000\u3000" + charaAnimeData.name_
+					};
+					array4[2] = new string[]
+					{
+						"ｱﾆﾒ_方向",
+						"\u3000\u3000\u3000" + this.charaAnimeData_direct_
+					};
+					array4[3] = new string[]
+					{
+						"ｱﾆﾒ_ﾌﾚｰﾑ",
+						"\u3000\u3000\u3000" + this.charaAnimeData_frame_
+					};
+					array4[4] = new string[]
+					{
+						"ｱﾆﾒ_ｱﾆﾒｰｼｮﾝ",
+						"\u3000\u3000\u3000" + this.on_off[this.charaAnimeData_anime_]
+					};
+					array4[5] = new string[]
+					{
+						"ﾃﾞｰﾀﾛｸﾞｱｳﾄ",
+						"\u3000\u3000\u3000"
+					};
+					array4[6] = new string[]
+					{
+						"PlayerData",
+						"\u3000\u3000\u3000" + this.apdat_.playerData_[this.charaAnimeData_playerDataId_].GetFullName()
+					};
+					array4[7] = new string[]
+					{
+						"体_file",
+						"\u3000\u3000\u3000" + this.apdat_.charaAnimeSebData_[(int)charaAnimeData.body_[0][this.charaAnimeData_frame_]].name_
+					};
+					array4[8] = new string[]
+					{
+						"体_frame",
+						"\u3000\u3000\u3000" + charaAnimeData.body_[1][this.charaAnimeData_frame_]
+					};
+					array4[9] = new string[]
+					{
+						"体_ox",
+						"\u3000\u3000\u3000" + charaAnimeData.body_[2][this.charaAnimeData_frame_]
+					};
+					array4[10] = new string[]
+					{
+						"体_oy",
+						"\u3000\u3000\u3000" + charaAnimeData.body_[3][this.charaAnimeData_frame_]
+					};
+					array4[11] = new string[]
+					{
+						"体_oz",
+						"\u3000\u3000\u3000" + charaAnimeData.body_[4][this.charaAnimeData_frame_]
+					};
+					array4[12] = new string[]
+					{
+						"頭_frame",
+						"\u3000\u3000\u3000" + charaAnimeData.head_[1][this.charaAnimeData_frame_]
+					};
+					array4[13] = new string[]
+					{
+						"頭_ox",
+						"\u3000\u3000\u3000" + charaAnimeData.head_[2][this.charaAnimeData_frame_]
+					};
+					array4[14] = new string[]
+					{
+						"頭_oy",
+						"\u3000\u3000\u3000" + charaAnimeData.head_[3][this.charaAnimeData_frame_]
+					};
+					array4[15] = new string[]
+					{
+						"頭_oz",
+						"\u3000\u3000\u3000" + charaAnimeData.head_[4][this.charaAnimeData_frame_]
+					};
+					array4[16] = new string[]
+					{
+						"ﾍﾙﾒｯﾄ_使用",
+						"\u3000\u3000\u3000" + this.on_off[charaAnimeData.isUseHelmet_ ? 1 : 0]
+					};
+					array4[17] = new string[]
+					{
+						"ﾍﾙﾒｯﾄ_frame",
+						"\u3000\u3000\u3000" + charaAnimeData.helmet_[1][this.charaAnimeData_frame_]
+					};
+					array4[18] = new string[]
+					{
+						"ﾍﾙﾒｯﾄ_ox",
+						"\u3000\u3000\u3000" + charaAnimeData.helmet_[2][this.charaAnimeData_frame_]
+					};
+					array4[19] = new string[]
+					{
+						"ﾍﾙﾒｯﾄ_oy",
+						"\u3000\u3000\u3000" + charaAnimeData.helmet_[3][this.charaAnimeData_frame_]
+					};
+					array4[20] = new string[]
+					{
+						"ﾍﾙﾒｯﾄ_oz",
+						"\u3000\u3000\u3000" + charaAnimeData.helmet_[4][this.charaAnimeData_frame_]
+					};
+					array4[21] = new string[]
+					{
+						"ｸﾞﾛｰﾌﾞ_使用",
+						"\u3000\u3000\u3000" + this.on_off[charaAnimeData.isUseGlove_ ? 1 : 0]
+					};
+					array4[22] = new string[]
+					{
+						"ｸﾞﾛｰﾌﾞ_frame",
+						"\u3000\u3000\u3000" + charaAnimeData.glove_[1][this.charaAnimeData_frame_]
+					};
+					array4[23] = new string[]
+					{
+						"ｸﾞﾛｰﾌﾞ_ox",
+						"\u3000\u3000\u3000" + charaAnimeData.glove_[2][this.charaAnimeData_frame_]
+					};
+					array4[24] = new string[]
+					{
+						"ｸﾞﾛｰﾌﾞ_oy",
+						"\u3000\u3000\u3000" + charaAnimeData.glove_[3][this.charaAnimeData_frame_]
+					};
+					array4[25] = new string[]
+					{
+						"ｸﾞﾛｰﾌﾞ_oz",
+						"\u3000\u3000\u3000" + charaAnimeData.glove_[4][this.charaAnimeData_frame_]
+					};
+					array4[26] = new string[]
+					{
+						"ﾊﾞｯﾄ_使用",
+						"\u3000\u3000\u3000" + this.on_off[charaAnimeData.isUseBat_ ? 1 : 0]
+					};
+					array4[27] = new string[]
+					{
+						"ﾊﾞｯﾄ_frame",
+						"\u3000\u3000\u3000" + charaAnimeData.bat_[1][this.charaAnimeData_frame_]
+					};
+					array4[28] = new string[]
+					{
+						"ﾊﾞｯﾄ_ox",
+						"\u3000\u3000\u3000" + charaAnimeData.bat_[2][this.charaAnimeData_frame_]
+					};
+					array4[29] = new string[]
+					{
+						"ﾊﾞｯﾄ_oy",
+						"\u3000\u3000\u3000" + charaAnimeData.bat_[3][this.charaAnimeData_frame_]
+					};
+					array4[30] = new string[]
+					{
+						"ﾊﾞｯﾄ_oz",
+						"\u3000\u3000\u3000" + charaAnimeData.bat_[4][this.charaAnimeData_frame_]
+					};
+					debugForm2.TEXT_P0 = array4;
+					if (this.TEXT_P0 == null)
+					{
+						return false;
+					}
+					int num55 = this.TEXT_P0.Length;
+					if (this.canvas_.CheckKeyRepeat(131072))
+					{
+						this.select_ = (this.select_ - 1 + num55) % num55;
+					}
+					if (this.canvas_.CheckKeyRepeat(524288))
+					{
+						this.select_ = (this.select_ + 1) % num55;
+					}
+					int num56 = 15;
+					if (this.scrollValue_ > this.select_)
+					{
+						this.scrollValue_ = this.select_;
+					}
+					if (this.scrollValue_ + num56 <= this.select_)
+					{
+						this.scrollValue_ = this.select_ - num56 + 1;
+					}
+					int num57 = 0;
+					if (this.select_ == num57++)
+					{
+						if (this.canvas_.CheckKeyRepeat(65536))
+						{
+							this.state_ = (this.state_ - 1 + length) % length;
+						}
+						if (this.canvas_.CheckKeyRepeat(262144))
+						{
+							this.state_ = (this.state_ + 1) % length;
+						}
+						if (this.canvas_.CheckKeyPulse(1048576))
+						{
+							this.state_ = (this.state_ + 1) % length;
+						}
+					}
+					else if (this.select_ == num57++)
+					{
+						int num58 = this.charaAnimeData_dataId_;
+						int length17 = this.apdat_.charaAnimeData_.Length;
+						if (this.canvas_.CheckKeyRepeat(65536))
+						{
+							this.charaAnimeData_dataId_ = (this.charaAnimeData_dataId_ - 1 + length17) % length17;
+						}
+						if (this.canvas_.CheckKeyRepeat(262144))
+						{
+							this.charaAnimeData_dataId_ = (this.charaAnimeData_dataId_ + 1 + length17) % length17;
+						}
+						if (num58 != this.charaAnimeData_dataId_)
+						{
+							this.SetCharaAnimeData(this.charaAnimeData_dataId_);
+						}
+					}
+					else if (this.select_ == num57++)
+					{
+					}
+					else if (this.select_ == num57++)
+					{
+						int frameNum2 = charaAnimeData.GetFrameNum();
+						if (this.canvas_.CheckKeyRepeat(65536))
+						{
+							this.charaAnimeData_frame_ = (this.charaAnimeData_frame_ - 1 + frameNum2) % frameNum2;
+						}
+						if (this.canvas_.CheckKeyRepeat(262144))
+						{
+							this.charaAnimeData_frame_ = (this.charaAnimeData_frame_ + 1 + frameNum2) % frameNum2;
+						}
+					}
+					else if (this.select_ == num57++)
+					{
+						if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
+						{
+							this.charaAnimeData_anime_ = 1 - this.charaAnimeData_anime_;
+						}
+					}
+					else if (this.select_ == num57++)
+					{
+						if (this.canvas_.CheckKeyRepeat(1048576))
+						{
+							this.LogoutCharaAnimeData();
+						}
+					}
+					else if (this.select_ == num57++)
+					{
+						int length18 = this.apdat_.playerData_.Length;
+						if (this.canvas_.CheckKeyRepeat(65536))
+						{
+							this.charaAnimeData_playerDataId_ = (this.charaAnimeData_playerDataId_ - 1 + length18) % length18;
+						}
+						if (this.canvas_.CheckKeyRepeat(262144))
+						{
+							this.charaAnimeData_playerDataId_ = (this.charaAnimeData_playerDataId_ + 1 + length18) % length18;
+						}
+					}
+					else
+					{
+						int num59 = this.select_ - num57;
+						int[] array14 = new int[]
+						{
+							5,
+							9,
+							14,
+							19,
+							24
+						};
+						bool flag7 = this.canvas_.CheckKeyRepeat(65536);
+						bool flag8 = this.canvas_.CheckKeyRepeat(262144);
+						if (num59 == array14[1] || num59 == array14[2] || num59 == array14[3])
+						{
+							if (num59 == array14[1])
+							{
+								if (flag7 || flag8)
+								{
+									charaAnimeData.isUseHelmet_ = (!charaAnimeData.isUseHelmet_);
+								}
+							}
+							else if (num59 == array14[2])
+							{
+								if (flag7 || flag8)
+								{
+									charaAnimeData.isUseGlove_ = (!charaAnimeData.isUseGlove_);
+								}
+							}
+							else if (num59 == array14[3] && (flag7 || flag8))
+							{
+								charaAnimeData.isUseBat_ = (!charaAnimeData.isUseBat_);
+							}
+						}
+						else
+						{
+							int num60 = 0;
+							if (num59 < array14[0])
+							{
+								num60 = num59;
+								if (num60 == 0)
+								{
+									int num61 = this.apdat_.charaAnimeSebData_.Length;
+									if (flag7)
+									{
+										charaAnimeData.body_[num60][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.body_[num60][this.charaAnimeData_frame_] - 1 + num61) % num61);
+									}
+									if (flag8)
+									{
+										charaAnimeData.body_[num60][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.body_[num60][this.charaAnimeData_frame_] + 1 + num61) % num61);
+									}
+								}
+								else if (num60 == 1)
+								{
+									CharaAnimeSebData charaAnimeSebData2 = charaAnimeData.GetCharaAnimeSebData(this.charaAnimeData_frame_);
+									int seb_ = charaAnimeSebData2.seb_;
+									Seb seb = this.apdat_.resBaseballBody_.seb[seb_];
+									int maxFrame = seb.GetMaxFrame();
+									if (flag7)
+									{
+										charaAnimeData.body_[num60][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.body_[num60][this.charaAnimeData_frame_] - 1 + maxFrame) % maxFrame);
+									}
+									if (flag8)
+									{
+										charaAnimeData.body_[num60][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.body_[num60][this.charaAnimeData_frame_] + 1 + maxFrame) % maxFrame);
+									}
+								}
+								else
+								{
+									if (flag7)
+									{
+										charaAnimeData.body_[num60][this.charaAnimeData_frame_] -= 1;
+									}
+									if (flag8)
+									{
+										charaAnimeData.body_[num60][this.charaAnimeData_frame_] += 1;
+									}
+								}
+							}
+							else if (num59 < array14[1])
+							{
+								num60 = num59 - array14[0];
+								int num62 = 0;
+								if (num60 == 0)
+								{
+									num62 = 1;
+								}
+								else if (num60 == 1)
+								{
+									num62 = 2;
+								}
+								else if (num60 == 2)
+								{
+									num62 = 3;
+								}
+								else if (num60 == 3)
+								{
+									num62 = 4;
+								}
+								if (num62 == 1)
+								{
+									Seb seb2 = this.apdat_.resBaseballHead_.seb[0];
+									int maxFrame2 = seb2.GetMaxFrame();
+									if (flag7)
+									{
+										charaAnimeData.head_[num62][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.head_[num62][this.charaAnimeData_frame_] - 1 + maxFrame2) % maxFrame2);
+									}
+									if (flag8)
+									{
+										charaAnimeData.head_[num62][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.head_[num62][this.charaAnimeData_frame_] + 1 + maxFrame2) % maxFrame2);
+									}
+								}
+								else
+								{
+									if (flag7)
+									{
+										charaAnimeData.head_[num62][this.charaAnimeData_frame_] -= 1;
+									}
+									if (flag8)
+									{
+										charaAnimeData.head_[num62][this.charaAnimeData_frame_] += 1;
+									}
+								}
+							}
+							else if (num59 < array14[2])
+							{
+								num60 = num59 - array14[1];
+								int num63 = 0;
+								if (num60 == 1)
+								{
+									num63 = 1;
+								}
+								else if (num60 == 2)
+								{
+									num63 = 2;
+								}
+								else if (num60 == 3)
+								{
+									num63 = 3;
+								}
+								else if (num60 == 4)
+								{
+									num63 = 4;
+								}
+								if (flag7)
+								{
+									charaAnimeData.helmet_[num63][this.charaAnimeData_frame_] -= 1;
+								}
+								if (flag8)
+								{
+									charaAnimeData.helmet_[num63][this.charaAnimeData_frame_] += 1;
+								}
+							}
+							else if (num59 < array14[3])
+							{
+								num60 = num59 - array14[2];
+								int num64 = 0;
+								if (num60 == 1)
+								{
+									num64 = 1;
+								}
+								else if (num60 == 2)
+								{
+									num64 = 2;
+								}
+								else if (num60 == 3)
+								{
+									num64 = 3;
+								}
+								else if (num60 == 4)
+								{
+									num64 = 4;
+								}
+								if (flag7)
+								{
+									charaAnimeData.glove_[num64][this.charaAnimeData_frame_] -= 1;
+								}
+								if (flag8)
+								{
+									charaAnimeData.glove_[num64][this.charaAnimeData_frame_] += 1;
+								}
+							}
+							else if (num59 < array14[4])
+							{
+								num60 = num59 - array14[3];
+								int num65 = 0;
+								if (num60 == 1)
+								{
+									num65 = 1;
+								}
+								else if (num60 == 2)
+								{
+									num65 = 2;
+								}
+								else if (num60 == 3)
+								{
+									num65 = 3;
+								}
+								else if (num60 == 4)
+								{
+									num65 = 4;
+								}
+								if (flag7)
+								{
+									charaAnimeData.bat_[num65][this.charaAnimeData_frame_] -= 1;
+								}
+								if (flag8)
+								{
+									charaAnimeData.bat_[num65][this.charaAnimeData_frame_] += 1;
+								}
+							}
+						}
+					}
+					if (this.apdat_.IsPushSoftLabel(2))
+					{
+						return this.formMan_.Pop();
+					}
+				}
+				else
+				{
+					int num66 = this.state_;
+					if (num66 == num++)
+					{
+						int num67 = MyConfig.DEBUG_CHECK_PLAYTIME_RATE / 200;
+						int num68 = MyConfig.DEBUG_CHECK_PLAYTIME_RATE % 200 % 100 / 10;
+						DebugForm debugForm3 = this;
+						string[][] array15 = new string[60][];
+						array15[0] = new string[]
+						{
+							"<< 次のページへ" + this.state_ + " >> ",
+							"\u3000\u3000\u3000\u3000mode:" + this.mode
+						};
+						array15[1] = new string[]
+						{
+							"内野描画ﾊﾟﾀｰﾝ",
+							"\u3000\u3000\u3000" + Map.infieldCircle_drawPattern_
+						};
+						array15[2] = new string[]
+						{
+							"内野描画_地面ﾊﾟﾀｰﾝ",
+							"\u3000\u3000\u3000" + Map.infieldCircle_drawGroundPattern_
+						};
+						array15[3] = new string[]
+						{
+							"内野描画追加1_ﾋﾟｯﾁｬｰﾏｳﾝﾄﾞ",
+							"\u3000\u3000\u3000\u3000\u3000"
+						};
+						array15[4] = new string[]
+						{
+							"内野描画追加2_ﾍﾞｰｽﾏｳﾝﾄﾞ",
+							"\u3000\u3000\u3000\u3000\u3000"
+						};
+						array15[5] = new string[]
+						{
+							"ﾍﾞｰｽ間のﾏｯﾌﾟﾁｯﾌﾟ数",
+							"\u3000\u3000\u3000" + Map.BASE_MAPCHIPNUM
+						};
+						array15[6] = new string[]
+						{
+							"ｶﾒﾗ自動移動",
+							"\u3000\u3000\u3000" + this.on_off[this.gameManager_.IsCameraMoveAuto() ? 1 : 0]
+						};
+						array15[7] = new string[]
+						{
+							"試合画面scale",
+							"\u3000\u3000\u3000" + this.apdat_.frmBaseballMatch_.scale_
+						};
+						array15[8] = new string[]
+						{
+							"試合画面scaleMin",
+							"\u3000\u3000\u3000" + MyConfig.BASEBALLMATCHFORM_SCALE_MIN
+						};
+						array15[9] = new string[]
+						{
+							"ﾐﾆｹﾞｰﾑ(ON+決定で移動)",
+							"\u3000\u3000\u3000" + this.on_off[MyConfig.DEBUG_GAMEMODE_MINIGAME ? 1 : 0]
+						};
+						array15[10] = new string[]
+						{
+							"ﾁｪｯｸﾌｪﾝｽ(ON+決定で移動)",
+							"\u3000\u3000\u3000" + this.on_off[MyConfig.DEBUG_GAMEMODE_CHECK_FENCE ? 1 : 0]
+						};
+						array15[11] = new string[]
+						{
+							"ﾀﾞｲｼﾞｪｽﾄ(ON+決定で移動)",
+							"\u3000\u3000\u3000" + this.on_off[MyConfig.DEBUG_GAMEMODE_DIGEST ? 1 : 0]
+						};
+						array15[12] = new string[]
+						{
+							"ﾒｲﾝ画面(ON+決定で移動)",
+							"\u3000\u3000\u3000" + this.on_off[this.ch_mainWindow]
+						};
+						array15[13] = new string[]
+						{
+							"LIGHT_ON/OFF",
+							"\u3000\u3000\u3000" + this.on_off[MyConfig.DEBUG_CHMODE_SCHOOL_TEST_LIGHT ? 1 : 0]
+						};
+						array15[14] = new string[]
+						{
+							"LIGHT_RENDER",
+							"\u3000\u3000\u3000" + BaseballForm.TIMEEFFECT_RENDERNAME[this.apdat_.frmBaseball_.timeEffect_[0]]
+						};
+						array15[15] = new string[]
+						{
+							"LIGHT_SRC_RATIO",
+							"\u3000\u3000\u3000" + this.apdat_.frmBaseball_.timeEffect_[1]
+						};
+						array15[16] = new string[]
+						{
+							"LIGHT_DST_RATIO",
+							"\u3000\u3000\u3000" + this.apdat_.frmBaseball_.timeEffect_[2]
+						};
+						array15[17] = new string[]
+						{
+							"LIGHT_R",
+							"\u3000\u3000\u3000" + this.apdat_.frmBaseball_.timeEffect_[3]
+						};
+						array15[18] = new string[]
+						{
+							"LIGHT_G",
+							"\u3000\u3000\u3000" + this.apdat_.frmBaseball_.timeEffect_[4]
+						};
+						array15[19] = new string[]
+						{
+							"LIGHT_B",
+							"\u3000\u3000\u3000" + this.apdat_.frmBaseball_.timeEffect_[5]
+						};
+						array15[20] = new string[]
+						{
+							"LIGHT_ALPHA",
+							"\u3000\u3000\u3000" + this.apdat_.frmBaseball_.timeEffect_[6]
+						};
+						array15[21] = new string[]
+						{
+							"試合前：バスに乗る画面~",
+							"\u3000\u3000\u3000"
+						};
+						array15[22] = new string[]
+						{
+							"試合前：対戦構図",
+							"\u3000\u3000\u3000"
+						};
+						array15[23] = new string[]
+						{
+							"試合後：優勝画面~",
+							"\u3000\u3000\u3000"
+						};
+						array15[24] = new string[]
+						{
+							"試合後：試合結果画面~",
+							"\u3000\u3000\u3000"
+						};
+						array15[25] = new string[]
+						{
+							"試合後：試合ﾎﾞｰﾅｽ画面~",
+							"\u3000\u3000\u3000"
+						};
+						array15[26] = new string[]
+						{
+							"試合後：ﾋﾟｯﾁｬｰ成績画面~",
+							"\u3000\u3000\u3000"
+						};
+						array15[27] = new string[]
+						{
+							"画面：シーン遷移、digest_main",
+							"\u3000\u3000\u3000"
+						};
+						array15[28] = new string[]
+						{
+							"大会_一覧",
+							"\u3000\u3000\u3000"
+						};
+						array15[29] = new string[]
+						{
+							"大会_情報",
+							"\u3000\u3000\u3000"
+						};
+						array15[30] = new string[]
+						{
+							"拡張",
+							string.Empty + this.apdat_.extendData_[this.extendIndex_].name_
+						};
+						array15[31] = new string[]
+						{
+							"タイトル画面",
+							"\u3000\t\u3000"
+						};
+						array15[32] = new string[]
+						{
+							"施設ﾁｪｯｸ(mapMain02読み込み)",
+							"\u3000\t\u3000"
+						};
+						array15[33] = new string[]
+						{
+							"画面：NEWGAME",
+							"\u3000\u3000\u3000"
+						};
+						array15[34] = new string[]
+						{
+							"画面：引退式",
+							"\u3000\u3000\u3000"
+						};
+						array15[35] = new string[]
+						{
+							"画面：引退式_ﾏﾈｰｼﾞｬｰ",
+							"\u3000\u3000\u3000"
+						};
+						array15[36] = new string[]
+						{
+							"画面：校長ｼｮｯﾌﾟ",
+							"\u3000\u3000\u3000"
+						};
+						array15[37] = new string[]
+						{
+							"ｽｸｰﾙ：出現MAX数のﾁｪｯｸ(" + this.ch_checkAppearMaxNum_fanNum_ + "人) = " + this.schoolManager_.Get_appearMaxNum(this.ch_checkAppearMaxNum_fanNum_),
+							"\u3000\u3000\u3000"
+						};
+						array15[38] = new string[]
+						{
+							"大会優勝のｽｸﾘﾌﾟﾄ_大会",
+							"\u3000\u3000\u3000" + this.apdat_.tournamentData_[this.ch_tournament_script_dataId_].Get_name(false, new int[0])
+						};
+						array15[39] = new string[]
+						{
+							"大会優勝のｽｸﾘﾌﾟﾄ_type",
+							"\u3000\u3000\u3000" + TournamentData.DEBUG_TOUNAMENT_SCRIPT_CHECK_STR[this.ch_tournament_script_type_]
+						};
+						array15[40] = new string[]
+						{
+							"画面：学期末評価",
+							"\u3000\u3000\u3000"
+						};
+						array15[41] = new string[]
+						{
+							"赤点の宿題ﾌﾟﾗｽ(決定)",
+							"\u3000\u3000\u3000"
+						};
+						array15[42] = new string[]
+						{
+							"試合中の体力ﾒｰﾀｰ情報確認",
+							"\u3000\u3000\u3000\u3000\u3000" + this.on_off[MyConfig.DEBUG_CHMODE_MATCH_DISP_PHYSICALMETER_ALL ? 1 : 0]
+						};
+						array15[43] = new string[]
+						{
+							"画像つきの会話文(決定)",
+							"\u3000\u3000\u3000\u3000\u3000"
+						};
+						array15[44] = new string[]
+						{
+							"ch_引き継ぎ作成(決定)",
+							"\u3000\u3000\u3000\u3000\u3000"
+						};
+						array15[45] = new string[]
+						{
+							"ch_12/9_生徒出現×",
+							"\u3000\u3000\u3000\u3000\u3000" + this.on_off[MyConfig.DEBUG_CHECK_STUDENT_NOTSHOW ? 1 : 0]
+						};
+						array15[46] = new string[]
+						{
+							"ch_12/9_ﾌﾟﾚｲ体感時間",
+							string.Concat(new object[]
+							{
+								"\u3000\u3000\u3000\u3000\u3000",
+								MyConfig.DEBUG_CHECK_PLAYTIME_RATE,
+								"（",
+								num67,
+								".",
+								num68,
+								"倍）"
+							})
+						};
+						array15[47] = new string[]
+						{
+							"ch_12/9_練習場へ可能TIME",
+							"\u3000\u3000\u3000\u3000\u3000" + MyConfig.DEBUG_CHECK_PRACTICEGROUND_SELECTABLE_TIME
+						};
+						array15[48] = new string[]
+						{
+							"描画順テスト",
+							"\u3000\u3000\u3000\u3000\u3000" + this.on_off[MyConfig.DEBUG_CHECK_DEPTHTEST ? 1 : 0]
+						};
+						array15[49] = new string[]
+						{
+							"描画順テスト_g.GetDepthBits() = ",
+							"\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000" + depthBitsValue
+						};
+						array15[50] = new string[]
+						{
+							"描画順テスト_ZSCALE = ",
+							"\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000" + AppData.ZSCALE
+						};
+						array15[51] = new string[]
+						{
+							"描画順テストZSCALE_INSERT = ",
+							"\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000" + AppData.ZSCALE_INSERT
+						};
+						array15[52] = new string[]
+						{
+							"ﾌﾙｽｸﾘｰﾝ_ｽﾃｰﾀｽﾊﾞｰの高さ = ",
+							"\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000" + Canvas.GetInstance().GetStatusBarHeight()
+						};
+						array15[53] = new string[]
+						{
+							"ﾌﾙｽｸﾘｰﾝ_gpad_.GetMode() = ",
+							"\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000" + GamePad.GetInstance().GetMode()
+						};
+						array15[54] = new string[]
+						{
+							"ﾌﾙｽｸﾘｰﾝ_IsFullscreen() = ",
+							"\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000" + Canvas.GetInstance().IsFullscreen()
+						};
+						array15[55] = new string[]
+						{
+							"ﾌﾙｽｸﾘｰﾝ_DEBUG_CHECK_FULLSCREEN = ",
+							"\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000" + this.on_off[0]
+						};
+						array15[56] = new string[]
+						{
+							"起動のLoad時間計測 = ",
+							"\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000" + BootForm.time_loadCal
+						};
+						array15[57] = new string[]
+						{
+							"xxxxx",
+							"\u3000\t\u3000"
+						};
+						array15[58] = new string[]
+						{
+							"xxxxx",
+							"\u3000\t\u3000"
+						};
+						array15[59] = new string[]
+						{
+							"xxxxx",
+							"\u3000\t\u3000"
+						};
+						debugForm3.TEXT_P0 = array15;
+						if (this.TEXT_P0 == null)
+						{
+							return false;
+						}
+						int num85 = this.TEXT_P0.Length;
+						if (this.canvas_.CheckKeyRepeat(131072))
+						{
+							this.select_ = (this.select_ - 1 + num85) % num85;
+						}
+						if (this.canvas_.CheckKeyRepeat(524288))
+						{
+							this.select_ = (this.select_ + 1) % num85;
+						}
+						int num86 = 15;
+						if (this.scrollValue_ > this.select_)
+						{
+							this.scrollValue_ = this.select_;
+						}
+						if (this.scrollValue_ + num86 <= this.select_)
+						{
+							this.scrollValue_ = this.select_ - num86 + 1;
+						}
+						int num87 = 0;
+						if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536))
+							{
+								this.state_ = (this.state_ - 1 + length) % length;
+							}
+							if (this.canvas_.CheckKeyRepeat(262144))
+							{
+								this.state_ = (this.state_ + 1) % length;
+							}
+							if (this.canvas_.CheckKeyPulse(1048576))
+							{
+								this.state_ = (this.state_ + 1) % length;
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							int drawPattern = Map.infieldCircle_drawPattern_;
+							if (this.canvas_.CheckKeyRepeat(65536))
+							{
+								Map.infieldCircle_drawPattern_ = (Map.infieldCircle_drawPattern_ - 1 + 4) % 4;
+							}
+							if (this.canvas_.CheckKeyRepeat(262144))
+							{
+								Map.infieldCircle_drawPattern_ = (Map.infieldCircle_drawPattern_ + 1 + 4) % 4;
+							}
+							if (drawPattern != Map.infieldCircle_drawPattern_)
+							{
+								Map.SetInfieldCircleDrawPattern(Map.infieldCircle_drawPattern_);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							int groundPattern = Map.infieldCircle_drawGroundPattern_;
+							if (this.canvas_.CheckKeyRepeat(65536))
+							{
+								Map.infieldCircle_drawGroundPattern_ = (Map.infieldCircle_drawGroundPattern_ - 1 + Map.mapchipGroundDataList_.Size()) % Map.mapchipGroundDataList_.Size();
+							}
+							if (this.canvas_.CheckKeyRepeat(262144))
+							{
+								Map.infieldCircle_drawGroundPattern_ = (Map.infieldCircle_drawGroundPattern_ + 1 + Map.mapchipGroundDataList_.Size()) % Map.mapchipGroundDataList_.Size();
+							}
+							if (groundPattern != Map.infieldCircle_drawGroundPattern_)
+							{
+								Map.SetInfieldCircleDrawPattern(Map.infieldCircle_drawPattern_);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+						}
+						else if (this.select_ == num87++)
+						{
+						}
+						else if (this.select_ == num87++)
+						{
+							int baseMapchipNum = Map.BASE_MAPCHIPNUM;
+							if (this.canvas_.CheckKeyRepeat(65536))
+							{
+								Map.BASE_MAPCHIPNUM = AppData.ClampMin(Map.BASE_MAPCHIPNUM - 1, 1);
+							}
+							if (this.canvas_.CheckKeyRepeat(262144))
+							{
+								Map.BASE_MAPCHIPNUM = AppData.ClampMax(Map.BASE_MAPCHIPNUM + 1, 100);
+							}
+							if (baseMapchipNum != Map.BASE_MAPCHIPNUM)
+							{
+								Map.SetBaseAddress(Map.COAT_BASEPOINT, Map.BASE_MAPCHIPNUM);
+								GameManager.GetInstance().Init();
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
+							{
+								this.gameManager_.Update_matchInfo(GameManager.MATCHINFO_TYPE_CHANGEMODE, 0);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+						}
+						else if (this.select_ == num87++)
+						{
+							int scaleMin = MyConfig.BASEBALLMATCHFORM_SCALE_MIN;
+							if (this.canvas_.CheckKeyRepeat(65536))
+							{
+								MyConfig.BASEBALLMATCHFORM_SCALE_MIN = AppData.ClampMin(MyConfig.BASEBALLMATCHFORM_SCALE_MIN - 10, 10);
+							}
+							if (this.canvas_.CheckKeyRepeat(262144))
+							{
+								MyConfig.BASEBALLMATCHFORM_SCALE_MIN = AppData.ClampMax(MyConfig.BASEBALLMATCHFORM_SCALE_MIN + 10, 60);
+							}
+							if (scaleMin != MyConfig.BASEBALLMATCHFORM_SCALE_MIN)
+							{
+								this.apdat_.frmBaseballMatch_.Init();
+							}
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								this.formMan_.ChangeCurrentForm(this.apdat_.frmBaseballMatch_, false);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
+							{
+								MyConfig.DEBUG_GAMEMODE_MINIGAME = (!MyConfig.DEBUG_GAMEMODE_MINIGAME);
+							}
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								if (!MyConfig.DEBUG_GAMEMODE_MINIGAME)
+								{
+									this.gameManager_.Init();
+								}
+								else
+								{
+									this.gameManager_.ChangeState(7);
+								}
+								this.apdat_.frmBaseballMatch_.ChangeState((!MyConfig.DEBUG_GAMEMODE_MINIGAME) ? 20 : 21);
+								this.formMan_.ChangeCurrentForm(this.apdat_.frmBaseballMatch_, false);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
+							{
+								MyConfig.DEBUG_GAMEMODE_CHECK_FENCE = (!MyConfig.DEBUG_GAMEMODE_CHECK_FENCE);
+							}
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								if (!MyConfig.DEBUG_GAMEMODE_CHECK_FENCE)
+								{
+									this.gameManager_.Init();
+								}
+								else
+								{
+									this.gameManager_.ChangeState(9);
+								}
+								this.apdat_.frmBaseballMatch_.ChangeState((!MyConfig.DEBUG_GAMEMODE_CHECK_FENCE) ? 20 : 22);
+								this.formMan_.ChangeCurrentForm(this.apdat_.frmBaseballMatch_, false);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
+							{
+								MyConfig.DEBUG_GAMEMODE_DIGEST = (!MyConfig.DEBUG_GAMEMODE_DIGEST);
+							}
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								if (!MyConfig.DEBUG_GAMEMODE_DIGEST)
+								{
+									this.gameManager_.Init();
+								}
+								this.apdat_.frmBaseballMatch_.ChangeState((!MyConfig.DEBUG_GAMEMODE_DIGEST) ? 20 : 23);
+								this.formMan_.ChangeCurrentForm(this.apdat_.frmBaseballMatch_, false);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
+							{
+								this.ch_mainWindow = 1 - this.ch_mainWindow;
+							}
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								if (this.ch_mainWindow == 0)
+								{
+									this.gameManager_.Init();
+									this.apdat_.frmBaseballMatch_.ChangeState(20);
+									this.formMan_.ChangeCurrentForm(this.apdat_.frmBaseballMatch_, false);
+								}
+								else
+								{
+									this.formMan_.ChangeCurrentForm(this.apdat_.frmBaseball_, false);
+								}
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
+							{
+								MyConfig.DEBUG_CHMODE_SCHOOL_TEST_LIGHT = (!MyConfig.DEBUG_CHMODE_SCHOOL_TEST_LIGHT);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
+							{
+								this.apdat_.frmBaseball_.timeEffect_[0] = 1 - this.apdat_.frmBaseball_.timeEffect_[0];
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536))
+							{
+								this.apdat_.frmBaseball_.timeEffect_[1] = AppData.ClampMin(this.apdat_.frmBaseball_.timeEffect_[1] - 5, 0);
+							}
+							if (this.canvas_.CheckKeyRepeat(262144))
+							{
+								this.apdat_.frmBaseball_.timeEffect_[1] = AppData.ClampMax(this.apdat_.frmBaseball_.timeEffect_[1] + 5, 255);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536))
+							{
+								this.apdat_.frmBaseball_.timeEffect_[2] = AppData.ClampMin(this.apdat_.frmBaseball_.timeEffect_[2] - 5, 0);
+							}
+							if (this.canvas_.CheckKeyRepeat(262144))
+							{
+								this.apdat_.frmBaseball_.timeEffect_[2] = AppData.ClampMax(this.apdat_.frmBaseball_.timeEffect_[2] + 5, 255);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536))
+							{
+								this.apdat_.frmBaseball_.timeEffect_[3] = AppData.ClampMin(this.apdat_.frmBaseball_.timeEffect_[3] - 5, 0);
+							}
+							if (this.canvas_.CheckKeyRepeat(262144))
+							{
+								this.apdat_.frmBaseball_.timeEffect_[3] = AppData.ClampMax(this.apdat_.frmBaseball_.timeEffect_[3] + 5, 255);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536))
+							{
+								this.apdat_.frmBaseball_.timeEffect_[4] = AppData.ClampMin(this.apdat_.frmBaseball_.timeEffect_[4] - 5, 0);
+							}
+							if (this.canvas_.CheckKeyRepeat(262144))
+							{
+								this.apdat_.frmBaseball_.timeEffect_[4] = AppData.ClampMax(this.apdat_.frmBaseball_.timeEffect_[4] + 5, 255);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536))
+							{
+								this.apdat_.frmBaseball_.timeEffect_[5] = AppData.ClampMin(this.apdat_.frmBaseball_.timeEffect_[5] - 5, 0);
+							}
+							if (this.canvas_.CheckKeyRepeat(262144))
+							{
+								this.apdat_.frmBaseball_.timeEffect_[5] = AppData.ClampMax(this.apdat_.frmBaseball_.timeEffect_[5] + 5, 255);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							int num88 = this.apdat_.frmBaseball_.timeEffect_[6];
+							if (this.canvas_.CheckKeyRepeat(65536))
+							{
+								this.apdat_.frmBaseball_.timeEffect_[6] = AppData.ClampMin(this.apdat_.frmBaseball_.timeEffect_[6] - 5, 0);
+							}
+							if (this.canvas_.CheckKeyRepeat(262144))
+							{
+								this.apdat_.frmBaseball_.timeEffect_[6] = AppData.ClampMax(this.apdat_.frmBaseball_.timeEffect_[6] + 5, 255);
+							}
+							if (num88 != this.apdat_.frmBaseball_.timeEffect_[6])
+							{
+								this.apdat_.frmBaseball_.SetAllDraw();
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								this.udat_.Entry_tournament(this.apdat_.tournamentData_[0], 1, 4, 10, 0);
+								SubForm value4 = new SubForm(41);
+								this.Push(value4);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								this.udat_.Entry_tournament(this.apdat_.tournamentData_[0], 1, 4, 10, 0);
+								SubForm value5 = new SubForm(43);
+								this.Push(value5);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								this.udat_.Entry_tournament(this.apdat_.tournamentData_[0], 1, 4, 10, 0);
+								this.gameManager_.Update_p00_start();
+								SubForm value6 = new SubForm(45);
+								this.Push(value6);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								this.udat_.Entry_tournament(this.apdat_.tournamentData_[0], 1, 4, 10, 0);
+								MyConfig.DEBUG_CHMODE_MATCH_CH_SCORE1 = 0;
+								MyConfig.DEBUG_CHMODE_MATCH_CH_SCORE2 = 5;
+								this.gameManager_.Update_p00_start();
+								SubForm value7 = new SubForm(46);
+								this.Push(value7);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								this.udat_.Entry_tournament(this.apdat_.tournamentData_[0], 1, 4, 10, 0);
+								MyConfig.DEBUG_CHMODE_MATCH_CH_SCORE1 = 5;
+								MyConfig.DEBUG_CHMODE_MATCH_CH_SCORE2 = 0;
+								this.gameManager_.Update_p00_start();
+								SubForm value8 = new SubForm(48);
+								this.Push(value8);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								this.udat_.Entry_tournament(this.apdat_.tournamentData_[0], 1, 4, 10, 0);
+								MyConfig.DEBUG_CHMODE_MATCH_CH_SCORE1 = 5;
+								MyConfig.DEBUG_CHMODE_MATCH_CH_SCORE2 = 0;
+								this.gameManager_.Update_p00_start();
+								for (int m = 0; m < 5; m++)
+								{
+									this.gameManager_.Get_userTeam().joinPitcherDataList_.Add(this.apdat_.playerData_[1 + m]);
+								}
+								SubForm value9 = new SubForm(51);
+								this.Push(value9);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								SubForm value10 = new SubForm(54);
+								this.Push(value10);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								SubForm value11 = new SubForm(55);
+								this.Push(value11);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								SubForm subForm3 = new SubForm(57);
+								subForm3.tournamentData_ = this.apdat_.tournamentData_[0];
+								this.Push(subForm3);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							int length19 = this.apdat_.extendData_.Length;
+							if (this.canvas_.CheckKeyRepeat(65536))
+							{
+								this.extendIndex_ = (this.extendIndex_ - 1 + length19) % length19;
+							}
+							if (this.canvas_.CheckKeyRepeat(262144))
+							{
+								this.extendIndex_ = (this.extendIndex_ + 1 + length19) % length19;
+							}
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								this.udat_.Proc_extend(this.apdat_.extendData_[this.extendIndex_]);
+								this.Pop();
+								return true;
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								this.formMan_.ChangeCurrentForm(this.apdat_.frmTitle_, false);
+								return true;
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								MyConfig.DEBUG_MAPMAIN_FILENAME = "mapMain02";
+								MapMain.CreateMap();
+								this.formMan_.ChangeCurrentForm(this.apdat_.frmBaseball_, false);
+								this.apdat_.frmBaseball_.SetAllDraw();
+								this.apdat_.mapMain_.Update_mapchipBaseInfo(false, null);
+								this.udat_.Cancel_schoolPointLvUpEvent();
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								SubForm value12 = new SubForm(119);
+								this.Push(value12);
+								return true;
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								SubForm subForm4 = new SubForm(91);
+								for (int num88 = 0; num88 < 3; num88++)
+								{
+									this.udat_.playerDataList_.ElementAt(num88).paramI_[18] = 3;
+								}
+								this.udat_.Get_managerData().paramI_[0] = 3;
+								this.Push(subForm4);
+								return true;
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								MyConfig.DEBUG_CHMODE_SCHOOL_MANAGER_APPEAROK = true;
+								SubForm value13 = new SubForm(85);
+								this.Push(value13);
+								return true;
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								SubForm subForm5 = new SubForm(97);
+								subForm5.value1_ = 2;
+								this.Push(subForm5);
+								return true;
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536))
+							{
+								this.ch_checkAppearMaxNum_fanNum_ = AppData.ClampMin(this.ch_checkAppearMaxNum_fanNum_ - 100, 0);
+							}
+							if (this.canvas_.CheckKeyRepeat(262144))
+							{
+								this.ch_checkAppearMaxNum_fanNum_ = AppData.ClampMax(this.ch_checkAppearMaxNum_fanNum_ + 100, 120000);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							int length20 = this.apdat_.tournamentData_.Length;
+							if (this.canvas_.CheckKeyRepeat(65536))
+							{
+								this.ch_tournament_script_dataId_ = (this.ch_tournament_script_dataId_ - 1 + length20) % length20;
+							}
+							if (this.canvas_.CheckKeyRepeat(262144))
+							{
+								this.ch_tournament_script_dataId_ = (this.ch_tournament_script_dataId_ + 1 + length20) % length20;
+							}
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								string value_ = "xxx";
+								TournamentData tournamentData = this.apdat_.tournamentData_[this.ch_tournament_script_dataId_];
+								if (this.ch_tournament_script_type_ == 0)
+								{
+									this.apdat_.ExecuteScript(tournamentData.execsScript_victory_first_, true, value_, (int[])null, 0, 0, -1, 0);
+								}
+								else if (this.ch_tournament_script_type_ == 1)
+								{
+									this.apdat_.ExecuteScript(tournamentData.execsScript_victory_second_, true, value_, (int[])null, 0, 0, -1, 0);
+								}
+								else if (this.ch_tournament_script_type_ == 2)
+								{
+									this.apdat_.ExecuteScript(tournamentData.execsScript_win_first_, true, value_, (int[])null, 0, 0, -1, 0);
+								}
+								else if (this.ch_tournament_script_type_ == 3)
+								{
+									this.apdat_.ExecuteScript(tournamentData.execsScript_win_second_, true, value_, (int[])null, 0, 0, -1, 0);
+								}
+								this.Pop();
+								return true;
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							int length21 = TournamentData.DEBUG_TOUNAMENT_SCRIPT_CHECK_STR.Length;
+							if (this.canvas_.CheckKeyRepeat(65536))
+							{
+								this.ch_tournament_script_type_ = (this.ch_tournament_script_type_ - 1 + length21) % length21;
+							}
+							if (this.canvas_.CheckKeyRepeat(262144))
+							{
+								this.ch_tournament_script_type_ = (this.ch_tournament_script_type_ + 1 + length21) % length21;
+							}
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								string value_ = "xxx";
+								TournamentData tournamentData2 = this.apdat_.tournamentData_[this.ch_tournament_script_dataId_];
+								if (this.ch_tournament_script_type_ == 0)
+								{
+									this.apdat_.ExecuteScript(tournamentData2.execsScript_victory_first_, true, value_, (int[])null, 0, 0, -1, 0);
+								}
+								else if (this.ch_tournament_script_type_ == 1)
+								{
+									this.apdat_.ExecuteScript(tournamentData2.execsScript_victory_second_, true, value_, (int[])null, 0, 0, -1, 0);
+								}
+								else if (this.ch_tournament_script_type_ == 2)
+								{
+									this.apdat_.ExecuteScript(tournamentData2.execsScript_win_first_, true, value_, (int[])null, 0, 0, -1, 0);
+								}
+								else if (this.ch_tournament_script_type_ == 3)
+								{
+									this.apdat_.ExecuteScript(tournamentData2.execsScript_win_second_, true, value_, (int[])null, 0, 0, -1, 0);
+								}
+								this.Pop();
+								return true;
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								SubForm value14 = new SubForm(66);
+								this.Push(value14);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								foreach (PlayerData playerData2 in this.udat_.playerDataList_)
+								{
+									int value_2 = 80;
+									playerData2.paramI_[48] = value_2;
+									playerData2.paramI_[49] = value_2;
+								}
+								this.Pop();
+								return true;
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
+							{
+								MyConfig.DEBUG_CHMODE_MATCH_DISP_PHYSICALMETER_ALL = (!MyConfig.DEBUG_CHMODE_MATCH_DISP_PHYSICALMETER_ALL);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								this.apdat_.ExecEvent(216, null, null);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(1048576))
+							{
+								this.udat_.Set_continueGameData();
+								this.apdat_.sysSave_.ints[14] = 1;
+								this.apdat_.SaveSystem();
+								this.Pop();
+								return true;
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536))
+							{
+								MyConfig.DEBUG_CHECK_STUDENT_NOTSHOW = (!MyConfig.DEBUG_CHECK_STUDENT_NOTSHOW);
+							}
+							if (this.canvas_.CheckKeyRepeat(262144))
+							{
+								MyConfig.DEBUG_CHECK_STUDENT_NOTSHOW = (!MyConfig.DEBUG_CHECK_STUDENT_NOTSHOW);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536))
+							{
+								MyConfig.DEBUG_CHECK_PLAYTIME_RATE = AppData.ClampMin(MyConfig.DEBUG_CHECK_PLAYTIME_RATE - 10, 10);
+							}
+							if (this.canvas_.CheckKeyRepeat(262144))
+							{
+								MyConfig.DEBUG_CHECK_PLAYTIME_RATE = AppData.ClampMax(MyConfig.DEBUG_CHECK_PLAYTIME_RATE + 10, 100000);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536))
+							{
+								MyConfig.DEBUG_CHECK_PRACTICEGROUND_SELECTABLE_TIME = (MyConfig.DEBUG_CHECK_PRACTICEGROUND_SELECTABLE_TIME - 1 + 24) % 24;
+							}
+							if (this.canvas_.CheckKeyRepeat(262144))
+							{
+								MyConfig.DEBUG_CHECK_PRACTICEGROUND_SELECTABLE_TIME = (MyConfig.DEBUG_CHECK_PRACTICEGROUND_SELECTABLE_TIME + 1 + 24) % 24;
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
+							{
+								MyConfig.DEBUG_CHECK_DEPTHTEST = (!MyConfig.DEBUG_CHECK_DEPTHTEST);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536))
+							{
+								AppData.ZSCALE = AppData.ClampMin(AppData.ZSCALE - 1, 1);
+							}
+							if (this.canvas_.CheckKeyRepeat(262144))
+							{
+								AppData.ZSCALE = AppData.ClampMax(AppData.ZSCALE + 1, 1000);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+							if (this.canvas_.CheckKeyRepeat(65536))
+							{
+								AppData.ZSCALE_INSERT = AppData.ClampMin(AppData.ZSCALE_INSERT - 1, 1);
+							}
+							if (this.canvas_.CheckKeyRepeat(262144))
+							{
+								AppData.ZSCALE_INSERT = AppData.ClampMax(AppData.ZSCALE_INSERT + 1, 1000);
+							}
+						}
+						else if (this.select_ == num87++)
+						{
+						}
+						else if (this.select_ == num87++)
+						{
+						}
+						else if (this.select_ == num87++)
+						{
+						}
+						else if (this.select_ == num87++)
+						{
+						}
+						else if (this.select_ == num87++)
+						{
+						}
+						if (this.apdat_.IsPushSoftLabel(2))
+						{
+							return this.formMan_.Pop();
+						}
+					}
+					else
+					{
+						int num89 = this.state_;
+						if (num89 == num++)
+						{
+							MapchipBaseballMatchData mapchipData = this.apdat_.mapchipBaseballMatchData_[DebugForm.MAPCHIP_REFRECT_DATAID];
+							string reflectAngle = (mapchipData.reflectInfo_[0] != 0) ? ("" + mapchipData.reflectInfo_[3]) : "×";
+							this.TEXT_P0 = new string[][]
+							{
+								new string[]
+								{
+									"<< 次のページへ" + this.state_ + " >> ",
+									"\u3000\u3000\u3000\u3000mode:" + this.mode
+								},
+								new string[]
+								{
+									"反射ch_ﾏｯﾌﾟﾁｯﾌﾟID",
+									"\u3000\u3000\u3000" + this.apdat_.mapchipBaseballMatchData_[DebugForm.MAPCHIP_REFRECT_DATAID].name_
+								},
+								new string[]
+								{
+									"反射ch_反射角",
+									"\u3000\u3000\u3000" + reflectAngle
+								}
+							};
+							if (this.TEXT_P0 == null)
+							{
+								return false;
+							}
+							int num90 = this.TEXT_P0.Length;
+							if (this.canvas_.CheckKeyRepeat(131072))
+							{
+								this.select_ = (this.select_ - 1 + num90) % num90;
+							}
+							if (this.canvas_.CheckKeyRepeat(524288))
+							{
+								this.select_ = (this.select_ + 1) % num90;
+							}
+							int num91 = 15;
+							if (this.scrollValue_ > this.select_)
+							{
+								this.scrollValue_ = this.select_;
+							}
+							if (this.scrollValue_ + num91 <= this.select_)
+							{
+								this.scrollValue_ = this.select_ - num91 + 1;
+							}
+							int num92 = 0;
+							if (this.select_ == num92++)
+							{
+								if (this.canvas_.CheckKeyRepeat(65536))
+								{
+									this.state_ = (this.state_ - 1 + length) % length;
+								}
+								if (this.canvas_.CheckKeyRepeat(262144))
+								{
+									this.state_ = (this.state_ + 1) % length;
+								}
+								if (this.canvas_.CheckKeyPulse(1048576))
+								{
+									this.state_ = (this.state_ + 1) % length;
+								}
+							}
+							else if (this.select_ == num92++)
+							{
+								int length22 = this.apdat_.mapchipBaseballMatchData_.Length;
+								if (this.canvas_.CheckKeyRepeat(65536))
+								{
+									DebugForm.MAPCHIP_REFRECT_DATAID = (DebugForm.MAPCHIP_REFRECT_DATAID - 1 + length22) % length22;
+								}
+								if (this.canvas_.CheckKeyRepeat(262144))
+								{
+									DebugForm.MAPCHIP_REFRECT_DATAID = (DebugForm.MAPCHIP_REFRECT_DATAID + 1 + length22) % length22;
+								}
+							}
+							else if (this.select_ == num92++)
+							{
+								if (this.canvas_.CheckKeyRepeat(65536))
+								{
+									mapchipData.reflectInfo_[3] = (mapchipData.reflectInfo_[3] - 5 + 360) % 360;
+								}
+								if (this.canvas_.CheckKeyRepeat(262144))
+								{
+									mapchipData.reflectInfo_[3] = (mapchipData.reflectInfo_[3] + 5 + 360) % 360;
+								}
+							}
+							if (this.apdat_.IsPushSoftLabel(2))
+							{
+								return this.formMan_.Pop();
+							}
+						}
+						else
+						{
+							int num93 = this.state_;
+							if (num93 == num++)
+							{
+								DebugForm debugForm4 = this;
+								string[][] array48 = new string[8][];
+								array48[0] = new string[]
+								{
+									"<< 次のページへ" + this.state_ + " >> ",
+									"\u3000\u3000\u3000\u3000mode:" + this.mode
+								};
+								array48[1] = new string[]
+								{
+									"チーム1",
+									"\u3000\u3000\u3000" + MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA_TEAM1
+								};
+								array48[2] = new string[]
+								{
+									"チーム2",
+									"\u3000\u3000\u3000" + MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA_TEAM2
+								};
+								array48[3] = new string[]
+								{
+									"対戦相手",
+									"\u3000\u3000\u3000" + this.apdat_.teamData_[this.teatMatch_teamDataId_].Get_name()
+								};
+								array48[4] = new string[]
+								{
+									"ﾁｰﾑ戦力値debug",
+									"\u3000\u3000\u3000" + this.on_off[MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA ? 1 : 0]
+								};
+								array48[5] = new string[]
+								{
+									"" + this.teatMatch_teamWarpotential + "vs" + this.teatMatch_teamWarpotential,
+									"\u3000\u3000\u3000"
+								};
+								array48[6] = new string[]
+								{
+									"ｽﾀｼﾞｱﾑ",
+									"\u3000\u3000\u3000" + ((MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID != -1) ? this.apdat_.stadiumData_[MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID].name_ : "-1")
+								};
+								array48[7] = new string[]
+								{
+									"変化球習得数MAX",
+									"\u3000\u3000\u3000" + this.on_off[MyConfig.DEBUG_CHMODE_MATCH_BRACKBALLNUM_MAX ? 1 : 0]
+								};
+								debugForm4.TEXT_P0 = array48;
+								if (this.TEXT_P0 == null)
+								{
+									return false;
+								}
+								int num100 = this.TEXT_P0.Length;
+								if (this.canvas_.CheckKeyRepeat(131072))
+								{
+									this.select_ = (this.select_ - 1 + num100) % num100;
+								}
+								if (this.canvas_.CheckKeyRepeat(524288))
+								{
+									this.select_ = (this.select_ + 1) % num100;
+								}
+								int num101 = 15;
+								if (this.scrollValue_ > this.select_)
+								{
+									this.scrollValue_ = this.select_;
+								}
+								if (this.scrollValue_ + num101 <= this.select_)
+								{
+									this.scrollValue_ = this.select_ - num101 + 1;
+								}
+								int num102 = 0;
+								if (this.select_ == num102++)
+								{
+									if (this.canvas_.CheckKeyRepeat(65536))
+									{
+										this.state_ = (this.state_ - 1 + length) % length;
+									}
+									if (this.canvas_.CheckKeyRepeat(262144))
+									{
+										this.state_ = (this.state_ + 1) % length;
+									}
+								}
+								else if (this.select_ == num102++)
+								{
+									if (this.canvas_.CheckKeyRepeat(65536))
+									{
+										MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA_TEAM1 = AppData.Clamp(MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA_TEAM1 - 50, 0, 3000);
+									}
+									if (this.canvas_.CheckKeyRepeat(262144))
+									{
+										MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA_TEAM1 = AppData.Clamp(MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA_TEAM1 + 50, 0, 3000);
+									}
+								}
+								else if (this.select_ == num102++)
+								{
+									if (this.canvas_.CheckKeyRepeat(65536))
+									{
+										MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA_TEAM2 = AppData.Clamp(MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA_TEAM2 - 50, 0, 3000);
+									}
+									if (this.canvas_.CheckKeyRepeat(262144))
+									{
+										MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA_TEAM2 = AppData.Clamp(MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA_TEAM2 + 50, 0, 3000);
+									}
+								}
+								else if (this.select_ == num102++)
+								{
+									int length23 = this.apdat_.teamData_.Length;
+									if (this.canvas_.CheckKeyRepeat(65536))
+									{
+										this.teatMatch_teamDataId_ = (this.teatMatch_teamDataId_ - 1 + length23) % length23;
+									}
+									if (this.canvas_.CheckKeyRepeat(262144))
+									{
+										this.teatMatch_teamDataId_ = (this.teatMatch_teamDataId_ + 1 + length23) % length23;
+									}
+								}
+								else if (this.select_ == num102++)
+								{
+									if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
+									{
+										MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA = (!MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA);
+									}
+								}
+								else if (this.select_ == num102++)
+								{
+									if (this.canvas_.CheckKeyRepeat(65536))
+									{
+										this.teatMatch_teamWarpotential = AppData.ClampMin(this.teatMatch_teamWarpotential - 100, 0);
+									}
+									if (this.canvas_.CheckKeyRepeat(262144))
+									{
+										this.teatMatch_teamWarpotential = AppData.ClampMax(this.teatMatch_teamWarpotential + 100, 2000);
+									}
+									if (this.canvas_.CheckKeyRepeat(1048576) || this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
+									{
+										MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA_TEAM1 = this.teatMatch_teamWarpotential;
+										MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA_TEAM2 = this.teatMatch_teamWarpotential;
+									}
+								}
+								else if (this.select_ == num102++)
+								{
+									int length24 = this.apdat_.stadiumData_.Length;
+									bool flag9 = this.canvas_.CheckKeyRepeat(65536);
+									bool flag10 = this.canvas_.CheckKeyRepeat(262144);
+									if (flag9 || flag10)
+									{
+										if (MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID == -1)
+										{
+											MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID = 0;
+										}
+										if (flag9)
+										{
+											MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID = (MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID - 1 + length24) % length24;
+										}
+										if (flag10)
+										{
+											MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID = (MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID + 1 + length24) % length24;
+										}
+										Map.CreateMap(this.apdat_.stadiumData_[MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID]);
+									}
+								}
+								else if (this.select_ == num102++)
+								{
+									bool flag11 = this.canvas_.CheckKeyRepeat(65536);
+									bool flag12 = this.canvas_.CheckKeyRepeat(262144);
+									if (flag11 || flag12)
+									{
+										MyConfig.DEBUG_CHMODE_MATCH_BRACKBALLNUM_MAX = (!MyConfig.DEBUG_CHMODE_MATCH_BRACKBALLNUM_MAX);
+									}
+								}
+								if (this.canvas_.CheckKeyRepeat(1048576))
+								{
+									TournamentData tournamentData3 = null;
+									for (int num103 = 0; num103 < this.apdat_.tournamentData_.Length; num103++)
+									{
+										TournamentData tournamentData4 = this.apdat_.tournamentData_[num103];
+										if (!tournamentData4.IsTournamentFormal() && tournamentData4.Get_matchTeamData().id_ == this.teatMatch_teamDataId_)
+										{
+											tournamentData3 = tournamentData4;
+											break;
+										}
+									}
+									this.udat_.Entry_tournament(tournamentData3, this.apdat_.save_.ints[1] + 1, this.apdat_.save_.ints[2] + 1, 10, 0);
+									this.udat_.Proc_setPracticeBodyImg();
+									MyConfig.DEBUG_GAMEMODE_MATCH = true;
+									MyConfig.DEBUG_GAMEMODE_DIGEST = false;
+									MyConfig.DEBUG_GAMEMODE_NOT_STADIUM = true;
+									this.formMan_.ChangeCurrentForm(this.apdat_.frmBaseballMatch_, false);
+								}
+								if (this.apdat_.IsPushSoftLabel(2))
+								{
+									return this.formMan_.Pop();
+								}
+							}
+							else
+							{
+								int num104 = this.state_;
+								if (num104 == num++)
+								{
+									this.TEXT_P0 = new string[][]
+									{
+										new string[]
+										{
+											"<< 次のページへ" + this.state_ + " >> ",
+											"\u3000\u3000\u3000\u3000mode:" + this.mode
+										},
+										new string[]
+										{
+											"ｴﾘｱ別の知名度ﾁｪｯｸ",
+											"\u3000\u3000\u3000"
+										},
+										new string[]
+										{
+											"北海道",
+											"\u3000\u3000\u3000" + this.udat_.Get_teamParam(2, new int[1])
+										},
+										new string[]
+										{
+											"東北",
+											"\u3000\u3000\u3000" + this.udat_.Get_teamParam(2, new int[]
+											{
+												1
+											})
+										},
+										new string[]
+										{
+											"北陸",
+											"\u3000\u3000\u3000" + this.udat_.Get_teamParam(2, new int[]
+											{
+												2
+											})
+										},
+										new string[]
+										{
+											"関東",
+											"\u3000\u3000\u3000" + this.udat_.Get_teamParam(2, new int[]
+											{
+												3
+											})
+										},
+										new string[]
+										{
+											"東海",
+											"\u3000\u3000\u3000" + this.udat_.Get_teamParam(2, new int[]
+											{
+												4
+											})
+										},
+										new string[]
+										{
+											"近畿",
+											"\u3000\u3000\u3000" + this.udat_.Get_teamParam(2, new int[]
+											{
+												5
+											})
+										},
+										new string[]
+										{
+											"中国",
+											"\u3000\u3000\u3000" + this.udat_.Get_teamParam(2, new int[]
+											{
+												6
+											})
+										},
+										new string[]
+										{
+											"四国",
+											"\u3000\u3000\u3000" + this.udat_.Get_teamParam(2, new int[]
+											{
+												7
+											})
+										},
+										new string[]
+										{
+											"九州",
+											"\u3000\u3000\u3000" + this.udat_.Get_teamParam(2, new int[]
+											{
+												8
+											})
+										},
+										new string[]
+										{
+											"全国",
+											"\u3000\u3000\u3000" + this.udat_.Get_teamParam(2, new int[]
+											{
+												9
+											})
+										},
+										new string[]
+										{
+											"世界",
+											"\u3000\u3000\u3000" + this.udat_.Get_teamParam(2, new int[]
+											{
+												10
+											})
+										},
+										new string[]
+										{
+											"合計",
+											"\u3000\u3000\u3000" + this.udat_.Get_teamParam(2, new int[0])
+										},
+										new string[]
+										{
+											"ｴﾘｱ別の知名度加算(決定)",
+											"\u3000\u3000\u3000" + this.apdat_.areaData_[this.nameValueAreaId_].name_
+										},
+										new string[]
+										{
+											"xxxxx",
+											"\u3000\u3000\u3000"
+										},
+										new string[]
+										{
+											"xxxxx",
+											"\u3000\u3000\u3000"
+										},
+										new string[]
+										{
+											"xxxxx",
+											"\u3000\u3000\u3000"
+										},
+										new string[]
+										{
+											"xxxxx",
+											"\u3000\u3000\u3000"
+										},
+										new string[]
+										{
+											"xxxxx",
+											"\u3000\u3000\u3000"
+										}
+									};
+									if (this.TEXT_P0 == null)
+									{
+										return false;
+									}
+									int num105 = this.TEXT_P0.Length;
+									if (this.canvas_.CheckKeyRepeat(131072))
+									{
+										this.select_ = (this.select_ - 1 + num105) % num105;
+									}
+									if (this.canvas_.CheckKeyRepeat(524288))
+									{
+										this.select_ = (this.select_ + 1) % num105;
+									}
+									int num106 = 15;
+									if (this.scrollValue_ > this.select_)
+									{
+										this.scrollValue_ = this.select_;
+									}
+									if (this.scrollValue_ + num106 <= this.select_)
+									{
+										this.scrollValue_ = this.select_ - num106 + 1;
+									}
+									int num107 = 0;
+									if (this.select_ == num107++)
+									{
+										if (this.canvas_.CheckKeyRepeat(65536))
+										{
+											this.state_ = (this.state_ - 1 + length) % length;
+										}
+										if (this.canvas_.CheckKeyRepeat(262144))
+										{
+											this.state_ = (this.state_ + 1) % length;
+										}
+									}
+									num107 += 13;
+									if (this.select_ == num107++)
+									{
+										int length25 = this.apdat_.areaData_.Length;
+										if (this.canvas_.CheckKeyRepeat(65536))
+										{
+											this.nameValueAreaId_ = (this.nameValueAreaId_ - 1 + length25) % length25;
+										}
+										if (this.canvas_.CheckKeyRepeat(262144))
+										{
+											this.nameValueAreaId_ = (this.nameValueAreaId_ + 1) % length25;
+										}
+										if (this.canvas_.CheckKeyRepeat(1048576))
+										{
+											this.udat_.Add_teamParam(2, 100, new int[]
+											{
+												this.nameValueAreaId_
+											});
+										}
+									}
+									if (this.apdat_.IsPushSoftLabel(2))
+									{
+										return this.formMan_.Pop();
+									}
+								}
+								else
+								{
+									int num108 = this.state_;
+									if (num108 == num++)
+									{
+										int fenceIndex = 0;
+										DebugForm debugForm5 = this;
+										string[][] array60 = new string[16][];
+										array60[0] = new string[]
+										{
+											"<< 次のページへ" + this.state_ + " >> ",
+											"\u3000\u3000\u3000\u3000mode:" + this.mode
+										};
+										for (int row = 1; row <= 10; row++)
+										{
+											array60[row] = new string[]
+											{
+												"fenceIndex_" + fenceIndex,
+												string.Concat(new object[]
+												{
+													"\u3000\u3000\u3000",
+													TenantData.PRACTICEGROUND_FENCEDATA_4[fenceIndex][2],
+													", ",
+													TenantData.PRACTICEGROUND_FENCEDATA_4[fenceIndex++][3]
+												})
+											};
+										}
+										array60[11] = new string[]
+										{
+											"xxxxx",
+											"\u3000\u3000\u3000"
+										};
+										array60[12] = new string[]
+										{
+											"xxxxx",
+											"\u3000\u3000\u3000"
+										};
+										array60[13] = new string[]
+										{
+											"xxxxx",
+											"\u3000\u3000\u3000"
+										};
+										array60[14] = new string[]
+										{
+											"xxxxx",
+											"\u3000\u3000\u3000"
+										};
+										array60[15] = new string[]
+										{
+											"xxxxx",
+											"\u3000\u3000\u3000"
+										};
+										debugForm5.TEXT_P0 = array60;
+										if (this.TEXT_P0 == null)
+										{
+											return false;
+										}
+										int num150 = this.TEXT_P0.Length;
+										if (this.canvas_.CheckKeyRepeat(131072))
+										{
+											this.select_ = (this.select_ - 1 + num150) % num150;
+										}
+										if (this.canvas_.CheckKeyRepeat(524288))
+										{
+											this.select_ = (this.select_ + 1) % num150;
+										}
+										int num151 = 15;
+										if (this.scrollValue_ > this.select_)
+										{
+											this.scrollValue_ = this.select_;
+										}
+										if (this.scrollValue_ + num151 <= this.select_)
+										{
+											this.scrollValue_ = this.select_ - num151 + 1;
+										}
+										int num152 = 0;
+										if (this.select_ == num152++)
+										{
+											if (this.canvas_.CheckKeyRepeat(65536))
+											{
+												this.state_ = (this.state_ - 1 + length) % length;
+											}
+											if (this.canvas_.CheckKeyRepeat(262144))
+											{
+												this.state_ = (this.state_ + 1) % length;
+											}
+										}
+										for (int num153 = 0; num153 < TenantData.PRACTICEGROUND_FENCEDATA_4.Length; num153++)
+										{
+											if (this.select_ == num152++)
+											{
+												if (this.canvas_.CheckKeyRepeat(65536))
+												{
+													TenantData.PRACTICEGROUND_FENCEDATA_4[num153][3]--;
+												}
+												if (this.canvas_.CheckKeyRepeat(262144))
+												{
+													TenantData.PRACTICEGROUND_FENCEDATA_4[num153][3]++;
+												}
+											}
+										}
+										if (this.apdat_.IsPushSoftLabel(2))
+										{
+											return this.formMan_.Pop();
+										}
+									}
+									else
+									{
+										int num154 = this.state_;
+										if (num154 == num++)
+										{
+											this.TEXT_P0 = new string[][]
+											{
+												new string[]
+												{
+													"<< 次のページへ" + this.state_ + " >> ",
+													"\u3000\u3000\u3000\u3000mode:" + this.mode
+												},
+												new string[]
+												{
+													"バルーンの描画確認",
+													"\u3000\u3000\u3000"
+												},
+												new string[]
+												{
+													"xxxxx",
+													"\u3000\u3000\u3000"
+												},
+												new string[]
+												{
+													"xxxxx",
+													"\u3000\u3000\u3000"
+												},
+												new string[]
+												{
+													"xxxxx",
+													"\u3000\u3000\u3000"
+												},
+												new string[]
+												{
+													"xxxxx",
+													"\u3000\u3000\u3000"
+												},
+												new string[]
+												{
+													"xxxxx",
+													"\u3000\u3000\u3000"
+												}
+											};
+											if (this.TEXT_P0 == null)
+											{
+												return false;
+											}
+											int num155 = this.TEXT_P0.Length;
+											if (this.canvas_.CheckKeyRepeat(131072))
+											{
+												this.select_ = (this.select_ - 1 + num155) % num155;
+											}
+											if (this.canvas_.CheckKeyRepeat(524288))
+											{
+												this.select_ = (this.select_ + 1) % num155;
+											}
+											int num156 = 15;
+											if (this.scrollValue_ > this.select_)
+											{
+												this.scrollValue_ = this.select_;
+											}
+											if (this.scrollValue_ + num156 <= this.select_)
+											{
+												this.scrollValue_ = this.select_ - num156 + 1;
+											}
+											int num157 = 0;
+											if (this.select_ == num157++)
+											{
+												if (this.canvas_.CheckKeyRepeat(65536))
+												{
+													this.state_ = (this.state_ - 1 + length) % length;
+												}
+												if (this.canvas_.CheckKeyRepeat(262144))
+												{
+													this.state_ = (this.state_ + 1) % length;
+												}
+											}
+											if (this.apdat_.IsPushSoftLabel(2))
+											{
+												return this.formMan_.Pop();
+											}
+										}
+										else
+										{
+											int num158 = this.state_;
+											if (num158 == num++)
+											{
+												this.TEXT_P0 = new string[][]
+												{
+													new string[]
+													{
+														"<< 次のページへ" + this.state_ + " >> ",
+														"\u3000\u3000\u3000\u3000mode:" + this.mode
+													},
+													new string[]
+													{
+														"スキル全てon",
+														"\u3000\u3000\u3000" + this.on_off[this.ch_skill_allOn_]
+													}
+												};
+												for (int num159 = 0; num159 < this.apdat_.skillData_.Length; num159++)
+												{
+													SkillData skillData = this.apdat_.skillData_[num159];
+													string text6 = "ch" + num159 + "_" + skillData.name_;
+													string value_14 = "\u3000\u3000\u3000";
+													string value3 = value_14 + ((skillData.DEBUG_ISSKILL_EQUIP != -1) ? this.on_off[skillData.DEBUG_ISSKILL_EQUIP] : this.on_off[0]);
+													string[][] array111 = new string[this.TEXT_P0.Length + 1][];
+													Array.Copy(this.TEXT_P0, 0, array111, 0, this.TEXT_P0.Length);
+													array111[array111.Length - 1] = new string[]
+													{
+														text6,
+														value3
+													};
+													this.TEXT_P0 = array111;
+												}
+												if (this.TEXT_P0 == null)
+												{
+													return false;
+												}
+												int num160 = this.TEXT_P0.Length;
+												if (this.canvas_.CheckKeyRepeat(131072))
+												{
+													this.select_ = (this.select_ - 1 + num160) % num160;
+												}
+												if (this.canvas_.CheckKeyRepeat(524288))
+												{
+													this.select_ = (this.select_ + 1) % num160;
+												}
+												int num161 = 15;
+												if (this.scrollValue_ > this.select_)
+												{
+													this.scrollValue_ = this.select_;
+												}
+												if (this.scrollValue_ + num161 <= this.select_)
+												{
+													this.scrollValue_ = this.select_ - num161 + 1;
+												}
+												int num162 = 0;
+												if (this.select_ == num162++)
+												{
+													if (this.canvas_.CheckKeyRepeat(65536))
+													{
+														this.state_ = (this.state_ - 1 + length) % length;
+													}
+													if (this.canvas_.CheckKeyRepeat(262144))
+													{
+														this.state_ = (this.state_ + 1) % length;
+													}
+												}
+												if (this.select_ == num162++)
+												{
+													if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(1048576))
+													{
+														int num163 = 1 - this.ch_skill_allOn_;
+														this.ch_skill_allOn_ = num163;
+														for (int num164 = 0; num164 < this.apdat_.skillData_.Length; num164++)
+														{
+															SkillData skillData2 = this.apdat_.skillData_[num164];
+															skillData2.DEBUG_ISSKILL_EQUIP = num163;
+														}
+													}
+												}
+												for (int num165 = 0; num165 < this.apdat_.skillData_.Length; num165++)
+												{
+													SkillData skillData3 = this.apdat_.skillData_[num165];
+													if (this.select_ == num162++)
+													{
+														if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(1048576))
+														{
+															if (skillData3.DEBUG_ISSKILL_EQUIP == -1)
+															{
+																skillData3.DEBUG_ISSKILL_EQUIP = 1;
+															}
+															else
+															{
+																skillData3.DEBUG_ISSKILL_EQUIP = 1 - skillData3.DEBUG_ISSKILL_EQUIP;
+															}
+														}
+													}
+												}
+												if (this.apdat_.IsPushSoftLabel(2))
+												{
+													return this.formMan_.Pop();
+												}
+											}
+											else
+											{
+												int num166 = this.state_;
+												if (num166 == num++)
+												{
+													TeamData teamData = this.apdat_.teamData_[this.ch_team_];
+													this.TEXT_P0 = new string[][]
+													{
+														new string[]
+														{
+															"<< 次のページへ" + this.state_ + " >> ",
+															"\u3000\u3000\u3000\u3000mode:" + this.mode
+														},
+														new string[]
+														{
+															"ﾁｰﾑ",
+															string.Concat(new object[]
+															{
+																"\u3000\u3000\u3000",
+																teamData.id_,
+																"_",
+																teamData.Get_name()
+															})
+														},
+														new string[]
+														{
+															"imgId",
+															"\u3000\u3000\u3000" + teamData.xls_bodyImg_
+														},
+														new string[]
+														{
+															"帽子img",
+															"\u3000\u3000\u3000" + teamData.xls_hatImg_
+														},
+														new string[]
+														{
+															"ｸﾞﾛｰﾌﾞimg",
+															"\u3000\u3000\u3000" + teamData.xls_gloveImg_
+														},
+														new string[]
+														{
+															"ﾊﾞｯﾄimg",
+															"\u3000\u3000\u3000" + teamData.xls_batImg_
+														},
+														new string[]
+														{
+															"xxxxx",
+															"\u3000\u3000\u3000"
+														}
+													};
+													if (this.TEXT_P0 == null)
+													{
+														return false;
+													}
+													int num167 = this.TEXT_P0.Length;
+													if (this.canvas_.CheckKeyRepeat(131072))
+													{
+														this.select_ = (this.select_ - 1 + num167) % num167;
+													}
+													if (this.canvas_.CheckKeyRepeat(524288))
+													{
+														this.select_ = (this.select_ + 1) % num167;
+													}
+													int num168 = 15;
+													if (this.scrollValue_ > this.select_)
+													{
+														this.scrollValue_ = this.select_;
+													}
+													if (this.scrollValue_ + num168 <= this.select_)
+													{
+														this.scrollValue_ = this.select_ - num168 + 1;
+													}
+													int num169 = 0;
+													if (this.select_ == num169++)
+													{
+														if (this.canvas_.CheckKeyRepeat(65536))
+														{
+															this.state_ = (this.state_ - 1 + length) % length;
+														}
+														if (this.canvas_.CheckKeyRepeat(262144))
+														{
+															this.state_ = (this.state_ + 1) % length;
+														}
+													}
+													if (this.select_ == num169++)
+													{
+														int length26 = this.apdat_.teamData_.Length;
+														if (this.canvas_.CheckKeyRepeat(65536))
+														{
+															this.ch_team_ = (this.ch_team_ - 1 + length26) % length26;
+														}
+														if (this.canvas_.CheckKeyRepeat(262144))
+														{
+															this.ch_team_ = (this.ch_team_ + 1) % length26;
+														}
+													}
+													if (this.apdat_.IsPushSoftLabel(2))
+													{
+														return this.formMan_.Pop();
+													}
+												}
+											}
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+			return true;
+		}
+	}
+}
