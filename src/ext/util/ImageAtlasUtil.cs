@@ -33,7 +33,7 @@ namespace ext.util {
 					}
 				}
 
-				if (bAdd) {
+				if (!bAdd) {
 					return false;
 				}
 				found ++;
