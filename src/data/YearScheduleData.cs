@@ -2,7 +2,7 @@ namespace data {
 	using java.lang;
 
 
-	public class YearScheduleData : bririlin.unity.BaseData {
+	public class YearScheduleData : BaseData {
 		public static main.AppData apdat_ = null;
 		public static game.UserData udat_ = null;
 		public static game_baseball.GameManager gameManager_ = null;

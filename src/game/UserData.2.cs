@@ -623,12 +623,12 @@ namespace game
 		public void LogOut_monthPlayData (int saveSlot)
 		{
 			string saveSlotInfo = saveSlot == 0 ? string.Empty : "セーブスロット = " + (saveSlot + 1) + ", ";
-			string log = java.lang.StringUtil.Concat ("■UserData.cs Record_monthPlayData() ", saveSlotInfo + "ﾌﾟﾚｲﾁｪｯｸ用 ---------------------------\n\n");
+			string log = string.Concat ("■UserData.cs Record_monthPlayData() ", saveSlotInfo + "ﾌﾟﾚｲﾁｪｯｸ用 ---------------------------\n\n");
 			int count = 0;
 			int pageNum = 0;
 			for (int i = 0; i < recordMonthPlayDataList_.Size (); i++) {
 				string tempLog = recordMonthPlayDataList_.ElementAt (i);
-				log = java.lang.StringUtil.Concat (log, (tempLog + "\n"));
+				log = string.Concat (log, (tempLog + "\n"));
 				count++;
 				int limit = (pageNum == 0) ? 11 : 11 + (pageNum * 12);
 				if (count == limit) {

@@ -7,8 +7,7 @@ namespace game
 	using bririlin.unity.graph;
 	using bririlin.unity.util;
 	using game_baseball;
-	using game.main;
-	using game.map;
+	using main;
 	using game_soccer;
 	using UnityEngine;
 

@@ -2,7 +2,6 @@ using System;
 using bririlin;
 using bririlin.unity;
 using bririlin.unity.m3d4;
-using bririlin.unity.m3d4.util2d;
 using bririlin.unity.m3d4.util3d;
 using bririlin.unity.ui;
 using bririlin.unity.util;

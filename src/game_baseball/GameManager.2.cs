@@ -3,7 +3,6 @@
 using UnityEngine;
 using System;
 using bririlin;
-using bririlin.plus;
 using bririlin.unity;
 using bririlin.unity.util;
 using bririlin.unity.m3d4;
@@ -848,7 +847,7 @@ public partial class GameManager
 			bool isAllReady = false;
 			for(int i=0; i<refereeList_.Size(); i++){
 			    Player dPlayer = refereeList_.ElementAt(i);
-			    if(dPlayer.refereeP_[4] == newUid){
+			    if(dPlayer.refereeP_[3] == newUid){
 			        isAllReady = true;
 			        break;
 			    }

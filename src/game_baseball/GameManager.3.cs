@@ -1,10 +1,5 @@
 using UnityEngine;
 using kLib = bririlin.unity.util;
-using game = game_baseball.game;
-using main = game_baseball.main;
-using surface = game_baseball.surface;
-using data = game_baseball.data;
-using form = game_baseball.form;
 using bririlin.unity.m3d4.util3d;
 
 namespace game_baseball

@@ -1,16 +1,12 @@
 using UnityEngine;
 using main;
-using bririlin.util;
 using java.lang;
 using bririlin.unity.util;
 using bririlin.unity.m3d4.util3d;
 using bririlin.unity.m3d4;
-using bririlin.unity.m3d4.anime;
-using bririlin.Common;
 using java.util;
 using game_soccer;
 using System;
-using soccer;
 
 namespace game_baseball {
 	public partial class Player {

@@ -3,14 +3,11 @@ using bririlin.unity.graphics;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 using data;
-using data.table;
 using form;
-using form.window;
 using game;
 using game_soccer;
 using java.util;
 using main;
-using main.res;
 using cfg;
 
 namespace game_baseball

@@ -1,19 +1,16 @@
 using main;
-using user;
 using bririlin;
 using data;
 using game;
-using game_std;
 using cfg;
 using game_soccer;
 using bririlin.unity.ui;
 using bririlin.unity.util;
-using model;
 
 namespace game_baseball {
 	public partial class Player {
 
-		public void Draw_insert( Graphics g, bool isDigest, bool chMode ) {
+		public void Draw_insert( Graphics g, bool isDigest, bool chMode = false ) {
 			if( CheckFlag( FLAG_NOTDISP ) ) return;
 
 			if( isDigest ) {

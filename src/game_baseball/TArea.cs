@@ -1,15 +1,10 @@
 using bririlin.unity.util;
 
-using data.pitch;
 using data;
-using game.pitch;
 using game;
 using main;
 using game_soccer;
 using bririlin.unity.ui;
-using page.game;
-using page.school;
-using bs;
 using cfg;
 using game_baseball;
 using bririlin.unity.m3d4.util3d;

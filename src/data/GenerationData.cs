@@ -1,0 +1,21 @@
+using bririlin.unity.util;
+
+namespace data {
+	// a row of the Generation table (nothing reads its columns)
+	public class GenerationData : BaseData {
+		public GenerationData(string src) {
+			Load(src);
+		}
+
+		//id
+		public void Load(string src) {
+			string[] sa = StringUtil.Split(src, "\t");
+			id_ = java.lang.JInteger.ParseInt(sa[0]);
+		}
+
+		public void NewGame() {
+			state_ = 0;
+			new_ = false;
+		}
+	}
+}

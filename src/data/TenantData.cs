@@ -1,0 +1,139 @@
+using System;
+using java.io;
+using bririlin.unity.util;
+using game;
+
+namespace data {
+	// a facility type
+	public class TenantData : BaseData {
+		public const int TYPE_PRACTICEGROUND = 6;
+		public const int TYPE_DORMITORY = 7;
+		public const int USETYPE_SCHOOL = 3;
+
+		public static main.AppData apdat_ = null;
+
+		//建設モード 0:通常 1:道1マス 2:道範囲
+		public static int tenantBuildMode = 0;
+		public static int[] firstSelectAddress = new int[2];
+		//4x4練習場のフェンス {frame, direct, ox, oy}
+		public static int[][] PRACTICEGROUND_FENCEDATA_4 = new int[][]{
+			new int[]{0, 0, 0, 0}, new int[]{0, 0, 0, 0}, new int[]{0, 0, 0, 0}, new int[]{0, 0, 0, 0}, new int[]{0, 0, 0, 0},
+			new int[]{1, 1, 0, 0}, new int[]{1, 1, 0, 0}, new int[]{1, 1, 0, 0}, new int[]{1, 1, 0, 0}, new int[]{1, 1, 0, 0},
+		};
+
+		public string name_;
+		public int type_;
+		public int useType_;				//1:グランド 2:バッター 3:教室
+		public int useGetPointType_;		//2-5:研究タイプ
+		public int mapchipPattern_;			//4:3x3
+		public int buildBonusType_;
+		public int buildCategory_;
+		public int buildCategoryOrder_;
+		public int[] param_;				//param id 2-5:研究値
+		public int[] xls_setParam_;
+		public int[] tenantUseFukidashi_;
+		public int[] useParamUp_paramStatusId_;
+		public int spProcType_;
+
+		public int haveNum_;
+
+		public TenantData(string src) {
+			apdat_ = main.AppData.GetInstance();
+			Load(src);
+		}
+
+		//id, name, type, useType, useGetPointType, mapchipPattern, buildBonusType, buildCategory, buildCategoryOrder,
+		//param(&), xls_setParam(&, 7), tenantUseFukidashi(&), useParamUp_paramStatusId(&), spProcType, flag
+		public void Load(string src) {
+			int p = 0;
+			string[] sa = StringUtil.Split(src, "\t");
+			id_ = java.lang.JInteger.ParseInt(sa[p++]);
+			name_ = sa[p++];
+			type_ = java.lang.JInteger.ParseInt(sa[p++]);
+			useType_ = java.lang.JInteger.ParseInt(sa[p++]);
+			useGetPointType_ = java.lang.JInteger.ParseInt(sa[p++]);
+			mapchipPattern_ = java.lang.JInteger.ParseInt(sa[p++]);
+			buildBonusType_ = java.lang.JInteger.ParseInt(sa[p++]);
+			buildCategory_ = java.lang.JInteger.ParseInt(sa[p++]);
+			buildCategoryOrder_ = java.lang.JInteger.ParseInt(sa[p++]);
+			param_ = StringUtil.SplitIntegers(sa[p++], "&");
+			xls_setParam_ = StringUtil.SplitIntegers(sa[p++], "&");
+			tenantUseFukidashi_ = StringUtil.SplitIntegers(sa[p++], "&");
+			useParamUp_paramStatusId_ = StringUtil.SplitIntegers(sa[p++], "&");
+			spProcType_ = java.lang.JInteger.ParseInt(sa[p++]);
+			flag_ = java.lang.JInteger.ParseInt(sa[p++]);
+		}
+
+		public static void Setting() {
+		}
+
+		//状態 0:未発見 1:発見 2:建設可
+		public void NewGame() {
+			state_ = 0;
+			new_ = false;
+			haveNum_ = 0;
+			if (BitUtil.Check(flag_, 1)) {
+				ChangeState(2);
+				new_ = false;
+			}
+		}
+
+		public void ChangeState(int nextState) {
+			if (state_ == 0 && nextState != 0) {
+				new_ = true;
+			}
+			state_ = nextState;
+			stateCnt_ = 0;
+		}
+
+		public void Serialize(OutputStream os) {
+			StreamUtil.WriteShort(os, (short)state_);
+			StreamUtil.WriteBoolean(os, new_);
+			StreamUtil.WriteInt(os, haveNum_);
+		}
+
+		public void Deserialize(InputStream _is) {
+			state_ = StreamUtil.ReadShort(_is);
+			new_ = StreamUtil.ReadBoolean(_is);
+			haveNum_ = StreamUtil.ReadInt(_is);
+		}
+
+		public bool IsData_dormitory() {
+			return type_ == TYPE_DORMITORY;
+		}
+
+		public bool IsData_practiceGround() {
+			return type_ == TYPE_PRACTICEGROUND;
+		}
+
+		public bool IsData_school() {
+			return useType_ == USETYPE_SCHOOL;
+		}
+
+		public bool IsSpProc(int spProcType) {
+			return BitUtil.Check(spProcType_, spProcType);
+		}
+
+		public bool Is_lvUpAble() { throw new NotImplementedException(); }
+
+		public void Add_haveNum(int num) {
+			haveNum_ += num;
+		}
+
+		public int Get_param(int paramId) {
+			return param_[paramId];
+		}
+
+		public int[] Get_drawOffsetPos(bool isTouch, int variant) { throw new NotImplementedException(); }
+
+		public static Tenant Build(int[] address, int tenantDataId, int inversion, bool isInit, bool isEffect) {
+			return Build(address, tenantDataId, inversion, isInit, isEffect, false);
+		}
+
+		public static Tenant Build(int[] address, int tenantDataId, int inversion, bool isInit, bool isEffect, bool isPreview) { throw new NotImplementedException(); }
+
+		public static void DestructTenant(int[] address, bool isEffect, bool isPreview) { throw new NotImplementedException(); }
+
+		public static void Proc_updateExistInfo() { throw new NotImplementedException(); }
+	}
+}

@@ -1,0 +1,170 @@
+using System;
+using java.io;
+using bririlin.unity.util;
+using game;
+using game_baseball;
+using main;
+
+namespace data {
+	// a tournament
+	public class TournamentData : BaseData {
+		public const int FLAG_INIT = 1;			//最初からエントリー可
+		public const int FLAG_FORMAL = 2;		//公式大会
+		public const int FLAG_FORCEJOIN = 4;	//強制参加
+
+		//paramI_: [3] bit 1:今期優勝(部費収入) 2 [4] 種別 [6] 1:お知らせなし [8] 到達回戦(0から)
+		//[9] 対戦チームid [11] 招待の残り
+		public const int PARAMI_MAX = 12;
+
+		public static AppData apdat_;
+		public static UserData udat_;
+
+		//公式大会の9行: tournamentData_[0..8] (UserData.Logout_tournamentResult が id 0-8 を結果 2-10 に対応)
+		public static TournamentData data_summer_tournamet_g1;
+		public static TournamentData data_summer_tournamet_g2;
+		public static TournamentData data_summer_tournamet_g3;
+		public static TournamentData data_autumn_tournamet_g1;
+		public static TournamentData data_autumn_tournamet_g2;
+		public static TournamentData data_autumn_tournamet_g3;
+		public static TournamentData data_spring_tournamet_g3;
+		public static TournamentData data_world_tournamet;
+		public static TournamentData data_bririlin_tournamet;
+
+		public static string[] DEBUG_TOUNAMENT_SCRIPT_CHECK_STR = new string[]{ "優勝(初)", "優勝(2回目以降)", "勝利(初)", "勝利(2回目以降)" };
+
+		public string name_;
+		public int kind_;
+		public int[] hold_month_;				//開催月(1-12)
+		public int tournamentRoundNum_;
+		public int addClubIncome_;
+		public int matchTeamDataId_;
+		public int[][] execsScript_victory_first_;
+		public int[][] execsScript_victory_second_;
+		public int[][] execsScript_win_first_;
+		public int[][] execsScript_win_second_;
+
+		public int[] paramI_;
+
+		public TournamentData(string src) {
+			apdat_ = AppData.GetInstance();
+			udat_ = UserData.GetInstance();
+			Load(src);
+		}
+
+		//id, name, kind, hold_month(&), tournamentRoundNum, addClubIncome, matchTeamDataId,
+		//execsScript victory_first, victory_second, win_first, win_second, flag
+		public void Load(string src) {
+			int p = 0;
+			string[] sa = StringUtil.Split(src, "\t");
+			id_ = java.lang.JInteger.ParseInt(sa[p++]);
+			name_ = sa[p++];
+			kind_ = java.lang.JInteger.ParseInt(sa[p++]);
+			hold_month_ = StringUtil.SplitIntegers(sa[p++], "&");
+			tournamentRoundNum_ = java.lang.JInteger.ParseInt(sa[p++]);
+			addClubIncome_ = java.lang.JInteger.ParseInt(sa[p++]);
+			matchTeamDataId_ = java.lang.JInteger.ParseInt(sa[p++]);
+			execsScript_victory_first_ = EventData.ReadScript(sa[p++]);
+			execsScript_victory_second_ = EventData.ReadScript(sa[p++]);
+			execsScript_win_first_ = EventData.ReadScript(sa[p++]);
+			execsScript_win_second_ = EventData.ReadScript(sa[p++]);
+			flag_ = java.lang.JInteger.ParseInt(sa[p++]);
+		}
+
+		//公式大会の9行(固定id 0-8)と、大会お知らせの対象(イベント 83-91 と添字で対応)
+		//お知らせ順は UserData2.Proc_tournamentAutoEntry の添字に合わせる: 0 夏g1(1年目なし) 1 秋g1(夏にエントリー中はなし)
+		//2-4 春g3, 世界, ブリリン(招待の残りを使う) 5-8 夏g2, 夏g3, 秋g2, 秋g3
+		public static void Setting() {
+			TournamentData[] t = apdat_.tournamentData_;
+			data_summer_tournamet_g1 = t[0];
+			data_summer_tournamet_g2 = t[1];
+			data_summer_tournamet_g3 = t[2];
+			data_autumn_tournamet_g1 = t[3];
+			data_autumn_tournamet_g2 = t[4];
+			data_autumn_tournamet_g3 = t[5];
+			data_spring_tournamet_g3 = t[6];
+			data_world_tournamet = t[7];
+			data_bririlin_tournamet = t[8];
+			SchoolManager.TOURNAMENTJOIN_CHECK_DATAS = new TournamentData[]{
+				data_summer_tournamet_g1, data_autumn_tournamet_g1,
+				data_spring_tournamet_g3, data_world_tournamet, data_bririlin_tournamet,
+				data_summer_tournamet_g2, data_summer_tournamet_g3, data_autumn_tournamet_g2, data_autumn_tournamet_g3,
+			};
+		}
+
+		public void NewGame() {
+			state_ = 0;
+			new_ = false;
+			paramI_ = new int[PARAMI_MAX];
+			paramI_[4] = kind_;
+			paramI_[9] = matchTeamDataId_;
+			if (Check(FLAG_INIT)) {
+				ChangeState(2);
+				new_ = false;
+			}
+		}
+
+		public void Serialize(OutputStream os) {
+			StreamUtil.WriteShort(os, (short)state_);
+			StreamUtil.WriteBoolean(os, new_);
+			for (int i = 0; i < paramI_.Length; i++) {
+				StreamUtil.WriteInt(os, paramI_[i]);
+			}
+		}
+
+		public void Deserialize(InputStream _is) {
+			state_ = StreamUtil.ReadShort(_is);
+			new_ = StreamUtil.ReadBoolean(_is);
+			for (int i = 0; i < paramI_.Length; i++) {
+				paramI_[i] = StreamUtil.ReadInt(_is);
+			}
+		}
+
+		//状態 0:未発見 1:発見 2:エントリー可
+		public void ChangeState(int nextState) {
+			if (state_ == 0 && nextState != 0) {
+				new_ = true;
+			}
+			state_ = nextState;
+			stateCnt_ = 0;
+		}
+
+		//呼び出しはすべて (false) か (false, new int[0])
+		public string Get_name(bool b, params int[] a) {
+			return name_;
+		}
+
+		public bool IsTournamentFormal() {
+			return Check(FLAG_FORMAL);
+		}
+
+		public bool IsTournamentLastMatch() {
+			return paramI_[8] == tournamentRoundNum_ - 1;
+		}
+
+		public bool Is_forceJoinTournament() {
+			return Check(FLAG_FORCEJOIN);
+		}
+
+		public TeamData Get_matchTeamData() {
+			return apdat_.teamData_[paramI_[9]];
+		}
+
+		public void Proc_startTournamentBattle() { throw new NotImplementedException(); }
+
+		public void Proc_updateTournamentBattle(bool isWin) { throw new NotImplementedException(); }
+
+		//ロード後: 対戦チームが表にない・ユーザーのチームなら、表の対戦チームに戻す
+		public static void Ch_tournamentEnemyDataAll() {
+			foreach (TournamentData d in apdat_.tournamentData_) {
+				int t = d.paramI_[9];
+				if (t < 0 || t >= apdat_.teamData_.Length || apdat_.teamData_[t].Is_myTeamData()) {
+					d.paramI_[9] = d.matchTeamDataId_;
+				}
+			}
+		}
+
+		public static bool Check_joinAble(bool b, int[] tournamentSchedule) { throw new NotImplementedException(); }
+
+		public static void Proc_updateEntryHour() { throw new NotImplementedException(); }
+	}
+}

@@ -1,0 +1,323 @@
+namespace main {
+using System;
+using java.util;
+using bririlin.unity.util;
+using bririlin.unity.io;
+using bririlin.unity.ui;
+using bririlin.unity.form;
+using bririlin.unity.m3d4.util3d;
+using game;
+using game_baseball;
+using game_soccer;
+using form;
+using data;
+public partial class AppData {
+
+	// 数値として使われる定数
+	public const int EVA_MAX = 1000;
+	public const int RESBASEBALL_IMG_SHADOW = 240;
+	public const int WEEK_SECOND = 144;
+	public const int EVENT_TEST_EVENT01 = 200;
+	public const int RESBASEBALL_IMG_EDIT_BACK00 = 240;
+	public const int RESBASEBALL_IMG_STUDY_MAN00 = 160;
+	public const int EVENT_NOTJOINMATCH_2MONTH = 150;
+
+	// 色
+	public static int COLOR_BLACK = Graphics.GetColorOfRGB(0, 0, 0);
+	public static int COLOR_WHITE = Graphics.GetColorOfRGB(255, 255, 255);
+	public static int COLOR_FUKIDASHI1 = Graphics.GetColorOfRGB(51, 51, 51);
+	public static int COLOR_FUKIDASHI2 = Graphics.GetColorOfRGB(255, 255, 255);
+
+	// 描画順の倍率 (デバッグで変更)
+	public static int ZSCALE = 100;
+	public static int ZSCALE_INSERT = 100;
+
+	// サウンド (BGM, SE の番号と名前)
+	public static int[] BGM = { 46 };
+	public static int[] SE = { 1, 13, 16, 18, 21, 24, 27, 28, 29, 30, 31, 32, 33, 34 };
+	public static string[][] SOUND_FILENAME = {
+		new string[] { "bgm046" },
+		new string[] { "se001", "se013", "se016", "se018", "se021", "se024", "se027", "se028", "se029", "se030", "se031", "se032", "se033", "se034" },
+	};
+
+	private static AppData instance_;
+
+	// セーブデータ
+	public Property save_;
+	public Property sysSave_;
+	public int defSaveP_ = 1, defSaveI_ = 14, defSaveL_ = 1, defSaveS_ = 1, defSaveB_ = 26;
+	public int currentSaveSlot_;
+	public int saveLine_;
+	public Vector3D debug_oldCameraPosInit = new Vector3D();
+
+	// イベント
+	public EventData[] eventData_;
+	public int[] eventNum_;
+	public Vector delayEvents_;
+	public string[] eventMsgs_;
+	public string[] newsTitles_;
+	public static string[] talks_;
+
+	// マネージャ、マップ、フォーム
+	public UserData udat_;
+	public SchoolManager schoolManager_;
+	public GameCamera camera;
+	public MapMain mapMain_;
+	public game.Map map_;
+	public MapchipMain[][] mapchipMain_;
+	public MapchipMatch[][] mapchipMatch_;
+	public BaseballForm frmBaseball_;
+	public BaseballMatchForm frmBaseballMatch_;
+	public TitleForm frmTitle_;
+
+	// リソース
+	public ResourceManager resBaseball_, resBaseballCom_, resBaseballBody_, resBaseballHumanBody_, resBaseballHead_,
+		resBaseballHelmet_, resBaseballGlove_, resBaseballBat_, resBaseballReferee_, resBaseballDigest_, resCom_, resSound_;
+
+	// マスターデータ (添字 = id)
+	public SponsorData[] sponsorData_;
+	public TournamentData[] tournamentData_;
+	public ClubActivityData[] clubActivityData_;
+	public ItemData[] itemData_;
+	public DormitoryMealData[] dormitoryMealData_;
+	public PlayerData[] playerData_;
+	public TeamData[] teamData_;
+	public TenantData[] tenantData_;
+	public ManagerData[] managerData_;
+	public ExtendData[] extendData_;
+	public FaceImgData[] faceImgData_;
+	public NameValueBonusData[] nameValueBonusData_;
+	public TutorialData[] tutorialData_;
+	public GenerationData[] generationData_;
+	public TrophyData[] trophyData_;
+	public NameData[] nameData_;
+	public StadiumData[] stadiumData_;
+	public MapchipBaseballMatchData[] mapchipBaseballMatchData_;
+	public MapchipMainData[] mapchipMainData_;
+	public TrainingData[] trainingData_;
+	public SkillData[] skillData_;
+	public ThrowBallData[] throwBallData_;
+	public SchoolPointLvUpData[] schoolPointLvUpData_;
+	public AssociationCommentData[] associationCommentData_;
+	public PlayerCommentData[] playerCommentData_;
+	public PlayerPersonalityData[] playerPersonalityData_;
+	public SpecialConnerData[] specialConnerData_;
+	public TrainingCombiData[] trainingCombiData_;
+	public YearScheduleData[] yearScheduleData_;
+	public AreaData[] areaData_;
+	public CharaAnimeData[] charaAnimeData_;
+	public CharaAnimeSebData[] charaAnimeSebData_;
+	public CharaFaceSebData[] charaFaceSebData_;
+
+	public AppData() {
+		instance_ = this;
+	}
+
+	public static AppData GetInstance() {
+		return instance_;
+	}
+
+	/// <summary>システムデータを保存します。</summary>
+	public void SaveSystem() {
+		RecordStore rs = RecordStore.OpenRecordStore(0);
+		try {
+			rs.WriteRecord(0, sysSave_.ToByteArray());
+		} finally {
+			rs.CloseRecordStore();
+		}
+	}
+
+	public void InitCheckParameters() {
+		throw new NotImplementedException();
+	}
+
+	// イベント
+	public bool CheckAlreadyEvent(int id) {
+		return eventNum_[id] > 0;
+	}
+
+	public void ExecEvent(int id, string tabArgs, object o) {
+		throw new NotImplementedException();
+	}
+
+	public void ExecuteScript(int[][] script, bool showWindow, string text, int[] args, int p5, int p6, int playerDataId, int param) {
+		throw new NotImplementedException();
+	}
+
+	public bool CheckTermScript(int[][] rows) {
+		throw new NotImplementedException();
+	}
+
+	public void AddPopupMessage(int id, string s, params int[] a) {
+		throw new NotImplementedException();
+	}
+
+	// フォーム
+	public int GetTopFormId() {
+		return FormManager.GetInstance().GetTopForm().GetId();
+	}
+
+	public void Push(MyFormBase f) {
+		FormManager.GetInstance().Push(f);
+	}
+
+	public bool IsPushSoftLabel(int i) {
+		return Canvas.GetInstance().IsPushSoftLabel(i);
+	}
+
+	// お金 (記録 kind/recordId への記帳は未定)
+	public void AddMoney(long v, int kind) {
+		save_.lngs[0] += v;
+	}
+
+	public bool ChPayMoney(int v) {
+		return save_.lngs[0] >= v;
+	}
+
+	public void SubMoney(int v, int recordId) {
+		save_.lngs[0] -= v;
+	}
+
+	// サウンド
+	public void PlayBgm(int id) {
+		SoundPlayer.GetInstance().Play(resSound_.sound[id]);
+	}
+
+	public void PlaySe(int id) {
+		SoundPlayer.GetInstance().Play(resSound_.sound[id]);
+	}
+
+	public void PlayJingle(int id) {
+		SoundPlayer.GetInstance().Play(resSound_.sound[id]);
+	}
+
+	/// <summary>今の月の季節 (0 春 3-5月, 1 夏 6-8月, 2 秋 9-11月, 3 冬 12-2月)</summary>
+	public int GetSeason() {
+		return ((save_.ints[2] + 1) % 12 / 3 + 3) % 4;
+	}
+
+	// 描画
+	/// <summary>1枚の画像のセブを描く。右端の x を返す</summary>
+	public int DrawSeb(Graphics g, int x, int y, Seb seb, Image img, int frame) {
+		return DrawSeb(g, x, y, 100, seb, img, frame, 0);
+	}
+
+	/// <summary>1枚の画像のセブを scale %で描く。右端の x を返す</summary>
+	public int DrawSeb(Graphics g, int x, int y, int scale, Seb seb, Image img, int frame, int flag) {
+		int ret = x;
+		foreach(int[] sdat in seb.GetSprites(frame)) {
+			int dx = x + sdat[6] * scale / 100;
+			int dy = y + sdat[7] * scale / 100;
+			int w = sdat[4] * scale / 100;
+			g.DrawScaledImage(img, dx, dy, w, sdat[5] * scale / 100, sdat[2], sdat[3], sdat[4], sdat[5]);
+			if(ret < dx + w) { ret = dx + w; }
+		}
+		return ret;
+	}
+
+	/// <summary>左右はそのまま、中央を w まで伸ばして描く</summary>
+	public void Draw_extendImg_yoko(Graphics g, Image img, int x, int y, int w, int h,
+			int lx, int ly, int lw, int lh, int cx, int cy, int cw, int ch, int rx, int ry, int rw, int rh) {
+		g.DrawImage(img, x, y, lx, ly, lw, lh);
+		g.DrawScaledImage(img, x + lw, y, w - lw - rw, h, cx, cy, cw, ch);
+		g.DrawImage(img, x + w - rw, y, rx, ry, rw, rh);
+	}
+
+	public void InsertGameObject(int batcher, int key, int depth, int img, int seb, int frame, int x, int y, bool flip, int alpha, int tint = 255) {
+		throw new NotImplementedException();
+	}
+
+	public void DrawNumImage(Graphics g, int font, long v, int x, int y) {
+		DrawNumImage(g, font, v, x, y, 0, 0);
+	}
+
+	/// <summary>数字を resBaseballCom_.seb[font] の数字 (frame 0-9) で描く。anchor 2 中央, 4 右</summary>
+	public void DrawNumImage(Graphics g, int font, long v, int x, int y, int space, int anchor) {
+		Seb seb = resBaseballCom_.seb[font];
+		string s = Math.Abs(v).ToString();
+		int dw = seb.GetSprite(0, 0)[4] + space;
+		if(BitUtil.Check(anchor, 2)) { x -= s.Length * dw / 2; }
+		if(BitUtil.Check(anchor, 4)) { x -= s.Length * dw; }
+		for(int i = 0; i < s.Length; i++) {
+			seb.DrawFrame(g, x + i * dw, y, resBaseballCom_.img, s[i] - '0', -1);
+		}
+	}
+
+	public void Draw_plusValue(Graphics g, int x, int y, long v, int font, int anchor, int a = 0, int b = 0) {
+		throw new NotImplementedException();
+	}
+
+	public void Draw_plusMoney(Graphics g, int x, int y, int v, int font, int anchor) {
+		throw new NotImplementedException();
+	}
+
+	public void Draw_money(Graphics g, int x, int y, long v, int font, int anchor) {
+		throw new NotImplementedException();
+	}
+
+	public void Draw_minusMoney(Graphics g, int x, int y, int v, int font, int anchor) {
+		throw new NotImplementedException();
+	}
+
+	public void Draw_clock(Graphics g, int x, int y, int hour, int a, int b, int c, bool d) {
+		throw new NotImplementedException();
+	}
+
+	// エフェクト
+	public void RemoveEffect() {
+		throw new NotImplementedException();
+	}
+
+	public static void AddEffectVStop(int id, int x, int y, int delay, int[] a) {
+		throw new NotImplementedException();
+	}
+
+	public static void AddEffectAnime(int id, int x, int y, int delay, int a) {
+		throw new NotImplementedException();
+	}
+
+	/// <summary>低色数の描画か (この描画は常に通常)</summary>
+	public static bool IsLowBit(Graphics g) {
+		return false;
+	}
+
+	// 汎用
+	public static int Clamp(int v, int min, int max) {
+		return v < min ? min : v > max ? max : v;
+	}
+
+	public static long Clamp(long v, long min, long max) {
+		return v < min ? min : v > max ? max : v;
+	}
+
+	public static float Clamp(float v, float min, float max) {
+		return v < min ? min : v > max ? max : v;
+	}
+
+	public static int ClampMin(int v, int min) {
+		return v < min ? min : v;
+	}
+
+	public static int ClampMax(int v, int max) {
+		return v > max ? max : v;
+	}
+
+	public static float ClampMax(float v, float max) {
+		return v > max ? max : v;
+	}
+
+	/// <summary>3桁ごとにカンマを入れる</summary>
+	public static string CommaSeparate(long v) {
+		return v.ToString("#,0", System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	/// <summary>10進の桁数</summary>
+	public static int GetFig(long v) {
+		return Math.Abs(v).ToString().Length;
+	}
+
+	public static void LogOut(string s) {
+		if(cfg.MyConfig.DEBUG) { Log.Info(s); }
+	}
+}
+}
