@@ -3,12 +3,15 @@ using bririlin.unity.util;
 namespace data {
 	// a school map cell type
 	public class MapchipMainData : BaseData {
+		public const int FLAG_SCHOOL = 1;		//校内の地面
+		public const int FLAG_EXTEND = 2;		//拡張用地(拡張済みで校内)
+
 		public static main.AppData apdat_ = null;
 
 		public int tenantDataId_;		//-1:なし
 		public int lightSebF_;			//夜間照明frame -1:なし
 		public int spProcType_;			//2:横向き校門 0x40000:縦向き校門
-		//flag_: 8<<direct 通行可
+		//flag_: 1 校内 2 拡張用地 8<<direct 通行可
 
 		public MapchipMainData(string src) {
 			apdat_ = main.AppData.GetInstance();

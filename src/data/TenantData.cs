@@ -2,6 +2,7 @@ using System;
 using java.io;
 using bririlin.unity.util;
 using game;
+using game_baseball;
 
 namespace data {
 	// a facility type
@@ -21,6 +22,11 @@ namespace data {
 			new int[]{1, 1, 0, 0}, new int[]{1, 1, 0, 0}, new int[]{1, 1, 0, 0}, new int[]{1, 1, 0, 0}, new int[]{1, 1, 0, 0},
 		};
 
+		//mapchipPatternの大きさ {x方向, y方向} (反転で入れ替わる)
+		public static int[][] MAPCHIPPATTERN_SIZE = new int[][]{
+			new int[]{1, 1}, new int[]{2, 2}, new int[]{3, 2}, new int[]{4, 3}, new int[]{3, 3},
+		};
+
 		public string name_;
 		public int type_;
 		public int useType_;				//1:グランド 2:バッター 3:教室
@@ -29,7 +35,7 @@ namespace data {
 		public int buildBonusType_;
 		public int buildCategory_;
 		public int buildCategoryOrder_;
-		public int[] param_;				//param id 2-5:研究値
+		public int[] param_;				//param id 1:寮の部屋数 2-5:研究値
 		public int[] xls_setParam_;
 		public int[] tenantUseFukidashi_;
 		public int[] useParamUp_paramStatusId_;
@@ -130,7 +136,45 @@ namespace data {
 			return Build(address, tenantDataId, inversion, isInit, isEffect, false);
 		}
 
-		public static Tenant Build(int[] address, int tenantDataId, int inversion, bool isInit, bool isEffect, bool isPreview) { throw new NotImplementedException(); }
+		//addressは施設の右手前のマス(xが最大、yが最小)、施設は x-w+1..x, y..y+h-1 を占める
+		public static Tenant Build(int[] address, int tenantDataId, int inversion, bool isInit, bool isEffect, bool isPreview) {
+			SchoolManager schoolManager = SchoolManager.GetInstance();
+			TenantData tenantData = apdat_.tenantData_[tenantDataId];
+			Tenant tenant = new Tenant();
+			tenant.param_.ints[0] = Get_newTenantUId(schoolManager);
+			tenant.param_.ints[1] = 1;
+			tenant.param_.ints[2] = tenantDataId;
+			tenant.param_.ints[3] = inversion;
+			for (int i = 9; i <= 11; i++) { tenant.param_.ints[i] = -1; }
+			tenant.address_[0] = address[0];
+			tenant.address_[1] = address[1];
+			int[] size = MAPCHIPPATTERN_SIZE[tenantData.mapchipPattern_];
+			int w = size[inversion == 0 ? 0 : 1];
+			int h = size[inversion == 0 ? 1 : 0];
+			tenant.mapchips_ = new MapchipMain[w * h];
+			for (int y = 0; y < h; y++) {
+				for (int x = 0; x < w; x++) {
+					MapchipMain mapchip = apdat_.mapchipMain_[address[1] + y][address[0] - x];
+					mapchip.tenant_ = tenant;
+					tenant.mapchips_[y * w + x] = mapchip;
+				}
+			}
+			if (tenantData.IsData_dormitory()) {
+				tenant.dormitoryPlayerDatas_ = new PlayerData[tenantData.Get_param(1)];
+			}
+			schoolManager.tenantList_.Add(tenant);
+			if (tenantData.IsData_practiceGround()) {
+				tenant.tArea_ = schoolManager.CreateTArea(tenant);
+			}
+			return tenant;
+		}
+
+		//未使用の施設uid
+		private static int Get_newTenantUId(SchoolManager schoolManager) {
+			int uid = 0;
+			while (schoolManager.GetTenant_fromUId(uid) != null) { uid++; }
+			return uid;
+		}
 
 		public static void DestructTenant(int[] address, bool isEffect, bool isPreview) { throw new NotImplementedException(); }
 

@@ -25,6 +25,11 @@ namespace form
 			return 7;
 		}
 
+		public override void Update()
+		{
+			frame_++;
+		}
+
 		//時刻の判定点に達したフレームか
 		public bool Is_timeJudge(int id)
 		{

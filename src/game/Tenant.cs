@@ -13,7 +13,7 @@ using main;
 // a built facility on the school map
 public class Tenant {
 
-	//param_.ints: [0] uid, [1] state, [2] TenantData id, [3] inversion, [6] draw variant, [8] upkeep paid bits,
+	//param_.ints: [0] uid, [1] state (1 使用可), [2] TenantData id, [3] inversion, [6] draw variant, [8] upkeep paid bits,
 	//[9] meal id, [10][11] item ids, [12] flags (1 = unreachable), [14] in use, [0x15] bonus items, [34] special-corner mark
 	public const int PARAMI_MAX = 35;
 

@@ -154,7 +154,69 @@ namespace game
 		}
 
 		// lifecycle, save
-		public void NewGame() { throw new NotImplementedException(); }
+		// after AppData.NewData: tables reset, map and pre-built facilities made
+		public void NewGame()
+		{
+			Array.Clear(paramI_);
+			paramS_[0] = string.Empty;
+			Array.Clear(teamParam_);
+			menuOpenFlag_ = 0;
+			menuNewFlag_ = 0;
+			Array.Clear(researchPoint_);
+			Array.Clear(researchSchoolPoint_);
+			Array.Clear(researchSchoolPoint_add);
+			foreach (int[] a in semesterReportP_)
+				Array.Clear(a);
+			Array.Clear(monthReport_);
+			foreach (int[][] m in records_)
+				foreach (int[] a in m)
+					Array.Clear(a);
+			foreach (int[] a in timeDay_)
+				Array.Clear(a);
+			playerDataList_.RemoveAllElements();
+			benchList_.RemoveAllElements();
+			save_benchList_.RemoveAllElements();
+			Array.Clear(startMemberData_order_);
+			Array.Clear(startMemberData_deffence_);
+			Array.Clear(save_startMemberData_order_);
+			Array.Clear(save_startMemberData_deffence_);
+			recommandEditList1.RemoveAllElements();
+			recommandEditList2.RemoveAllElements();
+			recommandEditList3_setDeffence.RemoveAllElements();
+			Array.Clear(recommandEditList4_orderAry);
+			Array.Clear(recommandEditList5_orderList);
+			joinClubList1.RemoveAllElements();
+			joinClubList2.RemoveAllElements();
+			joinClubList3.RemoveAllElements();
+			actClubActiivtyDataList_.RemoveAllElements();
+			recordMonthPlayDataList_.RemoveAllElements();
+			tournamentEntryList_.RemoveAllElements();
+			foreach (Vector<int[]> v in tournamentScheduleAry_)
+				v.RemoveAllElements();
+			Init_tournamentJoinInfo();
+
+			// training combo players: none
+			for (int i = 4; i <= 6; i++)
+				paramI_[i] = -1;
+			paramI_[27] = Get_myTeamData().Get_belongArea();
+			Set_practice_amountLv(1);		//普通
+			Set_practice_pollicyId(cfg.page_playerList_01.POLICY_01_NORMAL);
+			Set_managerDataId(0);
+			Save_schoolCameraPos();
+
+			// initial members, placed as their data row says
+			foreach (PlayerData playerData in apdat_.playerData_)
+			{
+				if (!playerData.Check(PlayerData.FLAG_INIT))
+					continue;
+				Proc_joinClub(true, playerData);
+				playerData.new_ = false;
+			}
+
+			Set_clubIncome_initValue();
+			Update_clubIncome();	//Get_clubIncome() = CLUBINCOME_SETINITVALUE
+		}
+
 		public void Serialize(OutputStream os) { throw new NotImplementedException(); }
 		public void Deserialize(InputStream _is) { throw new NotImplementedException(); }
 		public void Deserialize_final() { throw new NotImplementedException(); }
@@ -298,7 +360,34 @@ namespace game
 			return startMemberData_deffence_[0];
 		}
 
-		public void Set_startMember(PlayerData playerData, int position, int order) { throw new NotImplementedException(); }
+		//スタメンに起用(守備位置, 打順). -1,-1 で外す. 押し出された選手はベンチへ
+		public void Set_startMember(PlayerData playerData, int position, int order)
+		{
+			Remove_startMember(playerData);
+			benchList_.Remove(playerData);
+			if (position < 0 || order < 0) {
+				return;
+			}
+			PlayerData[] outs = { startMemberData_deffence_[position], startMemberData_order_[order] };
+			foreach (PlayerData pd in outs) {
+				if (pd != null) {
+					Remove_startMember(pd);
+					if (benchList_.IndexOf(pd) < 0) {
+						benchList_.Add(pd);
+					}
+				}
+			}
+			startMemberData_deffence_[position] = playerData;
+			startMemberData_order_[order] = playerData;
+		}
+
+		private void Remove_startMember(PlayerData playerData)
+		{
+			for (int i = 0; i < 9; i++) {
+				if (startMemberData_deffence_[i] == playerData) { startMemberData_deffence_[i] = null; }
+				if (startMemberData_order_[i] == playerData) { startMemberData_order_[i] = null; }
+			}
+		}
 		public void Replenish_matchStartMember() { throw new NotImplementedException(); }
 		public void Proc_formation_save() { throw new NotImplementedException(); }
 

@@ -109,8 +109,118 @@ public partial class AppData {
 	public CharaAnimeSebData[] charaAnimeSebData_;
 	public CharaFaceSebData[] charaFaceSebData_;
 
+	/// <summary>マスターデータ、テキスト、リソース、システムデータを読み込み、マネージャとフォームを作ります。</summary>
 	public AppData() {
 		instance_ = this;
+		// マスターデータ (res/data/<クラス名>.txt の1行が1データ、行番号 = id)
+		sponsorData_ = LoadTable("SponsorData", row => new SponsorData(row));
+		tournamentData_ = LoadTable("TournamentData", row => new TournamentData(row));
+		clubActivityData_ = LoadTable("ClubActivityData", row => new ClubActivityData(row));
+		itemData_ = LoadTable("ItemData", row => new ItemData(row));
+		dormitoryMealData_ = LoadTable("DormitoryMealData", row => new DormitoryMealData(row));
+		playerData_ = LoadTable("PlayerData", row => new PlayerData(row));
+		teamData_ = LoadTable("TeamData", row => new TeamData(row));
+		tenantData_ = LoadTable("TenantData", row => new TenantData(row));
+		managerData_ = LoadTable("ManagerData", row => new ManagerData(row));
+		extendData_ = LoadTable("ExtendData", row => new ExtendData(row));
+		faceImgData_ = LoadTable("FaceImgData", row => new FaceImgData(row));
+		nameValueBonusData_ = LoadTable("NameValueBonusData", row => new NameValueBonusData(row));
+		tutorialData_ = LoadTable("TutorialData", row => new TutorialData(row));
+		generationData_ = LoadTable("GenerationData", row => new GenerationData(row));
+		trophyData_ = LoadTable("TrophyData", row => new TrophyData(row));
+		nameData_ = LoadTable("NameData", row => new NameData(row));
+		stadiumData_ = LoadTable("StadiumData", row => new StadiumData(row));
+		mapchipBaseballMatchData_ = LoadTable("MapchipBaseballMatchData", row => new MapchipBaseballMatchData(row));
+		mapchipMainData_ = LoadTable("MapchipMainData", row => new MapchipMainData(row));
+		trainingData_ = LoadTable("TrainingData", row => new TrainingData(row));
+		skillData_ = LoadTable("SkillData", row => new SkillData(row));
+		throwBallData_ = LoadTable("ThrowBallData", row => new ThrowBallData(row));
+		schoolPointLvUpData_ = LoadTable("SchoolPointLvUpData", row => new SchoolPointLvUpData(row));
+		associationCommentData_ = LoadTable("AssociationCommentData", row => new AssociationCommentData(row));
+		playerCommentData_ = LoadTable("PlayerCommentData", row => new PlayerCommentData(row));
+		playerPersonalityData_ = LoadTable("PlayerPersonalityData", row => new PlayerPersonalityData(row));
+		specialConnerData_ = LoadTable("SpecialConnerData", row => new SpecialConnerData(row));
+		trainingCombiData_ = LoadTable("TrainingCombiData", row => new TrainingCombiData(row));
+		yearScheduleData_ = LoadTable("YearScheduleData", row => new YearScheduleData(row));
+		areaData_ = LoadTable("AreaData", row => new AreaData(row));
+		charaAnimeData_ = LoadTable("CharaAnimeData", row => new CharaAnimeData(row));
+		charaAnimeSebData_ = LoadTable("CharaAnimeSebData", row => new CharaAnimeSebData(row));
+		charaFaceSebData_ = LoadTable("CharaFaceSebData", row => new CharaFaceSebData(row));
+		eventData_ = LoadTable("EventData", row => new EventData(row));
+		// 各データの初期設定
+		TournamentData.Setting();
+		PlayerData.Setting();
+		TenantData.Setting();
+		ExtendData.Setting();
+		StadiumData.Setting();
+		MapchipBaseballMatchData.Setting();
+		MapchipMainData.Setting();
+		TrainingData.Setting();
+		SkillData.Setting();
+		ThrowBallData.Setting();
+		SchoolPointLvUpData.Setting();
+		AssociationCommentData.Setting();
+		PlayerCommentData.Setting();
+		PlayerPersonalityData.Setting();
+		SpecialConnerData.Setting();
+		TrainingCombiData.Setting();
+		YearScheduleData.Setting();
+		AreaData.Setting();
+		CharaAnimeData.Setting();
+		CharaAnimeSebData.Setting();
+		CharaFaceSebData.Setting();
+		EventData.Setting();
+		Team.Setting();
+		// テキスト
+		eventMsgs_ = LoadText("text/eventMsgs");
+		newsTitles_ = LoadText("text/newsTitles");
+		talks_ = LoadText("text/talks");
+		// リソース (画像は空の代替)
+		resBaseball_ = new ResourceManager(512, 256, 0);
+		resBaseballCom_ = new ResourceManager(512, 256, 0);
+		resBaseballBody_ = new ResourceManager(512, 256, 0);
+		resBaseballHumanBody_ = new ResourceManager(512, 256, 0);
+		resBaseballHead_ = new ResourceManager(512, 256, 0);
+		resBaseballHelmet_ = new ResourceManager(512, 256, 0);
+		resBaseballGlove_ = new ResourceManager(512, 256, 0);
+		resBaseballBat_ = new ResourceManager(512, 256, 0);
+		resBaseballReferee_ = new ResourceManager(512, 256, 0);
+		resBaseballDigest_ = new ResourceManager(512, 256, 0);
+		resCom_ = new ResourceManager(512, 256, 0);
+		resSound_ = new ResourceManager(0, 0, 128);
+		// システムデータ
+		sysSave_ = new Property(0, 36, 0, 10, 0);
+		sysSave_.Load(RecordStore.ReadRecord(0, 0));
+		eventNum_ = new int[eventData_.Length];
+		delayEvents_ = new Vector();
+		// マネージャ
+		udat_ = UserData.GetInstance();
+		schoolManager_ = SchoolManager.GetInstance();
+		camera = GameCamera.GetInstance();
+		mapMain_ = new MapMain();
+		GameManager.GetInstance();
+		// フォーム
+		frmTitle_ = new TitleForm();
+		frmBaseball_ = new BaseballForm();
+		frmBaseballMatch_ = new BaseballMatchForm();
+	}
+
+	private static string ResPath(string name) {
+		return System.IO.Path.Combine(AppContext.BaseDirectory, "res", name + ".txt");
+	}
+
+	// 空行は null (欠番)
+	private static T[] LoadTable<T>(string name, Func<string, T> make) where T : class {
+		string[] rows = LoadText("data/" + name);
+		T[] table = new T[rows.Length];
+		for(int i=0;i<rows.Length;i++) {
+			table[i] = rows[i].Length == 0 ? null : make(rows[i]);
+		}
+		return table;
+	}
+
+	private static string[] LoadText(string name) {
+		return System.IO.File.ReadAllLines(ResPath(name), System.Text.Encoding.UTF8);
 	}
 
 	public static AppData GetInstance() {
@@ -127,8 +237,8 @@ public partial class AppData {
 		}
 	}
 
+	// nothing in the game reads a check value
 	public void InitCheckParameters() {
-		throw new NotImplementedException();
 	}
 
 	// イベント
