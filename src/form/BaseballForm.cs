@@ -1,5 +1,8 @@
 using System;
+using bririlin.unity.util;
+using cfg;
 using data;
+using main;
 
 namespace form
 {
@@ -25,20 +28,117 @@ namespace form
 			return 7;
 		}
 
+		// 時計: 1週(save_.ints[4] 0..WEEK_SECOND, 1単位10分)を学校の1日 0:00-24:00 として進める.
+		// 100%の速さ(MyConfig.DEBUG_CHECK_PLAYTIME_RATE)で1フレーム1分: 1時間60, 1日=1週1440, 1か月(4週)5760フレーム
+		public const int DAY_MINUTE = 1440;
+		public int minute_;		//今の時刻(分)
+		private int minuteOld_;	//前のフレームの時刻(分)
+		private int timeRest_;	//1分に満たない進み(%)
+		private Property timeSave_;	//時計を始めたセーブデータ
+
 		public override void Update()
 		{
 			frame_++;
+			Update_time();
+			udat_.Update_school();
 		}
 
-		//時刻の判定点に達したフレームか
+		//時計を進める. 週の終わりで止めてから次の週へ
+		private void Update_time()
+		{
+			int[] ints = apdat_.save_.ints;
+			if (timeSave_ != apdat_.save_)
+			{
+				//新規ゲーム・ロードの後は時計をセーブデータに合わせる
+				timeSave_ = apdat_.save_;
+				minute_ = ints[4] * DAY_MINUTE / AppData.WEEK_SECOND;
+				timeRest_ = 0;
+				schoolManager_.Set_minute_now(minute_);
+			}
+			minuteOld_ = minute_;
+			if (!DEBUG_PROGRESSTIME_STOP)
+			{
+				timeRest_ += MyConfig.DEBUG_CHECK_PLAYTIME_RATE;
+				minute_ = Math.Min(minute_ + timeRest_ / 100, DAY_MINUTE);
+				timeRest_ %= 100;
+				ints[4] = minute_ * AppData.WEEK_SECOND / DAY_MINUTE;
+				if (minute_ >= DAY_MINUTE)
+				{
+					minute_ = 0;
+					ints[4] = 0;
+					timeRest_ = 0;
+					Proc_weekEnd();
+				}
+			}
+			schoolManager_.Set_minute_now(minute_);
+		}
+
+		//週・月・年の変わり目. 月の初めにレジューム用のセーブ
+		private void Proc_weekEnd()
+		{
+			int[] ints = apdat_.save_.ints;
+			ints[3]++;
+			if (ints[3] < 4)
+			{
+				return;
+			}
+			ints[3] = 0;
+			ints[2] = (ints[2] + 1) % 12;
+			if (ints[2] == 0)
+			{
+				ints[1]++;	//1月で年が進む
+			}
+			apdat_.mapMain_.Update_seasonMapchip();
+			apdat_.SaveGame(true);
+		}
+
+		//時刻の判定. 窓 = その間ずっと真, 点 = その時刻に達したフレームだけ真
 		public bool Is_timeJudge(int id)
 		{
-			throw new NotImplementedException();
+			switch (id)
+			{
+				case 0: return Is_timeIn(510, 930);		//窓 8:30-15:30 授業中(教室の勉強を続ける)
+				case 1: return Is_timeIn(360, 1170);	//窓 6:00-19:30 部活の時間(外れると練習中止・強制下校)
+				case 2: return Is_timeIn(360, 1080);	//窓 6:00-18:00 練習を始められる
+				case 3: return GetTimeDayDispHour() >= MyConfig.DEBUG_CHECK_PRACTICEGROUND_SELECTABLE_TIME;	//デバッグ: 練習場へ行ける時刻
+				case 4: return Is_timeIn(360, 1020);	//窓 6:00-17:00 生徒・通行人が現れる
+				case 5: return Is_timeIn(480, 960);		//窓 8:00-16:00 同じく1年目4月
+				case 10: return Is_timeReach(360);		//点 6:00 校門が開く
+				case 11: return Is_timeReach(1200);		//点 20:00 校門が閉まる
+				case 12: return !Is_timeIn(300, 1320);	//窓 22:00-5:00 消灯(明かりの場所も時刻どおり暗い)
+				case 13: return !Is_timeIn(360, 1140);	//窓 19:00-6:00 施設の利用時間外
+				case 18: return Is_timeReach(510);		//点 8:30 始業チャイム(経路なし警告, 夏休みの知らせ)
+				case 19: return Is_timeReach(930);		//点 15:30 終業チャイム
+				case 20: return Is_timeReach(1320);		//点 22:00 寮の能力アップ
+				case 21: return apdat_.save_.ints[3] == 0 && Is_timeReach(600);	//点 第1週10:00 大会の案内(月1回)
+			}
+			return false;
 		}
 
+		//今の時刻が from 以上 to 未満(分)か
+		private bool Is_timeIn(int from, int to)
+		{
+			return from <= minute_ && minute_ < to;
+		}
+
+		//このフレームで時刻 m(分)に達したか
+		private bool Is_timeReach(int m)
+		{
+			if (minuteOld_ == minute_)
+			{
+				return false;
+			}
+			if (minuteOld_ < minute_)
+			{
+				return minuteOld_ < m && m <= minute_;
+			}
+			return minuteOld_ < m || m <= minute_;
+		}
+
+		//時計の時(0-23)
 		public int GetTimeDayDispHour()
 		{
-			throw new NotImplementedException();
+			return minute_ / 60;
 		}
 
 		//全体を描き直す(描画の代わりは毎フレーム全部描く)

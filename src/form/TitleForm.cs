@@ -5,7 +5,7 @@ namespace form
 	{
 		public int setGameMode_;	//新規ゲームのモード(save_.ints[13]へ)
 
-		//決定で新しいゲームをスロット0で始め、学校画面へ
+		//決定: システムデータの指すスロットにレジュームがあれば続きから、なければスロット0で新しいゲーム. そして学校画面へ
 		public override void Update()
 		{
 			frame_++;
@@ -13,7 +13,15 @@ namespace form
 			{
 				return;
 			}
-			apdat_.NewGame(0, udat_.Get_myTeamData().name_);
+			int slot = apdat_.sysSave_.ints[9];
+			if (bririlin.unity.io.RecordStore.ReadRecord(0, 3 + slot).Length > 0)
+			{
+				apdat_.LoadGame(slot, true);
+			}
+			else
+			{
+				apdat_.NewGame(0, udat_.Get_myTeamData().name_);
+			}
 			formMan_.ChangeCurrentForm(apdat_.frmBaseball_, false);
 		}
 	}

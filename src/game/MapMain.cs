@@ -101,9 +101,14 @@ public class MapMain {
 		return Is_inSchool(address[0], address[1]);
 	}
 
-	public void Update_seasonMapchip() { throw new NotImplementedException(); }
+	//季節で変わるマスの項目はない(描画は空のスタンドイン)
+	public void Update_seasonMapchip() {
+	}
 
-	public void Update_mapchipBaseInfo(bool isEffect, object obj) { throw new NotImplementedException(); }
+	//保存しないマスの情報(向きごとの通行不可)を作り直す
+	public void Update_mapchipBaseInfo(bool isEffect, object obj) {
+		SchoolManager.GetInstance().Update_isNotRoute_mapchip(false);
+	}
 }
 
 }

@@ -33,6 +33,9 @@ public class Tenant {
 	public Vector<Tenant> aroundTenantList_;
 	public Vector<Tenant> work_specialConnerTenantList_;
 	public Vector<SpecialConnerData> specialConnerDataList_;
+	//serialize用
+	public int[] deserializeFinal_orderList_schoolId;
+	public int[] deserializeFinal_useList_schoolId;
 
 	public Tenant() {
 		apdat_ = AppData.GetInstance();
@@ -161,6 +164,25 @@ public class Tenant {
 		for (int i = 0; i < param_.ints.Length; i++) { StreamUtil.WriteInt(os, param_.ints[i]); }
 		for (int i = 0; i < address_.Length; i++) { StreamUtil.WriteInt(os, address_[i]); }
 		StreamUtil.WriteShort(os, (short)dormitoryPlayerDatas_.Length);
+		Serialize_playerList(os, orderPlayerList_);
+		Serialize_playerList(os, usePlayerList_);
+	}
+
+	//プレイヤーは学校idで保存
+	private static void Serialize_playerList(OutputStream os, Vector<Player> list) {
+		StreamUtil.WriteShort(os, (short)list.Size());
+		for (int i = 0; i < list.Size(); i++) { StreamUtil.WriteInt(os, list.ElementAt(i).paramI_[3]); }
+	}
+
+	private static int[] Deserialize_schoolIds(InputStream var_is) {
+		int[] ids = new int[StreamUtil.ReadShort(var_is)];
+		for (int i = 0; i < ids.Length; i++) { ids[i] = StreamUtil.ReadInt(var_is); }
+		return ids;
+	}
+
+	private static void Deserialize_final_playerList(int[] ids, Vector<Player> list) {
+		list.RemoveAllElements();
+		for (int i = 0; i < ids.Length; i++) { list.Add(SchoolManager.GetInstance().GetPlayer_fromSchoolId(ids[i])); }
 	}
 
 	public void Deserialize(InputStream var_is) {
@@ -168,6 +190,8 @@ public class Tenant {
 		for (int i = 0; i < num; i++) { param_.ints[i] = StreamUtil.ReadInt(var_is); }
 		for (int i = 0; i < address_.Length; i++) { address_[i] = StreamUtil.ReadInt(var_is); }
 		dormitoryPlayerDatas_ = new PlayerData[StreamUtil.ReadShort(var_is)];
+		deserializeFinal_orderList_schoolId = Deserialize_schoolIds(var_is);
+		deserializeFinal_useList_schoolId = Deserialize_schoolIds(var_is);
 	}
 
 	//マップチップ(MapchipMain.Deserialize_final後)と練習エリアを復元
@@ -178,6 +202,8 @@ public class Tenant {
 				if (mapchip.GetTenant() == this) { list.Add(mapchip); }
 			}
 		}
+		Deserialize_final_playerList(deserializeFinal_orderList_schoolId, orderPlayerList_);
+		Deserialize_final_playerList(deserializeFinal_useList_schoolId, usePlayerList_);
 		mapchips_ = new MapchipMain[list.Size()];
 		for (int i = 0; i < mapchips_.Length; i++) { mapchips_[i] = list.ElementAt(i); }
 		tArea_ = null;

@@ -9,6 +9,7 @@ namespace game
 	using bririlin.unity.form;
 	using bririlin.unity.m3d4.util3d;
 	using bririlin.unity.ui;
+	using bririlin.unity.util;
 
 	// UserData core: singleton, fields, save, menus, research points, team params, lineup, tables.
 	public partial class UserData
@@ -217,15 +218,195 @@ namespace game
 			Update_clubIncome();	//Get_clubIncome() = CLUBINCOME_SETINITVALUE
 		}
 
-		public void Serialize(OutputStream os) { throw new NotImplementedException(); }
-		public void Deserialize(InputStream _is) { throw new NotImplementedException(); }
-		public void Deserialize_final() { throw new NotImplementedException(); }
-		public void Serialize_monthPlayData(OutputStream os) { throw new NotImplementedException(); }
-		public void Deserialize_monthPlayData(InputStream _is) { throw new NotImplementedException(); }
-		public void Replenish_stamem_lessThan9() { throw new NotImplementedException(); }
-		public void Proc_returnDormitoryRegist() { throw new NotImplementedException(); }
-		public void Proc_returnSummerG3TournamentEntry() { throw new NotImplementedException(); }
-		public void Set_continueGameData() { throw new NotImplementedException(); }
+		// save: values, then table rows as ids (-1 = null), turned back into rows by Deserialize_final.
+		// not saved: recommandEdit*/joinClubList* (rebuilt on each use), researchSchoolPoint_add (build preview)
+		public void Serialize(OutputStream os)
+		{
+			WriteInts(os, paramI_);
+			StreamUtil.WriteString(os, paramS_[0]);
+			WriteInts(os, teamParam_);
+			StreamUtil.WriteInt(os, menuOpenFlag_);
+			StreamUtil.WriteInt(os, menuNewFlag_);
+			WriteInts(os, researchPoint_);
+			WriteInts(os, researchSchoolPoint_);
+			foreach (int[] a in semesterReportP_)
+				WriteInts(os, a);
+			WriteInts(os, monthReport_);
+			foreach (int[][] m in records_)
+				foreach (int[] a in m)
+					WriteInts(os, a);
+			foreach (int[] a in timeDay_)
+				WriteInts(os, a);
+			WriteInts(os, tournamentJoinInfo_);
+			WriteRows(os, tournamentEntryList_);
+			foreach (Vector<int[]> v in tournamentScheduleAry_)
+				WriteRows(os, v);
+			WriteIds(os, playerDataList_);
+			WriteIds(os, benchList_);
+			WriteIds(os, save_benchList_);
+			WriteIds(os, startMemberData_order_);
+			WriteIds(os, startMemberData_deffence_);
+			WriteIds(os, save_startMemberData_order_);
+			WriteIds(os, save_startMemberData_deffence_);
+			WriteIds(os, actClubActiivtyDataList_);
+		}
+
+		int[][] deserializeFinal_ids_;
+
+		public void Deserialize(InputStream _is)
+		{
+			ReadInts(_is, paramI_);
+			paramS_[0] = StreamUtil.ReadString(_is);
+			ReadInts(_is, teamParam_);
+			menuOpenFlag_ = StreamUtil.ReadInt(_is);
+			menuNewFlag_ = StreamUtil.ReadInt(_is);
+			ReadInts(_is, researchPoint_);
+			ReadInts(_is, researchSchoolPoint_);
+			foreach (int[] a in semesterReportP_)
+				ReadInts(_is, a);
+			ReadInts(_is, monthReport_);
+			foreach (int[][] m in records_)
+				foreach (int[] a in m)
+					ReadInts(_is, a);
+			foreach (int[] a in timeDay_)
+				ReadInts(_is, a);
+			ReadInts(_is, tournamentJoinInfo_);
+			ReadRows(_is, tournamentEntryList_);
+			foreach (Vector<int[]> v in tournamentScheduleAry_)
+				ReadRows(_is, v);
+			deserializeFinal_ids_ = new int[8][];
+			for (int i = 0; i < deserializeFinal_ids_.Length; i++)
+				deserializeFinal_ids_[i] = ReadInts(_is);
+		}
+
+		public void Deserialize_final()
+		{
+			int[][] ids = deserializeFinal_ids_;
+			Vector<PlayerData>[] lists = { playerDataList_, benchList_, save_benchList_ };
+			for (int i = 0; i < lists.Length; i++)
+			{
+				lists[i].RemoveAllElements();
+				foreach (int id in ids[i])
+					lists[i].Add(Get_playerData(id));
+			}
+			PlayerData[][] arys = { startMemberData_order_, startMemberData_deffence_, save_startMemberData_order_, save_startMemberData_deffence_ };
+			for (int i = 0; i < arys.Length; i++)
+			{
+				for (int j = 0; j < arys[i].Length; j++)
+					arys[i][j] = Get_playerData(ids[3 + i][j]);
+			}
+			actClubActiivtyDataList_.RemoveAllElements();
+			foreach (int id in ids[7])
+				actClubActiivtyDataList_.Add(apdat_.clubActivityData_[id]);
+			deserializeFinal_ids_ = null;
+		}
+
+		PlayerData Get_playerData(int id)
+		{
+			return id == -1 ? null : apdat_.playerData_[id];
+		}
+
+		static void WriteInts(OutputStream os, int[] a)
+		{
+			StreamUtil.WriteInt(os, a.Length);
+			foreach (int v in a)
+				StreamUtil.WriteInt(os, v);
+		}
+
+		static int[] ReadInts(InputStream _is)
+		{
+			int[] a = new int[StreamUtil.ReadInt(_is)];
+			for (int i = 0; i < a.Length; i++)
+				a[i] = StreamUtil.ReadInt(_is);
+			return a;
+		}
+
+		static void ReadInts(InputStream _is, int[] a)
+		{
+			int n = StreamUtil.ReadInt(_is);
+			for (int i = 0; i < n; i++)
+				a[i] = StreamUtil.ReadInt(_is);
+		}
+
+		static void WriteRows(OutputStream os, Vector<int[]> rows)
+		{
+			StreamUtil.WriteInt(os, rows.Size());
+			foreach (int[] row in rows)
+				WriteInts(os, row);
+		}
+
+		static void ReadRows(InputStream _is, Vector<int[]> rows)
+		{
+			rows.RemoveAllElements();
+			int n = StreamUtil.ReadInt(_is);
+			for (int i = 0; i < n; i++)
+				rows.Add(ReadInts(_is));
+		}
+
+		static void WriteIds(OutputStream os, System.Collections.Generic.IEnumerable<BaseData> list)
+		{
+			Vector<int> ids = new Vector<int>();
+			foreach (BaseData d in list)
+				ids.Add(d == null ? -1 : d.id_);
+			StreamUtil.WriteInt(os, ids.Size());
+			foreach (int id in ids)
+				StreamUtil.WriteInt(os, id);
+		}
+
+		// month play log lines (bins[23])
+		public void Serialize_monthPlayData(OutputStream os)
+		{
+			StreamUtil.WriteInt(os, recordMonthPlayDataList_.Size());
+			foreach (string s in recordMonthPlayDataList_)
+				StreamUtil.WriteString(os, s);
+		}
+
+		public void Deserialize_monthPlayData(InputStream _is)
+		{
+			recordMonthPlayDataList_.RemoveAllElements();
+			int n = StreamUtil.ReadInt(_is);
+			for (int i = 0; i < n; i++)
+				recordMonthPlayDataList_.Add(StreamUtil.ReadString(_is));
+		}
+
+		// after load: a lineup with fewer than 9 is filled from the bench
+		public void Replenish_stamem_lessThan9()
+		{
+			if (Array.IndexOf(startMemberData_deffence_, null) >= 0)
+				Replenish_matchStartMember();
+		}
+
+		// after load: each member's dormitory (paramI_[1] = tenant uid) gets the member back in a free room; none -> -1
+		public void Proc_returnDormitoryRegist()
+		{
+			foreach (PlayerData playerData in apdat_.playerData_)
+			{
+				if (!playerData.IsBelongDormitory())
+					continue;
+				Tenant tenant = schoolManager_.GetTenant_fromUId(playerData.paramI_[1]);
+				playerData.paramI_[1] = -1;
+				if (tenant != null)
+					tenant.Regist_dormitoryPlayerData(playerData);
+			}
+		}
+
+		// after load: entries, results and schedule are saved; this re-checks the one gap the July notice
+		// (SchoolManager, month before) leaves: summer g2 won, g3 not played, no entry, and its month has come
+		public void Proc_returnSummerG3TournamentEntry()
+		{
+			TournamentData g3 = TournamentData.data_summer_tournamet_g3;
+			if (tournamentJoinInfo_[0] != 0 || tournamentJoinInfo_[3] != 5 || tournamentJoinInfo_[4] != 0)
+				return;
+			if (Is_tournamentEntry(g3.id_) || apdat_.save_.ints[2] + 1 != g3.hold_month_[0])
+				return;
+			Entry_tournament(g3, apdat_.save_.ints[1] + 1, g3.hold_month_[0], 10, 0);
+		}
+
+		// debug 引き継ぎ作成: write the resume copy the title continues from (the caller sets sysSave_.ints[14])
+		public void Set_continueGameData()
+		{
+			apdat_.SaveGame(true);
+		}
 		public bool Is_review_getPrezent() { throw new NotImplementedException(); }
 
 		// menus: open bit and NEW bit per menu id
@@ -388,11 +569,35 @@ namespace game
 				if (startMemberData_order_[i] == playerData) { startMemberData_order_[i] = null; }
 			}
 		}
-		public void Replenish_matchStartMember() { throw new NotImplementedException(); }
+		//空いた守備位置をベンチから埋める(その守備位置の選手を優先). 打順は空きの先頭
+		public void Replenish_matchStartMember()
+		{
+			for (int position = 0; position < 9 && benchList_.Size() > 0; position++)
+			{
+				if (startMemberData_deffence_[position] != null)
+					continue;
+				PlayerData playerData = benchList_.ElementAt(0);
+				foreach (PlayerData pd in benchList_)
+				{
+					if (pd.positionId_ == position)
+					{
+						playerData = pd;
+						break;
+					}
+				}
+				Set_startMember(playerData, position, Array.IndexOf(startMemberData_order_, null));
+			}
+		}
 		public void Proc_formation_save() { throw new NotImplementedException(); }
 
 		// school
-		public void Update_school() { throw new NotImplementedException(); }
+		//学校の時間帯: [0][4] 光(255 昼, 5-7時に明け 17-19時に暮れ 夜128), [0][5] 下校を急ぐ(部活の時間外 1)
+		public void Update_school()
+		{
+			int m = apdat_.frmBaseball_.minute_;
+			timeDay_[0][4] = m < 720 ? game_soccer.GameUtil.RateConvert(m, 300, 420, 128, 255, true) : game_soccer.GameUtil.RateConvert(m, 1020, 1140, 255, 128, true);
+			timeDay_[0][5] = apdat_.frmBaseball_.Is_timeJudge(1) ? 0 : 1;
+		}
 		public bool Is_summerVacation() { throw new NotImplementedException(); }
 		public int Get_coach_bodyImg() { throw new NotImplementedException(); }
 		public int Get_coach_faceImgDataId() { throw new NotImplementedException(); }

@@ -43,8 +43,53 @@ namespace game_baseball
 
 		public Vector3D GetFollowPos(Player target, Player me, bool isTenantIn) { throw new NotImplementedException(); }
 
-		public void Serialize(OutputStream os) { throw new NotImplementedException(); }
-		public void Deserialize(InputStream @is) { throw new NotImplementedException(); }
-		public void Deserialize_final() { throw new NotImplementedException(); }
+		//serialize用(メンバーは学校id、-1 = なし)
+		public int[] deserializeFinal_sub_schoolId;
+		public int deserializeFinal_leader_schoolId;
+
+		public void Serialize(OutputStream os)
+		{
+			bririlin.unity.util.StreamUtil.WriteInt(os, uid_);
+			bririlin.unity.util.StreamUtil.WriteShort(os, (short)sub_.Length);
+			for (int i = 0; i < sub_.Length; i++)
+			{
+				bririlin.unity.util.StreamUtil.WriteInt(os, sub_[i] != null ? sub_[i].paramI_[3] : -1);
+			}
+			bririlin.unity.util.StreamUtil.WriteInt(os, leader_ != null ? leader_.paramI_[3] : -1);
+			bririlin.unity.util.StreamUtil.WriteShort(os, (short)saveLeaderPosAry_.Length);
+			for (int i = 0; i < saveLeaderPosAry_.Length; i++)
+			{
+				bririlin.unity.util.StreamUtil.WriteVector3D(os, saveLeaderPosAry_[i]);
+			}
+		}
+
+		public void Deserialize(InputStream @is)
+		{
+			uid_ = bririlin.unity.util.StreamUtil.ReadInt(@is);
+			deserializeFinal_sub_schoolId = new int[bririlin.unity.util.StreamUtil.ReadShort(@is)];
+			for (int i = 0; i < deserializeFinal_sub_schoolId.Length; i++)
+			{
+				deserializeFinal_sub_schoolId[i] = bririlin.unity.util.StreamUtil.ReadInt(@is);
+			}
+			deserializeFinal_leader_schoolId = bririlin.unity.util.StreamUtil.ReadInt(@is);
+			saveLeaderPosAry_ = new Vector3D[bririlin.unity.util.StreamUtil.ReadShort(@is)];
+			for (int i = 0; i < saveLeaderPosAry_.Length; i++)
+			{
+				saveLeaderPosAry_[i] = bririlin.unity.util.StreamUtil.ReadVector3D(@is);
+			}
+			// new group uids continue past the loaded ones
+			if (uid_ >= groupUIdCnt_) { groupUIdCnt_ = uid_ + 1; }
+		}
+
+		public void Deserialize_final()
+		{
+			SchoolManager schoolManager = SchoolManager.GetInstance();
+			sub_ = new Player[deserializeFinal_sub_schoolId.Length];
+			for (int i = 0; i < sub_.Length; i++)
+			{
+				sub_[i] = schoolManager.GetPlayer_fromSchoolId(deserializeFinal_sub_schoolId[i]);
+			}
+			leader_ = schoolManager.GetPlayer_fromSchoolId(deserializeFinal_leader_schoolId);
+		}
 	}
 }

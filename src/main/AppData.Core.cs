@@ -193,12 +193,15 @@ public partial class AppData {
 		sysSave_.Load(RecordStore.ReadRecord(0, 0));
 		eventNum_ = new int[eventData_.Length];
 		delayEvents_ = new Vector();
-		// マネージャ
+		// マネージャ (作り直した時は既存のものをこのデータに結び直す)
 		udat_ = UserData.GetInstance();
+		udat_.apdat_ = this;
 		schoolManager_ = SchoolManager.GetInstance();
+		schoolManager_.Init();
 		camera = GameCamera.GetInstance();
+		camera.apdat_ = this;
 		mapMain_ = new MapMain();
-		GameManager.GetInstance();
+		GameManager.GetInstance().Init();
 		// フォーム
 		frmTitle_ = new TitleForm();
 		frmBaseball_ = new BaseballForm();

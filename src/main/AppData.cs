@@ -24,6 +24,7 @@ public partial class AppData {
 		save_ = new Property(defSaveP_, defSaveI_, defSaveL_, defSaveS_, defSaveB_);
 		save_.strs[0] = name;
 		save_.ints[4] = GameUtil.RateConvert(0, 0, 144, 0, WEEK_SECOND, true); // 練習時間
+		save_.ints[2] = 3; // 1年目4月から
 		// イベントフラグ
 		eventNum_ = new int[eventData_.Length];
 
@@ -409,6 +410,7 @@ public partial class AppData {
 	/// <summary>オートセーブデータ入手</summary>
 	public void LoadGame_monthPlayData(int slot, bool auto) {
 		RecordStore rs = null; ByteArrayInputStream bais = null;
+		if(RecordStore.ReadRecord(0, (auto ? 3 : 1) + slot).Length == 0) { return; }
 		
 		// データ番号を保存
 		currentSaveSlot_ = slot;
