@@ -238,21 +238,52 @@ namespace data {
 			paramStatus_[i] = AppData.Clamp(paramStatus_[i] + v, 0, PARAMSTATUS_VALUE_MAX);
 		}
 
-		public void Update_paramStatus() { throw new NotImplementedException(); }
+		//ステータス: 0 体力 1 ミート 2 パワー 3 走力 4 球速 5 コントロール 6 変化球 7 かしこさ
+		//LVが上がったらステータスをLVの下限(全体LV*10)まで上げる
+		public void Update_paramStatus() {
+			for (int i = 0; i < paramStatus_.Length; i++) {
+				paramStatus_[i] = AppData.Clamp(Math.Max(paramStatus_[i], lv_[0] * 10), 0, PARAMSTATUS_VALUE_MAX);
+			}
+		}
 
-		public int Convert_paramUpValue(int paramId, int v) { throw new NotImplementedException(); }
+		//上昇値: ステータスが高いほど上がりにくい(100%-30%、最低1)
+		public int Convert_paramUpValue(int paramId, int v) {
+			int rate = game_soccer.GameUtil.RateConvert(paramStatus_[paramId], 0, PARAMSTATUS_VALUE_MAX, 100, 30, true);
+			return Math.Max(1, v * rate / 100);
+		}
 
-		public int Get_evaParamStatus(int i) { throw new NotImplementedException(); }
+		//評価値 0-1000: ステータス + 全体LV*2
+		public int Get_evaParamStatus(int i) {
+			return AppData.Clamp(paramStatus_[i] + lv_[0] * 2, 0, 1000);
+		}
 
-		public int Get_evaParamStatus_batter() { throw new NotImplementedException(); }
+		//打者の評価(ミート、パワー、走力)
+		public int Get_evaParamStatus_batter() {
+			return (Get_evaParamStatus(1) + Get_evaParamStatus(2) + Get_evaParamStatus(3)) / 3;
+		}
 
-		public int GetEva_speed() { throw new NotImplementedException(); }
+		public int GetEva_speed() {
+			return Get_evaParamStatus(3);
+		}
 
-		public int GetEva_throwSpeed() { throw new NotImplementedException(); }
+		//肩: パワーと球速
+		public int GetEva_throwSpeed() {
+			return (Get_evaParamStatus(2) + Get_evaParamStatus(4)) / 2;
+		}
 
-		public int GetEva_deffence() { throw new NotImplementedException(); }
+		//守備: 守備位置のLV(得意+100、苦手-100)
+		public int GetEva_deffence() {
+			int i = Get_lvParam_indexId();
+			int v = bririlin.unity.graph.Graph.Easing(0, 1000, LV_MAX, lv_[i], 60);
+			if (deffence_specialInfo_[i] == 0) { v += 100; }
+			else if (deffence_specialInfo_[i] == 2) { v -= 100; }
+			return AppData.Clamp(v, 0, 1000);
+		}
 
-		public static int Get_rank_param(int v) { throw new NotImplementedException(); }
+		//評価値 → ランク 0(G)-7(S)
+		public static int Get_rank_param(int v) {
+			return AppData.Clamp(v / 125, 0, 7);
+		}
 
 		//-------------------------
 		// 守備位置、打順 (スタメンでなければ本来の守備位置、打順は -1)
@@ -316,11 +347,26 @@ namespace data {
 		//-------------------------
 		// 試合
 		//-------------------------
-		public void Decrease_physical(int kind, int batterEva, TeamData teamData) { throw new NotImplementedException(); }
+		//体力 0-1000 (試合開始で満タン)
+		public int matchPhysical_ = 1000;
+		//減り方 [1 投球 2 被安打 3 犠飛 4 失点]
+		public static int[] DECREASE_PHYSICAL = new int[]{0, 4, 12, 6, 10};
 
-		public int Get_physicalRate(bool isMatch) { throw new NotImplementedException(); }
+		//投手の消耗: 強い打者ほど、体力ステータスが低いほど減る
+		public void Decrease_physical(int kind, int batterEva, TeamData teamData) {
+			int v = DECREASE_PHYSICAL[kind] * game_soccer.GameUtil.RateConvert(batterEva, 0, 1000, 80, 130, true)
+				* game_soccer.GameUtil.RateConvert(Get_evaParamStatus(0), 0, 1000, 150, 50, true) / 10000;
+			matchPhysical_ = AppData.ClampMin(matchPhysical_ - Math.Max(1, v), 0);
+		}
 
-		public void Set_matchPhysical() { throw new NotImplementedException(); }
+		//残り体力 0-100
+		public int Get_physicalRate(bool isMatch) {
+			return matchPhysical_ / 10;
+		}
+
+		public void Set_matchPhysical() {
+			matchPhysical_ = 1000;
+		}
 
 		public void Clear_matchJoin() {
 			matchJoin_ = false;
@@ -330,7 +376,16 @@ namespace data {
 			matchJoin_ = true;
 		}
 
-		public void Load_paramStatus_warPotential(TeamData teamData) { throw new NotImplementedException(); }
+		//CPU選手の能力をチームの戦力値から決める(LV 戦力/30、ステータス 戦力/3 の90-110%)
+		public void Load_paramStatus_warPotential(TeamData teamData) {
+			int w = teamData.Get_warPotential();
+			for (int i = 0; i < lv_.Length; i++) {
+				lv_[i] = AppData.Clamp(w / 30 + game_soccer.GameUtil.Random(5) - 2, 1, LV_MAX);
+			}
+			for (int i = 0; i < paramStatus_.Length; i++) {
+				paramStatus_[i] = AppData.Clamp(w / 3 * (90 + game_soccer.GameUtil.Random(21)) / 100, 0, PARAMSTATUS_VALUE_MAX);
+			}
+		}
 
 		public void Add_throwBallData(ThrowBallData t) {
 			throwBallAryList_.Add(t);
@@ -340,15 +395,55 @@ namespace data {
 			teamId_ = teamId;
 		}
 
-		public int GetDeffenceStartWait(int pos) { throw new NotImplementedException(); }
+		//打球への反応までのフレーム(守備がうまいほど早い)
+		public int GetDeffenceStartWait(int pos) {
+			return game_soccer.GameUtil.RateConvert(GetEva_deffence(), 0, 1000, 60, 24, true) + game_soccer.GameUtil.Random(8);
+		}
 
-		public bool IsBuntAtBat(int order) { throw new NotImplementedException(); }
+		//送りバントの打席: 2アウト未満で1塁か2塁に走者、打力の低い打者や下位打線ほど
+		public bool IsBuntAtBat(int order) {
+			GameManager gm = GameManager.GetInstance();
+			if (gm.GetCount(2) >= 2) { return false; }
+			bool isRunner = false;
+			foreach (Player p in gm.GetOffenceTeam().offencePlayerList_) {
+				if (p.runP_[0] == 1 && (p.runP_[4] == 1 || p.runP_[4] == 2)) { isRunner = true; }
+			}
+			if (!isRunner) { return false; }
+			int rate = game_soccer.GameUtil.RateConvert(Get_evaParamStatus_batter(), 100, 600, 50, 0, true) + (order >= 6 ? 20 : 0);
+			return game_soccer.GameUtil.Random(100) < rate;
+		}
 
-		public bool Is_actStealBase(int baseId) { throw new NotImplementedException(); }
+		//盗塁するか(1塁、2塁から。走力が高いほど。攻守交代直後の打席はしない)
+		public bool Is_actStealBase(int baseId) {
+			if (BitUtil.Check(GameManager.GetInstance().paramI_[12], 2)) { return false; }
+			int rate = game_soccer.GameUtil.RateConvert(Get_evaParamStatus(3), 0, 1000, 4, 25, true);
+			if (baseId == 2) { rate /= 2; }
+			return game_soccer.GameUtil.Random(100) < rate;
+		}
 
-		public int Get_stealBase_startWait(int baseId) { throw new NotImplementedException(); }
+		//盗塁のスタートまでのフレーム(かしこいほど早い)
+		public int Get_stealBase_startWait(int baseId) {
+			return game_soccer.GameUtil.RateConvert(Get_evaParamStatus(7), 0, 1000, 10, 2, true) + game_soccer.GameUtil.Random(4);
+		}
 
-		public void Update_digestParam() { throw new NotImplementedException(); }
+		//打席に入る時の実況: 今日の成績から 0 通常(add 安打), 4 好調(abs 安打), 6-8 不調(凡退数)
+		public void Update_digestParam() {
+			int slump = 0;
+			int abs = 0;
+			int add = todayRecord_[1];
+			if (todayRecord_[1] >= 2) {
+				slump = 4;
+				abs = todayRecord_[1];
+				add = 1;
+			} else if (todayRecord_[1] == 0 && todayRecord_[0] >= 2) {
+				slump = AppData.ClampMax(4 + todayRecord_[0], 8);
+			}
+			foreach (Player p in GameManager.GetInstance().teams_[teamId_].playerList_) {
+				if (p.GetPlayerData() == this) {
+					DigestMsgManager.GetInstance().AddMsg_batter(slump, abs, add, todayRecord_[0], p);
+				}
+			}
+		}
 
 		public int Get_matchAuraId() {
 			return matchAuraId_;

@@ -120,7 +120,10 @@ namespace data {
 			return BitUtil.Check(spProcType_, spProcType);
 		}
 
-		public bool Is_lvUpAble() { throw new NotImplementedException(); }
+		//施設のレベルアップ(データに段階がない)
+		public bool Is_lvUpAble() {
+			return false;
+		}
 
 		public void Add_haveNum(int num) {
 			haveNum_ += num;
@@ -130,7 +133,11 @@ namespace data {
 			return param_[paramId];
 		}
 
-		public int[] Get_drawOffsetPos(bool isTouch, int variant) { throw new NotImplementedException(); }
+		//施設の絵の位置(前の角のマスの画面位置)から、施設の上の中央へのずれ
+		public int[] Get_drawOffsetPos(bool isTouch, int variant) {
+			int[] size = MAPCHIPPATTERN_SIZE[mapchipPattern_];
+			return new int[]{ -15 * (size[0] - 1), -15 * (size[0] + size[1]) };
+		}
 
 		public static Tenant Build(int[] address, int tenantDataId, int inversion, bool isInit, bool isEffect) {
 			return Build(address, tenantDataId, inversion, isInit, isEffect, false);
@@ -161,6 +168,7 @@ namespace data {
 			}
 			if (tenantData.IsData_dormitory()) {
 				tenant.dormitoryPlayerDatas_ = new PlayerData[tenantData.Get_param(1)];
+				tenant.param_.ints[9] = 0;	//初めの食事
 			}
 			schoolManager.tenantList_.Add(tenant);
 			if (tenantData.IsData_practiceGround()) {
@@ -178,6 +186,14 @@ namespace data {
 
 		public static void DestructTenant(int[] address, bool isEffect, bool isPreview) { throw new NotImplementedException(); }
 
-		public static void Proc_updateExistInfo() { throw new NotImplementedException(); }
+		//学校にある施設の種類は発見済みにする
+		public static void Proc_updateExistInfo() {
+			foreach (Tenant tenant in SchoolManager.GetInstance().tenantList_) {
+				TenantData tenantData = tenant.GetTenantData();
+				if (tenantData.state_ == 0) {
+					tenantData.ChangeState(1);
+				}
+			}
+		}
 	}
 }

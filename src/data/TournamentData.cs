@@ -151,7 +151,23 @@ namespace data {
 
 		public void Proc_startTournamentBattle() { throw new NotImplementedException(); }
 
-		public void Proc_updateTournamentBattle(bool isWin) { throw new NotImplementedException(); }
+		//試合の結果: 大会の結果を記録. 勝てば次の回戦へ、負けか決勝の勝ちで大会終了(エントリーを消す)
+		public void Proc_updateTournamentBattle(bool isWin) {
+			udat_.Regist_tournamentJoinInfo_result(this, isWin);
+			if (isWin && !IsTournamentLastMatch()) {
+				paramI_[8]++;
+				return;
+			}
+			if (isWin) {
+				paramI_[3] = BitUtil.On(paramI_[3], 1);
+			}
+			udat_.Change_tournamentJoinInfo_joinState(0, this);
+			for (int i = udat_.tournamentEntryList_.Size() - 1; i >= 0; i--) {
+				if (udat_.tournamentEntryList_.ElementAt(i)[0] == id_) {
+					udat_.tournamentEntryList_.RemoveElementAt(i);
+				}
+			}
+		}
 
 		//ロード後: 対戦チームが表にない・ユーザーのチームなら、表の対戦チームに戻す
 		public static void Ch_tournamentEnemyDataAll() {

@@ -1,8 +1,12 @@
 using System;
+using bririlin.unity.ui;
 using bririlin.unity.util;
 using cfg;
 using data;
+using game_baseball;
+using game_soccer;
 using main;
+using surface;
 
 namespace form
 {
@@ -39,8 +43,101 @@ namespace form
 		public override void Update()
 		{
 			frame_++;
+			Back_view();
 			Update_time();
-			udat_.Update_school();
+			schoolManager_.Update_main();
+			schoolManager_.Proc_checkHour_forceReturn(frame_);
+			udat_.Update_monthReport();
+			Update_playerScreenPos();
+			Update_touch();
+			apdat_.camera.Update_cameraPos();
+			//学校を離れる(試合・ウィンドウ)時のために視点を覚える
+			apdat_.camera.Save_cameraPos();
+			udat_.Save_schoolCameraPos();
+			if (MyConfig.DEBUG_CMD && apdat_.IsPushSoftLabel(1))
+			{
+				Push(new DebugForm());
+			}
+		}
+
+		//描画の座標系(カメラが画面の中央)
+		public override void Draw(Graphics g)
+		{
+			GameCamera.SetDrawCenter(0, 0, GAME_VIEW_W, GAME_VIEW_H);
+		}
+
+		private Property viewSave_;	//視点を読んだセーブデータ
+
+		//学校の視点を戻す: 新規ゲーム・ロードの後はユーザーデータから、他のフォーム(試合)がカメラを動かしていたら離れた時の位置へ
+		private void Back_view()
+		{
+			GameCamera camera = apdat_.camera;
+			if (viewSave_ != apdat_.save_)
+			{
+				viewSave_ = apdat_.save_;
+				udat_.Reflect_schoolCameraPos();
+				camera.Save_cameraPos();
+			}
+			else if (GameCamera.camera_pos.x_ != GameCamera.save_camera_pos_.x_ || GameCamera.camera_pos.y_ != GameCamera.save_camera_pos_.y_)
+			{
+				camera.Back_cameraPos();
+			}
+		}
+
+		//タップの判定(GameCamera.Collision_player)に使う画面位置. 試合ではTeamが毎フレーム計算する
+		private void Update_playerScreenPos()
+		{
+			for (int i = 0; i < schoolManager_.playerList_.Size(); i++)
+			{
+				Player player = schoolManager_.playerList_.ElementAt(i);
+				GameCamera.ConvertGlobalToScreen(player.pos_, player.screen_pos);
+			}
+		}
+
+		private bool touching_;		//タッチ中
+		private bool touchMoved_;	//タッチが動いた(タップでない)
+		private int touchStartX_, touchStartY_, touchOldX_, touchOldY_;
+
+		//タッチ: ドラッグでカメラを動かす(離した後は惰性), 動かさずに離すとタップ, 決定キーはカーソルの位置をタップ
+		private void Update_touch()
+		{
+			GameCamera camera = apdat_.camera;
+			GameView view = GameView.GetInstance();
+			int x = view.lastTouchX;
+			int y = view.lastTouchY;
+			if (GameView.firstTouch_)
+			{
+				touching_ = true;
+				touchMoved_ = false;
+				touchStartX_ = touchOldX_ = x;
+				touchStartY_ = touchOldY_ = y;
+			}
+			else if (GameView.touched_)
+			{
+				if (Math.Abs(x - touchStartX_) + Math.Abs(y - touchStartY_) > 8)
+				{
+					touchMoved_ = true;
+				}
+				//指と一緒に地図が動く: カメラは指の逆へ(GameCameraは y に -z を足す)
+				camera.touchCameraSpeed_.Set((touchOldX_ - x) * 100f / scale_, 0, (touchOldY_ - y) * 100f / scale_);
+				touchOldX_ = x;
+				touchOldY_ = y;
+			}
+			else if (touching_)
+			{
+				if (!touchMoved_)
+				{
+					//画面の位置をマップのスクリーン座標へ(GameCamera.ConvertScreenToCameraの逆)
+					int sx = x * 100 / scale_ - GameCamera.DRAW_CENTER_X + (int)GameCamera.camera_pos.x_;
+					int sy = GameCamera.DRAW_VIEW_Y + GameCamera.DRAW_VIEW_H - y * 100 / scale_ - GameCamera.DRAW_CENTER_Y + (int)GameCamera.camera_pos.y_;
+					camera.Collision(sx, sy, camera.subPlayer_);
+				}
+				touching_ = false;
+			}
+			if (canvas_.CheckKeyPulse(1048576) && camera.Is_drawAbleCursor())
+			{
+				camera.Collision((int)GameCamera.camera_cursor_pos.x_, (int)GameCamera.camera_cursor_pos.y_, camera.subPlayer_);
+			}
 		}
 
 		//時計を進める. 週の終わりで止めてから次の週へ
@@ -83,6 +180,7 @@ namespace form
 				return;
 			}
 			ints[3] = 0;
+			udat_.Proc_monthTurn();
 			ints[2] = (ints[2] + 1) % 12;
 			if (ints[2] == 0)
 			{

@@ -1,4 +1,8 @@
 using System;
+using bririlin.unity.ui;
+using cfg;
+using main;
+using game_baseball;
 
 namespace form
 {
@@ -16,9 +20,45 @@ namespace form
 			return 8;
 		}
 
+		//試合画面を開いた時: 拡大率を最小値以上に. グラウンドがなければ作る(ミニゲーム、フェンスチェックは試合の開始を通らない)
 		public void Init()
 		{
-			throw new NotImplementedException();
+			frame_ = 0;
+			if (apdat_.map_ == null)
+			{
+				game.Map.GameStart();
+			}
+			scale_ = AppData.Clamp(scale_, MyConfig.BASEBALLMATCHFORM_SCALE_MIN, 100);
+		}
+
+		//試合を進める. 試合結果の画面が閉じたら学校へ戻る(次の試合は GameManager の状態0から)
+		public override void Update()
+		{
+			if (frame_ == 0)
+			{
+				Init();
+			}
+			frame_++;
+			if (gameManager_.paramI_[GameManager.PARAMI_GAMEEND] == 2)
+			{
+				gameManager_.Init();
+				frame_ = 0;
+				formMan_.ChangeCurrentForm(apdat_.frmBaseball_, false);
+				return;
+			}
+			for (int i = gameManager_.Get_fastModeUpdateNum(); i > 0; i--)
+			{
+				gameManager_.Update();
+				if (formMan_.GetTopForm() != this)
+				{
+					break;
+				}
+			}
+		}
+
+		public override void Draw(Graphics g)
+		{
+			gameManager_.Draw(g, false);
 		}
 	}
 }

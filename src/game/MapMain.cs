@@ -68,6 +68,7 @@ public class MapMain {
 		}
 		//校門(greetAddressList_も設定)
 		schoolManager.Init_schoolGate();
+		apdat.mapMain_.Update_mapchipBaseInfo(false, null);
 	}
 
 	//'0'-'9','a'-'z' = 0-35, '.' = -1
@@ -106,8 +107,10 @@ public class MapMain {
 	}
 
 	//保存しないマスの情報(向きごとの通行不可)を作り直す
+	//マスの通れない方向と行けない施設、施設のパラメータを数え直す
 	public void Update_mapchipBaseInfo(bool isEffect, object obj) {
-		SchoolManager.GetInstance().Update_isNotRoute_mapchip(false);
+		SchoolManager.GetInstance().Update_isNotRoute();
+		Tenant.Update_tenantParamAll(isEffect, obj as Tenant, false);
 	}
 }
 

@@ -50,8 +50,10 @@ public class MapchipMain {
 
 	public bool Is_buildAble_road(int tenantDataId) { throw new NotImplementedException(); }
 
-	//経路探索の移動コスト
-	public void Update_haveCost() { throw new NotImplementedException(); }
+	//経路探索の移動コスト: 道1、地面3、施設100(施設の上は通り抜けない)
+	public void Update_haveCost() {
+		haveCost_ = tenant_ != null ? 100 : roadDataId_ != -1 ? 1 : 3;
+	}
 
 	public void Serialize(OutputStream os) {
 		StreamUtil.WriteInt(os, dataId_);

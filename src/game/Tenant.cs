@@ -29,7 +29,7 @@ public class Tenant {
 	public PlayerData[] dormitoryPlayerDatas_;
 	public Vector<Player> orderPlayerList_;
 	public Vector<Player> usePlayerList_;
-	public int[][] tenantParam_;		//[k][param id]: [2] special-corner bonus
+	public int[][] tenantParam_;		//[k][param id]: [0] data value, [1] value before the last recount, [2] special-corner bonus
 	public Vector<Tenant> aroundTenantList_;
 	public Vector<Tenant> work_specialConnerTenantList_;
 	public Vector<SpecialConnerData> specialConnerDataList_;
@@ -65,26 +65,169 @@ public class Tenant {
 		return tenant != null && tenant.param_.ints[0] == param_.ints[0];
 	}
 
-	public int Get_dispInTenant_depth() { throw new NotImplementedException(); }
+	//-------------------------
+	// 利用 (順番待ち orderPlayerList_ → 入る SetTenantIn → 利用 usePlayerList_ → 出る)
+	// param_.ints[13] 寮のカーテン(部屋ごとのビット 1:閉), [14] 利用中(1から数える利用フレーム、空なら0)
+	//-------------------------
+	public static int USE_TIME = 30;			//教室と寮以外の利用時間(フレーム)
+	public static int FUKIDASHI_TIME = 60;		//施設の吹き出しの表示時間(フレーム)
+	//施設の吹き出し {種類, 待ち, 表示カウンタ}
+	public Vector<int[]> fukidashiList_ = new Vector<int[]>();
+	private Vector<int[]> tenantInAddressList_ = new Vector<int[]>();
+	private static bririlin.unity.m3d4.util3d.Vector3D temp_pos = new bririlin.unity.m3d4.util3d.Vector3D();
+	private static int[] temp_cpos = new int[2];
 
-	public void Update() { throw new NotImplementedException(); }
+	//中で見えている人の表示の深さ(施設の一番手前の角より手前)
+	public int Get_dispInTenant_depth() {
+		GameCamera.ConvertAddressToGlobal(address_[0] + 1, address_[1], temp_pos);
+		GameCamera.ConvertGlobalToCamera_staticRender(temp_pos, temp_cpos);
+		return 400 + temp_cpos[1] + 2;
+	}
 
-	public void Update_common() { throw new NotImplementedException(); }
+	//学校の1フレーム: 利用時間が来たら効果を出して次へ(教室はPlayer.Update_schoolが授業の終わりに出す)、寮は朝に出す
+	public void Update() {
+		Update_common();
+		TenantData tenantData = GetTenantData();
+		if (tenantData.IsData_dormitory()) {
+			if (apdat_.frmBaseball_.Is_timeJudge(10)) {
+				Proc_dormitoryOut();
+			}
+		}
+		else if (!tenantData.IsData_school() && usePlayerList_.Size() > 0 && ++param_.ints[14] > USE_TIME) {
+			Proc_useAfter(usePlayerList_.ElementAt(0));
+		}
+		if (usePlayerList_.Size() == 0) {
+			param_.ints[14] = 0;
+		}
+	}
+
+	//学校と建設の共通: 吹き出しの時間
+	public void Update_common() {
+		for (int i = fukidashiList_.Size() - 1; i >= 0; i--) {
+			int[] fukidashi = fukidashiList_.ElementAt(i);
+			if (fukidashi[1] > 0) {
+				fukidashi[1]--;
+			}
+			else if (++fukidashi[2] >= FUKIDASHI_TIME) {
+				fukidashiList_.RemoveElementAt(i);
+			}
+		}
+	}
 
 	public void Draw_insert(Graphics g, bool isStaticRender) { throw new NotImplementedException(); }
 
-	public Vector<int[]> Get_tenantInAddressList() { throw new NotImplementedException(); }
+	//入口のマス(施設のマス: 施設の外から入れる、中は通り抜けない)
+	public Vector<int[]> Get_tenantInAddressList() {
+		tenantInAddressList_.RemoveAllElements();
+		foreach (MapchipMain mapchip in mapchips_) {
+			tenantInAddressList_.Add(mapchip.address_);
+		}
+		return tenantInAddressList_;
+	}
 
-	public void SetTenantIn(Player player) { throw new NotImplementedException(); }
+	//入る: 利用者になる(グランド・バッター以外は見えない、教室は席、寮は部屋のカーテン)。出るのはPlayer.Set_nextGoPlace/GoHome
+	public void SetTenantIn(Player player) {
+		TenantData tenantData = GetTenantData();
+		orderPlayerList_.RemoveElement(player);
+		if (!usePlayerList_.Contains(player)) {
+			usePlayerList_.Add(player);
+		}
+		player.tenant_ = this;
+		player.schoolParamI_[10] = 1;
+		if (tenantData.useType_ != 1 && tenantData.useType_ != 2) {
+			player.OnFlag(Player.FLAG_NOTDISP);
+		}
+		if (tenantData.IsData_school()) {
+			player.schoolParamI_[8] = Get_freeSeat(player);
+		}
+		if (tenantData.IsData_dormitory()) {
+			Proc_dormitoryCurtain(player, 0);
+		}
+		param_.ints[14] = 1;
+	}
 
-	public static void Update_tenantParamAll(bool isEffect, Tenant buildTenant, bool flag) { throw new NotImplementedException(); }
+	//教室の空いている席(0から)
+	private int Get_freeSeat(Player player) {
+		for (int seat = 0; ; seat++) {
+			bool isUsed = false;
+			foreach (Player user in usePlayerList_) {
+				if (user != player && user.schoolParamI_[8] == seat) { isUsed = true; }
+			}
+			if (!isUsed) { return seat; }
+		}
+	}
+
+	//利用の効果: 吹き出しと能力アップ、研究ポイント。次の行き先へ(利用の記録と続けて行く施設はSet_nextGoPlace)
+	private void Proc_useAfter(Player player) {
+		TenantData tenantData = GetTenantData();
+		player.Proc_useTenantAfter_fukidashi();
+		if (tenantData.useGetPointType_ >= 2 && tenantData.useGetPointType_ <= 5) {
+			apdat_.udat_.AddResearchPoint(tenantData.useGetPointType_ - 2, GameUtil.GetAryRateIndex2(USEGETPOINTYPE_RATE_ARY) + 1);
+		}
+		player.Set_nextGoPlace(player.schoolParamI_[1], false);
+	}
+
+	//寮の朝(校門が開く時刻): 寮生は寮ごとのグループで出かける
+	private void Proc_dormitoryOut() {
+		if (usePlayerList_.Size() == 0) {
+			return;
+		}
+		Vector<Player> list = new Vector<Player>();
+		foreach (Player player in usePlayerList_) {
+			list.Add(player);
+		}
+		foreach (Player player in list) {
+			Proc_dormitoryCurtain(player, 1);
+			player.OffFlag(0x20000);
+			player.ClearScript();
+			player.Set_nextGoPlace(2, true);	//出るだけ(帰ってきた場所なので利用の記録なし)
+		}
+		SchoolManager.GetInstance().Reorganize_group(list, false, true);
+		foreach (Player player in list) {
+			if (!player.IsGroupLeader()) { continue; }
+			int goType = Player.Get_appear_goType(player.paramI_[5]);
+			if (player.GetPlayerData().Is_haveHomework()) {
+				goType = 1;
+			}
+			player.AddScript_goPlace_regist(goType);
+		}
+	}
+
+	//施設のパラメータを計算し直す: [1] ← 今までの値、[0] データの値、[2] 特殊コーナー(buildTenant = 置いてみた施設)
+	public static void Update_tenantParamAll(bool isEffect, Tenant buildTenant, bool flag) {
+		foreach (Tenant tenant in SchoolManager.GetInstance().tenantList_) {
+			int[] param = tenant.GetTenantData().param_;
+			for (int i = 0; i < tenant.tenantParam_[0].Length; i++) {
+				tenant.tenantParam_[1][i] = tenant.tenantParam_[0][i] + tenant.tenantParam_[2][i];
+				tenant.tenantParam_[0][i] = i < param.Length ? param[i] : 0;
+			}
+		}
+		SpecialConnerData.Proc_update_specialConnerData(isEffect, buildTenant);
+	}
 
 	//-------------------------
 	// 寮
 	//-------------------------
-	public int Get_dormitoryBonusParam(int type, int index, bool isUpKeep) { throw new NotImplementedException(); }
+	//食事と備品2つ(param_.ints[9..11])の上がり値の合計。type 1:LV経験値 index 0-4、2:パラメータ index 0-7。
+	//isUpKeepなら維持費を払えたもの(param_.ints[8]のビット)だけ
+	public int Get_dormitoryBonusParam(int type, int index, bool isUpKeep) {
+		int value = 0;
+		for (int j = 0; j < 3; j++) {
+			int dataId = param_.ints[9 + j];
+			if (dataId == -1 || (isUpKeep && !BitUtil.Check(param_.ints[8], 1 << j))) { continue; }
+			int[] paramUp = j == 0 ? apdat_.dormitoryMealData_[dataId].xls_paramUpValue_player_ : apdat_.itemData_[dataId].xls_paramUpValue_player_;
+			value += paramUp[type == 1 ? index : 5 + index];
+		}
+		return value;
+	}
 
-	public void Proc_dormitoryCurtain(Player player, int type) { throw new NotImplementedException(); }
+	//寮生の部屋のカーテン type 0:閉める(部屋にいる) 1:開ける
+	public void Proc_dormitoryCurtain(Player player, int type) {
+		for (int i = 0; i < dormitoryPlayerDatas_.Length; i++) {
+			if (dormitoryPlayerDatas_[i] == null || dormitoryPlayerDatas_[i].id_ != player.GetPlayerData().id_) { continue; }
+			param_.ints[13] = type == 0 ? BitUtil.On(param_.ints[13], 1 << i) : BitUtil.Off(param_.ints[13], 1 << i);
+		}
+	}
 
 	public bool Is_dormitoryRoomMax() {
 		for (int i = 0; i < dormitoryPlayerDatas_.Length; i++) {
@@ -116,11 +259,34 @@ public class Tenant {
 	//-------------------------
 	// 練習場
 	//-------------------------
-	public int Get_practiceCheer_playerSchoolId() { throw new NotImplementedException(); }
+	//練習している人から一人(学校id、いなければ-1)
+	public int Get_practiceCheer_playerSchoolId() {
+		if (tArea_ == null || tArea_.playerList_.Size() == 0) { return -1; }
+		return tArea_.playerList_.ElementAt(GameUtil.Random(tArea_.playerList_.Size())).paramI_[3];
+	}
 
-	public int Get_practiceEffValue(int amountLv) { throw new NotImplementedException(); }
+	//練習の効率(10で経験値1倍、500で5倍): 練習場のスポーツ研究値(データ+特殊コーナー)、練習量が多いほど1分あたりは下がる
+	public static int[] PRACTICE_AMOUNTLV_EFFRATE = new int[]{ 120, 100, 80 };	//%
+	public int Get_practiceEffValue(int amountLv) {
+		int value = GetTenantData().Get_param(3) + tenantParam_[2][3];
+		return value * PRACTICE_AMOUNTLV_EFFRATE[AppData.Clamp(amountLv, 0, PRACTICE_AMOUNTLV_EFFRATE.Length - 1)] / 100;
+	}
 
-	public static int Get_practiceGround_cheerDirect(Tenant tenant, int[] address) { throw new NotImplementedException(); }
+	//GameUtil.DIRECTの向きに練習場があるときの応援の向き(Player.ProcScript_practiceGroundCheer_moveCheerPosの立ち位置)
+	private static int[] CHEER_DIRECT = new int[]{ 1, 0, 2, 3 };
+
+	//addressの隣に練習場があれば応援する向き 0-3、なければ-1
+	public static int Get_practiceGround_cheerDirect(Tenant tenant, int[] address) {
+		if (tenant == null) { return -1; }
+		for (int d = 0; d < GameUtil.DIRECT.Length; d++) {
+			int x = address[0] + GameUtil.DIRECT[d][0];
+			int y = address[1] + GameUtil.DIRECT[d][1];
+			if (MapMain.IsInMap(x, y) && tenant.Is_sameTenant(AppData.GetInstance().mapchipMain_[y][x].GetTenant())) {
+				return CHEER_DIRECT[d];
+			}
+		}
+		return -1;
+	}
 
 	//-------------------------
 	// 特殊コーナー
@@ -154,7 +320,9 @@ public class Tenant {
 		return specialConnerDataList_.Contains(specialConnerData);
 	}
 
-	public void Regist_fukidashi(int type, int wait) { throw new NotImplementedException(); }
+	public void Regist_fukidashi(int type, int wait) {
+		fukidashiList_.Add(new int[]{ type, wait, 0 });
+	}
 
 	//-------------------------
 	// セーブ (寮生はUserData.Proc_returnDormitoryRegistが再登録、tenantParam_と特殊コーナーは再計算)

@@ -481,8 +481,22 @@ namespace game
 			return id;
 		}
 
-		public void Update_researchSchoolPoint_tenantFix(int mode, Tenant tenant) { throw new NotImplementedException(); }
-		public void Update_researchSchoolPoint_effect() { throw new NotImplementedException(); }
+		// mode 2 build preview (tenant placed, Tenant.Update_tenantParamAll just run): researchSchoolPoint_add = what the
+		// facilities' values (data + special corners, tenantParam_[0]+[2]) gain over the last recount ([1])
+		public void Update_researchSchoolPoint_tenantFix(int mode, Tenant tenant)
+		{
+			Array.Clear(researchSchoolPoint_add);
+			foreach (Tenant t in schoolManager_.tenantList_)
+			{
+				for (int k = 0; k < researchSchoolPoint_add.Length; k++)
+					researchSchoolPoint_add[k] += t.tenantParam_[0][2 + k] + t.tenantParam_[2][2 + k] - t.tenantParam_[1][2 + k];
+			}
+		}
+
+		// the points' rising numbers are drawing only (renderer stand-in): no state
+		public void Update_researchSchoolPoint_effect()
+		{
+		}
 
 		// team parameters (area: fame per area, not written yet)
 		public int Get_teamParam(int kind, params int[] area)
@@ -499,8 +513,19 @@ namespace game
 			teamParam_[kind] += v;
 		}
 
-		public void Draw_teamParam(Graphics g, int x, int y, int a, int b, int kind, int c, params int[] colorAndFontSize) { throw new NotImplementedException(); }
-		public int Get_sumAssist() { throw new NotImplementedException(); }
+		//チームパラメータ kind の名前と値(6 ファン 人, 1 応援, 2 知名度 pt). colorAndFontSize = {色, 文字の大きさ}
+		public void Draw_teamParam(Graphics g, int x, int y, int a, int b, int kind, int c, params int[] colorAndFontSize)
+		{
+			string name = kind == 6 ? "ファン" : kind == 1 ? "応援" : "知名度";
+			string unit = kind == 6 ? "人" : kind == 2 ? "pt" : string.Empty;
+			form.SubForm.DrawString_colorAndFontSize(g, name + " " + Get_teamParam(kind) + unit, x, y, colorAndFontSize[0], colorAndFontSize[1], 1);
+		}
+
+		//応援(assist)の合計: 練習場の応援・試合で貯まった応援 teamParam_[1]
+		public int Get_sumAssist()
+		{
+			return Get_teamParam(1);
+		}
 
 		// match and lineup
 		public TeamData Get_myTeamData()
@@ -533,8 +558,24 @@ namespace game
 			return FormManager.GetInstance().GetCurrentForm() is form.BaseballMatchForm;
 		}
 
-		public bool Is_inWindow(Player player) { throw new NotImplementedException(); }
-		public bool Is_inWindow(Tenant tenant) { throw new NotImplementedException(); }
+		// on the school view (GameCamera conversions, BaseballForm view size), with a margin for the sprite
+		static int[] inWindow_cpos = new int[2];
+		public bool Is_inWindow(Player player)
+		{
+			game_soccer.GameCamera.ConvertGlobalToCamera(player.pos_, inWindow_cpos);
+			return game_soccer.GameCamera.ChDisplayable(inWindow_cpos[0], inWindow_cpos[1], 30, 60);
+		}
+
+		public bool Is_inWindow(Tenant tenant)
+		{
+			foreach (MapchipMain mapchip in tenant.mapchips_)
+			{
+				game_soccer.GameCamera.ConvertAddressToCamera(mapchip.address_[0], mapchip.address_[1], inWindow_cpos);
+				if (game_soccer.GameCamera.ChDisplayable(inWindow_cpos[0], inWindow_cpos[1], 60, 120))
+					return true;
+			}
+			return false;
+		}
 
 		public PlayerData Get_pitcherData()
 		{
@@ -588,7 +629,79 @@ namespace game
 				Set_startMember(playerData, position, Array.IndexOf(startMemberData_order_, null));
 			}
 		}
-		public void Proc_formation_save() { throw new NotImplementedException(); }
+		//フォーメーション(PARAMI_FORMATION_*)は選んだ時に paramI_ に書かれセーブで残る. 戻したスタメンと別に写すものはない
+		public void Proc_formation_save()
+		{
+		}
+
+		// ---- 月の変わり目 (BaseballForm.Proc_weekEnd が月末、月を進める前に呼ぶ) ----
+		//今月(save_.ints[2])の部費と維持費を記帳して月報を出す. 学期末(8, 12, 3月)は部費を今の部から計算し直し学期の報告を締める.
+		//3月末は新学年. 来月の記録は空から
+		public void Proc_monthTurn()
+		{
+			int month = apdat_.save_.ints[2];
+			bool semesterEnd = Get_semesterNumber(month + 1) != Get_semesterNumber((month + 1) % 12 + 1);
+			if (semesterEnd)
+				Update_clubIncome();
+			apdat_.AddMoney(Get_clubIncome(), 0);
+			CheckPay_costType_value(0, Get_monthUpKeepCost(), false, true, 1);
+			Set_monthReport();
+			Change_monthReportState(2);
+			if (semesterEnd)
+			{
+				Update_semesterReportValue();
+				PlayerCommentData.Proc_update_semester();
+				AssociationCommentData.Proc_update_semester();
+			}
+			if (month == 2)
+				Proc_schoolYearTurn();
+			foreach (int[] a in records_[(month + 1) % 12])
+				Array.Clear(a);
+		}
+
+		//寮の食事と備品の維持費(1か月分)
+		int Get_monthUpKeepCost()
+		{
+			int cost = 0;
+			foreach (Tenant tenant in schoolManager_.tenantList_)
+			{
+				if (!tenant.GetTenantData().IsData_dormitory() || tenant.param_.ints[1] == 2)
+					continue;
+				for (int j = 0; j < 3; j++)
+				{
+					int id = tenant.param_.ints[9 + j];
+					if (id != -1)
+						cost += j == 0 ? apdat_.dormitoryMealData_[id].Get_dormitory_upKeepCost() : apdat_.itemData_[id].Get_dormitory_upKeepCost();
+				}
+			}
+			return cost;
+		}
+
+		//新学年: 学年が上がり、卒業(4年目)した部員は退部(状態3 卒業: 入部候補に戻らない)、今年の入部候補が入部
+		void Proc_schoolYearTurn()
+		{
+			Add_schoolYear();
+			for (int i = playerDataList_.Size() - 1; i >= 0; i--)
+			{
+				PlayerData playerData = playerDataList_.ElementAt(i);
+				if (playerData.paramI_[18] <= 3)
+					continue;
+				Proc_withdrawalClub(playerData);
+				playerData.ChangeState(3);
+			}
+			foreach (PlayerData playerData in Get_joinClubList())
+				Proc_joinClub(false, playerData);
+		}
+
+		//月報パネルを進める(学校画面の Update から毎フレーム): 2 収支で入る → 3 チーム → 4 来月の予定で出ていく → 5 終わり
+		public void Update_monthReport()
+		{
+			int state = monthReport_[0];
+			if (state < 2 || state > 4)
+				return;
+			if (++monthReport_[1] >= MONTHREPORT_ANIME_TIME[state])
+				Change_monthReportState(state + 1);
+		}
 
 		// school
 		//学校の時間帯: [0][4] 光(255 昼, 5-7時に明け 17-19時に暮れ 夜128), [0][5] 下校を急ぐ(部活の時間外 1)
@@ -598,12 +711,49 @@ namespace game
 			timeDay_[0][4] = m < 720 ? game_soccer.GameUtil.RateConvert(m, 300, 420, 128, 255, true) : game_soccer.GameUtil.RateConvert(m, 1020, 1140, 255, 128, true);
 			timeDay_[0][5] = apdat_.frmBaseball_.Is_timeJudge(1) ? 0 : 1;
 		}
-		public bool Is_summerVacation() { throw new NotImplementedException(); }
-		public int Get_coach_bodyImg() { throw new NotImplementedException(); }
-		public int Get_coach_faceImgDataId() { throw new NotImplementedException(); }
+		//夏休み: 7月の最終週と8月
+		public bool Is_summerVacation()
+		{
+			int month = apdat_.save_.ints[2] + 1;
+			return month == 8 || (month == 7 && apdat_.save_.ints[3] == 3);
+		}
+
+		//コーチ: チームのユニフォーム、顔はコーチの性別(paramI_[37])の通行人用でない最初の顔
+		public int Get_coach_bodyImg()
+		{
+			return Get_myTeamData().xls_bodyImg_;
+		}
+
+		public int Get_coach_faceImgDataId()
+		{
+			foreach (FaceImgData faceImgData in apdat_.faceImgData_)
+			{
+				if (faceImgData.gender_ == paramI_[37] && !faceImgData.Check(FaceImgData.FLAG_PASSER))
+					return faceImgData.id_;
+			}
+			return 0;
+		}
 
 		// drawing helpers
-		public static void Draw_meter(Graphics g, int x, int y, int type, params int[] values) { throw new NotImplementedException(); }
-		public static void Draw_selectButton_scale(Graphics g, int x, int y, int w, string label, bool b, float scale) { throw new NotImplementedException(); }
+		//メーター: 黒い枠に values[0](0-100%)の長さの中身. type 4 体力, 20/21 宿題, 23 経験値(values[1] 色の段階 1-5)
+		public static void Draw_meter(Graphics g, int x, int y, int type, params int[] values)
+		{
+			const int W = 20;
+			g.SetColor(AppData.COLOR_BLACK);
+			g.FillRect(x, y, W + 2, 4);
+			int level = type == 23 ? values[1] : 5;
+			g.SetColor(type == 21 ? Graphics.GetColorOfRGB(255, 128, 0) : Graphics.GetColorOfRGB(0, 51 * level, 255 - 40 * level));
+			g.FillRect(x + 1, y + 1, W * AppData.Clamp(values[0], 0, 100) / 100, 2);
+		}
+
+		//決定ボタン(幅 w, 文字は中央). 拡大は呼ぶ側の行列
+		public static void Draw_selectButton_scale(Graphics g, int x, int y, int w, string label, bool b, float scale)
+		{
+			g.SetColor(AppData.COLOR_WHITE);
+			g.FillRect(x, y, w, 20);
+			g.SetColor(AppData.COLOR_BLACK);
+			g.DrawRect(x, y, w, 20);
+			form.SubForm.DrawString_colorAndFontSize(g, label, x + w / 2, y + 4, AppData.COLOR_BLACK, 12, 2);
+		}
 	}
 }

@@ -12,7 +12,11 @@ namespace game_baseball
 
 		private static DigestMsgManager instance = null;
 
+		public const int MSG_TIME = 60;		//1つのメッセージを出すフレーム数
+
 		public Vector<object[]> msgList_;	//表示待ちのメッセージ
+		public object[] msg_;				//表示中のメッセージ
+		public int msgCnt_;
 
 		public static DigestMsgManager GetInstance(){
 			if(instance == null){
@@ -24,9 +28,24 @@ namespace game_baseball
 
 		public void Init(){
 			msgList_ = new Vector<object[]>();
+			msg_ = null;
+			msgCnt_ = 0;
 		}
 
-		public void Update(bool isDigest){ throw new NotImplementedException(); }
+		//表示中のメッセージを MSG_TIME 出したら次へ
+		public void Update(bool isDigest){
+			if(msg_ != null){
+				msgCnt_++;
+				if(msgCnt_ >= MSG_TIME){
+					msg_ = null;
+				}
+			}
+			if(msg_ == null && msgList_.Size() > 0){
+				msg_ = msgList_.ElementAt(0);
+				msgList_.RemoveElementAt(0);
+				msgCnt_ = 0;
+			}
+		}
 
 		public void AddMsg_referee(int refereeCallId){
 			msgList_.Add(new object[]{MSGTYPE_REFEREE, refereeCallId});

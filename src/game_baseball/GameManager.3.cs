@@ -629,7 +629,8 @@ namespace game_baseball
 
 		// スコア(回、チーム別)の取得(動画用)
 		public int GetDispScore(int inningIndex, int teamIndex) {
-			return GetScore(inningIndex, teamIndex);
+			inningIndex = main.AppData.Clamp(inningIndex, 0, 99);
+			return score_[1][inningIndex][teamIndex];
 		}
 		
 		// digest用

@@ -41,7 +41,31 @@ namespace game_baseball
 			saveLeaderPosAry_[0].Set(leader_.pos_);
 		}
 
-		public Vector3D GetFollowPos(Player target, Player me, bool isTenantIn) { throw new NotImplementedException(); }
+		public const float FOLLOW_TENANTIN_SPEED = 4f;	// walking into a facility
+		static Vector3D followPos_ = new Vector3D();
+
+		// where follower me stands: the leader's trail, SAVELEADERPOS_STEP entries per member;
+		// entering a facility: closing in on target, the member ahead
+		public Vector3D GetFollowPos(Player target, Player me, bool isTenantIn)
+		{
+			if (isTenantIn)
+			{
+				followPos_.Set(target.pos_);
+				float len = game_soccer.GameUtil.GetLenFrom2Pos(me.pos_, target.pos_);
+				if (len > FOLLOW_TENANTIN_SPEED)
+				{
+					followPos_.x_ = me.pos_.x_ + (target.pos_.x_ - me.pos_.x_) * FOLLOW_TENANTIN_SPEED / len;
+					followPos_.z_ = me.pos_.z_ + (target.pos_.z_ - me.pos_.z_) * FOLLOW_TENANTIN_SPEED / len;
+				}
+				return followPos_;
+			}
+			int index = 1;
+			for (int i = 1; i < sub_.Length; i++)
+			{
+				if (sub_[i] == me) { index = i; break; }
+			}
+			return saveLeaderPosAry_[Math.Min(index * SAVELEADERPOS_STEP, saveLeaderPosAry_.Length - 1)];
+		}
 
 		//serialize用(メンバーは学校id、-1 = なし)
 		public int[] deserializeFinal_sub_schoolId;

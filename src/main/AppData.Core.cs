@@ -202,6 +202,7 @@ public partial class AppData {
 		camera.apdat_ = this;
 		mapMain_ = new MapMain();
 		GameManager.GetInstance().Init();
+		RouteSearch.GetInstance().Init();
 		// フォーム
 		frmTitle_ = new TitleForm();
 		frmBaseball_ = new BaseballForm();
@@ -249,20 +250,81 @@ public partial class AppData {
 		return eventNum_[id] > 0;
 	}
 
+	/// <summary>イベントを起こす: スクリプトを実行し、文があればウィンドウを出し(本文の &lt;0&gt;.. は tabArgs のタブ区切り)、回数を数える</summary>
 	public void ExecEvent(int id, string tabArgs, object o) {
-		throw new NotImplementedException();
+		ExecuteScript(eventData_[id].execsScript_, true, null, null, 0, 0, -1, 0);
+		string msg = Get_eventMsg(id);
+		if(msg != null) {
+			Push(SubForm.MakeEvent(msg, tabArgs));
+		}
+		eventNum_[id]++;
 	}
 
+	// eventMsgs_ の行 "id&題&本文" (なければ null)
+	private string Get_eventMsg(int id) {
+		string head = id + "&";
+		foreach(string s in eventMsgs_) {
+			if(s.StartsWith(head, StringComparison.Ordinal)) { return s; }
+		}
+		return null;
+	}
+
+	/// <summary>効果の行 {種類, 対象, id} を実行。種類 17-19 (配布・発見): 対象 2 施設は建設可、5 校内活動は発見。
+	/// 他の行はデータにない。showWindow なら新しく使えるものを知らせる</summary>
 	public void ExecuteScript(int[][] script, bool showWindow, string text, int[] args, int p5, int p6, int playerDataId, int param) {
-		throw new NotImplementedException();
+		string msg = string.Empty;
+		foreach(int[] row in script) {
+			if(row[0] < 17 || row[0] > 19) { continue; }
+			if(row[1] == 2 && tenantData_[row[2]].state_ != 2) {
+				tenantData_[row[2]].ChangeState(2);
+				msg += tenantData_[row[2]].name_ + "が建てられるようになりました\n";
+			} else if(row[1] == 5 && clubActivityData_[row[2]].state_ == 0) {
+				clubActivityData_[row[2]].ChangeState(1);
+				msg += clubActivityData_[row[2]].name_ + "ができるようになりました\n";
+			}
+		}
+		if(showWindow && msg.Length > 0) {
+			SubForm f = new SubForm(SubForm.ID_EVENT);
+			f.title_ = "お知らせ";
+			f.msg_ = msg.TrimEnd('\n');
+			Push(f);
+		}
 	}
 
+	/// <summary>条件の行 {比較 (1:≦ 他:≧), 条件id, 値} が全て成り立つか。21: 施設 id=値 が建っている。
+	/// 他の条件idはデータにないので成り立たない</summary>
 	public bool CheckTermScript(int[][] rows) {
-		throw new NotImplementedException();
+		foreach(int[] row in rows) {
+			if(row[1] != 21 || !Is_tenantExist(row[2])) { return false; }
+		}
+		return true;
 	}
 
+	private bool Is_tenantExist(int tenantDataId) {
+		foreach(Tenant t in schoolManager_.tenantList_) {
+			if(t.GetTenantData().id_ == tenantDataId) { return true; }
+		}
+		return false;
+	}
+
+	// お知らせ (学校画面の上に1つずつ POPUP_TIME フレーム出す)
+	public Vector<string> popupMsgs_ = new Vector<string>();
+	private int popupCnt_;
+	public const int POPUP_TIME = 90;
+
+	/// <summary>お知らせ UserData.POPUP_MEM[id] (&lt;0&gt; = s) を並べる</summary>
 	public void AddPopupMessage(int id, string s, params int[] a) {
-		throw new NotImplementedException();
+		popupMsgs_.AddElement(Language.LT(UserData.POPUP_MEM[id], s));
+	}
+
+	/// <summary>先頭のお知らせを描き、出し終えたら次へ (学校画面の描画から毎フレーム)</summary>
+	public void Draw_popupMessage(Graphics g) {
+		if(popupMsgs_.Size() == 0) { return; }
+		SubForm.DrawString2_shadow(g, popupMsgs_.ElementAt(0), 120, BaseballForm.TOPBAR_H + 4, COLOR_WHITE, COLOR_BLACK, 12, 2);
+		if(++popupCnt_ >= POPUP_TIME) {
+			popupCnt_ = 0;
+			popupMsgs_.RemoveElementAt(0);
+		}
 	}
 
 	// フォーム
@@ -278,9 +340,10 @@ public partial class AppData {
 		return Canvas.GetInstance().IsPushSoftLabel(i);
 	}
 
-	// お金 (記録 kind/recordId への記帳は未定)
+	// お金: 今月の記録 udat_.records_[月][2 入金 / 1 出金][記録id] に記帳 (月報が読む: 入金0 部費, 出金1 維持費)
 	public void AddMoney(long v, int kind) {
 		save_.lngs[0] += v;
+		udat_.records_[save_.ints[2]][2][kind] += (int)v;
 	}
 
 	public bool ChPayMoney(int v) {
@@ -289,6 +352,7 @@ public partial class AppData {
 
 	public void SubMoney(int v, int recordId) {
 		save_.lngs[0] -= v;
+		udat_.records_[save_.ints[2]][1][recordId] += v;
 	}
 
 	// サウンド
@@ -376,17 +440,23 @@ public partial class AppData {
 		throw new NotImplementedException();
 	}
 
-	// エフェクト
+	// エフェクト {種類 0:出て止まる 1:アニメ, id, x, y, 待ち, 経過, 値..} (SubForm.UpdateEffect が進めて消す; 描くのは描画側)
+	public static Vector<int[]> effects_ = new Vector<int[]>();
+	public const int EFFECT_TIME = 60;	//待ちの後に出ているフレーム数
+
 	public void RemoveEffect() {
-		throw new NotImplementedException();
+		effects_.RemoveAllElements();
 	}
 
 	public static void AddEffectVStop(int id, int x, int y, int delay, int[] a) {
-		throw new NotImplementedException();
+		int[] e = new int[6 + a.Length];
+		e[1] = id; e[2] = x; e[3] = y; e[4] = delay;
+		Array.Copy(a, 0, e, 6, a.Length);
+		effects_.AddElement(e);
 	}
 
 	public static void AddEffectAnime(int id, int x, int y, int delay, int a) {
-		throw new NotImplementedException();
+		effects_.AddElement(new int[] { 1, id, x, y, delay, 0, a });
 	}
 
 	/// <summary>低色数の描画か (この描画は常に通常)</summary>

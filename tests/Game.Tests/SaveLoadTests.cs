@@ -55,9 +55,7 @@ namespace Game.Tests {
 			AppData a = AppData.GetInstance ();
 			a.AddMoney (500, 0);
 			Assert.Empty (RecordStore.ReadRecord (0, 3));
-			for (int i = 0; i < form.BaseballForm.DAY_MINUTE * 4; i++) {
-				StartTests.Frame (game, 0);
-			}
+			StartTests.SchoolFrames (game, form.BaseballForm.DAY_MINUTE * 4 + 200);
 			Assert.NotEmpty (RecordStore.ReadRecord (0, 3));
 
 			GameMain again = new GameMain ();
@@ -67,7 +65,7 @@ namespace Game.Tests {
 			Assert.NotSame (a, b);
 			Assert.Same (b.frmBaseball_, bririlin.unity.form.FormManager.GetInstance ().GetCurrentForm ());
 			Assert.Equal (a.save_.strs [0], b.save_.strs [0]);
-			Assert.Equal (500, b.save_.lngs [0]);
+			Assert.Equal (a.save_.lngs [0], b.save_.lngs [0]);
 			Assert.Equal (4, b.save_.ints [2]);
 		}
 

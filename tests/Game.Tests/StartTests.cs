@@ -17,6 +17,7 @@ namespace Game.Tests {
 	public class StartTests {
 		public static GameMain Start () {
 			Environment.SetEnvironmentVariable ("GAME_SAVE_DIR", Path.Combine (Path.GetTempPath (), "gametest_" + Guid.NewGuid ().ToString ("N")));
+			Canvas.GetInstance ().SetFrameInput (0, 0);
 			GameMain game = new GameMain ();
 			game.Start ();
 			return game;
@@ -25,6 +26,15 @@ namespace Game.Tests {
 		public static void Frame (GameMain game, int keys) {
 			Canvas.GetInstance ().SetFrameInput (keys, 0);
 			game.Update ();
+		}
+
+		// school frames; a window that opens on top (an event) is closed with SELECT
+		public static void SchoolFrames (GameMain game, int n) {
+			AppData apdat = AppData.GetInstance ();
+			for (int i = 0; i < n; i++) {
+				bool window = FormManager.GetInstance ().GetTopForm () != apdat.frmBaseball_;
+				Frame (game, window && i % 2 == 0 ? 1048576 : 0);
+			}
 		}
 
 		[Fact]
