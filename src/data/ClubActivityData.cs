@@ -60,6 +60,15 @@ namespace data {
 			stateCnt_ = 0;
 		}
 
-		public static void Update_clubActivity_applicantList() { throw new NotImplementedException(); }
+		//発見済みで条件を満たす部活動を、活動中の一覧にし直す
+		public static void Update_clubActivity_applicantList() {
+			game.UserData udat = game.UserData.GetInstance();
+			udat.Clear_actClubActivityDataList();
+			foreach (ClubActivityData d in apdat_.clubActivityData_) {
+				if (d.state_ != 0 && apdat_.CheckTermScript(d.termsScript_)) {
+					udat.Regist_actClubActivityDataList(d);
+				}
+			}
+		}
 	}
 }

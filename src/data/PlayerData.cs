@@ -413,7 +413,7 @@ namespace data {
 			return game_soccer.GameUtil.Random(100) < rate;
 		}
 
-		//盗塁するか(1塁、2塁から。走力が高いほど。攻守交代直後の打席はしない)
+		//盗塁するか(1塁、2塁から。走力が高いほど。GameManager の盗塁なしフラグ(paramI_[12] の 2)の間はしない)
 		public bool Is_actStealBase(int baseId) {
 			if (BitUtil.Check(GameManager.GetInstance().paramI_[12], 2)) { return false; }
 			int rate = game_soccer.GameUtil.RateConvert(Get_evaParamStatus(3), 0, 1000, 4, 25, true);
@@ -587,10 +587,31 @@ namespace data {
 		//-------------------------
 		// 描画
 		//-------------------------
-		public void Draw_staminaSweat(Graphics g, int x, int y, bool insert, int frame, int dir, int alpha, int depth, int tint) { throw new NotImplementedException(); }
+		public const int SWEAT_PHYSICALRATE = 30;	//この残り体力(%)より下で汗をかく
+		public const int IMG_SWEAT = 435;			//汗 resBaseball_.img / seb (frame 0-1)
+		public const int SEB_SWEAT = 225;
 
-		public static void Draw_lvParamStr(Graphics g, int x, int y, int lvParamId) { throw new NotImplementedException(); }
+		//疲れの汗: 頭の横(向き dir の後ろ側)で2コマ. insert なら描画リスト(depth)へ
+		public void Draw_staminaSweat(Graphics g, int x, int y, bool insert, int frame, int dir, int alpha, int depth, int tint) {
+			if (Get_physicalRate(udat_.IsMatchForm()) >= SWEAT_PHYSICALRATE) { return; }
+			int sx = x + (dir == 1 || dir == 4 || dir == 6 ? 8 : -8);
+			int sy = y - 40;
+			if (insert) {
+				apdat_.InsertGameObject(0, 0, depth, IMG_SWEAT, SEB_SWEAT, frame % 16 / 8, sx, sy, false, alpha, tint);
+			} else {
+				apdat_.DrawSeb(g, sx, sy, apdat_.resBaseball_.seb[SEB_SWEAT], apdat_.resBaseball_.img[IMG_SWEAT], frame % 16 / 8);
+			}
+		}
 
-		public static void Draw_paramStatusIcon(Graphics g, int x, int y, int paramStatusId) { throw new NotImplementedException(); }
+		//LVパラメータの名前(0:全体 1:投手 2:捕手 3:内野 4:外野): resBaseballCom_.seb[14] の frame lvParamId (13 は "Lv")
+		public static void Draw_lvParamStr(Graphics g, int x, int y, int lvParamId) {
+			apdat_.DrawSeb(g, x, y, apdat_.resBaseballCom_.seb[14], apdat_.resBaseballCom_.img[15], lvParamId);
+		}
+
+		//ステータスのアイコン(0-7, 7:かしこさ): SubForm.Draw_icon の種類 ICONTYPE_PARAMSTATUS
+		public const int ICONTYPE_PARAMSTATUS = 8;
+		public static void Draw_paramStatusIcon(Graphics g, int x, int y, int paramStatusId) {
+			form.SubForm.Draw_icon(g, x, y, ICONTYPE_PARAMSTATUS, paramStatusId);
+		}
 	}
 }

@@ -144,6 +144,8 @@ namespace data {
 		}
 
 		//addressは施設の右手前のマス(xが最大、yが最小)、施設は x-w+1..x, y..y+h-1 を占める
+		//isInit: 初期配置(地図の数え直しは呼ぶ側)、isPreview: 建設プレビュー(練習エリアなし、数え直しは UserData.Proc_setBuildSchoolPoint).
+		//どちらでもなければ建設: 地図と施設のパラメータを数え直し(isEffect: 特殊コーナー発見を知らせる)、増えた研究値を学園ポイントへ
 		public static Tenant Build(int[] address, int tenantDataId, int inversion, bool isInit, bool isEffect, bool isPreview) {
 			SchoolManager schoolManager = SchoolManager.GetInstance();
 			TenantData tenantData = apdat_.tenantData_[tenantDataId];
@@ -171,8 +173,15 @@ namespace data {
 				tenant.param_.ints[9] = 0;	//初めの食事
 			}
 			schoolManager.tenantList_.Add(tenant);
-			if (tenantData.IsData_practiceGround()) {
+			if (tenantData.IsData_practiceGround() && !isPreview) {
 				tenant.tArea_ = schoolManager.CreateTArea(tenant);
+			}
+			if (!isInit && !isPreview) {
+				apdat_.mapMain_.Update_mapchipBaseInfo(isEffect, tenant);
+				apdat_.udat_.Update_researchSchoolPoint_tenantFix(0, tenant);
+				if (tenantData.IsData_practiceGround()) {
+					apdat_.udat_.Build_practiceGround();
+				}
 			}
 			return tenant;
 		}
@@ -184,7 +193,21 @@ namespace data {
 			return uid;
 		}
 
-		public static void DestructTenant(int[] address, bool isEffect, bool isPreview) { throw new NotImplementedException(); }
+		//addressのマスの施設を地図と一覧から外す. プレビューでなければ地図と施設のパラメータを数え直す
+		public static void DestructTenant(int[] address, bool isEffect, bool isPreview) {
+			SchoolManager schoolManager = SchoolManager.GetInstance();
+			Tenant tenant = apdat_.mapchipMain_[address[1]][address[0]].GetTenant();
+			foreach (MapchipMain mapchip in tenant.mapchips_) {
+				mapchip.tenant_ = null;
+			}
+			schoolManager.tenantList_.RemoveElement(tenant);
+			if (tenant.tArea_ != null) {
+				schoolManager.tAreaList_.RemoveElement(tenant.tArea_);
+			}
+			if (!isPreview) {
+				apdat_.mapMain_.Update_mapchipBaseInfo(isEffect, null);
+			}
+		}
 
 		//学校にある施設の種類は発見済みにする
 		public static void Proc_updateExistInfo() {

@@ -1,6 +1,7 @@
 using System;
 using java.io;
 using bririlin.unity.util;
+using bririlin.unity.form;
 using game;
 using game_baseball;
 using main;
@@ -149,7 +150,12 @@ namespace data {
 			return apdat_.teamData_[paramI_[9]];
 		}
 
-		public void Proc_startTournamentBattle() { throw new NotImplementedException(); }
+		//大会の対戦を初めから(デバッグ「対戦リストをリフレッシュ」普段は4月): 1回戦から、相手は表の学校.
+		//学校の時計(Proc_updateEntryHour)が大会の初戦の前に呼ぶ
+		public void Proc_startTournamentBattle() {
+			paramI_[8] = 0;
+			paramI_[9] = matchTeamDataId_;
+		}
 
 		//試合の結果: 大会の結果を記録. 勝てば次の回戦へ、負けか決勝の勝ちで大会終了(エントリーを消す)
 		public void Proc_updateTournamentBattle(bool isWin) {
@@ -179,8 +185,45 @@ namespace data {
 			}
 		}
 
-		public static bool Check_joinAble(bool b, int[] tournamentSchedule) { throw new NotImplementedException(); }
+		//予定の行 {大会id, 年, 月, 時, 参加費} にエントリーできるか: その月が過ぎていない、参加費がある(isMsg なら足りない知らせ)
+		public static bool Check_joinAble(bool isMsg, int[] tournamentSchedule) {
+			int[] ints = apdat_.save_.ints;
+			if (tournamentSchedule[1] * 12 + tournamentSchedule[2] < (ints[1] + 1) * 12 + ints[2] + 1) {
+				return false;
+			}
+			return udat_.CheckPay_costType_value(0, tournamentSchedule[4], isMsg, false, 0);
+		}
 
-		public static void Proc_updateEntryHour() { throw new NotImplementedException(); }
+		//エントリーと時計(学校画面の毎フレーム): 学校画面が一番上で、今年・今月のエントリーの時刻になったら(月の4日のどの日も)試合を始める.
+		//大会の初戦は対戦を初めから. 参加情報にその大会(UserData.Get_matchTeamDatas の相手)を入れて試合画面へ.
+		//公式でない試合は1試合: 参加中にせずエントリーを消す. 勝てば学校に戻った時に次の回戦. スタメンが9人そろわなければ試合なし(公式は負け)
+		public static void Proc_updateEntryHour() {
+			int[] ints = apdat_.save_.ints;
+			if (!apdat_.frmBaseball_.IsTopForm()) {
+				return;
+			}
+			for (int i = 0; i < udat_.tournamentEntryList_.Size(); i++) {
+				int[] entry = udat_.tournamentEntryList_.ElementAt(i);
+				if (entry[1] != ints[1] + 1 || entry[2] != ints[2] + 1 || apdat_.frmBaseball_.GetTimeDayDispHour() < entry[3]) {
+					continue;
+				}
+				TournamentData td = apdat_.tournamentData_[entry[0]];
+				if (udat_.tournamentJoinInfo_[0] == 0) {
+					td.Proc_startTournamentBattle();
+				}
+				udat_.Change_tournamentJoinInfo_joinState(1, td);
+				if (!td.IsTournamentFormal()) {
+					udat_.Change_tournamentJoinInfo_joinState(0, td);
+					udat_.tournamentEntryList_.RemoveElementAt(i);
+				}
+				udat_.Replenish_matchStartMember();
+				if (Array.IndexOf(udat_.startMemberData_order_, null) < 0) {
+					FormManager.GetInstance().ChangeCurrentForm(apdat_.frmBaseballMatch_, false);
+				} else if (td.IsTournamentFormal()) {
+					td.Proc_updateTournamentBattle(false);	//9人そろわない: 不戦敗
+				}
+				return;
+			}
+		}
 	}
 }

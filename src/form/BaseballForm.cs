@@ -54,6 +54,7 @@ namespace form
 			//学校を離れる(試合・ウィンドウ)時のために視点を覚える
 			apdat_.camera.Save_cameraPos();
 			udat_.Save_schoolCameraPos();
+			TournamentData.Proc_updateEntryHour();	//エントリーの時刻になったら試合へ
 			if (MyConfig.DEBUG_CMD && apdat_.IsPushSoftLabel(1))
 			{
 				Push(new DebugForm());
@@ -64,6 +65,38 @@ namespace form
 		public override void Draw(Graphics g)
 		{
 			GameCamera.SetDrawCenter(0, 0, GAME_VIEW_W, GAME_VIEW_H);
+			//学校: 人、施設、練習場、校門を深さの順に
+			schoolManager_.Draw_insert(g, false);
+			apdat_.DrawGameObjects(g);
+			apdat_.DrawEffect(g);
+			SubForm.UpdateEffect();
+			apdat_.camera.DrawCursor(g);
+			Draw_touchEffect(g);
+			udat_.Draw_monthReport(g);
+			apdat_.Draw_popupMessage(g);
+		}
+
+		//タッチの波紋: 画面に触れた最初のフレームに足し、進めて描く(学校と試合の画面)
+		public const int TOUCHEFFECT_IMG = 16;	//resBaseballCom_.img
+		public static void Draw_touchEffect(Graphics g)
+		{
+			TouchEffectManager manager = TouchEffectManager.GetInstance();
+			GameView view = GameView.GetInstance();
+			if (GameView.firstTouch_)
+			{
+				Image img = AppData.GetInstance().resBaseballCom_.img[TOUCHEFFECT_IMG];
+				int[] arg = new int[TouchEffect.IMGTOUCHIDX_MAX];
+				arg[TouchEffect.IMGTOUCHIDX_DX] = view.lastTouchX - img.GetWidth() / 2;
+				arg[TouchEffect.IMGTOUCHIDX_DY] = view.lastTouchY - img.GetHeight() / 2;
+				arg[TouchEffect.IMGTOUCHIDX_RESOURCEID] = TouchEffect.IMGTOUCHRESOURCEID_BASEBALLCOM;
+				arg[TouchEffect.IMGTOUCHIDX_IMGID] = TOUCHEFFECT_IMG;
+				arg[TouchEffect.IMGTOUCHIDX_SEBID] = -1;
+				arg[TouchEffect.IMGTOUCHIDX_FADESPEED] = -1;
+				arg[TouchEffect.IMGTOUCHIDX_SCALE] = -1;
+				manager.AddEffect(view, TouchEffect.ID_IMG_TOUCH, view.lastTouchX, view.lastTouchY, null, arg);
+			}
+			manager.Frame();
+			manager.Draw(g);
 		}
 
 		private Property viewSave_;	//視点を読んだセーブデータ
@@ -259,16 +292,38 @@ namespace form
 			return GAME_VIEW_H;
 		}
 
-		//施設を置けるか
+		//施設を置けるか(建設モード 0/7): 施設の大きさ(反転なし、TenantData.Build と同じ向き)の全マスが校内で施設も道もない.
+		//道(1, 2)は UserData.Proc_setBuildSchoolPoint_road* がマスごとに MapchipMain.Is_buildAble_road で見る
 		public bool ChBuild_all(int[] address, TenantData tenantData, int buildMode, bool b)
 		{
-			throw new NotImplementedException();
+			int[] size = TenantData.MAPCHIPPATTERN_SIZE[tenantData.mapchipPattern_];
+			for (int y = 0; y < size[1]; y++)
+			{
+				for (int x = 0; x < size[0]; x++)
+				{
+					if (!game.MapMain.Is_inSchool(address[0] - x, address[1] + y))
+					{
+						return false;
+					}
+					game.MapchipMain mapchip = apdat_.mapchipMain_[address[1] + y][address[0] - x];
+					if (mapchip.GetTenant() != null || mapchip.roadDataId_ != -1)
+					{
+						return false;
+					}
+				}
+			}
+			return true;
 		}
 
-		//土地の拡張
+		//土地の拡張: 用地を校内にして地図を数え直す. b(UserData.Proc_extend の状態5から)なら UserData.End_extend で終える
 		public void Proc_extend(ExtendData extendData, bool b)
 		{
-			throw new NotImplementedException();
+			extendData.Set_actInfo();
+			apdat_.mapMain_.Update_mapchipBaseInfo(false, null);
+			if (b)
+			{
+				udat_.End_extend();
+			}
 		}
 	}
 }

@@ -563,6 +563,9 @@ namespace form
 			    }
 			    for (int k = 0; k < apdat_.eventData_.Length; k++) {
 			        var ed = apdat_.eventData_[k];
+			        if (ed == null) {
+			            continue;
+			        }
 			        for (int l = 0; l < ed.execsScript_.Length; l++) {
 			            var sd = ed.execsScript_[l];
 			            int scriptType = sd[0];

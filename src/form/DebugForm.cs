@@ -806,8 +806,9 @@ public partial class DebugForm : MyFormBase
 					}
 					if (this.canvas_.CheckKeyPulse(1048576) && this.apdat_.eventData_[this.ch_event] != null)
 					{
+						this.Pop();
 						this.apdat_.ExecEvent(this.ch_event, "「0」\t「1」\t「2」", null);
-						return this.Pop();
+						return true;
 					}
 				}
 				else if (this.select_ == num5++)
@@ -1170,12 +1171,12 @@ public partial class DebugForm : MyFormBase
 				{
 					this.apdat_.sysSave_.ints[34] = 0;
 					this.apdat_.sysSave_.ints[35] = 0;
+					this.Pop();
 					this.apdat_.ExecuteScript(TournamentData.data_summer_tournamet_g3.execsScript_victory_first_, true, this.apdat_.save_.strs[0], (int[])null, 0, 0, -1, 0);
 					if (!this.udat_.Is_review_getPrezent())
 					{
 						this.apdat_.ExecEvent(307, TournamentData.data_summer_tournamet_g3.Get_name(false, new int[0]), null);
 					}
-					this.Pop();
 					return true;
 				}
 				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
@@ -2821,6 +2822,7 @@ public partial class DebugForm : MyFormBase
 							}
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
+								this.Pop();
 								string value_ = "xxx";
 								TournamentData tournamentData = this.apdat_.tournamentData_[this.ch_tournament_script_dataId_];
 								if (this.ch_tournament_script_type_ == 0)
@@ -2839,7 +2841,6 @@ public partial class DebugForm : MyFormBase
 								{
 									this.apdat_.ExecuteScript(tournamentData.execsScript_win_second_, true, value_, (int[])null, 0, 0, -1, 0);
 								}
-								this.Pop();
 								return true;
 							}
 						}
@@ -2856,6 +2857,7 @@ public partial class DebugForm : MyFormBase
 							}
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
+								this.Pop();
 								string value_ = "xxx";
 								TournamentData tournamentData2 = this.apdat_.tournamentData_[this.ch_tournament_script_dataId_];
 								if (this.ch_tournament_script_type_ == 0)
@@ -2874,7 +2876,6 @@ public partial class DebugForm : MyFormBase
 								{
 									this.apdat_.ExecuteScript(tournamentData2.execsScript_win_second_, true, value_, (int[])null, 0, 0, -1, 0);
 								}
-								this.Pop();
 								return true;
 							}
 						}

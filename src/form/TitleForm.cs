@@ -24,5 +24,12 @@ namespace form
 			}
 			formMan_.ChangeCurrentForm(apdat_.frmBaseball_, false);
 		}
+
+		//ウィンドウにチーム名と案内
+		public override void Draw(bririlin.unity.ui.Graphics g)
+		{
+			apdat_.DrawWindow(g, 200, 80, 0, udat_.Get_myTeamData().name_);
+			SubForm.DrawString_colorAndFontSize(g, "決定ではじめる", 120, 130, main.AppData.COLOR_BLACK, 12, 2);
+		}
 	}
 }

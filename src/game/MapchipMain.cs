@@ -48,7 +48,11 @@ public class MapchipMain {
 		return roadDataId_ != -1 ? apdat_.mapchipMainData_[roadDataId_] : null;
 	}
 
-	public bool Is_buildAble_road(int tenantDataId) { throw new NotImplementedException(); }
+	//道(TenantData id)を敷けるか: 施設がなく、同じ道がまだない(校内かは呼ぶ側が見る)
+	public bool Is_buildAble_road(int tenantDataId) {
+		MapchipMainData road = Get_roadMapchipMainData();
+		return tenant_ == null && (road == null || road.tenantDataId_ != tenantDataId);
+	}
 
 	//経路探索の移動コスト: 道1、地面3、施設100(施設の上は通り抜けない)
 	public void Update_haveCost() {

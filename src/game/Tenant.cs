@@ -114,7 +114,86 @@ public class Tenant {
 		}
 	}
 
-	public void Draw_insert(Graphics g, bool isStaticRender) { throw new NotImplementedException(); }
+	//-------------------------
+	// 描画: 建物は resBaseball_ の img[IMG_TENANT + TenantData id] / seb[SEB_TENANT + mapchipPattern] (frame = 反転)、
+	// 付属は img[IMG_TENANTPARTS] / seb[SEB_TENANTPARTS] (frame 0 夜の明かり, 1 寮の閉じたカーテン, 2 ボーナスアイテム)
+	//-------------------------
+	public const int IMG_TENANT = 400;
+	public const int SEB_TENANT = 200;
+	public const int IMG_TENANTPARTS = 420;
+	public const int SEB_TENANTPARTS = 210;
+	//施設の吹き出しの文 (Regist_fukidashi の種類)
+	public static string[] FUKIDASHI_STR = { "", "特殊コーナー!" };
+	private static int[] temp_seat_cpos = new int[2];
+
+	//建物を描画リストへ(前の角の位置、中に見える人より奥). 画面の外は入れない
+	public void Draw_insert(Graphics g, bool isStaticRender) {
+		if (isStaticRender || !apdat_.udat_.Is_inWindow(this)) { return; }
+		int depth = Get_dispInTenant_depth() - 2;
+		GameCamera.ConvertAddressToGlobal(address_[0] + 1, address_[1], temp_pos);
+		GameCamera.ConvertGlobalToCamera(temp_pos, temp_cpos);
+		TenantData tenantData = GetTenantData();
+		int tint = apdat_.udat_.Get_timeDayLightAlpha(apdat_.udat_.Get_timeDay_lightAlpha_id(address_[0], address_[1]));
+		apdat_.InsertGameObject(1, param_.ints[0], depth, IMG_TENANT + tenantData.id_, SEB_TENANT + tenantData.mapchipPattern_, param_.ints[3],
+			temp_cpos[0], temp_cpos[1], false, 0, tint);
+	}
+
+	//描画リストから建物の上に: 夜の明かり、寮のカーテン、教室の授業、ボーナスアイテム、吹き出し. (x, y) は建物の位置
+	public void Draw(Graphics g, int x, int y) {
+		TenantData tenantData = GetTenantData();
+		Seb seb = apdat_.resBaseball_.seb[SEB_TENANTPARTS];
+		Image img = apdat_.resBaseball_.img[IMG_TENANTPARTS];
+		int[] off = tenantData.Get_drawOffsetPos(false, param_.ints[6]);
+		foreach (MapchipMain mapchip in mapchips_) {
+			if (mapchip.GetMapchipMainData().lightSebF_ != -1 && apdat_.frmBaseball_.Is_timeJudge(13)) {
+				g.SetRenderMode(1, MapMain.LIGHT_ALPHA, 255 - MapMain.LIGHT_ALPHA);
+				apdat_.DrawSeb(g, x + off[0], y + off[1], seb, img, 0);
+				g.SetRenderMode(0, 255, 0);
+				break;
+			}
+		}
+		for (int i = 0; i < dormitoryPlayerDatas_.Length; i++) {
+			if (BitUtil.Check(param_.ints[13], 1 << i)) {
+				apdat_.DrawSeb(g, x + off[0] + 12 * i - 6 * dormitoryPlayerDatas_.Length, y + off[1] / 2, seb, img, 1);
+			}
+		}
+		if (tenantData.IsData_school()) {
+			foreach (Player player in usePlayerList_) {
+				Get_studySeatCPos(Math.Max(player.schoolParamI_[8], 0), temp_seat_cpos);
+				player.Draw_schoolStudy(g, temp_seat_cpos[0], temp_seat_cpos[1]);
+			}
+		}
+		if (param_.ints[0x15] > 0) {
+			apdat_.DrawSeb(g, x + off[0], y + off[1], seb, img, 2);
+			apdat_.DrawNumImage(g, 12, param_.ints[0x15], x + off[0] + 16, y + off[1], 0, 0);
+		}
+		foreach (int[] fukidashi in fukidashiList_) {
+			if (fukidashi[1] == 0) {
+				Draw_fukidashi(g, FUKIDASHI_STR[fukidashi[0]], x + off[0], y + off[1] - 8);
+				break;
+			}
+		}
+	}
+
+	//吹き出し: 白い角丸の箱に文 (下端中央が x, y)
+	private static void Draw_fukidashi(Graphics g, string s, int x, int y) {
+		int w = form.SubForm.Get_strLen(g, s, 10) + 8;
+		g.SetColor(AppData.COLOR_WHITE);
+		AppData.GetInstance().FillArcRect(g, x - w / 2, y - 16, w, 16, 4);
+		form.SubForm.DrawString_colorAndFontSize(g, s, x, y - 14, AppData.COLOR_FUKIDASHI1, 10, 2);
+	}
+
+	//教室の席 seatNo の画面位置 (SchoolManager.Get_studyStartPlayerSPos の席の並び)
+	private void Get_studySeatCPos(int seatNo, int[] cpos) {
+		int offsetX = -102 + 0x25 * (seatNo % 4) - seatNo / 4 + 0x48;
+		int offsetY = -96 + 0x23 * (seatNo / 4) + 0x22;
+		if (seatNo / 4 >= 2) {
+			offsetX += 2;
+			offsetY += -105;
+		}
+		int[] spos = MapMain.MAPCHIP_SPOS[address_[1]][address_[0]];
+		GameCamera.ConvertScreenToCamera(spos[0] + offsetX, spos[1] - offsetY, cpos);
+	}
 
 	//入口のマス(施設のマス: 施設の外から入れる、中は通り抜けない)
 	public Vector<int[]> Get_tenantInAddressList() {

@@ -407,7 +407,8 @@ namespace game
 		{
 			apdat_.SaveGame(true);
 		}
-		public bool Is_review_getPrezent() { throw new NotImplementedException(); }
+		//レビューのプレゼントを受け取った(システムデータ [34][35] はレビュー案内の記録)
+		public bool Is_review_getPrezent() { return apdat_.sysSave_.ints[35] != 0; }
 
 		// menus: open bit and NEW bit per menu id
 		public void Open_menu(int menuId, bool isNew, bool announce)
@@ -482,7 +483,8 @@ namespace game
 		}
 
 		// mode 2 build preview (tenant placed, Tenant.Update_tenantParamAll just run): researchSchoolPoint_add = what the
-		// facilities' values (data + special corners, tenantParam_[0]+[2]) gain over the last recount ([1])
+		// facilities' values (data + special corners, tenantParam_[0]+[2]) gain over the last recount ([1]).
+		// other modes (a facility built, TenantData.Build): the gain goes into the school points
 		public void Update_researchSchoolPoint_tenantFix(int mode, Tenant tenant)
 		{
 			Array.Clear(researchSchoolPoint_add);
@@ -491,6 +493,11 @@ namespace game
 				for (int k = 0; k < researchSchoolPoint_add.Length; k++)
 					researchSchoolPoint_add[k] += t.tenantParam_[0][2 + k] + t.tenantParam_[2][2 + k] - t.tenantParam_[1][2 + k];
 			}
+			if (mode == 2)
+				return;
+			for (int k = 0; k < researchSchoolPoint_add.Length; k++)
+				Add_researchSchoolPoint(k, 0, researchSchoolPoint_add[k]);
+			Array.Clear(researchSchoolPoint_add);
 		}
 
 		// the points' rising numbers are drawing only (renderer stand-in): no state
@@ -498,11 +505,11 @@ namespace game
 		{
 		}
 
-		// team parameters (area: fame per area, not written yet)
+		// team parameters; with an area id: the value as seen from that area (AreaData's distance rate from my area lowers it)
 		public int Get_teamParam(int kind, params int[] area)
 		{
 			if (area.Length > 0)
-				throw new NotImplementedException();
+				return teamParam_[kind] * 100 / Get_myArea().Get_nameValueDisRate_value(apdat_.areaData_[area[0]], 100);
 			return teamParam_[kind];
 		}
 
@@ -538,9 +545,20 @@ namespace game
 			return null;
 		}
 
+		//試合の大会: 大会の途中は参加情報の大会(TournamentData.Proc_updateEntryHour が入れる). でなければ今月の最後のエントリー
+		//(デバッグの練習試合はエントリーしてすぐ試合画面を開く), なければ最後に始めた試合の大会
 		public TournamentData Get_matchTournamentData()
 		{
-			return apdat_.tournamentData_[tournamentJoinInfo_[1]];
+			int id = tournamentJoinInfo_[1];
+			if (tournamentJoinInfo_[0] == 0)
+			{
+				foreach (int[] entry in tournamentEntryList_)
+				{
+					if (entry[1] == apdat_.save_.ints[1] + 1 && entry[2] == apdat_.save_.ints[2] + 1)
+						id = entry[0];
+				}
+			}
+			return apdat_.tournamentData_[id];
 		}
 
 		public TeamData[] Get_matchTeamDatas()

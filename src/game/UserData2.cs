@@ -783,7 +783,7 @@ public partial class UserData
         for (int i = 0; i < game_baseball.SchoolManager.TOURNAMENTJOIN_CHECK_DATAS.Length; i++) {
             int targetMonth = 0;
             int _tournamentDataId = game_baseball.SchoolManager.TOURNAMENTJOIN_CHECK_DATAS[i].id_;
-            if (ch_term) {
+            if (ch_term && i >= 5) { //期間でのエントリーは地区大会と招待まで(5-8 の県・全国・地方は前の大会を勝ってから)
                 continue;
             }
             if (ch_tournamentData != null && ch_tournamentData.id_ != _tournamentDataId) {

@@ -73,7 +73,8 @@ namespace game_baseball
 		static Vector<Vector3D> moveWork_ = new Vector<Vector3D>();
 		static Vector3D work_ = new Vector3D();
 		static int[] workAddress_ = new int[2];
-		static int[] rateWork_ = new int[8];
+		static int[] camera_pos = new int[2];
+		static int[] camera_pos_shadow = new int[2];
 
 		public void Update(bool isStatic)
 		{
@@ -127,8 +128,6 @@ namespace game_baseball
 		{
 			if(this.havePlayer_ != null || bririlin.unity.util.BitUtil.Check(this.paramI_[18], 4)){ return; }
 			main.AppData apdat = main.AppData.GetInstance();
-			int[] camera_pos = new int[2];
-			int[] camera_pos_shadow = new int[2];
 			game_soccer.GameCamera.ConvertGlobalToCamera(this.pos_, camera_pos);
 			game_soccer.GameCamera.ConvertGlobalToCamera(this.posShadow_, camera_pos_shadow);
 			game_soccer.GameCamera.ConvertGlobalToCamera_staticRender(this.posShadow_, screen_pos);
@@ -260,11 +259,10 @@ namespace game_baseball
 		//習得している球種から選択率で選ぶ(なければストレート)
 		void ThrowBallData_select(data.PlayerData pd)
 		{
-			int num = Math.Min(pd.throwBallAryList_.Size(), rateWork_.Length);
 			this.paramI_[16] = data.ThrowBallData.data_throwBallData != null ? data.ThrowBallData.data_throwBallData.id_ : 0;
-			if(num == 0){ return; }
-			int[] rates = new int[num];
-			for(int i = 0; i < num; i++){
+			if(pd.throwBallAryList_.Size() == 0){ return; }
+			int[] rates = new int[pd.throwBallAryList_.Size()];
+			for(int i = 0; i < rates.Length; i++){
 				rates[i] = pd.throwBallAryList_.ElementAt(i).selectRate_;
 			}
 			this.paramI_[16] = pd.throwBallAryList_.ElementAt(game_soccer.GameUtil.GetAryRateIndex2(rates)).id_;
@@ -299,7 +297,7 @@ namespace game_baseball
 				alpha = -14 + (game_soccer.GameUtil.Random(100) + game_soccer.GameUtil.Random(100)) * 0.34f;
 				if(batter.batterP_[2] >= 4){ alpha += 6; }
 				else if(batter.batterP_[2] <= 1){ alpha -= 4; }
-				speed = game_soccer.GameUtil.RateConvert(q, 0f, 1000f, 9f, 30f, true) * game_soccer.GameUtil.RateConvert(power, 0f, 1000f, 0.9f, 1.2f, true);
+				speed = game_soccer.GameUtil.RateConvert(q, 0f, 1000f, 9f, 28f, true) * game_soccer.GameUtil.RateConvert(power, 0f, 1000f, 0.9f, 1.12f, true);
 			}
 			this.paramI_[2] = -1;
 			this.paramI_[3] = 0;
@@ -401,10 +399,12 @@ namespace game_baseball
 							}
 						}
 					}else{
+						//フェンスに当たったらもう捕れない(着地と同じ)
 						vx = -vx * 0.4f;
 						vz = -vz * 0.4f;
 						nx = x;
 						nz = z;
+						if(land == -1){ land = i; }
 					}
 				}
 				bool isGround = ny <= 0f;
@@ -462,6 +462,7 @@ namespace game_baseball
 			this.paramI_[2] = -1;
 			this.paramI_[4] = 0;
 			Make_movePosData(vx, vy, vz, GRAVITY_BATTING, DRAG_BATTING, false);
+			this.paramI_[11] = IsFairPos(this.pos_.x_, this.pos_.z_) ? 1 : 0;	//フェアゾーンで触ったらフェア
 		}
 
 		//script

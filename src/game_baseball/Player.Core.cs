@@ -460,7 +460,8 @@ namespace game_baseball {
 		}
 		const int RUNNER_LEAVE_TIME = 30;
 
-		// a defender reaches the free ball: a throw only by its target, a batted or loose ball by anyone. Caught in the air in step 14: fly out; the first fielding of a batted ball is recorded
+		// a defender reaches the free ball: a throw only by its target, a batted or loose ball by anyone. Caught in the
+		// air in step 14: fly out; the first fielding of a batted ball is recorded
 		void Proc_catchCheck( Ball ball ) {
 			if( ball.paramI_[ 4 ] == 0  &&  bririlin.unity.util.BitUtil.Check( ball.paramI_[ 18 ], 32 ) ) return;		// foul out of the ground
 			int index = Math.Min( ball.paramI_[ 9 ], ball.paramI_[ 10 ] );
@@ -476,8 +477,8 @@ namespace game_baseball {
 			if( GetLen_segment( prev, ball.pos_ ) > ( ball.paramI_[ 4 ] == 1 ? CATCH_REACH_THROW : CATCH_REACH ) ) return;
 			bool isFly = ball.paramI_[ 4 ] == 0  &&  index < ball.paramI_[ 13 ]  &&  gameManager_.IsDeffenceStep( 1 );
 			bool isFirst = ball.paramI_[ 4 ] == 0  &&  gameManager_.batterResultP_[ 14 ] == 0  &&  gameManager_.batterResultP_[ 15 ] == 0;
-			if( ball.paramI_[ 4 ] == 0  &&  ball.paramI_[ 11 ] == 0  &&  ! isFly  &&  ! Ball.IsFairPos( ball.pos_.x_, ball.pos_.z_ ) ) {
-				gameManager_.Proc_foul( true );		// touched in foul ground before the bases
+			if( isFirst  &&  gameManager_.IsStep( 14 )  &&  ball.paramI_[ 11 ] == 0  &&  ! isFly  &&  ! Ball.IsFairPos( ball.pos_.x_, ball.pos_.z_ ) ) {
+				gameManager_.Proc_foul( true );		// the batted ball touched in foul ground before the bases
 				return;
 			}
 			if( ball.paramI_[ 4 ] == 0  &&  gameManager_.IsStep( 14 ) ) {
@@ -487,7 +488,10 @@ namespace game_baseball {
 				int rate = game_soccer.GameUtil.RateConvert( GetPlayerData().GetEva_deffence(), 0, 1000, isFly ? 92 : 80, 99, true ) - (int)Math.Max( 0f, speed - 6f ) * 4;
 				if( game_soccer.GameUtil.Random( 100 ) >= rate ) {
 					ballHolderP_[ 1 ] = gameManager_.paramI_[ 11 ] + CATCH_MISS_TIME;
-					if( isFly  ||  speed < 3f ) ball.Set_bound( game_soccer.GameUtil.Random( 5 ) - 2, 3f, game_soccer.GameUtil.Random( 5 ) - 2 );
+					if( isFly  ||  speed < 3f ) {		// an error
+						ball.Set_bound( game_soccer.GameUtil.Random( 5 ) - 2, 3f, game_soccer.GameUtil.Random( 5 ) - 2 );
+						team_.Add_matchErrorNum();
+					}
 					return;
 				}
 			}
@@ -536,6 +540,7 @@ namespace game_baseball {
 				}
 			}
 		}
+
 		// school frame: the scripts (a finished one is removed and the next runs in the same frame), walking,
 		// the leader's trail, classroom study, balloons and effects
 		public void Update_school() {
@@ -891,9 +896,40 @@ namespace game_baseball {
 				else if( ++row[ waitIndex + 1 ] >= dispTime ) list.RemoveElementAt( i );
 			}
 		}
-		public void Draw_effect( Graphics g, int ox, int oy ) { throw new NotImplementedException(); }
-		public void Draw_fukidashi( Graphics g, int ox, int oy ) { throw new NotImplementedException(); }
-		public void Draw_homework_fukidashi( Graphics g, int ox, int oy, Player player ) { throw new NotImplementedException(); }
+		// effect marks: resBaseball_.seb[ SEB_EFFECT ] / img[ IMG_EFFECT ], frame = effect id (0 uses the status icon)
+		public const int SEB_EFFECT = 220;
+		public const int IMG_EFFECT = 430;
+		// the shown effects rise over the head with "+value" (id 0: ary[0] status, ary[1] value; others +1), stacked
+		public void Draw_effect( Graphics g, int ox, int oy ) {
+			int n = 0;
+			foreach( int[] row in effectList_ ) {
+				if( row[ 1 ] > 0 ) continue;
+				int y = oy - 50 - row[ 2 ] / 2 - 12 * n++;
+				if( row[ 0 ] == 0  &&  row.Length > 3 ) PlayerData.Draw_paramStatusIcon( g, ox - 16, y, row[ 3 ] );
+				else apdat_.DrawSeb( g, ox - 16, y, apdat_.resBaseball_.seb[ SEB_EFFECT ], apdat_.resBaseball_.img[ IMG_EFFECT ], row[ 0 ] );
+				apdat_.Draw_plusValue( g, ox + 16, y, row.Length > 4 ? row[ 4 ] : 1, 4, 4 );
+			}
+		}
+		// the first shown balloon over the head: a CF_STR line, or a facility's line (tenantUseFukidashi_ holds CF_STR ids)
+		public void Draw_fukidashi( Graphics g, int ox, int oy ) {
+			foreach( int[] row in fukidashiList_ ) {
+				if( row[ 3 ] > 0 ) continue;
+				balloon_.Text = row[ 0 ] == 0 ? CF_STR[ row[ 1 ] ][ row[ 2 ] ] : CF_STR[ apdat_.tenantData_[ row[ 1 ] ].tenantUseFukidashi_[ row[ 2 ] ] ][ 0 ];
+				balloon_.TextColor = AppData.COLOR_FUKIDASHI1;
+				balloon_.SetShadow( true, AppData.COLOR_FUKIDASHI2 );
+				balloon_.SetSpace( 0, 0, 0, 0, null );
+				balloon_.Draw( g, ox, oy - 50 );
+				return;
+			}
+		}
+		// homework left (school, not in the lesson): the homework mark of the study display, fuller the more is left
+		public void Draw_homework_fukidashi( Graphics g, int ox, int oy, Player player ) {
+			if( player == TEMP_DRAW_OBJ  ||  udat_.IsMatchForm()  ||  ! player.IsCharaTypeSchoolPlayer()  ||  player.schoolParamI_[ 29 ] != 0 ) return;
+			PlayerData playerData = player.GetPlayerData();
+			if( ! playerData.Is_haveHomework() ) return;
+			int frame = 2 - AppData.Clamp( playerData.paramI_[ 48 ] * 100 / Math.Max( playerData.paramI_[ 49 ], 1 ) / 33, 0, 2 );
+			apdat_.DrawSeb( g, ox + 6, oy - 50, apdat_.resBaseball_.seb[ 124 ], apdat_.resBaseball_.img[ 334 ], frame );
+		}
 
 		//------------------------------------------------ school
 		// go-place types (schoolParamI_[1]): 0 facility, 1 school building, 2 home (a gate), 3 batting facility,

@@ -400,8 +400,73 @@ public partial class AppData {
 		g.DrawImage(img, x + w - rw, y, rx, ry, rw, rh);
 	}
 
+	// 描画リスト (深さの小さい順、同じ深さは入れた順): {batcher, key, depth, img, seb, frame, x, y, flip, alpha, tint}
+	// batcher 0: resBaseball_ の img/seb, 1: 施設 (0 と同じ絵の上に Tenant.Draw, key = uid),
+	// 4 人物 / 5,6 低色数の体とその他 / 7 車(chMode) (key = 表示id, seb = CharaAnimeData id), 9 審判 (key = 塁), 10 車 (key = uid)
+	public Vector<int[]> gameObjects_ = new Vector<int[]>();
+
 	public void InsertGameObject(int batcher, int key, int depth, int img, int seb, int frame, int x, int y, bool flip, int alpha, int tint = 255) {
-		throw new NotImplementedException();
+		int i = gameObjects_.Size();
+		while(i > 0 && gameObjects_.ElementAt(i - 1)[2] > depth) { i--; }
+		gameObjects_.InsertElementAt(new int[] { batcher, key, depth, img, seb, frame, x, y, flip ? 1 : 0, alpha, tint }, i);
+	}
+
+	/// <summary>描画リストを深さの順に描き、人物の上に出すもの(Player.Draw_bright)を描いて空にする (画面のフォームが毎フレーム)</summary>
+	public void DrawGameObjects(Graphics g) {
+		foreach(int[] o in gameObjects_) {
+			// alpha: 1-99 は半透明(%)、0 と 100 は不透明
+			bool blend = o[9] > 0 && o[9] < 100;
+			if(blend) { g.SetRenderMode(1, o[9] * 255 / 100, 255 - o[9] * 255 / 100); }
+			DrawGameObject(g, o);
+			if(blend) { g.SetRenderMode(0, 255, 0); }
+		}
+		foreach(int[] o in gameObjects_) {
+			if(o[0] == 4 || o[0] == 5 || o[0] == 7) {
+				Player p = Get_gameObjectPlayer(o[0], o[1], o[6], o[7]);
+				if(p != null) { p.Draw_bright(g, o[6], o[7]); }
+			}
+		}
+		gameObjects_.RemoveAllElements();
+	}
+
+	private void DrawGameObject(Graphics g, int[] o) {
+		int batcher = o[0];
+		if(batcher == 0 || batcher == 1) {
+			DrawSeb(g, o[6], o[7], resBaseball_.seb[o[4]], resBaseball_.img[o[3]], o[5]);
+			Tenant tenant = batcher == 1 ? schoolManager_.GetTenant_fromUId(o[1]) : null;
+			if(tenant != null) { tenant.Draw(g, o[6], o[7]); }
+			return;
+		}
+		Player p = Get_gameObjectPlayer(batcher, o[1], o[6], o[7]);
+		if(p == null) { return; }
+		if(batcher == 9) {
+			p.Draw_referee(g, o[6], o[7], o[3], o[4], o[5]);
+		} else if(batcher == 10) {
+			p.Draw_car(g, o[6], o[7], o[3], o[4], o[5]);
+		} else {
+			int dpRootFlag = batcher == 5 ? 1 << Player.DPROOT_BODY : batcher == 6 ? Player.DRAW_DPROOTFLAG_MAX & ~(1 << Player.DPROOT_BODY) : Player.DRAW_DPROOTFLAG_MAX;
+			p.Draw(g, o[6], o[7], charaAnimeData_[o[4]], o[5], 100, dpRootFlag);
+		}
+	}
+
+	// 描画リストの key の人物: 審判は塁、車は uid (chMode は表示id)、他は Player.Draw_insert の表示id で探す
+	private Player Get_gameObjectPlayer(int batcher, int key, int x, int y) {
+		GameManager gm = GameManager.GetInstance();
+		if(batcher == 9 || batcher == 10 || batcher == 7) {
+			foreach(Player p in batcher == 9 ? gm.refereeList_ : gm.carList_) {
+				if((batcher == 9 ? p.refereeP_[4] : batcher == 10 ? p.paramI_[2] : p.paramI_[1] * 100 + p.paramI_[2]) == key) { return p; }
+			}
+			return null;
+		}
+		if(!udat_.IsMatchForm()) {
+			// 監督とマネージャーは表示idが同じなので、入れた位置(camera_pos)でも見る
+			foreach(Player p in schoolManager_.playerList_) {
+				if((p.IsCharaTypeSchoolPlayer() || p.IsCharaTypeSchoolPasser() ? Player.CHARATYPESCHOOL_DISPID_OFF + p.paramI_[3] : p.paramI_[1] * 100 + p.paramI_[2]) == key
+					&& p.camera_pos[0] == x && p.camera_pos[1] == y) { return p; }
+			}
+			return null;
+		}
+		return gm.GetPlayer(key / 100, key % 100);
 	}
 
 	public void DrawNumImage(Graphics g, int font, long v, int x, int y) {
@@ -420,24 +485,70 @@ public partial class AppData {
 		}
 	}
 
-	public void Draw_plusValue(Graphics g, int x, int y, long v, int font, int anchor, int a = 0, int b = 0) {
-		throw new NotImplementedException();
+	// 数字の記号: resBaseballCom_.seb[font] の frame 10 +, 11 -, 12 円
+	public const int NUMFRAME_PLUS = 10;
+	public const int NUMFRAME_MINUS = 11;
+	public const int NUMFRAME_YEN = 12;
+
+	/// <summary>前に head、後に tail の記号(-1 なし)を付けて数字を描く。anchor は全体の幅で 2 中央, 4 右</summary>
+	public void DrawNumImage_sign(Graphics g, int font, long v, int x, int y, int space, int anchor, int head, int tail) {
+		Seb seb = resBaseballCom_.seb[font];
+		int dw = seb.GetSprite(0, 0)[4] + space;
+		int w = (GetFig(v) + (head != -1 ? 1 : 0) + (tail != -1 ? 1 : 0)) * dw;
+		if(BitUtil.Check(anchor, 2)) { x -= w / 2; }
+		if(BitUtil.Check(anchor, 4)) { x -= w; }
+		if(head != -1) {
+			seb.DrawFrame(g, x, y, resBaseballCom_.img, head, -1);
+			x += dw;
+		}
+		DrawNumImage(g, font, v, x, y, space, 0);
+		if(tail != -1) { seb.DrawFrame(g, x + GetFig(v) * dw, y, resBaseballCom_.img, tail, -1); }
+	}
+
+	/// <summary>"+v" (負なら "-v")。space は数字の間隔</summary>
+	public void Draw_plusValue(Graphics g, int x, int y, long v, int font, int anchor, int space = 0, int b = 0) {
+		DrawNumImage_sign(g, font, v, x, y, space, anchor, v < 0 ? NUMFRAME_MINUS : NUMFRAME_PLUS, -1);
 	}
 
 	public void Draw_plusMoney(Graphics g, int x, int y, int v, int font, int anchor) {
-		throw new NotImplementedException();
+		DrawNumImage_sign(g, font, v, x, y, 0, anchor, NUMFRAME_PLUS, NUMFRAME_YEN);
 	}
 
 	public void Draw_money(Graphics g, int x, int y, long v, int font, int anchor) {
-		throw new NotImplementedException();
+		DrawNumImage_sign(g, font, v, x, y, 0, anchor, v < 0 ? NUMFRAME_MINUS : -1, NUMFRAME_YEN);
 	}
 
 	public void Draw_minusMoney(Graphics g, int x, int y, int v, int font, int anchor) {
-		throw new NotImplementedException();
+		DrawNumImage_sign(g, font, v, x, y, 0, anchor, NUMFRAME_MINUS, NUMFRAME_YEN);
 	}
 
+	// 時計: resBaseballCom_.seb[SEB_CLOCK] の frame 0 文字盤, 1-12 針 (hour 時)
+	public const int SEB_CLOCK = 41;
+
+	/// <summary>時計のバッジ (a-d はこの絵では使わない)</summary>
 	public void Draw_clock(Graphics g, int x, int y, int hour, int a, int b, int c, bool d) {
-		throw new NotImplementedException();
+		Seb seb = resBaseballCom_.seb[SEB_CLOCK];
+		seb.DrawFrame(g, x, y, resBaseballCom_.img, 0, -1);
+		seb.DrawFrame(g, x, y, resBaseballCom_.img, 1 + hour % 12, -1);
+	}
+
+	/// <summary>マップのエフェクト(effects_)を描く: 待ちの後、resBaseball_ の img/seb[id] を地図の位置に。
+	/// 0 出て止まる(6フレームで上がる, frame = 値0。寮のボーナス 0x2D は値2 を "+値")、1 アニメ(4フレームごと)</summary>
+	public void DrawEffect(Graphics g) {
+		int[] cpos = new int[2];
+		foreach(int[] e in effects_) {
+			int t = e[5] - e[4];
+			if(t < 0) { continue; }
+			GameCamera.ConvertScreenToCamera(e[2], e[3], cpos);
+			Seb seb = resBaseball_.seb[e[1]];
+			if(e[0] == 1) {
+				DrawSeb(g, cpos[0], cpos[1], seb, resBaseball_.img[e[1]], t / 4 % Math.Max(seb.GetMaxFrame(), 1));
+				continue;
+			}
+			int y = cpos[1] + Math.Max(6 - t, 0) * 2;
+			DrawSeb(g, cpos[0], y, seb, resBaseball_.img[e[1]], e.Length > 6 ? e[6] : 0);
+			if(e[1] == 0x2d) { Draw_plusValue(g, cpos[0] + 12, y, e[8], 4, 0); }
+		}
 	}
 
 	// エフェクト {種類 0:出て止まる 1:アニメ, id, x, y, 待ち, 経過, 値..} (SubForm.UpdateEffect が進めて消す; 描くのは描画側)
