@@ -6,6 +6,7 @@ using bririlin.unity.surface;
 using bririlin.unity.ui;
 using game;
 using game_baseball;
+using game_soccer;
 using main;
 using surface;
 using Xunit;
@@ -51,9 +52,14 @@ namespace Game.Tests {
 			GameMain game = StartTests.Start ();
 			StartTests.Frame (game, 1048576);
 			AppData apdat = AppData.GetInstance ();
-			for (int f = 0; f < 3000 && !apdat.schoolManager_.playerList_.Any (p => Shown (apdat, p)); f++) {
+			for (int f = 0; f < 3000 && !apdat.schoolManager_.playerList_.Any (p => !p.CheckFlag (Player.FLAG_NOTDISP)); f++) {
 				StartTests.SchoolFrames (game, 1);
 			}
+			// look at someone outside
+			int[] spos = new int[2];
+			GameCamera.ConvertGlobalToScreen (apdat.schoolManager_.playerList_.First (p => !p.CheckFlag (Player.FLAG_NOTDISP)).pos_, spos);
+			GameCamera.camera_pos.x_ = spos [0];
+			GameCamera.camera_pos.y_ = spos [1];
 			// the school form drew last frame's scene and emptied it
 			Assert.Equal (0, apdat.gameObjects_.Size ());
 			Graphics g = new Graphics ();
