@@ -198,6 +198,7 @@ namespace form
 					Tenant tenant = TenantData.Build(address, tenantDataId, 0, false, false);
 					TenantData.Proc_updateExistInfo();
 					apdat.mapMain_.Update_mapchipBaseInfo(false, tenant);
+					apdat.udat_.Update_researchSchoolPoint_tenantFix(0, tenant);
 					return;
 				}
 			}

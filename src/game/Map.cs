@@ -54,13 +54,17 @@ public class Map {
 	public static StadiumData stadiumData_ = null;
 
 	//球場のグラウンドを作る(apdat_.mapchipMatch_)
+	//内野の土の種類の一覧(データを読んだ後)
+	public static void Setting() {
+		AppData apdat = AppData.GetInstance();
+		mapchipGroundDataList_.RemoveAllElements();
+		mapchipGroundDataList_.Add(apdat.mapchipBaseballMatchData_[DATAID_SOIL]);
+		mapchipGroundDataList_.Add(apdat.mapchipBaseballMatchData_[DATAID_GRASS]);
+	}
+
 	public static void CreateMap(StadiumData stadiumData) {
 		AppData apdat = AppData.GetInstance();
 		stadiumData_ = stadiumData;
-		if (mapchipGroundDataList_.Size() == 0) {
-			mapchipGroundDataList_.Add(apdat.mapchipBaseballMatchData_[DATAID_SOIL]);
-			mapchipGroundDataList_.Add(apdat.mapchipBaseballMatchData_[DATAID_GRASS]);
-		}
 		SetBaseAddress(new int[]{ FOUL_MAPCHIPNUM, FOUL_MAPCHIPNUM }, BASE_MAPCHIPNUM);
 		int fenceNum = (int)Math.Ceiling(BASE_TO_BASE_DIS * FENCE_RATE / 100f) + 1;
 		int size = FOUL_MAPCHIPNUM + fenceNum + FOUL_MAPCHIPNUM;

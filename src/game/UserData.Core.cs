@@ -516,7 +516,7 @@ namespace game
 		public void Add_teamParam(int kind, int v, params int[] area)
 		{
 			if (area.Length > 0)
-				throw new NotImplementedException();
+				v = v * Get_myArea().Get_nameValueDisRate_value(apdat_.areaData_[area[0]], 100) / 100;
 			teamParam_[kind] += v;
 		}
 

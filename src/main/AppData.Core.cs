@@ -171,6 +171,7 @@ public partial class AppData {
 		CharaFaceSebData.Setting();
 		EventData.Setting();
 		Team.Setting();
+		game.Map.Setting();
 		// テキスト
 		eventMsgs_ = LoadText("text/eventMsgs");
 		newsTitles_ = LoadText("text/newsTitles");
