@@ -43,6 +43,11 @@ namespace form
 		public override void Update()
 		{
 			frame_++;
+			if (state_ == 5)
+			{
+				//土地の拡張(UserData.Proc_extend が状態5にする): 拡張して終える
+				Proc_extend(apdat_.extendData_[udat_.paramI_[26]], true);
+			}
 			Back_view();
 			Update_time();
 			schoolManager_.Update_main();

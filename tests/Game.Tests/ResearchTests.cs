@@ -108,10 +108,10 @@ namespace Game.Tests {
 			Assert.False (MapMain.Is_inSchool (spot));
 			Assert.False (a.frmBaseball_.ChBuild_all (spot, a.tenantData_ [6], 0, true));
 
-			// the debug menu's extension row: the school form waits in state 5 for the extension
+			// the debug menu's extension row puts the school form in state 5; its next frame extends the land
 			a.udat_.Proc_extend (ed);
 			Assert.Equal (5, a.frmBaseball_.state_);
-			a.frmBaseball_.Proc_extend (ed, true);
+			a.frmBaseball_.Update ();
 			Assert.Equal (0, a.frmBaseball_.state_);
 			Assert.Equal (1, a.eventNum_ [111]);
 			foreach (int[] address in ed.Get_extendAddressList ()) {
