@@ -132,16 +132,16 @@ namespace data {
 		public void Serialize(OutputStream os) {
 			StreamUtil.WriteShort(os, (short)state_);
 			StreamUtil.WriteBoolean(os, new_);
-			WriteInts(os, paramI_);
-			WriteInts(os, lv_);
-			WriteInts(os, exp_);
-			WriteInts(os, paramStatus_);
-			WriteInts(os, learnSkill_);
-			WriteInts(os, trainingCategoryActNum_);
-			WriteInts(os, allRecord_);
+			game_soccer.GameUtil.Serialize_ints(os, paramI_);
+			game_soccer.GameUtil.Serialize_ints(os, lv_);
+			game_soccer.GameUtil.Serialize_ints(os, exp_);
+			game_soccer.GameUtil.Serialize_ints(os, paramStatus_);
+			game_soccer.GameUtil.Serialize_ints(os, learnSkill_);
+			game_soccer.GameUtil.Serialize_ints(os, trainingCategoryActNum_);
+			game_soccer.GameUtil.Serialize_ints(os, allRecord_);
 			StreamUtil.WriteInt(os, allRecord_recent_ == null ? -1 : allRecord_recent_.Length);
 			if (allRecord_recent_ != null) {
-				foreach (int[] r in allRecord_recent_) { WriteInts(os, r); }
+				foreach (int[] r in allRecord_recent_) { game_soccer.GameUtil.Serialize_ints(os, r); }
 			}
 			StreamUtil.WriteInt(os, throwBallAryList_.Size());
 			foreach (ThrowBallData t in throwBallAryList_) { StreamUtil.WriteInt(os, t.id_); }
@@ -150,30 +150,19 @@ namespace data {
 		public void Deserialize(InputStream _is) {
 			state_ = StreamUtil.ReadShort(_is);
 			new_ = StreamUtil.ReadBoolean(_is);
-			paramI_ = ReadInts(_is);
-			lv_ = ReadInts(_is);
-			exp_ = ReadInts(_is);
-			paramStatus_ = ReadInts(_is);
-			learnSkill_ = ReadInts(_is);
-			trainingCategoryActNum_ = ReadInts(_is);
-			allRecord_ = ReadInts(_is);
+			paramI_ = game_soccer.GameUtil.Deserialize_ints(_is);
+			lv_ = game_soccer.GameUtil.Deserialize_ints(_is);
+			exp_ = game_soccer.GameUtil.Deserialize_ints(_is);
+			paramStatus_ = game_soccer.GameUtil.Deserialize_ints(_is);
+			learnSkill_ = game_soccer.GameUtil.Deserialize_ints(_is);
+			trainingCategoryActNum_ = game_soccer.GameUtil.Deserialize_ints(_is);
+			allRecord_ = game_soccer.GameUtil.Deserialize_ints(_is);
 			int n = StreamUtil.ReadInt(_is);
 			allRecord_recent_ = n < 0 ? null : new int[n][];
-			for (int i = 0; i < n; i++) { allRecord_recent_[i] = ReadInts(_is); }
+			for (int i = 0; i < n; i++) { allRecord_recent_[i] = game_soccer.GameUtil.Deserialize_ints(_is); }
 			throwBallAryList_.RemoveAllElements();
 			n = StreamUtil.ReadInt(_is);
 			for (int i = 0; i < n; i++) { throwBallAryList_.Add(apdat_.throwBallData_[StreamUtil.ReadInt(_is)]); }
-		}
-
-		private static void WriteInts(OutputStream os, int[] a) {
-			StreamUtil.WriteInt(os, a.Length);
-			foreach (int v in a) { StreamUtil.WriteInt(os, v); }
-		}
-
-		private static int[] ReadInts(InputStream _is) {
-			int[] a = new int[StreamUtil.ReadInt(_is)];
-			for (int i = 0; i < a.Length; i++) { a[i] = StreamUtil.ReadInt(_is); }
-			return a;
 		}
 
 		public void ChangeState(int nextState) {

@@ -4,6 +4,7 @@ namespace game
 	using data;
 	using main;
 	using game_baseball;
+	using game_soccer;
 	using java.io;
 	using java.util;
 	using bririlin.unity.form;
@@ -222,25 +223,25 @@ namespace game
 		// not saved: recommandEdit*/joinClubList* (rebuilt on each use), researchSchoolPoint_add (build preview)
 		public void Serialize(OutputStream os)
 		{
-			WriteInts(os, paramI_);
+			GameUtil.Serialize_ints(os, paramI_);
 			StreamUtil.WriteString(os, paramS_[0]);
-			WriteInts(os, teamParam_);
+			GameUtil.Serialize_ints(os, teamParam_);
 			StreamUtil.WriteInt(os, menuOpenFlag_);
 			StreamUtil.WriteInt(os, menuNewFlag_);
-			WriteInts(os, researchPoint_);
-			WriteInts(os, researchSchoolPoint_);
+			GameUtil.Serialize_ints(os, researchPoint_);
+			GameUtil.Serialize_ints(os, researchSchoolPoint_);
 			foreach (int[] a in semesterReportP_)
-				WriteInts(os, a);
-			WriteInts(os, monthReport_);
+				GameUtil.Serialize_ints(os, a);
+			GameUtil.Serialize_ints(os, monthReport_);
 			foreach (int[][] m in records_)
 				foreach (int[] a in m)
-					WriteInts(os, a);
+					GameUtil.Serialize_ints(os, a);
 			foreach (int[] a in timeDay_)
-				WriteInts(os, a);
-			WriteInts(os, tournamentJoinInfo_);
-			WriteRows(os, tournamentEntryList_);
+				GameUtil.Serialize_ints(os, a);
+			GameUtil.Serialize_ints(os, tournamentJoinInfo_);
+			GameUtil.Serialize_rows(os, tournamentEntryList_);
 			foreach (Vector<int[]> v in tournamentScheduleAry_)
-				WriteRows(os, v);
+				GameUtil.Serialize_rows(os, v);
 			WriteIds(os, playerDataList_);
 			WriteIds(os, benchList_);
 			WriteIds(os, save_benchList_);
@@ -271,12 +272,12 @@ namespace game
 			foreach (int[] a in timeDay_)
 				ReadInts(_is, a);
 			ReadInts(_is, tournamentJoinInfo_);
-			ReadRows(_is, tournamentEntryList_);
+			GameUtil.Deserialize_rows(_is, tournamentEntryList_);
 			foreach (Vector<int[]> v in tournamentScheduleAry_)
-				ReadRows(_is, v);
+				GameUtil.Deserialize_rows(_is, v);
 			deserializeFinal_ids_ = new int[8][];
 			for (int i = 0; i < deserializeFinal_ids_.Length; i++)
-				deserializeFinal_ids_[i] = ReadInts(_is);
+				deserializeFinal_ids_[i] = GameUtil.Deserialize_ints(_is);
 		}
 
 		public void Deserialize_final()
@@ -306,51 +307,18 @@ namespace game
 			return id == -1 ? null : apdat_.playerData_[id];
 		}
 
-		static void WriteInts(OutputStream os, int[] a)
-		{
-			StreamUtil.WriteInt(os, a.Length);
-			foreach (int v in a)
-				StreamUtil.WriteInt(os, v);
-		}
-
-		static int[] ReadInts(InputStream _is)
-		{
-			int[] a = new int[StreamUtil.ReadInt(_is)];
-			for (int i = 0; i < a.Length; i++)
-				a[i] = StreamUtil.ReadInt(_is);
-			return a;
-		}
-
 		static void ReadInts(InputStream _is, int[] a)
 		{
-			int n = StreamUtil.ReadInt(_is);
-			for (int i = 0; i < n; i++)
-				a[i] = StreamUtil.ReadInt(_is);
-		}
-
-		static void WriteRows(OutputStream os, Vector<int[]> rows)
-		{
-			StreamUtil.WriteInt(os, rows.Size());
-			foreach (int[] row in rows)
-				WriteInts(os, row);
-		}
-
-		static void ReadRows(InputStream _is, Vector<int[]> rows)
-		{
-			rows.RemoveAllElements();
-			int n = StreamUtil.ReadInt(_is);
-			for (int i = 0; i < n; i++)
-				rows.Add(ReadInts(_is));
+			int[] r = GameUtil.Deserialize_ints(_is);
+			Array.Copy(r, a, r.Length);
 		}
 
 		static void WriteIds(OutputStream os, System.Collections.Generic.IEnumerable<BaseData> list)
 		{
-			Vector<int> ids = new Vector<int>();
+			System.Collections.Generic.List<int> ids = new System.Collections.Generic.List<int>();
 			foreach (BaseData d in list)
 				ids.Add(d == null ? -1 : d.id_);
-			StreamUtil.WriteInt(os, ids.Size());
-			foreach (int id in ids)
-				StreamUtil.WriteInt(os, id);
+			GameUtil.Serialize_ints(os, ids.ToArray());
 		}
 
 		// month play log lines (bins[23])

@@ -596,14 +596,7 @@ namespace game_baseball
 			}
 			bririlin.unity.util.StreamUtil.WriteInt(os, (this.tAreaGroup_ != null && this.tAreaGroup_.tArea_ != null ? this.tAreaGroup_.tArea_.paramI_[0] : -1));
 			bririlin.unity.util.StreamUtil.WriteInt(os, (this.tAreaGroup_ != null ? this.tAreaGroup_.paramI_[TAreaGroup.PARAMI_GROUPID] : -1));
-			bririlin.unity.util.StreamUtil.WriteShort(os, (short)this.script_.Size());
-			for(int i=0;i<this.script_.Size();i++){
-				int[] script = this.script_.ElementAt(i);
-				bririlin.unity.util.StreamUtil.WriteShort(os, (short)script.Length);
-				for(int j=0;j<script.Length;j++){
-					bririlin.unity.util.StreamUtil.WriteInt(os, script[j]);
-				}
-			}
+			game_soccer.GameUtil.Serialize_rows(os, this.script_);
 		}//method
 
 		public void Deserialize(InputStream var_is)
@@ -616,15 +609,7 @@ namespace game_baseball
 			}
 			this.deserializeFinal_tArea_uid = bririlin.unity.util.StreamUtil.ReadInt(var_is);
 			this.deserializeFinal_tAreaGroup_id = bririlin.unity.util.StreamUtil.ReadInt(var_is);
-			this.script_.RemoveAllElements();
-			int len = bririlin.unity.util.StreamUtil.ReadShort(var_is);
-			for(int i=0;i<len;i++){
-				int[] script = new int[bririlin.unity.util.StreamUtil.ReadShort(var_is)];
-				for(int j=0;j<script.Length;j++){
-					script[j] = bririlin.unity.util.StreamUtil.ReadInt(var_is);
-				}
-				this.script_.Add(script);
-			}
+			game_soccer.GameUtil.Deserialize_rows(var_is, this.script_);
 		}//method
 
 		public void Deserialize_final()

@@ -689,35 +689,35 @@ namespace game_baseball {
 		int[] deserializeFinal_haveBall;	// tArea uid, tAreaGroup id, index in its ballList_
 
 		public void Serialize( OutputStream os ) {
-			Serialize_ints( os, paramI_ );
-			Serialize_ints( os, schoolParamI_ );
+			game_soccer.GameUtil.Serialize_ints( os, paramI_ );
+			game_soccer.GameUtil.Serialize_ints( os, schoolParamI_ );
 			bririlin.unity.util.StreamUtil.WriteVector3D( os, pos_ );
 			bririlin.unity.util.StreamUtil.WriteVector3D( os, old_pos_ );
 			bririlin.unity.util.StreamUtil.WriteVector3D( os, v_ );
 			bririlin.unity.util.StreamUtil.WriteVector3D( os, a_ );
 			bririlin.unity.util.StreamUtil.WriteVector3D( os, goalPos_ );
-			Serialize_ints( os, address_ );
-			Serialize_rows( os, script_ );
-			Serialize_rows( os, routeData_ );
-			Serialize_rows( os, useTenantParamList_ );
+			game_soccer.GameUtil.Serialize_ints( os, address_ );
+			game_soccer.GameUtil.Serialize_rows( os, script_ );
+			game_soccer.GameUtil.Serialize_rows( os, routeData_ );
+			game_soccer.GameUtil.Serialize_rows( os, useTenantParamList_ );
 			TAreaGroup ballGroup = haveBall_ != null ? haveBall_.tAreaGroup_ : null;
-			Serialize_ints( os, new int[]{ tenant_ != null ? tenant_.param_.ints[ 0 ] : -1, tArea_ != null ? tArea_.paramI_[ 0 ] : -1, group_ != null ? group_.uid_ : -1,
+			game_soccer.GameUtil.Serialize_ints( os, new int[]{ tenant_ != null ? tenant_.param_.ints[ 0 ] : -1, tArea_ != null ? tArea_.paramI_[ 0 ] : -1, group_ != null ? group_.uid_ : -1,
 				ballGroup != null ? ballGroup.tArea_.paramI_[ 0 ] : -1, ballGroup != null ? ballGroup.paramI_[ TAreaGroup.PARAMI_GROUPID ] : -1,
 				ballGroup != null ? ballGroup.ballList_.IndexOf( haveBall_ ) : -1 } );
 		}
 		public void Deserialize( InputStream @is ) {
-			paramI_ = Deserialize_ints( @is );
-			schoolParamI_ = Deserialize_ints( @is );
+			paramI_ = game_soccer.GameUtil.Deserialize_ints( @is );
+			schoolParamI_ = game_soccer.GameUtil.Deserialize_ints( @is );
 			pos_ = bririlin.unity.util.StreamUtil.ReadVector3D( @is );
 			old_pos_ = bririlin.unity.util.StreamUtil.ReadVector3D( @is );
 			v_ = bririlin.unity.util.StreamUtil.ReadVector3D( @is );
 			a_ = bririlin.unity.util.StreamUtil.ReadVector3D( @is );
 			goalPos_ = bririlin.unity.util.StreamUtil.ReadVector3D( @is );
-			address_ = Deserialize_ints( @is );
-			Deserialize_rows( @is, script_ );
-			Deserialize_rows( @is, routeData_ );
-			Deserialize_rows( @is, useTenantParamList_ );
-			int[] link = Deserialize_ints( @is );
+			address_ = game_soccer.GameUtil.Deserialize_ints( @is );
+			game_soccer.GameUtil.Deserialize_rows( @is, script_ );
+			game_soccer.GameUtil.Deserialize_rows( @is, routeData_ );
+			game_soccer.GameUtil.Deserialize_rows( @is, useTenantParamList_ );
+			int[] link = game_soccer.GameUtil.Deserialize_ints( @is );
 			deserializeFinal_tenant_uid = link[ 0 ];
 			deserializeFinal_tArea_uid = link[ 1 ];
 			deserializeFinal_group_uid = link[ 2 ];
@@ -735,45 +735,26 @@ namespace game_baseball {
 			}
 		}
 
-		static void Serialize_ints( OutputStream os, int[] ary ) {
-			bririlin.unity.util.StreamUtil.WriteShort( os, (short)ary.Length );
-			for( int i = 0; i < ary.Length; i++ ) bririlin.unity.util.StreamUtil.WriteInt( os, ary[ i ] );
-		}
-		static int[] Deserialize_ints( InputStream @is ) {
-			int[] ary = new int[ bririlin.unity.util.StreamUtil.ReadShort( @is ) ];
-			for( int i = 0; i < ary.Length; i++ ) ary[ i ] = bririlin.unity.util.StreamUtil.ReadInt( @is );
-			return ary;
-		}
-		static void Serialize_rows( OutputStream os, Vector<int[]> rows ) {
-			bririlin.unity.util.StreamUtil.WriteShort( os, (short)rows.Size() );
-			for( int i = 0; i < rows.Size(); i++ ) Serialize_ints( os, rows.ElementAt( i ) );
-		}
-		static void Deserialize_rows( InputStream @is, Vector<int[]> rows ) {
-			rows.RemoveAllElements();
-			int num = bririlin.unity.util.StreamUtil.ReadShort( @is );
-			for( int i = 0; i < num; i++ ) rows.Add( Deserialize_ints( @is ) );
-		}
-
 		// match snapshot: state arrays, position, motion and scripts
 		public void SerializeMatchData( OutputStream os ) {
-			Serialize_ints( os, paramI_ );
-			Serialize_ints( os, runP_ );
-			Serialize_ints( os, batterP_ );
-			Serialize_ints( os, ballHolderP_ );
+			game_soccer.GameUtil.Serialize_ints( os, paramI_ );
+			game_soccer.GameUtil.Serialize_ints( os, runP_ );
+			game_soccer.GameUtil.Serialize_ints( os, batterP_ );
+			game_soccer.GameUtil.Serialize_ints( os, ballHolderP_ );
 			bririlin.unity.util.StreamUtil.WriteVector3D( os, pos_ );
 			bririlin.unity.util.StreamUtil.WriteVector3D( os, v_ );
 			bririlin.unity.util.StreamUtil.WriteVector3D( os, goalPos_ );
-			Serialize_rows( os, script_ );
+			game_soccer.GameUtil.Serialize_rows( os, script_ );
 		}
 		public void DeserializeMatchData( InputStream @is ) {
-			paramI_ = Deserialize_ints( @is );
-			runP_ = Deserialize_ints( @is );
-			batterP_ = Deserialize_ints( @is );
-			ballHolderP_ = Deserialize_ints( @is );
+			paramI_ = game_soccer.GameUtil.Deserialize_ints( @is );
+			runP_ = game_soccer.GameUtil.Deserialize_ints( @is );
+			batterP_ = game_soccer.GameUtil.Deserialize_ints( @is );
+			ballHolderP_ = game_soccer.GameUtil.Deserialize_ints( @is );
 			pos_ = bririlin.unity.util.StreamUtil.ReadVector3D( @is );
 			v_ = bririlin.unity.util.StreamUtil.ReadVector3D( @is );
 			goalPos_ = bririlin.unity.util.StreamUtil.ReadVector3D( @is );
-			Deserialize_rows( @is, script_ );
+			game_soccer.GameUtil.Deserialize_rows( @is, script_ );
 		}
 
 		//------------------------------------------------ identity and state

@@ -19,6 +19,26 @@ public class GameUtil
 
 	private static System.Random random_ = new System.Random();
 
+	// セーブ用: int配列(個数は short)と、その行の一覧
+	public static void Serialize_ints(java.io.OutputStream os, int[] ary) {
+		bririlin.unity.util.StreamUtil.WriteShort(os, (short)ary.Length);
+		for (int i = 0; i < ary.Length; i++) bririlin.unity.util.StreamUtil.WriteInt(os, ary[i]);
+	}
+	public static int[] Deserialize_ints(java.io.InputStream @is) {
+		int[] ary = new int[bririlin.unity.util.StreamUtil.ReadShort(@is)];
+		for (int i = 0; i < ary.Length; i++) ary[i] = bririlin.unity.util.StreamUtil.ReadInt(@is);
+		return ary;
+	}
+	public static void Serialize_rows(java.io.OutputStream os, Vector<int[]> rows) {
+		bririlin.unity.util.StreamUtil.WriteShort(os, (short)rows.Size());
+		for (int i = 0; i < rows.Size(); i++) Serialize_ints(os, rows.ElementAt(i));
+	}
+	public static void Deserialize_rows(java.io.InputStream @is, Vector<int[]> rows) {
+		rows.RemoveAllElements();
+		int num = bririlin.unity.util.StreamUtil.ReadShort(@is);
+		for (int i = 0; i < num; i++) rows.Add(Deserialize_ints(@is));
+	}
+
 	/// <summary>0 ～ n-1 の乱数 (n が 0 以下なら 0)</summary>
 	public static int Random(int n) {
 		if(n <= 0) { return 0; }
