@@ -82,8 +82,14 @@ namespace Game.Tests {
 				year [pd] = pd.paramI_ [18];
 			}
 			Assert.Contains (year.Values, y => y == 3);
+			a.save_.ints [1] = 2;	// year 3: January turned the year before the March school-year turn
 			a.save_.ints [2] = 2;	// March ends the school year
 			u.Proc_monthTurn ();
+			PlayerData[] joiners = System.Array.FindAll (a.playerData_, pd => pd.init_param_ [1] == 3);
+			Assert.True (joiners.Length >= 3);
+			foreach (PlayerData pd in joiners) {
+				Assert.Contains (u.playerDataList_, m => m == pd);
+			}
 			foreach (KeyValuePair<PlayerData, int> e in year) {
 				if (e.Value == 3) {
 					Assert.DoesNotContain (u.playerDataList_, pd => pd == e.Key);
