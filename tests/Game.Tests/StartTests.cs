@@ -16,6 +16,8 @@ namespace Game.Tests {
 	[Collection ("game")]
 	public class StartTests {
 		public static GameMain Start () {
+			// one fixed draw of the game's dice, so that a test sees the same match and school every run
+			typeof (game_soccer.GameUtil).GetField ("random_", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue (null, new Random (1));
 			Environment.SetEnvironmentVariable ("GAME_SAVE_DIR", Path.Combine (Path.GetTempPath (), "gametest_" + Guid.NewGuid ().ToString ("N")));
 			Canvas.GetInstance ().SetFrameInput (0, 0);
 			GameMain game = new GameMain ();
