@@ -226,7 +226,7 @@ namespace data{
 			}else if(type_ == ASSOCIATIONCOMMENT_TYPE_PLAYER){
 				//ランダムに指定指定
 				for(int i = 0; i < MSG_RAND_ARY.Length; i ++){
-					MSG_RAND_ARY[i] = 1;
+					MSG_RAND_ARY[i] = 0;
 					
                     PlayerData pData = udat_.startMemberData_order_[i];
                     if(pData == null) {

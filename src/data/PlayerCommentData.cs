@@ -228,7 +228,7 @@ namespace data {
 
 			// 学期中に1度のみ
 			if(BitUtil.Check(hitComment.flag_, FLAG_TERM_SEMESTER_ONEACT)){
-				hitComment.Set_actInfo(0);
+				hitComment.Set_actInfo(1);
 			}
 
 			return hitComment;
@@ -249,6 +249,10 @@ namespace data {
 					continue;
 				}
 				if(!playerComment.CheckTermScript(playerData)) {
+					continue;
+				}
+				// 学期中に1度のみ: 選ばれた後は学期替わりまで出さない
+				if(BitUtil.Check(playerComment.flag_, FLAG_TERM_SEMESTER_ONEACT) && playerComment.Get_actInfo() != 0) {
 					continue;
 				}
 				// 対象
@@ -344,6 +348,7 @@ namespace data {
 					if(!apdat_.CheckTermScript(new int[][]{cond})){
 						return false;
 					}
+					continue;
 				}
 				if(!lag){
 					if(val < num){

@@ -31,6 +31,7 @@ public class MapchipMatch {
 
 		address_ = new int[]{addressX, addressY};
 		paramI_  = new int[PARAMI_MAX];
+		paramI_[PARAMI_DATAID_FENCE] = -1;
 		spos_    = new int[2];
 
 		reflectInfo_ = new int[4];

@@ -657,7 +657,8 @@ namespace game
 					if (this.startMemberData_deffence_[num5] != null)
 						num3 += this.startMemberData_deffence_[num5].Get_lv(3);
 				}
-				int num6 = num3 / 4;
+				num4 = num3 / 4;
+				int num6 = 0;
 				for (int index = 0; index < 3; ++index)
 				{
 					int num5 = 6 + index;

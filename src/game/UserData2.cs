@@ -739,7 +739,7 @@ public partial class UserData
             }
         }
         int selectedTournamentNum = (int)bririlin.unity.graph.Graph.Easing(1, 3, 99, game_soccer.GameUtil.Random(UserData.DEPTH_BASEBALL_01_GROUND2), 80);
-        for (int i = 0; i < selectedTournamentNum - this.tournamentScheduleAry_[month - 1].Size(); i++) {
+        for (int i = this.tournamentScheduleAry_[month - 1].Size(); i < selectedTournamentNum; i++) {
             if (UserData.temp_tournamentList.Size() == 0) {
                 break;
             }

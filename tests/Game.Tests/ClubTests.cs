@@ -108,6 +108,14 @@ namespace Game.Tests {
 			Assert.Equal (9, new HashSet<PlayerData> (u.startMemberData_deffence_).Count);
 			Assert.DoesNotContain (null, u.startMemberData_deffence_);
 			Assert.Equal (new HashSet<PlayerData> (u.startMemberData_deffence_), new HashSet<PlayerData> (u.startMemberData_order_));
+
+			// defence rank: pitcher, catcher, infield and outfield averages, each level 20, weigh alike: Easing(0, 1000, 54, 20, 60) = 792, rank 6
+			for (int i = 0; i < 9; i++) {
+				for (int lv = 1; lv <= 4; lv++) {
+					u.startMemberData_deffence_ [i].Set_lv (lv, 20);
+				}
+			}
+			Assert.Equal (6, u.Get_teamParam_matchInfo (5, 0));
 		}
 	}
 }

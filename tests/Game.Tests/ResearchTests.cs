@@ -137,6 +137,13 @@ namespace Game.Tests {
 			Assert.InRange (Count (AssociationCommentData.Get_associationCommentData, cage, 1400), 300, 500);
 			Assert.InRange (Count (AssociationCommentData.Get_associationCommentData, sports, 1400), 120, 280);
 			Assert.Equal (0, Count (AssociationCommentData.Get_associationCommentData, study, 500));
+
+			// a line on a player names a starting member, never an empty slot
+			AssociationCommentData player = new AssociationCommentData ("9\t選手\t7\t0\t100\t\t<0>\t0\t0");
+			a.udat_.startMemberData_order_ [3] = null;
+			for (int i = 0; i < 200; i++) {
+				Assert.NotNull (player.Get_msg ());
+			}
 		}
 
 		[Fact]
@@ -154,6 +161,16 @@ namespace Game.Tests {
 			pd.paramI_ [41] = pd.paramI_ [42] = 30;	// muscle 60 >= 50
 			// types: chat 100, match 50, grow 100
 			Assert.InRange (Count (pick, strong, 1000), 320, 480);
+
+			// a condition on the school (its building stands) holds without a value of the player
+			pd.paramI_ [41] = pd.paramI_ [42] = 0;
+			strong.termsScript_ = new int[][]{ new int[]{ 0, 21, 2 } };
+			Assert.InRange (Count (pick, strong, 1000), 320, 480);
+			// once a semester: picked once, then again only after the semester turns
+			strong.flag_ = PlayerCommentData.FLAG_TERM_SEMESTER | PlayerCommentData.FLAG_TERM_SEMESTER_ONEACT;
+			Assert.Equal (1, Count (pick, strong, 300));
+			PlayerCommentData.Proc_update_semester ();
+			Assert.Equal (1, Count (pick, strong, 300));
 		}
 
 		[Fact]
@@ -174,6 +191,12 @@ namespace Game.Tests {
 			Assert.Equal (10, vending.tenantParam_ [2] [4]);
 			// play: two machines 3 + 3, the corner 10 for each of its two
 			Assert.Equal (26, a.udat_.Get_researchSchoolPoint_value (2));
+
+			// a corner's failed search leaves nothing for the next corner: the cage beside the dormitory is not a rest corner
+			a.specialConnerData_ [0].tenant_ = new int[]{ 4, 5, 2 };	// dormitory, batting cage, school building
+			Tenant cage = TenantData.Build (new int[]{ 2, 3 }, 5, 0, false, false);
+			Assert.True (vending.Is_specialConnerData (rest));
+			Assert.False (cage.Is_specialConnerData (rest));
 		}
 
 		[Fact]
@@ -233,6 +256,12 @@ namespace Game.Tests {
 				trio [i].paramI_ [18] = 3 - i;
 			}
 			Assert.Same (a.trainingCombiData_ [0], TrainingCombiData.Get_trainingCombiData_termOk (trio [0], trio [1], trio [2]));
+			// the trio picked for training takes its places by school year
+			for (int i = 0; i < 3; i++) {
+				u.paramI_ [4 + i] = trio [i].id_;
+			}
+			a.trainingCombiData_ [0].Proc_setCombiMember (true);
+			Assert.Equal (new int[]{ trio [2].id_, trio [1].id_, trio [0].id_ }, a.trainingCombiData_ [0].combiMember_);
 		}
 	}
 }

@@ -3,11 +3,18 @@ using data;
 using game;
 using game_baseball;
 using main;
+using System.Reflection;
 using Xunit;
 
 namespace Game.Tests {
 	[Collection ("game")]
 	public class TournamentTests {
+		class TopDice : System.Random {
+			public override int Next (int n) {
+				return n - 1;
+			}
+		}
+
 		static AppData NewGame (out GameMain game) {
 			game = StartTests.Start ();
 			StartTests.Frame (game, 1048576);
@@ -121,6 +128,15 @@ namespace Game.Tests {
 				Assert.Equal (new int[] { 1, 6 }, new int[] { row [1], row [2] });
 				Assert.True (TournamentData.Check_joinAble (false, row));
 			}
+			// the dice at their top: no early pick, three drawn for June, which holds one: both free matches are added
+			u.tournamentScheduleAry_ [5].RemoveAllElements ();
+			u.Add_tournamentSchedule (a.tournamentData_ [0], 1, 6, 12, 0);
+			FieldInfo dice = typeof (game_soccer.GameUtil).GetField ("random_", BindingFlags.NonPublic | BindingFlags.Static);
+			object seeded = dice.GetValue (null);
+			dice.SetValue (null, new TopDice ());
+			u.Update_tournamentScheduleMonth ();
+			dice.SetValue (null, seeded);
+			Assert.Equal (3, u.tournamentScheduleAry_ [5].Size ());
 
 			TournamentData practice = a.tournamentData_ [9];
 			u.Add_tournamentSchedule (practice, 1, 5, 12, 500);
