@@ -676,7 +676,7 @@ namespace form
 			            }
 
 			            for (int j = 0; j < rates.Length; j++) {
-			                int value = source * rates[j] / rateTotal;
+			                int value = rateTotal == 0 ? 0 : source * rates[j] / rateTotal;
 			                liner += value + string.Empty;
 			                if (j != rates.Length - 1) {
 			                    liner += "\t";

@@ -2026,8 +2026,8 @@ public partial class DebugForm : MyFormBase
 					int num66 = this.state_;
 					if (num66 == num++)
 					{
-						int num67 = MyConfig.DEBUG_CHECK_PLAYTIME_RATE / 200;
-						int num68 = MyConfig.DEBUG_CHECK_PLAYTIME_RATE % 200 % 100 / 10;
+						int num67 = MyConfig.DEBUG_CHECK_PLAYTIME_RATE / 100;
+						int num68 = MyConfig.DEBUG_CHECK_PLAYTIME_RATE % 100 / 10;
 						DebugForm debugForm3 = this;
 						string[][] array15 = new string[60][];
 						array15[0] = new string[]
