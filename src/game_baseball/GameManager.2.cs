@@ -886,6 +886,7 @@ public partial class GameManager
 			}
 		}
 		
+		car.paramI_[2] = newUid;
 		car.paramI_[5] = 3;
 		carList_.Add(car);
 		Log.Info("■GameManager.cs ");

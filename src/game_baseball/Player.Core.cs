@@ -451,8 +451,10 @@ namespace game_baseball {
 			if( ! IsSeb( 3 ) ) ChangeSeb( 3 );
 			goalPos_.Set( script[ 1 ], 0f, script[ 2 ] );
 			runP_[ 5 ] = script[ 3 ] + 1;
+			int animeCnt = paramI_[ 7 ];
 			bool isArrive = SetMoveParam( goalPos_, 1.2f );
 			ChangeSeb( 3 );
+			paramI_[ 7 ] = animeCnt;
 			if( ! isArrive  &&  ++script[ 4 ] < 30 ) return false;
 			ChangeSeb( SEB_00_STANBY );
 			if( IsOnBase( script[ 3 ] ) ) SetRunnningOnBase( script[ 3 ], true );

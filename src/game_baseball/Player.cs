@@ -635,7 +635,7 @@ namespace game_baseball {
 		}
 
 		public CharaAnimeData GetCharaAnimeData( int seb, int direct8, int direct4 ) {
-			CharaAnimeSebData charaAnimeSebData = GetCharaAnimeSebData();
+			CharaAnimeSebData charaAnimeSebData = GetCharaAnimeSebData( seb, CheckFlag( FLAG_HIGHTOUCHRUN ), IsLeftHandPlayer() );
 			return GetCharaAnimeData( charaAnimeSebData, seb, direct8, direct4 );
 		}
 		public static CharaAnimeData GetCharaAnimeData( CharaAnimeSebData charaAnimeSebData, int seb, int direct8, int direct4 ) {

@@ -633,7 +633,7 @@ namespace game_baseball
                 {
                     for (int j = 0; j < 4; j++)
                     {
-                        APPEAR_GROUPNUM_RATEDATA_CAL[j] = GameUtil.RateConvert(eva_appearNum, 0, 500, APPEAR_GROUNUM_RATEDATA[1][j], APPEAR_GROUNUM_RATEDATA[2][j], true);
+                        APPEAR_GROUPNUM_RATEDATA_CAL[j] = GameUtil.RateConvert(eva_appearNum, 500, 1000, APPEAR_GROUNUM_RATEDATA[1][j], APPEAR_GROUNUM_RATEDATA[2][j], true);
                     }
                 }
                 groupNum = GameUtil.GetAryRateIndex2(APPEAR_GROUPNUM_RATEDATA_CAL) + 1;
@@ -1748,7 +1748,8 @@ namespace game_baseball
                 {
                     int minVal = (i == 0) ? 0 : APPEARMAX_FANNUM_DATA[i - 1][1];
                     int maxVal = APPEARMAX_FANNUM_DATA[i][1];
-                    appearNum = Graph.Easing(minVal, maxVal, fanNumLimit, temp_fanNum, 100);
+                    int minFanNum = (i == 0) ? 0 : APPEARMAX_FANNUM_DATA[i - 1][0];
+                    appearNum = Graph.Easing(minVal, maxVal, fanNumLimit - minFanNum, temp_fanNum - minFanNum, 100);
                     break;
                 }
             }

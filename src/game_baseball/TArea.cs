@@ -666,7 +666,7 @@ public class TArea
 		{
 			if( MyConfig.DEBUG_CHMODE_SCHOOL_PRACTICE_ID == MyConfig.DATA_NG )
 			{
-				paramI_[ PARAMI_PRACTICE_ID ] = GameUtil.GetAryRateIndex2( PRACTICE_SELECTRATE[Get_practicePolicy_policy()] );
+				paramI_[ PARAMI_PRACTICE_ID ] = GameUtil.GetAryRateIndex2( PRACTICE_SELECTRATE[UserData.GetInstance().Get_practice_policyId()] );
 			}
 			else
 			{
@@ -1245,7 +1245,7 @@ public class TArea
 		{
 			for( int index = 0; index < standbyList_.Size(); index++ )
 			{
-				playerList_.Add( standbyList_.ElementAt(index) );
+				if( !playerList_.Contains( standbyList_.ElementAt(index) ) ) playerList_.Add( standbyList_.ElementAt(index) );
 			}
 			standbyList_.RemoveAllElements();
 		}

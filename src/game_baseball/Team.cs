@@ -1779,7 +1779,7 @@ namespace game_baseball
 					}else if(roleFlag == Map.POSITION_01_C){
 						//捕球者が捕手で、ホームから離れたら投手がベースカバー
 						int runBase1 = GetFarPositionFrom2Pos(catchPlayer.pos_, Map.POSITION_03_2B, Map.POSITION_05_3B);
-						int roleFlag1 = IsFlyCatchAndBaseCover(ball.fallPos_, Map.POSITION_01_C) ? Map.POSITION_01_C : Map.POSITION_00_P;
+						int roleFlag1 = IsGrounderCatchAndBaseCover(catchPlayerIsHave ? catchPlayer.pos_ : catchPlayer.grounderCatchPos_, Map.POSITION_01_C) ? Map.POSITION_01_C : Map.POSITION_00_P;
 						OnDeffenceRoleFlag(Map.POSITION_02_1B, DEFFENCEROLEFLAG_BASECOVER_1);
 						OnDeffenceRoleFlag(runBase1, DEFFENCEROLEFLAG_BASECOVER_2);
 						OnDeffenceRoleFlag(Map.POSITION_04_SS, DEFFENCEROLEFLAG_BASECOVER_3);

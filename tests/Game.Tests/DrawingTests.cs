@@ -48,6 +48,14 @@ namespace Game.Tests {
 		}
 
 		[Fact]
+		public void ACharactersAnimeDataForAMotionIsThatMotionsNotItsCurrentOnes () {
+			StartTests.Start ();
+			Player p = new Player ();
+			p.ChangeSeb (Player.SEB_00_STANBY);
+			Assert.Equal (3, p.GetCharaAnimeData (3, 0, 0).charaAnimeSebDataId_);
+		}
+
+		[Fact]
 		public void ASchoolFrameQueuesItsPeopleFacilitiesAndGatesInDepthOrderAndDrawsThem () {
 			GameMain game = StartTests.Start ();
 			StartTests.Frame (game, 1048576);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using cfg;
 using data;
 using game_baseball;
@@ -72,6 +73,27 @@ namespace Game.Tests {
 			Assert.True (area.IsJoinAble (asking));
 			area.standbyList_.Add (new Player ());
 			Assert.False (area.IsJoinAble (asking));
+		}
+
+		[Fact]
+		public void TheOddOneOutOfCatchBallWaitsOnStandbyAndFinishesOnce () {
+			GameMain game = StartTests.Start ();
+			StartTests.Frame (game, 1048576);
+			AppData apdat = AppData.GetInstance ();
+			TArea area = apdat.schoolManager_.tAreaList_.ElementAt (0);
+			List<Player> free = new List<Player> ();
+			for (int f = 0; f < 3000 && (free.Count < 3 || area.playerList_.Size () > 0); f++) {
+				StartTests.SchoolFrames (game, 1);
+				free = apdat.schoolManager_.playerList_.Where (p => p.IsCharaTypeSchoolPlayer () && p.tArea_ == null && p.group_ != null).ToList ();
+			}
+			area.paramI_ [TArea.PARAMI_PRACTICE_ID] = TArea.PRACTICE_01_CATCHBALL;
+			foreach (Player p in free.Take (3)) {
+				area.Add_playerList (p);
+			}
+			area.Create_tAreaGroup ();
+			Assert.NotEqual (0, area.standbyList_.Size ());
+			area.Proc_finish ();
+			Assert.Equal (area.playerList_.Size (), new HashSet<Player> (area.playerList_).Count);
 		}
 	}
 }
