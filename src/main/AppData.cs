@@ -658,7 +658,7 @@ public partial class AppData {
 			if(h == -1) {h = sdat[5];}
 			
 			Image img = imgs[sdat[1]];
-			g.DrawImage(img, x + sdat[6], y + sdat[6], sdat[2], sdat[3], w * w1000 / EVA_MAX, h * h1000 / EVA_MAX);
+			g.DrawImage(img, x + sdat[6], y + sdat[7], sdat[2], sdat[3], w * w1000 / EVA_MAX, h * h1000 / EVA_MAX);
 			int rw = x + sdat[6] + w * w1000 / EVA_MAX;
 			
 			if(ret < rw) {ret = rw;}

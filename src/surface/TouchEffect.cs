@@ -198,7 +198,7 @@ namespace surface {
                     float dw = 3 * time * ratio;
                     float dh = 3 * time * ratio;
                     float x = surface_.GetX() + this.x_ * ratio - dw / 2;
-                    float y = surface_.GetX() + this.y_ * ratio - dh / 2;
+                    float y = surface_.GetY() + this.y_ * ratio - dh / 2;
 
                     float fw = img.GetWidth() * ratio;
                     float fh = img.GetHeight() * ratio;
@@ -207,7 +207,7 @@ namespace surface {
                     g.SetRenderMode(0, 255, 0);
 
                     x = surface_.GetX() + (this.x_+4) * ratio - dw / 2;
-                    y = surface_.GetX() + (this.y_+4) * ratio - dh / 2;
+                    y = surface_.GetY() + (this.y_+4) * ratio - dh / 2;
 
                     fw = sebData[4] * ratio;
                     fh = sebData[5] * ratio;
@@ -222,7 +222,7 @@ namespace surface {
                         float dw = 3 * time * ratio;
                         float dh = 3 * time * ratio;
                         float x = surface_.GetX() + this.x_ * ratio - dw / 2;
-                        float y = surface_.GetX() + this.y_ * ratio - dh / 2;
+                        float y = surface_.GetY() + this.y_ * ratio - dh / 2;
 
                         float fw = img.GetWidth() * ratio;
                         float fh = img.GetHeight() * ratio;
@@ -235,7 +235,7 @@ namespace surface {
                         float dw = 3 * time * ratio;
                         float dh = 3 * time * ratio;
                         float x = surface_.GetX() + this.x_ * ratio - dw / 2;
-                        float y = surface_.GetX() + this.y_ * ratio - dh / 2;
+                        float y = surface_.GetY() + this.y_ * ratio - dh / 2;
 
                         float fw = img.GetWidth() * ratio;
                         float fh = img.GetHeight() * ratio;
@@ -277,7 +277,7 @@ namespace surface {
                     float dw = scale * time * ratio;
                     float dh = scale * time * ratio;
                     float _x = surface_.GetX() + x * ratio - dw / 2;
-                    float _y = surface_.GetX() + y * ratio - dh / 2;
+                    float _y = surface_.GetY() + y * ratio - dh / 2;
 
                     float fw = img.GetWidth() * ratio;
                     float fh = img.GetHeight() * ratio;
@@ -289,7 +289,7 @@ namespace surface {
                     float dw = 3 * time * ratio;
                     float dh = 3 * time * ratio;
                     float _x = surface_.GetX() + (x + sebData[6]) * ratio - dw / 2;
-                    float _y = surface_.GetX() + (y + sebData[7]) * ratio - dh / 2;
+                    float _y = surface_.GetY() + (y + sebData[7]) * ratio - dh / 2;
 
                     float fw = sebData[4] * ratio;
                     float fh = sebData[5] * ratio;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using bririlin.unity.m3d4.util3d;
 using data;
 using game;
 using game_baseball;
@@ -56,6 +57,26 @@ namespace Game.Tests {
 				StartTests.Frame (game, 262144);
 			}
 			Assert.Equal (edge, GameCamera.camera_pos.x_);
+		}
+
+		[Fact]
+		public void AScreenPositionGoesToTheSameCameraPositionThroughTheVectorAndScalarConversions () {
+			StartTests.Start ();
+			GameCamera.camera_pos.Set (300, 200, 0);
+			int[] cpos = new int[2];
+			GameCamera.ConvertScreenToCamera (50, 40, cpos);
+			Vector3D v = new Vector3D ();
+			GameCamera.ConvertScreenToCamera (new Vector3D (50, 40, 0), v);
+			Assert.Equal (new float[]{ cpos [0], cpos [1] }, new float[]{ v.x_, v.y_ });
+		}
+
+		[Fact]
+		public void AWorldMapScreenPositionComesBackFromItsGlobalPosition () {
+			Vector3D gpos = new Vector3D ();
+			GameCamera.ConvertScreenToGlobal_wm (20, 19, gpos);
+			int[] spos = new int[2];
+			GameCamera.ConvertGlobalToScreen_wm (gpos, spos);
+			Assert.Equal (new int[]{ 20, 19 }, spos);
 		}
 
 		[Fact]
