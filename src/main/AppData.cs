@@ -107,7 +107,7 @@ public partial class AppData {
 			// イベントフラグ
 			save_.pros[0].ints = eventNum_;
 			// 時刻リスト
-			saveLine_ = EVA_MAX;
+			saveLine_ = 1000;
 			baos = new ByteArrayOutputStream();
 			StreamUtil.WriteInt(baos, delayEvents_.Size());
 			for(int i=0;i<delayEvents_.Size();i++) {
@@ -451,11 +451,11 @@ public partial class AppData {
 	/// <summary>ウィンドウフレームを描く</summary>
 	public void DrawWindow(Graphics g, int GWidth, int GHeight, int GTop, string T_S, int off_y, bool chHeight){
 		Font fon = g.GetFont(null);
-		int scr_w = RESBASEBALL_IMG_SHADOW;
-		int scr_h = RESBASEBALL_IMG_SHADOW;
+		int scr_w = BaseballForm.VIEW_W;
+		int scr_h = BaseballForm.VIEW_H;
 		int topbar_h = BaseballForm.TOPBAR_H + off_y * 2;
 		
-		if(chHeight && GHeight > EVENT_TEST_EVENT01){
+		if(chHeight && GHeight > 200){
 			topbar_h = 0;
 		}
 		
@@ -525,7 +525,7 @@ public partial class AppData {
 		int boxW = BoxX2 - BoxX1;
 		int boxH = BoxY2 - BoxY1;
 		//中
-		g.SetColor(Graphics.GetColorOfRGB(RESBASEBALL_IMG_EDIT_BACK00, RESBASEBALL_IMG_EDIT_BACK00, RESBASEBALL_IMG_EDIT_BACK00));
+		g.SetColor(Graphics.GetColorOfRGB(240, 240, 240));
 		g.FillRect(BoxX1 + 1, BoxY1 + 1,
 			boxW - 2, boxH - 2
 		);
@@ -570,7 +570,7 @@ public partial class AppData {
 		BoxY1 += BaseballForm.TOPBAR_H/2;
 		BoxY2 += BaseballForm.TOPBAR_H/2;
 		//中
-		g.SetColor(Graphics.GetColorOfRGB(RESBASEBALL_IMG_EDIT_BACK00, RESBASEBALL_IMG_EDIT_BACK00, RESBASEBALL_IMG_EDIT_BACK00));
+		g.SetColor(Graphics.GetColorOfRGB(240, 240, 240));
 		g.FillRect(BoxX1 + 2, BoxY1 + 2,
 		  boxW - 4, boxH - 4
 		);
@@ -589,12 +589,12 @@ public partial class AppData {
 		g.FillRect(BoxX1 + boxW - 1, BoxY1 + 1,
 		  1, boxH - 2
 		);
-		g.SetColor(Graphics.GetColorOfRGB(RESBASEBALL_IMG_STUDY_MAN00, RESBASEBALL_IMG_STUDY_MAN00, RESBASEBALL_IMG_STUDY_MAN00));
+		g.SetColor(Graphics.GetColorOfRGB(160, 160, 160));
 		g.DrawRect(BoxX1 + 1, BoxY1 + 1,
 		  boxW - 2 - 1, boxH - 2 - 1
 		);
 		//最外
-		g.SetColor(Graphics.GetColorOfRGB(EVENT_NOTJOINMATCH_2MONTH, 198, 198));
+		g.SetColor(Graphics.GetColorOfRGB(150, 198, 198));
 		g.FillRect(BoxX1 + 2, BoxY1 + boxH - 2,
 		  boxW - 4, 1
 		);
@@ -646,8 +646,8 @@ public partial class AppData {
 	/// <summary>セブを任意サイズで描く</summary>
 	public int DrawSeb(Graphics g, int x, int y, Seb seb, Image[] imgs, int frame, int w1000, int h1000, int maxWidth, int maxHeight){
 		int ret = x;
-		w1000 = Clamp(w1000, 0, EVA_MAX);
-		h1000 = Clamp(h1000, 0, EVA_MAX);
+		w1000 = Clamp(w1000, 0, 1000);
+		h1000 = Clamp(h1000, 0, 1000);
 		if(w1000 <= 0 || h1000 <= 0){
 			return ret;
 		}
@@ -658,8 +658,8 @@ public partial class AppData {
 			if(h == -1) {h = sdat[5];}
 			
 			Image img = imgs[sdat[1]];
-			g.DrawImage(img, x + sdat[6], y + sdat[7], sdat[2], sdat[3], w * w1000 / EVA_MAX, h * h1000 / EVA_MAX);
-			int rw = x + sdat[6] + w * w1000 / EVA_MAX;
+			g.DrawImage(img, x + sdat[6], y + sdat[7], sdat[2], sdat[3], w * w1000 / 1000, h * h1000 / 1000);
+			int rw = x + sdat[6] + w * w1000 / 1000;
 			
 			if(ret < rw) {ret = rw;}
 		}
