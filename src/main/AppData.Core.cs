@@ -13,14 +13,8 @@ using form;
 using data;
 public partial class AppData {
 
-	// 数値として使われる定数
-	public const int EVA_MAX = 1000;
-	public const int RESBASEBALL_IMG_SHADOW = 240;
+	// 1週の長さ (save_.ints[4] の上限、1単位10分)
 	public const int WEEK_SECOND = 144;
-	public const int EVENT_TEST_EVENT01 = 200;
-	public const int RESBASEBALL_IMG_EDIT_BACK00 = 240;
-	public const int RESBASEBALL_IMG_STUDY_MAN00 = 160;
-	public const int EVENT_NOTJOINMATCH_2MONTH = 150;
 
 	// 色
 	public static int COLOR_BLACK = Graphics.GetColorOfRGB(0, 0, 0);
