@@ -325,12 +325,12 @@ public partial class AppData {
 			bais.Close();
 			
 			bais = new ByteArrayInputStream(save_.bins[12]);
-			int num = 67;
+			int trainingCount = 67;
 			if(ver >= 101){
 				// リストの大きさが固定ではなくなったので、要素ごとにサイズを格納するようになった。
-				num = StreamUtil.ReadInt(bais); // リストのサイズ
+				trainingCount = StreamUtil.ReadInt(bais); // リストのサイズ
 			}
-			for(int i=0;i<num;i++) { trainingData_[i].Deserialize(bais); }
+			for(int i=0;i<trainingCount;i++) { trainingData_[i].Deserialize(bais); }
 			bais.Close();
 			
 			bais = new ByteArrayInputStream(save_.bins[13]);
