@@ -193,8 +193,7 @@ public partial class AppData {
 			baos = new ByteArrayOutputStream();
 			for(int y=0;y<mapchipMain_.Length;y++){
 				for(int x=0;x<mapchipMain_[y].Length;x++){
-					MapchipMain mapchip = mapchipMain_[y][x];
-					mapchip.Serialize(baos);
+					mapchipMain_[y][x].Serialize(baos);
 				}
 			}
 			save_.bins[20] = baos.ToByteArray(); baos.Close();
@@ -365,8 +364,7 @@ public partial class AppData {
 			bais = new ByteArrayInputStream(save_.bins[20]);
 			for(int y=0;y<mapchipMain_.Length;y++){
 				for(int x=0;x<mapchipMain_[y].Length;x++){
-					MapchipMain mapchip = mapchipMain_[y][x];
-					mapchip.Deserialize(bais);
+					mapchipMain_[y][x].Deserialize(bais);
 				}
 			}
 			bais.Close();
@@ -385,8 +383,7 @@ public partial class AppData {
 			camera.Deserialize_final();
 			for(int y=0;y<mapchipMain_.Length;y++){
 				for(int x=0;x<mapchipMain_[y].Length;x++){
-					MapchipMain mapchip = mapchipMain_[y][x];
-					mapchip.Deserialize_final();
+					mapchipMain_[y][x].Deserialize_final();
 				}
 			}
 
@@ -636,8 +633,7 @@ public partial class AppData {
 	}
 	/// <summary>今のフォームがフォーカスフォームかの判定</summary>
 	public bool IsTopForm(FormBase formBase){
-		FormManager manager = FormManager.GetInstance();
-		return (object)formBase == (object)manager.GetTopForm();
+		return (object)formBase == (object)FormManager.GetInstance().GetTopForm();
 	}
 	/// <summary>セブを登録サイズで描く</summary>
 	public int DrawSeb(Graphics g, int x, int y, Seb seb, Image[] imgs, int frame, int w1000, int h1000){
@@ -657,8 +653,7 @@ public partial class AppData {
 			if(w == -1) {w = sdat[4];}
 			if(h == -1) {h = sdat[5];}
 			
-			Image img = imgs[sdat[1]];
-			g.DrawImage(img, x + sdat[6], y + sdat[7], sdat[2], sdat[3], w * w1000 / 1000, h * h1000 / 1000);
+			g.DrawImage(imgs[sdat[1]], x + sdat[6], y + sdat[7], sdat[2], sdat[3], w * w1000 / 1000, h * h1000 / 1000);
 			int rw = x + sdat[6] + w * w1000 / 1000;
 			
 			if(ret < rw) {ret = rw;}
