@@ -105,42 +105,42 @@ namespace data
 		{
 			int idx = 0;
 
-			string[] src_;
+			string[] sa;
 
-			src_ = bririlin.unity.util.StringUtil.Split(src, "\t");
+			sa = bririlin.unity.util.StringUtil.Split(src, "\t");
 
-			id_					= java.lang.JInteger.ParseInt(src_[idx++]);
-			name_				= src_[idx++];
-			dispOrder_			= java.lang.JInteger.ParseInt(src_[idx++]);
-			selectRate_			= java.lang.JInteger.ParseInt(src_[idx++]);
+			id_					= java.lang.JInteger.ParseInt(sa[idx++]);
+			name_				= sa[idx++];
+			dispOrder_			= java.lang.JInteger.ParseInt(sa[idx++]);
+			selectRate_			= java.lang.JInteger.ParseInt(sa[idx++]);
 
-			throwBallSeb_	= java.lang.JInteger.ParseInt(src_[idx++]);
-
-
-			controllNeed_wValue_	= bririlin.unity.util.StringUtil.SplitIntegers(src_[idx++], "&");
-			battingBattle_wValue_	= bririlin.unity.util.StringUtil.SplitIntegers(src_[idx++], "&");
-
-			strike_swing_rate_		= java.lang.JInteger.ParseInt(src_[idx++]);
-
-			controlEasingValue_		= bririlin.unity.util.StringUtil.SplitIntegers(src_[idx++], "&");
-			ballSpeed_						= bririlin.unity.util.StringUtil.SplitIntegers(src_[idx++], "&");
-
-			whiffRate_						= bririlin.unity.util.StringUtil.SplitIntegers(src_[idx++], "&");
-
-			powerDown_easingValue_ = bririlin.unity.util.StringUtil.SplitIntegers(src_[idx++], "&");
-			changeTate_easingValue_ = bririlin.unity.util.StringUtil.SplitIntegers(src_[idx++], "&");
-
-			changeYoko_easingValue_ = bririlin.unity.util.StringUtil.SplitIntegers(src_[idx++], "&");
-
-			ballSpeedChangeYoko_easingValue_ = bririlin.unity.util.StringUtil.SplitIntegers(src_[idx++], "&");
-
-			ballSpeedChangeYoko_direct_ = java.lang.JInteger.ParseInt(src_[idx++]);
-
-			deadBallRate_ = bririlin.unity.util.StringUtil.SplitIntegers(src_[idx++], "&");
+			throwBallSeb_	= java.lang.JInteger.ParseInt(sa[idx++]);
 
 
-			sceneMoveStr_		= src_[idx++];
-			flag_			= java.lang.JInteger.ParseInt(src_[idx++]);
+			controllNeed_wValue_	= bririlin.unity.util.StringUtil.SplitIntegers(sa[idx++], "&");
+			battingBattle_wValue_	= bririlin.unity.util.StringUtil.SplitIntegers(sa[idx++], "&");
+
+			strike_swing_rate_		= java.lang.JInteger.ParseInt(sa[idx++]);
+
+			controlEasingValue_		= bririlin.unity.util.StringUtil.SplitIntegers(sa[idx++], "&");
+			ballSpeed_						= bririlin.unity.util.StringUtil.SplitIntegers(sa[idx++], "&");
+
+			whiffRate_						= bririlin.unity.util.StringUtil.SplitIntegers(sa[idx++], "&");
+
+			powerDown_easingValue_ = bririlin.unity.util.StringUtil.SplitIntegers(sa[idx++], "&");
+			changeTate_easingValue_ = bririlin.unity.util.StringUtil.SplitIntegers(sa[idx++], "&");
+
+			changeYoko_easingValue_ = bririlin.unity.util.StringUtil.SplitIntegers(sa[idx++], "&");
+
+			ballSpeedChangeYoko_easingValue_ = bririlin.unity.util.StringUtil.SplitIntegers(sa[idx++], "&");
+
+			ballSpeedChangeYoko_direct_ = java.lang.JInteger.ParseInt(sa[idx++]);
+
+			deadBallRate_ = bririlin.unity.util.StringUtil.SplitIntegers(sa[idx++], "&");
+
+
+			sceneMoveStr_		= sa[idx++];
+			flag_			= java.lang.JInteger.ParseInt(sa[idx++]);
 		}
 
 
