@@ -117,8 +117,7 @@ namespace data{
         public int Get_nameValueDisRate_value(AreaData toAreaData, int baseNameValue){
             int dis = dis_[toAreaData.id_];
             float rate = game_soccer.GameUtil.RateConvert(dis, 0f, 15f, 1f, 30f, true);
-            int re = (int)(rate * baseNameValue);
-            return re;
+            return (int)(rate * baseNameValue);
         }
 
         //エリアの格順取得

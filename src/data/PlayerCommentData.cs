@@ -266,8 +266,7 @@ namespace data {
 		/// </summary>
 		/// <returns></returns>
 		public string Get_msg() {
-			string msg = msg_;
-			return msg;
+			return msg_;
 		}
 
 		/// <summary>

@@ -216,9 +216,7 @@ namespace data
 
 		public static int GetSpeedEva(int ballSpeed)
 		{
-			int r1 = game_soccer.GameUtil.RateConvert(ballSpeed, THROWBALLSPEED_DATA[0], THROWBALLSPEED_DATA[1], 0, 1000, true);
-
-			return r1;
+			return game_soccer.GameUtil.RateConvert(ballSpeed, THROWBALLSPEED_DATA[0], THROWBALLSPEED_DATA[1], 0, 1000, true);
 		}
 	}
 }
