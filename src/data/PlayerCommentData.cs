@@ -302,13 +302,13 @@ namespace data {
 			for(int i = 0;i < termsScript_.Length;i++){
 				int[] cond = termsScript_[i];
 				int id = cond[1];
-				int num = cond[2];
-				int val = 0;
-				bool lag = (cond[0] == 1);
+				int border = cond[2];
+				int value = 0;
+				bool isAtMost = (cond[0] == 1);
 				if(id == 32){
 					// ゴール
 					for(int j = 0; j < playerData.allRecord_recent_.Length; j++) {
-						val += playerData.allRecord_recent_[j][13];
+						value += playerData.allRecord_recent_[j][13];
 					}
 				}else if(id == 33){
 					// パス成功率
@@ -319,28 +319,28 @@ namespace data {
 						passSuc += playerData.allRecord_recent_[j][8];
 					}
 					if(passTry > 0){
-						val = (passSuc * 1000) / passTry;
+						value = (passSuc * 1000) / passTry;
 					}
 				}else if(id == 34){
 					// カット成功
 					for(int j = 0; j < playerData.allRecord_recent_.Length; j++) {
-						val += playerData.allRecord_recent_[j][9];
+						value += playerData.allRecord_recent_[j][9];
 					}
 				}else if(id == 35){
 					// クリア成功
 					for(int j = 0; j < playerData.allRecord_recent_.Length; j++) {
-						val += playerData.allRecord_recent_[j][10];
+						value += playerData.allRecord_recent_[j][10];
 					}
 				}else if(id == 36){
 					// 体力
-					val += playerData.Get_physicalRate(false);
+					value += playerData.Get_physicalRate(false);
 				}else if(id == 37){
 					// 筋力
-					val = playerData.paramI_[41]
+					value = playerData.paramI_[41]
 					+ playerData.paramI_[42];
 				}else if(id == 38){
 					// 精神力
-					val = playerData.paramI_[43]
+					value = playerData.paramI_[43]
 					+ playerData.paramI_[44];
 				}else{
 					// その他の条件
@@ -349,12 +349,12 @@ namespace data {
 					}
 					continue;
 				}
-				if(!lag){
-					if(val < num){
+				if(!isAtMost){
+					if(value < border){
 						return false;
 					}
 				}else{
-					if(val > num){
+					if(value > border){
 						return false;
 					}
 				}
