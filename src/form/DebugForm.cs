@@ -17,10 +17,10 @@ public partial class DebugForm : MyFormBase
 	{
 		public bool Update_param()
 		{
-			int length = 10;
-			int num = 0;
+			int pageCount = 10;
+			int page = 0;
 			int num2 = this.state_;
-			if (num2 == num++)
+			if (num2 == page++)
 			{
 				string text = AppData.talks_[this.ch_talks];
 				string[] array = StringUtil.Split(text, "\t");
@@ -465,41 +465,41 @@ public partial class DebugForm : MyFormBase
 				{
 					return false;
 				}
-				int num3 = this.TEXT_P0.Length;
+				int rowCount = this.TEXT_P0.Length;
 				if (this.canvas_.CheckKeyRepeat(131072))
 				{
-					this.select_ = (this.select_ - 1 + num3) % num3;
+					this.select_ = (this.select_ - 1 + rowCount) % rowCount;
 				}
 				if (this.canvas_.CheckKeyRepeat(524288))
 				{
-					this.select_ = (this.select_ + 1) % num3;
+					this.select_ = (this.select_ + 1) % rowCount;
 				}
-				int num4 = 15;
+				int visibleRows = 15;
 				if (this.scrollValue_ > this.select_)
 				{
 					this.scrollValue_ = this.select_;
 				}
-				if (this.scrollValue_ + num4 <= this.select_)
+				if (this.scrollValue_ + visibleRows <= this.select_)
 				{
-					this.scrollValue_ = this.select_ - num4 + 1;
+					this.scrollValue_ = this.select_ - visibleRows + 1;
 				}
-				int num5 = 0;
-				if (this.select_ == num5++)
+				int row = 0;
+				if (this.select_ == row++)
 				{
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						this.state_ = (this.state_ - 1 + length) % length;
+						this.state_ = (this.state_ - 1 + pageCount) % pageCount;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						this.state_ = (this.state_ + 1) % length;
+						this.state_ = (this.state_ + 1) % pageCount;
 					}
 					if (this.canvas_.CheckKeyPulse(1048576))
 					{
-						this.state_ = (this.state_ + 1) % length;
+						this.state_ = (this.state_ + 1) % pageCount;
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
@@ -510,7 +510,7 @@ public partial class DebugForm : MyFormBase
 						this.apdat_.save_.ints[1] = AppData.ClampMax(this.apdat_.save_.ints[1] + 1, 100);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num6 = this.apdat_.save_.ints[2];
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -526,7 +526,7 @@ public partial class DebugForm : MyFormBase
 						this.apdat_.mapMain_.Update_seasonMapchip();
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
@@ -537,7 +537,7 @@ public partial class DebugForm : MyFormBase
 						this.apdat_.save_.ints[3] = (this.apdat_.save_.ints[3] + 1 + 4) % 4;
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					long num7 = 0L;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -557,14 +557,14 @@ public partial class DebugForm : MyFormBase
 						this.apdat_.AddMoney(num7, 4);
 					}
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					for (int i = 0; i < this.udat_.researchPoint_.Length; i++)
 					{
 						this.udat_.AddResearchPoint(i, 2000);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
@@ -579,7 +579,7 @@ public partial class DebugForm : MyFormBase
 						this.apdat_.PlayBgm(AppData.BGM[this.ch_bgmIndex]);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
@@ -594,7 +594,7 @@ public partial class DebugForm : MyFormBase
 						this.apdat_.PlaySe(AppData.SE[this.ch_seIndex]);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num8 = this.ch_bgmVolumeIndex;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -613,7 +613,7 @@ public partial class DebugForm : MyFormBase
 						instance.SetMute(0, this.apdat_.sysSave_.ints[4] == 0);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num9 = this.ch_seVolumeIndex;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -633,14 +633,14 @@ public partial class DebugForm : MyFormBase
 						instance2.Play(this.apdat_.resSound_.sound[6]);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					if (this.canvas_.CheckKeyRepeat(1048576))
 					{
 						this.type_ = 1;
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num11 = this.apdat_.save_.ints[1] * 12 + this.apdat_.save_.ints[2];
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -657,7 +657,7 @@ public partial class DebugForm : MyFormBase
 						return this.Pop();
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num12 = 0;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -677,7 +677,7 @@ public partial class DebugForm : MyFormBase
 						this.udat_.Add_teamParam(6, num12, new int[0]);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num13 = 0;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -697,7 +697,7 @@ public partial class DebugForm : MyFormBase
 						this.udat_.Add_teamParam(1, num13, new int[0]);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num14 = 0;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -717,7 +717,7 @@ public partial class DebugForm : MyFormBase
 						this.udat_.Add_teamParam(2, num14, new int[0]);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num15 = this.apdat_.newsTitles_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -733,7 +733,7 @@ public partial class DebugForm : MyFormBase
 						this.apdat_.Push(SubForm.MakeNews(this.ch_news, null));
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int length2 = AppData.talks_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -750,7 +750,7 @@ public partial class DebugForm : MyFormBase
 						this.apdat_.Push(value);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int length3 = this.apdat_.eventMsgs_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -767,7 +767,7 @@ public partial class DebugForm : MyFormBase
 						this.apdat_.Push(value2);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int length4 = UserData.POPUP_MEM.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -784,7 +784,7 @@ public partial class DebugForm : MyFormBase
 						this.Pop();
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num16 = 0;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -811,7 +811,7 @@ public partial class DebugForm : MyFormBase
 						return true;
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num18 = SubForm.REPORT_NAME.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -837,14 +837,14 @@ public partial class DebugForm : MyFormBase
 						this.apdat_.Push(subForm);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(1048576))
 					{
 						this.flg_menuOpen = 1;
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(1048576))
 					{
@@ -852,7 +852,7 @@ public partial class DebugForm : MyFormBase
 						return this.Pop();
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(1048576))
 					{
@@ -860,7 +860,7 @@ public partial class DebugForm : MyFormBase
 						return this.Pop();
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(1048576))
 					{
@@ -868,7 +868,7 @@ public partial class DebugForm : MyFormBase
 						return this.Pop();
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num19 = 0;
 					int b = this.udat_.Get_researchSchoolPoint_lv(num19);
@@ -886,7 +886,7 @@ public partial class DebugForm : MyFormBase
 						this.udat_.Add_researchSchoolPoint(num19, 1, num20);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num21 = 1;
 					int num22 = this.udat_.Get_researchSchoolPoint_lv(num21);
@@ -904,7 +904,7 @@ public partial class DebugForm : MyFormBase
 						this.udat_.Add_researchSchoolPoint(num21, 1, num23);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num24 = 2;
 					int num25 = this.udat_.Get_researchSchoolPoint_lv(num24);
@@ -922,7 +922,7 @@ public partial class DebugForm : MyFormBase
 						this.udat_.Add_researchSchoolPoint(num24, 1, num26);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num27 = 3;
 					int num28 = this.udat_.Get_researchSchoolPoint_lv(num27);
@@ -940,7 +940,7 @@ public partial class DebugForm : MyFormBase
 						this.udat_.Add_researchSchoolPoint(num27, 1, num29);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int length5 = this.apdat_.schoolPointLvUpData_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -958,7 +958,7 @@ public partial class DebugForm : MyFormBase
 						this.apdat_.ExecuteScript(schoolPointLvUpData.execsScripts_[0], true, value_, (int[])null, 0, 0, -1, 0);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int length6 = this.apdat_.schoolPointLvUpData_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -975,7 +975,7 @@ public partial class DebugForm : MyFormBase
 						this.apdat_.ExecuteScript(schoolPointLvUpData2.execsScripts_[1], true, (string)null, (int[])null, 0, 0, -1, 0);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int length7 = this.apdat_.schoolPointLvUpData_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -992,7 +992,7 @@ public partial class DebugForm : MyFormBase
 						this.apdat_.ExecuteScript(schoolPointLvUpData3.execsScripts_[2], true, (string)null, (int[])null, 0, 0, -1, 0);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int length8 = this.apdat_.schoolPointLvUpData_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -1009,7 +1009,7 @@ public partial class DebugForm : MyFormBase
 						this.apdat_.ExecuteScript(schoolPointLvUpData4.execsScripts_[3], true, (string)null, (int[])null, 0, 0, -1, 0);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int length9 = this.apdat_.nameValueBonusData_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -1026,7 +1026,7 @@ public partial class DebugForm : MyFormBase
 						this.apdat_.ExecuteScript(nameValueBonusData.execsScripts_, true, (string)null, (int[])null, 0, 0, -1, 0);
 					}
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					int month_ = this.apdat_.save_.ints[1] + 1;
 					int num30 = TournamentData.data_summer_tournamet_g3.hold_month_[0];
@@ -1037,7 +1037,7 @@ public partial class DebugForm : MyFormBase
 					this.udat_.Entry_tournament(TournamentData.data_summer_tournamet_g3, month_, num30, 10, 0);
 					return this.Pop();
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					int month_2 = this.apdat_.save_.ints[1] + 1;
 					int num31 = TournamentData.data_autumn_tournamet_g3.hold_month_[0];
@@ -1048,76 +1048,76 @@ public partial class DebugForm : MyFormBase
 					this.udat_.Entry_tournament(TournamentData.data_autumn_tournamet_g3, month_2, num31, 10, 0);
 					return this.Pop();
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					TournamentData.data_spring_tournamet_g3.paramI_[11]++;
 					this.udat_.Proc_tournamentAutoEntry(false, TournamentData.data_spring_tournamet_g3);
 					return this.Pop();
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					TournamentData.data_world_tournamet.paramI_[11]++;
 					this.udat_.Proc_tournamentAutoEntry(false, TournamentData.data_world_tournamet);
 					return this.Pop();
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					TournamentData.data_bririlin_tournamet.paramI_[11]++;
 					this.udat_.Proc_tournamentAutoEntry(false, TournamentData.data_bririlin_tournamet);
 					return this.Pop();
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					this.Proc_xls_setPlayerMaxParam();
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					this.Proc_xls_setTeamMaxParam();
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					this.Proc_xls_setTenantParam();
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					this.Proc_xls_clubActivityParam();
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					this.Proc_xls_setItemParam();
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					this.Proc_xls_setDormitoryMealParam();
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					this.Proc_xls_setTournamentParam();
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					this.Proc_xls_setSponsorParam();
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					this.Proc_xls_setExtendParam();
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					this.Proc_xls_logout_pointUse();
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					this.udat_.LogOut_monthPlayData(-1);
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
 					{
 						BaseballForm.DEBUG_PROGRESSTIME_STOP = !BaseballForm.DEBUG_PROGRESSTIME_STOP;
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int lightAlpha = MapMain.LIGHT_ALPHA;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -1133,7 +1133,7 @@ public partial class DebugForm : MyFormBase
 						this.apdat_.frmBaseball_.SetAllDraw();
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
@@ -1144,21 +1144,21 @@ public partial class DebugForm : MyFormBase
 						GameManager.GAME_INNING_SHORT_NUM = AppData.ClampMax(GameManager.GAME_INNING_SHORT_NUM + 1, 99);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
 					{
 						MyConfig.DEBUG_CHMODE_SUBWINDOW_JOINTOURNAMENT_ALLOK = (!MyConfig.DEBUG_CHMODE_SUBWINDOW_JOINTOURNAMENT_ALLOK);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
 					{
 						MyConfig.DEBUG_CHECK_CAPTURE_EDIT_DISAPPEAR = (!MyConfig.DEBUG_CHECK_CAPTURE_EDIT_DISAPPEAR);
 					}
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					for (int k = 0; k < this.apdat_.tournamentData_.Length; k++)
 					{
@@ -1167,7 +1167,7 @@ public partial class DebugForm : MyFormBase
 					this.Pop();
 					return true;
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					this.apdat_.sysSave_.ints[34] = 0;
 					this.apdat_.sysSave_.ints[35] = 0;
@@ -1179,12 +1179,12 @@ public partial class DebugForm : MyFormBase
 					}
 					return true;
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					int num32 = 0;
 					int num33 = 12 / num32;
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int length10 = this.apdat_.associationCommentData_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -1205,7 +1205,7 @@ public partial class DebugForm : MyFormBase
 						}
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int length11 = this.apdat_.playerCommentData_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -1217,7 +1217,7 @@ public partial class DebugForm : MyFormBase
 						this.ch_playerCommentDataId_ = (this.ch_playerCommentDataId_ + 1 + length11) % length11;
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num34 = this.ch_cpuNameDataId_;
 					int num35 = this.apdat_.nameData_.Length;
@@ -1235,7 +1235,7 @@ public partial class DebugForm : MyFormBase
 						this.ch_cpuNameDataIndex2_ = 0;
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num36 = this.apdat_.nameData_[this.ch_cpuNameDataId_].name1_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -1247,7 +1247,7 @@ public partial class DebugForm : MyFormBase
 						this.ch_cpuNameDataIndex1_ = (this.ch_cpuNameDataIndex1_ + 1 + num36) % num36;
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num37 = this.apdat_.nameData_[this.ch_cpuNameDataId_].name2_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -1259,7 +1259,7 @@ public partial class DebugForm : MyFormBase
 						this.ch_cpuNameDataIndex2_ = (this.ch_cpuNameDataIndex2_ + 1 + num37) % num37;
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num38 = this.apdat_.playerData_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -1281,7 +1281,7 @@ public partial class DebugForm : MyFormBase
 						return true;
 					}
 				}
-				else if (this.select_ == num5++ && this.canvas_.CheckKeyRepeat(1048576))
+				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
 					MyConfig.DEBUG_CH_MANAGER = true;
 					foreach (ManagerData managerData in this.apdat_.managerData_)
@@ -1291,7 +1291,7 @@ public partial class DebugForm : MyFormBase
 					SubForm value3 = new SubForm(85);
 					this.Push(value3);
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num39 = this.ch_fukidashi_player_id_;
 					int num40 = Player.CF_STR.Length;
@@ -1311,7 +1311,7 @@ public partial class DebugForm : MyFormBase
 						this.ch_fukidashi_player_index_ = 0;
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num41 = Player.CF_STR[this.ch_fukidashi_player_id_].Length;
 					if (num41 > 0)
@@ -1326,7 +1326,7 @@ public partial class DebugForm : MyFormBase
 						}
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num42 = this.ch_fukidashi_tenant_dataId_;
 					int length12 = this.apdat_.tenantData_.Length;
@@ -1346,7 +1346,7 @@ public partial class DebugForm : MyFormBase
 						this.ch_fukidashi_tenant_index_ = 0;
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num43 = this.apdat_.tenantData_[this.ch_fukidashi_tenant_dataId_].tenantUseFukidashi_.Length;
 					if (num43 > 0)
@@ -1361,7 +1361,7 @@ public partial class DebugForm : MyFormBase
 						}
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int length13 = this.apdat_.throwBallData_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
@@ -1382,7 +1382,7 @@ public partial class DebugForm : MyFormBase
 						this.apdat_.Push(subForm2);
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int length14 = this.apdat_.throwBallData_.Length;
 					bool flag = this.canvas_.CheckKeyRepeat(65536);
@@ -1410,7 +1410,7 @@ public partial class DebugForm : MyFormBase
 						}
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int length15 = this.apdat_.playerPersonalityData_.Length;
 					bool flag3 = this.canvas_.CheckKeyRepeat(65536);
@@ -1438,7 +1438,7 @@ public partial class DebugForm : MyFormBase
 						}
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int length16 = CH_DIGEST_MSG.Length;
 					bool flag5 = this.canvas_.CheckKeyRepeat(65536);
@@ -1490,7 +1490,7 @@ public partial class DebugForm : MyFormBase
 						this.Pop();
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num44 = this.ch_fukidashi_assist_id_;
 					int num45 = GameManager.ASSIST_CHEER_FUKIDASHI.Length;
@@ -1510,7 +1510,7 @@ public partial class DebugForm : MyFormBase
 						this.ch_fukidashi_assist_index_ = 0;
 					}
 				}
-				else if (this.select_ == num5++)
+				else if (this.select_ == row++)
 				{
 					int num46 = GameManager.ASSIST_CHEER_FUKIDASHI[this.ch_fukidashi_assist_id_].Length;
 					if (num46 > 0)
@@ -1533,7 +1533,7 @@ public partial class DebugForm : MyFormBase
 			else
 			{
 				int num47 = this.state_;
-				if (num47 == num++)
+				if (num47 == page++)
 				{
 					CharaAnimeData charaAnimeData = this.apdat_.charaAnimeData_[this.charaAnimeData_dataId_];
 					CharaAnimeSebData charaAnimeSebData = this.apdat_.charaAnimeSebData_[charaAnimeData.charaAnimeSebDataId_];
@@ -1711,41 +1711,41 @@ public partial class DebugForm : MyFormBase
 					{
 						return false;
 					}
-					int num55 = this.TEXT_P0.Length;
+					int rowCount = this.TEXT_P0.Length;
 					if (this.canvas_.CheckKeyRepeat(131072))
 					{
-						this.select_ = (this.select_ - 1 + num55) % num55;
+						this.select_ = (this.select_ - 1 + rowCount) % rowCount;
 					}
 					if (this.canvas_.CheckKeyRepeat(524288))
 					{
-						this.select_ = (this.select_ + 1) % num55;
+						this.select_ = (this.select_ + 1) % rowCount;
 					}
-					int num56 = 15;
+					int visibleRows = 15;
 					if (this.scrollValue_ > this.select_)
 					{
 						this.scrollValue_ = this.select_;
 					}
-					if (this.scrollValue_ + num56 <= this.select_)
+					if (this.scrollValue_ + visibleRows <= this.select_)
 					{
-						this.scrollValue_ = this.select_ - num56 + 1;
+						this.scrollValue_ = this.select_ - visibleRows + 1;
 					}
-					int num57 = 0;
-					if (this.select_ == num57++)
+					int row = 0;
+					if (this.select_ == row++)
 					{
 						if (this.canvas_.CheckKeyRepeat(65536))
 						{
-							this.state_ = (this.state_ - 1 + length) % length;
+							this.state_ = (this.state_ - 1 + pageCount) % pageCount;
 						}
 						if (this.canvas_.CheckKeyRepeat(262144))
 						{
-							this.state_ = (this.state_ + 1) % length;
+							this.state_ = (this.state_ + 1) % pageCount;
 						}
 						if (this.canvas_.CheckKeyPulse(1048576))
 						{
-							this.state_ = (this.state_ + 1) % length;
+							this.state_ = (this.state_ + 1) % pageCount;
 						}
 					}
-					else if (this.select_ == num57++)
+					else if (this.select_ == row++)
 					{
 						int num58 = this.charaAnimeData_dataId_;
 						int length17 = this.apdat_.charaAnimeData_.Length;
@@ -1762,10 +1762,10 @@ public partial class DebugForm : MyFormBase
 							this.SetCharaAnimeData(this.charaAnimeData_dataId_);
 						}
 					}
-					else if (this.select_ == num57++)
+					else if (this.select_ == row++)
 					{
 					}
-					else if (this.select_ == num57++)
+					else if (this.select_ == row++)
 					{
 						int frameNum2 = charaAnimeData.GetFrameNum();
 						if (this.canvas_.CheckKeyRepeat(65536))
@@ -1777,21 +1777,21 @@ public partial class DebugForm : MyFormBase
 							this.charaAnimeData_frame_ = (this.charaAnimeData_frame_ + 1 + frameNum2) % frameNum2;
 						}
 					}
-					else if (this.select_ == num57++)
+					else if (this.select_ == row++)
 					{
 						if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
 						{
 							this.charaAnimeData_anime_ = 1 - this.charaAnimeData_anime_;
 						}
 					}
-					else if (this.select_ == num57++)
+					else if (this.select_ == row++)
 					{
 						if (this.canvas_.CheckKeyRepeat(1048576))
 						{
 							this.LogoutCharaAnimeData();
 						}
 					}
-					else if (this.select_ == num57++)
+					else if (this.select_ == row++)
 					{
 						int length18 = this.apdat_.playerData_.Length;
 						if (this.canvas_.CheckKeyRepeat(65536))
@@ -1805,7 +1805,7 @@ public partial class DebugForm : MyFormBase
 					}
 					else
 					{
-						int num59 = this.select_ - num57;
+						int num59 = this.select_ - row;
 						int[] array14 = new int[]
 						{
 							5,
@@ -2024,7 +2024,7 @@ public partial class DebugForm : MyFormBase
 				else
 				{
 					int num66 = this.state_;
-					if (num66 == num++)
+					if (num66 == page++)
 					{
 						int num67 = MyConfig.DEBUG_CHECK_PLAYTIME_RATE / 100;
 						int num68 = MyConfig.DEBUG_CHECK_PLAYTIME_RATE % 100 / 10;
@@ -2344,41 +2344,41 @@ public partial class DebugForm : MyFormBase
 						{
 							return false;
 						}
-						int num85 = this.TEXT_P0.Length;
+						int rowCount = this.TEXT_P0.Length;
 						if (this.canvas_.CheckKeyRepeat(131072))
 						{
-							this.select_ = (this.select_ - 1 + num85) % num85;
+							this.select_ = (this.select_ - 1 + rowCount) % rowCount;
 						}
 						if (this.canvas_.CheckKeyRepeat(524288))
 						{
-							this.select_ = (this.select_ + 1) % num85;
+							this.select_ = (this.select_ + 1) % rowCount;
 						}
-						int num86 = 15;
+						int visibleRows = 15;
 						if (this.scrollValue_ > this.select_)
 						{
 							this.scrollValue_ = this.select_;
 						}
-						if (this.scrollValue_ + num86 <= this.select_)
+						if (this.scrollValue_ + visibleRows <= this.select_)
 						{
-							this.scrollValue_ = this.select_ - num86 + 1;
+							this.scrollValue_ = this.select_ - visibleRows + 1;
 						}
-						int num87 = 0;
-						if (this.select_ == num87++)
+						int row = 0;
+						if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536))
 							{
-								this.state_ = (this.state_ - 1 + length) % length;
+								this.state_ = (this.state_ - 1 + pageCount) % pageCount;
 							}
 							if (this.canvas_.CheckKeyRepeat(262144))
 							{
-								this.state_ = (this.state_ + 1) % length;
+								this.state_ = (this.state_ + 1) % pageCount;
 							}
 							if (this.canvas_.CheckKeyPulse(1048576))
 							{
-								this.state_ = (this.state_ + 1) % length;
+								this.state_ = (this.state_ + 1) % pageCount;
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							int drawPattern = Map.infieldCircle_drawPattern_;
 							if (this.canvas_.CheckKeyRepeat(65536))
@@ -2394,7 +2394,7 @@ public partial class DebugForm : MyFormBase
 								Map.SetInfieldCircleDrawPattern(Map.infieldCircle_drawPattern_);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							int groundPattern = Map.infieldCircle_drawGroundPattern_;
 							if (this.canvas_.CheckKeyRepeat(65536))
@@ -2410,13 +2410,13 @@ public partial class DebugForm : MyFormBase
 								Map.SetInfieldCircleDrawPattern(Map.infieldCircle_drawPattern_);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							int baseMapchipNum = Map.BASE_MAPCHIPNUM;
 							if (this.canvas_.CheckKeyRepeat(65536))
@@ -2433,17 +2433,17 @@ public partial class DebugForm : MyFormBase
 								GameManager.GetInstance().Init();
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
 							{
 								this.gameManager_.Update_matchInfo(GameManager.MATCHINFO_TYPE_CHANGEMODE, 0);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							int scaleMin = MyConfig.BASEBALLMATCHFORM_SCALE_MIN;
 							if (this.canvas_.CheckKeyRepeat(65536))
@@ -2463,7 +2463,7 @@ public partial class DebugForm : MyFormBase
 								this.formMan_.ChangeCurrentForm(this.apdat_.frmBaseballMatch_, false);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
 							{
@@ -2483,7 +2483,7 @@ public partial class DebugForm : MyFormBase
 								this.formMan_.ChangeCurrentForm(this.apdat_.frmBaseballMatch_, false);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
 							{
@@ -2503,7 +2503,7 @@ public partial class DebugForm : MyFormBase
 								this.formMan_.ChangeCurrentForm(this.apdat_.frmBaseballMatch_, false);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
 							{
@@ -2519,7 +2519,7 @@ public partial class DebugForm : MyFormBase
 								this.formMan_.ChangeCurrentForm(this.apdat_.frmBaseballMatch_, false);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
 							{
@@ -2539,21 +2539,21 @@ public partial class DebugForm : MyFormBase
 								}
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
 							{
 								MyConfig.DEBUG_CHMODE_SCHOOL_TEST_LIGHT = (!MyConfig.DEBUG_CHMODE_SCHOOL_TEST_LIGHT);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
 							{
 								this.apdat_.frmBaseball_.timeEffect_[0] = 1 - this.apdat_.frmBaseball_.timeEffect_[0];
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536))
 							{
@@ -2564,7 +2564,7 @@ public partial class DebugForm : MyFormBase
 								this.apdat_.frmBaseball_.timeEffect_[1] = AppData.ClampMax(this.apdat_.frmBaseball_.timeEffect_[1] + 5, 255);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536))
 							{
@@ -2575,7 +2575,7 @@ public partial class DebugForm : MyFormBase
 								this.apdat_.frmBaseball_.timeEffect_[2] = AppData.ClampMax(this.apdat_.frmBaseball_.timeEffect_[2] + 5, 255);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536))
 							{
@@ -2586,7 +2586,7 @@ public partial class DebugForm : MyFormBase
 								this.apdat_.frmBaseball_.timeEffect_[3] = AppData.ClampMax(this.apdat_.frmBaseball_.timeEffect_[3] + 5, 255);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536))
 							{
@@ -2597,7 +2597,7 @@ public partial class DebugForm : MyFormBase
 								this.apdat_.frmBaseball_.timeEffect_[4] = AppData.ClampMax(this.apdat_.frmBaseball_.timeEffect_[4] + 5, 255);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536))
 							{
@@ -2608,7 +2608,7 @@ public partial class DebugForm : MyFormBase
 								this.apdat_.frmBaseball_.timeEffect_[5] = AppData.ClampMax(this.apdat_.frmBaseball_.timeEffect_[5] + 5, 255);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							int num88 = this.apdat_.frmBaseball_.timeEffect_[6];
 							if (this.canvas_.CheckKeyRepeat(65536))
@@ -2624,7 +2624,7 @@ public partial class DebugForm : MyFormBase
 								this.apdat_.frmBaseball_.SetAllDraw();
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
@@ -2633,7 +2633,7 @@ public partial class DebugForm : MyFormBase
 								this.Push(value4);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
@@ -2642,7 +2642,7 @@ public partial class DebugForm : MyFormBase
 								this.Push(value5);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
@@ -2652,7 +2652,7 @@ public partial class DebugForm : MyFormBase
 								this.Push(value6);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
@@ -2664,7 +2664,7 @@ public partial class DebugForm : MyFormBase
 								this.Push(value7);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
@@ -2676,7 +2676,7 @@ public partial class DebugForm : MyFormBase
 								this.Push(value8);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
@@ -2692,7 +2692,7 @@ public partial class DebugForm : MyFormBase
 								this.Push(value9);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
@@ -2700,7 +2700,7 @@ public partial class DebugForm : MyFormBase
 								this.Push(value10);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
@@ -2708,7 +2708,7 @@ public partial class DebugForm : MyFormBase
 								this.Push(value11);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
@@ -2717,7 +2717,7 @@ public partial class DebugForm : MyFormBase
 								this.Push(subForm3);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							int length19 = this.apdat_.extendData_.Length;
 							if (this.canvas_.CheckKeyRepeat(65536))
@@ -2735,7 +2735,7 @@ public partial class DebugForm : MyFormBase
 								return true;
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
@@ -2743,7 +2743,7 @@ public partial class DebugForm : MyFormBase
 								return true;
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
@@ -2755,7 +2755,7 @@ public partial class DebugForm : MyFormBase
 								this.udat_.Cancel_schoolPointLvUpEvent();
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
@@ -2764,7 +2764,7 @@ public partial class DebugForm : MyFormBase
 								return true;
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
@@ -2778,7 +2778,7 @@ public partial class DebugForm : MyFormBase
 								return true;
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
@@ -2788,7 +2788,7 @@ public partial class DebugForm : MyFormBase
 								return true;
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
@@ -2798,7 +2798,7 @@ public partial class DebugForm : MyFormBase
 								return true;
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536))
 							{
@@ -2809,7 +2809,7 @@ public partial class DebugForm : MyFormBase
 								this.ch_checkAppearMaxNum_fanNum_ = AppData.ClampMax(this.ch_checkAppearMaxNum_fanNum_ + 100, 120000);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							int length20 = this.apdat_.tournamentData_.Length;
 							if (this.canvas_.CheckKeyRepeat(65536))
@@ -2844,7 +2844,7 @@ public partial class DebugForm : MyFormBase
 								return true;
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							int length21 = TournamentData.DEBUG_TOUNAMENT_SCRIPT_CHECK_STR.Length;
 							if (this.canvas_.CheckKeyRepeat(65536))
@@ -2879,7 +2879,7 @@ public partial class DebugForm : MyFormBase
 								return true;
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
@@ -2887,7 +2887,7 @@ public partial class DebugForm : MyFormBase
 								this.Push(value14);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
@@ -2901,21 +2901,21 @@ public partial class DebugForm : MyFormBase
 								return true;
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
 							{
 								MyConfig.DEBUG_CHMODE_MATCH_DISP_PHYSICALMETER_ALL = (!MyConfig.DEBUG_CHMODE_MATCH_DISP_PHYSICALMETER_ALL);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
 								this.apdat_.ExecEvent(216, null, null);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
@@ -2926,7 +2926,7 @@ public partial class DebugForm : MyFormBase
 								return true;
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536))
 							{
@@ -2937,7 +2937,7 @@ public partial class DebugForm : MyFormBase
 								MyConfig.DEBUG_CHECK_STUDENT_NOTSHOW = (!MyConfig.DEBUG_CHECK_STUDENT_NOTSHOW);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536))
 							{
@@ -2948,7 +2948,7 @@ public partial class DebugForm : MyFormBase
 								MyConfig.DEBUG_CHECK_PLAYTIME_RATE = AppData.ClampMax(MyConfig.DEBUG_CHECK_PLAYTIME_RATE + 10, 100000);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536))
 							{
@@ -2959,17 +2959,17 @@ public partial class DebugForm : MyFormBase
 								MyConfig.DEBUG_CHECK_PRACTICEGROUND_SELECTABLE_TIME = (MyConfig.DEBUG_CHECK_PRACTICEGROUND_SELECTABLE_TIME + 1 + 24) % 24;
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
 							{
 								MyConfig.DEBUG_CHECK_DEPTHTEST = (!MyConfig.DEBUG_CHECK_DEPTHTEST);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536))
 							{
@@ -2980,7 +2980,7 @@ public partial class DebugForm : MyFormBase
 								AppData.ZSCALE = AppData.ClampMax(AppData.ZSCALE + 1, 1000);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(65536))
 							{
@@ -2991,19 +2991,19 @@ public partial class DebugForm : MyFormBase
 								AppData.ZSCALE_INSERT = AppData.ClampMax(AppData.ZSCALE_INSERT + 1, 1000);
 							}
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 						}
-						else if (this.select_ == num87++)
+						else if (this.select_ == row++)
 						{
 						}
 						if (this.apdat_.IsPushSoftLabel(2))
@@ -3014,7 +3014,7 @@ public partial class DebugForm : MyFormBase
 					else
 					{
 						int num89 = this.state_;
-						if (num89 == num++)
+						if (num89 == page++)
 						{
 							MapchipBaseballMatchData mapchipData = this.apdat_.mapchipBaseballMatchData_[DebugForm.MAPCHIP_REFRECT_DATAID];
 							string reflectAngle = (mapchipData.reflectInfo_[0] != 0) ? ("" + mapchipData.reflectInfo_[3]) : "×";
@@ -3040,41 +3040,41 @@ public partial class DebugForm : MyFormBase
 							{
 								return false;
 							}
-							int num90 = this.TEXT_P0.Length;
+							int rowCount = this.TEXT_P0.Length;
 							if (this.canvas_.CheckKeyRepeat(131072))
 							{
-								this.select_ = (this.select_ - 1 + num90) % num90;
+								this.select_ = (this.select_ - 1 + rowCount) % rowCount;
 							}
 							if (this.canvas_.CheckKeyRepeat(524288))
 							{
-								this.select_ = (this.select_ + 1) % num90;
+								this.select_ = (this.select_ + 1) % rowCount;
 							}
-							int num91 = 15;
+							int visibleRows = 15;
 							if (this.scrollValue_ > this.select_)
 							{
 								this.scrollValue_ = this.select_;
 							}
-							if (this.scrollValue_ + num91 <= this.select_)
+							if (this.scrollValue_ + visibleRows <= this.select_)
 							{
-								this.scrollValue_ = this.select_ - num91 + 1;
+								this.scrollValue_ = this.select_ - visibleRows + 1;
 							}
-							int num92 = 0;
-							if (this.select_ == num92++)
+							int row = 0;
+							if (this.select_ == row++)
 							{
 								if (this.canvas_.CheckKeyRepeat(65536))
 								{
-									this.state_ = (this.state_ - 1 + length) % length;
+									this.state_ = (this.state_ - 1 + pageCount) % pageCount;
 								}
 								if (this.canvas_.CheckKeyRepeat(262144))
 								{
-									this.state_ = (this.state_ + 1) % length;
+									this.state_ = (this.state_ + 1) % pageCount;
 								}
 								if (this.canvas_.CheckKeyPulse(1048576))
 								{
-									this.state_ = (this.state_ + 1) % length;
+									this.state_ = (this.state_ + 1) % pageCount;
 								}
 							}
-							else if (this.select_ == num92++)
+							else if (this.select_ == row++)
 							{
 								int length22 = this.apdat_.mapchipBaseballMatchData_.Length;
 								if (this.canvas_.CheckKeyRepeat(65536))
@@ -3086,7 +3086,7 @@ public partial class DebugForm : MyFormBase
 									DebugForm.MAPCHIP_REFRECT_DATAID = (DebugForm.MAPCHIP_REFRECT_DATAID + 1 + length22) % length22;
 								}
 							}
-							else if (this.select_ == num92++)
+							else if (this.select_ == row++)
 							{
 								if (this.canvas_.CheckKeyRepeat(65536))
 								{
@@ -3105,7 +3105,7 @@ public partial class DebugForm : MyFormBase
 						else
 						{
 							int num93 = this.state_;
-							if (num93 == num++)
+							if (num93 == page++)
 							{
 								DebugForm debugForm4 = this;
 								string[][] array48 = new string[8][];
@@ -3154,37 +3154,37 @@ public partial class DebugForm : MyFormBase
 								{
 									return false;
 								}
-								int num100 = this.TEXT_P0.Length;
+								int rowCount = this.TEXT_P0.Length;
 								if (this.canvas_.CheckKeyRepeat(131072))
 								{
-									this.select_ = (this.select_ - 1 + num100) % num100;
+									this.select_ = (this.select_ - 1 + rowCount) % rowCount;
 								}
 								if (this.canvas_.CheckKeyRepeat(524288))
 								{
-									this.select_ = (this.select_ + 1) % num100;
+									this.select_ = (this.select_ + 1) % rowCount;
 								}
-								int num101 = 15;
+								int visibleRows = 15;
 								if (this.scrollValue_ > this.select_)
 								{
 									this.scrollValue_ = this.select_;
 								}
-								if (this.scrollValue_ + num101 <= this.select_)
+								if (this.scrollValue_ + visibleRows <= this.select_)
 								{
-									this.scrollValue_ = this.select_ - num101 + 1;
+									this.scrollValue_ = this.select_ - visibleRows + 1;
 								}
-								int num102 = 0;
-								if (this.select_ == num102++)
+								int row = 0;
+								if (this.select_ == row++)
 								{
 									if (this.canvas_.CheckKeyRepeat(65536))
 									{
-										this.state_ = (this.state_ - 1 + length) % length;
+										this.state_ = (this.state_ - 1 + pageCount) % pageCount;
 									}
 									if (this.canvas_.CheckKeyRepeat(262144))
 									{
-										this.state_ = (this.state_ + 1) % length;
+										this.state_ = (this.state_ + 1) % pageCount;
 									}
 								}
-								else if (this.select_ == num102++)
+								else if (this.select_ == row++)
 								{
 									if (this.canvas_.CheckKeyRepeat(65536))
 									{
@@ -3195,7 +3195,7 @@ public partial class DebugForm : MyFormBase
 										MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA_TEAM1 = AppData.Clamp(MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA_TEAM1 + 50, 0, 3000);
 									}
 								}
-								else if (this.select_ == num102++)
+								else if (this.select_ == row++)
 								{
 									if (this.canvas_.CheckKeyRepeat(65536))
 									{
@@ -3206,7 +3206,7 @@ public partial class DebugForm : MyFormBase
 										MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA_TEAM2 = AppData.Clamp(MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA_TEAM2 + 50, 0, 3000);
 									}
 								}
-								else if (this.select_ == num102++)
+								else if (this.select_ == row++)
 								{
 									int length23 = this.apdat_.teamData_.Length;
 									if (this.canvas_.CheckKeyRepeat(65536))
@@ -3218,14 +3218,14 @@ public partial class DebugForm : MyFormBase
 										this.teatMatch_teamDataId_ = (this.teatMatch_teamDataId_ + 1 + length23) % length23;
 									}
 								}
-								else if (this.select_ == num102++)
+								else if (this.select_ == row++)
 								{
 									if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144))
 									{
 										MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA = (!MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA);
 									}
 								}
-								else if (this.select_ == num102++)
+								else if (this.select_ == row++)
 								{
 									if (this.canvas_.CheckKeyRepeat(65536))
 									{
@@ -3241,7 +3241,7 @@ public partial class DebugForm : MyFormBase
 										MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA_TEAM2 = this.teatMatch_teamWarpotential;
 									}
 								}
-								else if (this.select_ == num102++)
+								else if (this.select_ == row++)
 								{
 									int length24 = this.apdat_.stadiumData_.Length;
 									bool flag9 = this.canvas_.CheckKeyRepeat(65536);
@@ -3263,7 +3263,7 @@ public partial class DebugForm : MyFormBase
 										Map.CreateMap(this.apdat_.stadiumData_[MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID]);
 									}
 								}
-								else if (this.select_ == num102++)
+								else if (this.select_ == row++)
 								{
 									bool flag11 = this.canvas_.CheckKeyRepeat(65536);
 									bool flag12 = this.canvas_.CheckKeyRepeat(262144);
@@ -3299,7 +3299,7 @@ public partial class DebugForm : MyFormBase
 							else
 							{
 								int num104 = this.state_;
-								if (num104 == num++)
+								if (num104 == page++)
 								{
 									this.TEXT_P0 = new string[][]
 									{
@@ -3438,38 +3438,38 @@ public partial class DebugForm : MyFormBase
 									{
 										return false;
 									}
-									int num105 = this.TEXT_P0.Length;
+									int rowCount = this.TEXT_P0.Length;
 									if (this.canvas_.CheckKeyRepeat(131072))
 									{
-										this.select_ = (this.select_ - 1 + num105) % num105;
+										this.select_ = (this.select_ - 1 + rowCount) % rowCount;
 									}
 									if (this.canvas_.CheckKeyRepeat(524288))
 									{
-										this.select_ = (this.select_ + 1) % num105;
+										this.select_ = (this.select_ + 1) % rowCount;
 									}
-									int num106 = 15;
+									int visibleRows = 15;
 									if (this.scrollValue_ > this.select_)
 									{
 										this.scrollValue_ = this.select_;
 									}
-									if (this.scrollValue_ + num106 <= this.select_)
+									if (this.scrollValue_ + visibleRows <= this.select_)
 									{
-										this.scrollValue_ = this.select_ - num106 + 1;
+										this.scrollValue_ = this.select_ - visibleRows + 1;
 									}
-									int num107 = 0;
-									if (this.select_ == num107++)
+									int row = 0;
+									if (this.select_ == row++)
 									{
 										if (this.canvas_.CheckKeyRepeat(65536))
 										{
-											this.state_ = (this.state_ - 1 + length) % length;
+											this.state_ = (this.state_ - 1 + pageCount) % pageCount;
 										}
 										if (this.canvas_.CheckKeyRepeat(262144))
 										{
-											this.state_ = (this.state_ + 1) % length;
+											this.state_ = (this.state_ + 1) % pageCount;
 										}
 									}
-									num107 += 13;
-									if (this.select_ == num107++)
+									row += 13;
+									if (this.select_ == row++)
 									{
 										int length25 = this.apdat_.areaData_.Length;
 										if (this.canvas_.CheckKeyRepeat(65536))
@@ -3496,7 +3496,7 @@ public partial class DebugForm : MyFormBase
 								else
 								{
 									int num108 = this.state_;
-									if (num108 == num++)
+									if (num108 == page++)
 									{
 										int fenceIndex = 0;
 										DebugForm debugForm5 = this;
@@ -3550,39 +3550,39 @@ public partial class DebugForm : MyFormBase
 										{
 											return false;
 										}
-										int num150 = this.TEXT_P0.Length;
+										int rowCount = this.TEXT_P0.Length;
 										if (this.canvas_.CheckKeyRepeat(131072))
 										{
-											this.select_ = (this.select_ - 1 + num150) % num150;
+											this.select_ = (this.select_ - 1 + rowCount) % rowCount;
 										}
 										if (this.canvas_.CheckKeyRepeat(524288))
 										{
-											this.select_ = (this.select_ + 1) % num150;
+											this.select_ = (this.select_ + 1) % rowCount;
 										}
-										int num151 = 15;
+										int visibleRows = 15;
 										if (this.scrollValue_ > this.select_)
 										{
 											this.scrollValue_ = this.select_;
 										}
-										if (this.scrollValue_ + num151 <= this.select_)
+										if (this.scrollValue_ + visibleRows <= this.select_)
 										{
-											this.scrollValue_ = this.select_ - num151 + 1;
+											this.scrollValue_ = this.select_ - visibleRows + 1;
 										}
-										int num152 = 0;
-										if (this.select_ == num152++)
+										int menuRow = 0;
+										if (this.select_ == menuRow++)
 										{
 											if (this.canvas_.CheckKeyRepeat(65536))
 											{
-												this.state_ = (this.state_ - 1 + length) % length;
+												this.state_ = (this.state_ - 1 + pageCount) % pageCount;
 											}
 											if (this.canvas_.CheckKeyRepeat(262144))
 											{
-												this.state_ = (this.state_ + 1) % length;
+												this.state_ = (this.state_ + 1) % pageCount;
 											}
 										}
 										for (int num153 = 0; num153 < TenantData.PRACTICEGROUND_FENCEDATA_4.Length; num153++)
 										{
-											if (this.select_ == num152++)
+											if (this.select_ == menuRow++)
 											{
 												if (this.canvas_.CheckKeyRepeat(65536))
 												{
@@ -3602,7 +3602,7 @@ public partial class DebugForm : MyFormBase
 									else
 									{
 										int num154 = this.state_;
-										if (num154 == num++)
+										if (num154 == page++)
 										{
 											this.TEXT_P0 = new string[][]
 											{
@@ -3646,34 +3646,34 @@ public partial class DebugForm : MyFormBase
 											{
 												return false;
 											}
-											int num155 = this.TEXT_P0.Length;
+											int rowCount = this.TEXT_P0.Length;
 											if (this.canvas_.CheckKeyRepeat(131072))
 											{
-												this.select_ = (this.select_ - 1 + num155) % num155;
+												this.select_ = (this.select_ - 1 + rowCount) % rowCount;
 											}
 											if (this.canvas_.CheckKeyRepeat(524288))
 											{
-												this.select_ = (this.select_ + 1) % num155;
+												this.select_ = (this.select_ + 1) % rowCount;
 											}
-											int num156 = 15;
+											int visibleRows = 15;
 											if (this.scrollValue_ > this.select_)
 											{
 												this.scrollValue_ = this.select_;
 											}
-											if (this.scrollValue_ + num156 <= this.select_)
+											if (this.scrollValue_ + visibleRows <= this.select_)
 											{
-												this.scrollValue_ = this.select_ - num156 + 1;
+												this.scrollValue_ = this.select_ - visibleRows + 1;
 											}
-											int num157 = 0;
-											if (this.select_ == num157++)
+											int row = 0;
+											if (this.select_ == row++)
 											{
 												if (this.canvas_.CheckKeyRepeat(65536))
 												{
-													this.state_ = (this.state_ - 1 + length) % length;
+													this.state_ = (this.state_ - 1 + pageCount) % pageCount;
 												}
 												if (this.canvas_.CheckKeyRepeat(262144))
 												{
-													this.state_ = (this.state_ + 1) % length;
+													this.state_ = (this.state_ + 1) % pageCount;
 												}
 											}
 											if (this.apdat_.IsPushSoftLabel(2))
@@ -3684,7 +3684,7 @@ public partial class DebugForm : MyFormBase
 										else
 										{
 											int num158 = this.state_;
-											if (num158 == num++)
+											if (num158 == page++)
 											{
 												this.TEXT_P0 = new string[][]
 												{
@@ -3718,37 +3718,37 @@ public partial class DebugForm : MyFormBase
 												{
 													return false;
 												}
-												int num160 = this.TEXT_P0.Length;
+												int rowCount = this.TEXT_P0.Length;
 												if (this.canvas_.CheckKeyRepeat(131072))
 												{
-													this.select_ = (this.select_ - 1 + num160) % num160;
+													this.select_ = (this.select_ - 1 + rowCount) % rowCount;
 												}
 												if (this.canvas_.CheckKeyRepeat(524288))
 												{
-													this.select_ = (this.select_ + 1) % num160;
+													this.select_ = (this.select_ + 1) % rowCount;
 												}
-												int num161 = 15;
+												int visibleRows = 15;
 												if (this.scrollValue_ > this.select_)
 												{
 													this.scrollValue_ = this.select_;
 												}
-												if (this.scrollValue_ + num161 <= this.select_)
+												if (this.scrollValue_ + visibleRows <= this.select_)
 												{
-													this.scrollValue_ = this.select_ - num161 + 1;
+													this.scrollValue_ = this.select_ - visibleRows + 1;
 												}
-												int num162 = 0;
-												if (this.select_ == num162++)
+												int row = 0;
+												if (this.select_ == row++)
 												{
 													if (this.canvas_.CheckKeyRepeat(65536))
 													{
-														this.state_ = (this.state_ - 1 + length) % length;
+														this.state_ = (this.state_ - 1 + pageCount) % pageCount;
 													}
 													if (this.canvas_.CheckKeyRepeat(262144))
 													{
-														this.state_ = (this.state_ + 1) % length;
+														this.state_ = (this.state_ + 1) % pageCount;
 													}
 												}
-												if (this.select_ == num162++)
+												if (this.select_ == row++)
 												{
 													if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(1048576))
 													{
@@ -3764,7 +3764,7 @@ public partial class DebugForm : MyFormBase
 												for (int num165 = 0; num165 < this.apdat_.skillData_.Length; num165++)
 												{
 													SkillData skillData3 = this.apdat_.skillData_[num165];
-													if (this.select_ == num162++)
+													if (this.select_ == row++)
 													{
 														if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(1048576))
 														{
@@ -3787,7 +3787,7 @@ public partial class DebugForm : MyFormBase
 											else
 											{
 												int num166 = this.state_;
-												if (num166 == num++)
+												if (num166 == page++)
 												{
 													TeamData teamData = this.apdat_.teamData_[this.ch_team_];
 													this.TEXT_P0 = new string[][]
@@ -3838,37 +3838,37 @@ public partial class DebugForm : MyFormBase
 													{
 														return false;
 													}
-													int num167 = this.TEXT_P0.Length;
+													int rowCount = this.TEXT_P0.Length;
 													if (this.canvas_.CheckKeyRepeat(131072))
 													{
-														this.select_ = (this.select_ - 1 + num167) % num167;
+														this.select_ = (this.select_ - 1 + rowCount) % rowCount;
 													}
 													if (this.canvas_.CheckKeyRepeat(524288))
 													{
-														this.select_ = (this.select_ + 1) % num167;
+														this.select_ = (this.select_ + 1) % rowCount;
 													}
-													int num168 = 15;
+													int visibleRows = 15;
 													if (this.scrollValue_ > this.select_)
 													{
 														this.scrollValue_ = this.select_;
 													}
-													if (this.scrollValue_ + num168 <= this.select_)
+													if (this.scrollValue_ + visibleRows <= this.select_)
 													{
-														this.scrollValue_ = this.select_ - num168 + 1;
+														this.scrollValue_ = this.select_ - visibleRows + 1;
 													}
-													int num169 = 0;
-													if (this.select_ == num169++)
+													int row = 0;
+													if (this.select_ == row++)
 													{
 														if (this.canvas_.CheckKeyRepeat(65536))
 														{
-															this.state_ = (this.state_ - 1 + length) % length;
+															this.state_ = (this.state_ - 1 + pageCount) % pageCount;
 														}
 														if (this.canvas_.CheckKeyRepeat(262144))
 														{
-															this.state_ = (this.state_ + 1) % length;
+															this.state_ = (this.state_ + 1) % pageCount;
 														}
 													}
-													if (this.select_ == num169++)
+													if (this.select_ == row++)
 													{
 														int length26 = this.apdat_.teamData_.Length;
 														if (this.canvas_.CheckKeyRepeat(65536))
