@@ -19,8 +19,7 @@ public partial class DebugForm : MyFormBase
 		{
 			int pageCount = 10;
 			int page = 0;
-			int num2 = this.state_;
-			if (num2 == page++)
+			if (this.state_ == page++)
 			{
 				string text = AppData.talks_[this.ch_talks];
 				string[] array = StringUtil.Split(text, "\t");
@@ -30,8 +29,7 @@ public partial class DebugForm : MyFormBase
 				string[] array2 = StringUtil.Split(text3, "&");
 				string text4 = array2[2];
 				text4 = text4.Substring(10, AppData.Clamp(15, 0, StringEx.Length(text4) - 10 - 1));
-				DebugForm debugForm = this;
-				string[][] array3 = new string[][]
+				this.TEXT_P0 = new string[][]
 				{
 					new string[]
 					{
@@ -460,7 +458,6 @@ public partial class DebugForm : MyFormBase
 						"\u3000\u3000\u3000"
 					}
 				};
-				debugForm.TEXT_P0 = array3;
 				if (this.TEXT_P0 == null)
 				{
 					return false;
@@ -1532,8 +1529,7 @@ public partial class DebugForm : MyFormBase
 			}
 			else
 			{
-				int num47 = this.state_;
-				if (num47 == page++)
+				if (this.state_ == page++)
 				{
 					CharaAnimeData charaAnimeData = this.apdat_.charaAnimeData_[this.charaAnimeData_dataId_];
 					CharaAnimeSebData charaAnimeSebData = this.apdat_.charaAnimeSebData_[charaAnimeData.charaAnimeSebDataId_];
@@ -1549,7 +1545,6 @@ public partial class DebugForm : MyFormBase
 							}
 						}
 					}
-					DebugForm debugForm2 = this;
 					string[][] array4 = new string[31][];
 					array4[0] = new string[]
 					{
@@ -1706,7 +1701,7 @@ public partial class DebugForm : MyFormBase
 						"ﾊﾞｯﾄ_oz",
 						"\u3000\u3000\u3000" + charaAnimeData.bat_[4][this.charaAnimeData_frame_]
 					};
-					debugForm2.TEXT_P0 = array4;
+					this.TEXT_P0 = array4;
 					if (this.TEXT_P0 == null)
 					{
 						return false;
@@ -2023,12 +2018,10 @@ public partial class DebugForm : MyFormBase
 				}
 				else
 				{
-					int num66 = this.state_;
-					if (num66 == page++)
+					if (this.state_ == page++)
 					{
 						int num67 = MyConfig.DEBUG_CHECK_PLAYTIME_RATE / 100;
 						int num68 = MyConfig.DEBUG_CHECK_PLAYTIME_RATE % 100 / 10;
-						DebugForm debugForm3 = this;
 						string[][] array15 = new string[60][];
 						array15[0] = new string[]
 						{
@@ -2339,7 +2332,7 @@ public partial class DebugForm : MyFormBase
 							"xxxxx",
 							"\u3000\t\u3000"
 						};
-						debugForm3.TEXT_P0 = array15;
+						this.TEXT_P0 = array15;
 						if (this.TEXT_P0 == null)
 						{
 							return false;
@@ -3013,8 +3006,7 @@ public partial class DebugForm : MyFormBase
 					}
 					else
 					{
-						int num89 = this.state_;
-						if (num89 == page++)
+						if (this.state_ == page++)
 						{
 							MapchipBaseballMatchData mapchipData = this.apdat_.mapchipBaseballMatchData_[DebugForm.MAPCHIP_REFRECT_DATAID];
 							string reflectAngle = (mapchipData.reflectInfo_[0] != 0) ? ("" + mapchipData.reflectInfo_[3]) : "×";
@@ -3104,10 +3096,8 @@ public partial class DebugForm : MyFormBase
 						}
 						else
 						{
-							int num93 = this.state_;
-							if (num93 == page++)
+							if (this.state_ == page++)
 							{
-								DebugForm debugForm4 = this;
 								string[][] array48 = new string[8][];
 								array48[0] = new string[]
 								{
@@ -3149,7 +3139,7 @@ public partial class DebugForm : MyFormBase
 									"変化球習得数MAX",
 									"\u3000\u3000\u3000" + this.on_off[MyConfig.DEBUG_CHMODE_MATCH_BRACKBALLNUM_MAX ? 1 : 0]
 								};
-								debugForm4.TEXT_P0 = array48;
+								this.TEXT_P0 = array48;
 								if (this.TEXT_P0 == null)
 								{
 									return false;
@@ -3298,8 +3288,7 @@ public partial class DebugForm : MyFormBase
 							}
 							else
 							{
-								int num104 = this.state_;
-								if (num104 == page++)
+								if (this.state_ == page++)
 								{
 									this.TEXT_P0 = new string[][]
 									{
@@ -3495,11 +3484,9 @@ public partial class DebugForm : MyFormBase
 								}
 								else
 								{
-									int num108 = this.state_;
-									if (num108 == page++)
+									if (this.state_ == page++)
 									{
 										int fenceIndex = 0;
-										DebugForm debugForm5 = this;
 										string[][] array60 = new string[16][];
 										array60[0] = new string[]
 										{
@@ -3545,7 +3532,7 @@ public partial class DebugForm : MyFormBase
 											"xxxxx",
 											"\u3000\u3000\u3000"
 										};
-										debugForm5.TEXT_P0 = array60;
+										this.TEXT_P0 = array60;
 										if (this.TEXT_P0 == null)
 										{
 											return false;
@@ -3601,8 +3588,7 @@ public partial class DebugForm : MyFormBase
 									}
 									else
 									{
-										int num154 = this.state_;
-										if (num154 == page++)
+										if (this.state_ == page++)
 										{
 											this.TEXT_P0 = new string[][]
 											{
@@ -3683,8 +3669,7 @@ public partial class DebugForm : MyFormBase
 										}
 										else
 										{
-											int num158 = this.state_;
-											if (num158 == page++)
+											if (this.state_ == page++)
 											{
 												this.TEXT_P0 = new string[][]
 												{
@@ -3786,8 +3771,7 @@ public partial class DebugForm : MyFormBase
 											}
 											else
 											{
-												int num166 = this.state_;
-												if (num166 == page++)
+												if (this.state_ == page++)
 												{
 													TeamData teamData = this.apdat_.teamData_[this.ch_team_];
 													this.TEXT_P0 = new string[][]
