@@ -471,7 +471,7 @@ public partial class DebugForm : MyFormBase
 				{
 					this.select_ = (this.select_ + 1) % rowCount;
 				}
-				int visibleRows = 15;
+				int visibleRows = ROW_NUM;
 				if (this.scrollValue_ > this.select_)
 				{
 					this.scrollValue_ = this.select_;
@@ -1715,7 +1715,7 @@ public partial class DebugForm : MyFormBase
 					{
 						this.select_ = (this.select_ + 1) % rowCount;
 					}
-					int visibleRows = 15;
+					int visibleRows = ROW_NUM;
 					if (this.scrollValue_ > this.select_)
 					{
 						this.scrollValue_ = this.select_;
@@ -2346,7 +2346,7 @@ public partial class DebugForm : MyFormBase
 						{
 							this.select_ = (this.select_ + 1) % rowCount;
 						}
-						int visibleRows = 15;
+						int visibleRows = ROW_NUM;
 						if (this.scrollValue_ > this.select_)
 						{
 							this.scrollValue_ = this.select_;
@@ -3041,7 +3041,7 @@ public partial class DebugForm : MyFormBase
 							{
 								this.select_ = (this.select_ + 1) % rowCount;
 							}
-							int visibleRows = 15;
+							int visibleRows = ROW_NUM;
 							if (this.scrollValue_ > this.select_)
 							{
 								this.scrollValue_ = this.select_;
@@ -3153,7 +3153,7 @@ public partial class DebugForm : MyFormBase
 								{
 									this.select_ = (this.select_ + 1) % rowCount;
 								}
-								int visibleRows = 15;
+								int visibleRows = ROW_NUM;
 								if (this.scrollValue_ > this.select_)
 								{
 									this.scrollValue_ = this.select_;
@@ -3436,7 +3436,7 @@ public partial class DebugForm : MyFormBase
 									{
 										this.select_ = (this.select_ + 1) % rowCount;
 									}
-									int visibleRows = 15;
+									int visibleRows = ROW_NUM;
 									if (this.scrollValue_ > this.select_)
 									{
 										this.scrollValue_ = this.select_;
@@ -3546,7 +3546,7 @@ public partial class DebugForm : MyFormBase
 										{
 											this.select_ = (this.select_ + 1) % rowCount;
 										}
-										int visibleRows = 15;
+										int visibleRows = ROW_NUM;
 										if (this.scrollValue_ > this.select_)
 										{
 											this.scrollValue_ = this.select_;
@@ -3641,7 +3641,7 @@ public partial class DebugForm : MyFormBase
 											{
 												this.select_ = (this.select_ + 1) % rowCount;
 											}
-											int visibleRows = 15;
+											int visibleRows = ROW_NUM;
 											if (this.scrollValue_ > this.select_)
 											{
 												this.scrollValue_ = this.select_;
@@ -3712,7 +3712,7 @@ public partial class DebugForm : MyFormBase
 												{
 													this.select_ = (this.select_ + 1) % rowCount;
 												}
-												int visibleRows = 15;
+												int visibleRows = ROW_NUM;
 												if (this.scrollValue_ > this.select_)
 												{
 													this.scrollValue_ = this.select_;
@@ -3831,7 +3831,7 @@ public partial class DebugForm : MyFormBase
 													{
 														this.select_ = (this.select_ + 1) % rowCount;
 													}
-													int visibleRows = 15;
+													int visibleRows = ROW_NUM;
 													if (this.scrollValue_ > this.select_)
 													{
 														this.scrollValue_ = this.select_;
