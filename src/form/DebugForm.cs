@@ -743,8 +743,7 @@ public partial class DebugForm : MyFormBase
 					}
 					if (this.canvas_.CheckKeyPulse(1048576))
 					{
-						SubForm value = SubForm.MakeTalkForm(this.ch_talks, "<x>");
-						this.apdat_.Push(value);
+						this.apdat_.Push(SubForm.MakeTalkForm(this.ch_talks, "<x>"));
 					}
 				}
 				else if (this.select_ == row++)
@@ -760,8 +759,7 @@ public partial class DebugForm : MyFormBase
 					}
 					if (this.canvas_.CheckKeyPulse(1048576))
 					{
-						SubForm value2 = SubForm.MakeEvent(this.apdat_.eventMsgs_[this.ch_eventMsgs], "<x>");
-						this.apdat_.Push(value2);
+						this.apdat_.Push(SubForm.MakeEvent(this.apdat_.eventMsgs_[this.ch_eventMsgs], "<x>"));
 					}
 				}
 				else if (this.select_ == row++)
@@ -1285,8 +1283,7 @@ public partial class DebugForm : MyFormBase
 					{
 						managerData.ChangeState(1);
 					}
-					SubForm value3 = new SubForm(85);
-					this.Push(value3);
+					this.Push(new SubForm(85));
 				}
 				else if (this.select_ == row++)
 				{
@@ -2622,8 +2619,7 @@ public partial class DebugForm : MyFormBase
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
 								this.udat_.Entry_tournament(this.apdat_.tournamentData_[0], 1, 4, 10, 0);
-								SubForm value4 = new SubForm(41);
-								this.Push(value4);
+								this.Push(new SubForm(41));
 							}
 						}
 						else if (this.select_ == row++)
@@ -2631,8 +2627,7 @@ public partial class DebugForm : MyFormBase
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
 								this.udat_.Entry_tournament(this.apdat_.tournamentData_[0], 1, 4, 10, 0);
-								SubForm value5 = new SubForm(43);
-								this.Push(value5);
+								this.Push(new SubForm(43));
 							}
 						}
 						else if (this.select_ == row++)
@@ -2641,8 +2636,7 @@ public partial class DebugForm : MyFormBase
 							{
 								this.udat_.Entry_tournament(this.apdat_.tournamentData_[0], 1, 4, 10, 0);
 								this.gameManager_.Update_p00_start();
-								SubForm value6 = new SubForm(45);
-								this.Push(value6);
+								this.Push(new SubForm(45));
 							}
 						}
 						else if (this.select_ == row++)
@@ -2653,8 +2647,7 @@ public partial class DebugForm : MyFormBase
 								MyConfig.DEBUG_CHMODE_MATCH_CH_SCORE1 = 0;
 								MyConfig.DEBUG_CHMODE_MATCH_CH_SCORE2 = 5;
 								this.gameManager_.Update_p00_start();
-								SubForm value7 = new SubForm(46);
-								this.Push(value7);
+								this.Push(new SubForm(46));
 							}
 						}
 						else if (this.select_ == row++)
@@ -2665,8 +2658,7 @@ public partial class DebugForm : MyFormBase
 								MyConfig.DEBUG_CHMODE_MATCH_CH_SCORE1 = 5;
 								MyConfig.DEBUG_CHMODE_MATCH_CH_SCORE2 = 0;
 								this.gameManager_.Update_p00_start();
-								SubForm value8 = new SubForm(48);
-								this.Push(value8);
+								this.Push(new SubForm(48));
 							}
 						}
 						else if (this.select_ == row++)
@@ -2681,24 +2673,21 @@ public partial class DebugForm : MyFormBase
 								{
 									this.gameManager_.Get_userTeam().joinPitcherDataList_.Add(this.apdat_.playerData_[1 + m]);
 								}
-								SubForm value9 = new SubForm(51);
-								this.Push(value9);
+								this.Push(new SubForm(51));
 							}
 						}
 						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
-								SubForm value10 = new SubForm(54);
-								this.Push(value10);
+								this.Push(new SubForm(54));
 							}
 						}
 						else if (this.select_ == row++)
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
-								SubForm value11 = new SubForm(55);
-								this.Push(value11);
+								this.Push(new SubForm(55));
 							}
 						}
 						else if (this.select_ == row++)
@@ -2752,8 +2741,7 @@ public partial class DebugForm : MyFormBase
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
-								SubForm value12 = new SubForm(119);
-								this.Push(value12);
+								this.Push(new SubForm(119));
 								return true;
 							}
 						}
@@ -2776,8 +2764,7 @@ public partial class DebugForm : MyFormBase
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
 								MyConfig.DEBUG_CHMODE_SCHOOL_MANAGER_APPEAROK = true;
-								SubForm value13 = new SubForm(85);
-								this.Push(value13);
+								this.Push(new SubForm(85));
 								return true;
 							}
 						}
@@ -2876,8 +2863,7 @@ public partial class DebugForm : MyFormBase
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
-								SubForm value14 = new SubForm(66);
-								this.Push(value14);
+								this.Push(new SubForm(66));
 							}
 						}
 						else if (this.select_ == row++)
