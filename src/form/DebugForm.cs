@@ -21,14 +21,14 @@ public partial class DebugForm : MyFormBase
 			int page = 0;
 			if (this.state_ == page++)
 			{
-				string text = AppData.talks_[this.ch_talks];
-				string[] array = StringUtil.Split(text, "\t");
-				string text2 = array[4];
-				text2 = text2.Substring(0, AppData.ClampMax(10, StringEx.Length(text2) - 1));
-				string text3 = this.apdat_.eventMsgs_[this.ch_eventMsgs];
-				string[] array2 = StringUtil.Split(text3, "&");
-				string text4 = array2[2];
-				text4 = text4.Substring(10, AppData.Clamp(15, 0, StringEx.Length(text4) - 10 - 1));
+				string talk = AppData.talks_[this.ch_talks];
+				string[] talkColumns = StringUtil.Split(talk, "\t");
+				string talkText = talkColumns[4];
+				talkText = talkText.Substring(0, AppData.ClampMax(10, StringEx.Length(talkText) - 1));
+				string eventMsg = this.apdat_.eventMsgs_[this.ch_eventMsgs];
+				string[] eventMsgColumns = StringUtil.Split(eventMsg, "&");
+				string eventMsgText = eventMsgColumns[2];
+				eventMsgText = eventMsgText.Substring(10, AppData.Clamp(15, 0, StringEx.Length(eventMsgText) - 10 - 1));
 				this.TEXT_P0 = new string[][]
 				{
 					new string[]
@@ -132,7 +132,7 @@ public partial class DebugForm : MyFormBase
 					new string[]
 					{
 						"会話文ﾁｪｯｸ",
-						"\u3000\u3000\u3000" + (this.ch_talks + 1) + ":" + text2
+						"\u3000\u3000\u3000" + (this.ch_talks + 1) + ":" + talkText
 					},
 					new string[]
 					{
@@ -509,7 +509,7 @@ public partial class DebugForm : MyFormBase
 				}
 				else if (this.select_ == row++)
 				{
-					int num6 = this.apdat_.save_.ints[2];
+					int oldMonth = this.apdat_.save_.ints[2];
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
 						this.apdat_.save_.ints[2] = (this.apdat_.save_.ints[2] - 1 + 12) % 12;
@@ -518,7 +518,7 @@ public partial class DebugForm : MyFormBase
 					{
 						this.apdat_.save_.ints[2] = (this.apdat_.save_.ints[2] + 1 + 12) % 12;
 					}
-					if (num6 != this.apdat_.save_.ints[2])
+					if (oldMonth != this.apdat_.save_.ints[2])
 					{
 						this.apdat_.mapMain_.Update_seasonMapchip();
 					}
@@ -536,22 +536,22 @@ public partial class DebugForm : MyFormBase
 				}
 				else if (this.select_ == row++)
 				{
-					long num7 = 0L;
+					long delta = 0L;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						num7 = -10000L;
+						delta = -10000L;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						num7 = 10000L;
+						delta = 10000L;
 					}
 					if (this.canvas_.CheckKeyState(1048576))
 					{
-						num7 = 10000000L;
+						delta = 10000000L;
 					}
-					if (num7 != 0L)
+					if (delta != 0L)
 					{
-						this.apdat_.AddMoney(num7, 4);
+						this.apdat_.AddMoney(delta, 4);
 					}
 				}
 				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
@@ -593,7 +593,7 @@ public partial class DebugForm : MyFormBase
 				}
 				else if (this.select_ == row++)
 				{
-					int num8 = this.ch_bgmVolumeIndex;
+					int oldBgmVolumeIndex = this.ch_bgmVolumeIndex;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
 						this.ch_bgmVolumeIndex = (this.ch_bgmVolumeIndex - 1 + 6) % 6;
@@ -602,17 +602,17 @@ public partial class DebugForm : MyFormBase
 					{
 						this.ch_bgmVolumeIndex = (this.ch_bgmVolumeIndex + 1 + 6) % 6;
 					}
-					if (num8 != this.ch_bgmVolumeIndex)
+					if (oldBgmVolumeIndex != this.ch_bgmVolumeIndex)
 					{
-						SoundPlayer instance = SoundPlayer.GetInstance();
+						SoundPlayer soundPlayer = SoundPlayer.GetInstance();
 						this.apdat_.sysSave_.ints[4] = this.ch_bgmVolumeIndex;
-						instance.SetVolume(0, this.apdat_.sysSave_.ints[4] * 51);
-						instance.SetMute(0, this.apdat_.sysSave_.ints[4] == 0);
+						soundPlayer.SetVolume(0, this.apdat_.sysSave_.ints[4] * 51);
+						soundPlayer.SetMute(0, this.apdat_.sysSave_.ints[4] == 0);
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int num9 = this.ch_seVolumeIndex;
+					int oldSeVolumeIndex = this.ch_seVolumeIndex;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
 						this.ch_seVolumeIndex = (this.ch_seVolumeIndex - 1 + 6) % 6;
@@ -621,13 +621,13 @@ public partial class DebugForm : MyFormBase
 					{
 						this.ch_seVolumeIndex = (this.ch_seVolumeIndex + 1 + 6) % 6;
 					}
-					if (num9 != this.ch_seVolumeIndex)
+					if (oldSeVolumeIndex != this.ch_seVolumeIndex)
 					{
-						SoundPlayer instance2 = SoundPlayer.GetInstance();
+						SoundPlayer soundPlayer = SoundPlayer.GetInstance();
 						this.apdat_.sysSave_.ints[5] = this.ch_seVolumeIndex;
-						instance2.SetVolume(1, this.apdat_.sysSave_.ints[5] * 51);
-						instance2.SetMute(1, this.apdat_.sysSave_.ints[5] == 0);
-						instance2.Play(this.apdat_.resSound_.sound[6]);
+						soundPlayer.SetVolume(1, this.apdat_.sysSave_.ints[5] * 51);
+						soundPlayer.SetMute(1, this.apdat_.sysSave_.ints[5] == 0);
+						soundPlayer.Play(this.apdat_.resSound_.sound[6]);
 					}
 				}
 				else if (this.select_ == row++)
@@ -639,10 +639,10 @@ public partial class DebugForm : MyFormBase
 				}
 				else if (this.select_ == row++)
 				{
-					int num11 = this.apdat_.save_.ints[1] * 12 + this.apdat_.save_.ints[2];
+					int minValue = this.apdat_.save_.ints[1] * 12 + this.apdat_.save_.ints[2];
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						this.ch_virtualPlayData_value = AppData.ClampMin(this.ch_virtualPlayData_value - 1, num11);
+						this.ch_virtualPlayData_value = AppData.ClampMin(this.ch_virtualPlayData_value - 1, minValue);
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
@@ -656,74 +656,74 @@ public partial class DebugForm : MyFormBase
 				}
 				else if (this.select_ == row++)
 				{
-					int num12 = 0;
+					int delta = 0;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						num12 = -100;
+						delta = -100;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						num12 = 100;
+						delta = 100;
 					}
 					if (this.canvas_.CheckKeyState(1048576))
 					{
-						num12 = 10000;
+						delta = 10000;
 					}
-					if (num12 != 0)
+					if (delta != 0)
 					{
-						this.udat_.Add_teamParam(6, num12, new int[0]);
+						this.udat_.Add_teamParam(6, delta, new int[0]);
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int num13 = 0;
+					int delta = 0;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						num13 = -10;
+						delta = -10;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						num13 = 10;
+						delta = 10;
 					}
 					if (this.canvas_.CheckKeyState(1048576))
 					{
-						num13 = 100;
+						delta = 100;
 					}
-					if (num13 != 0)
+					if (delta != 0)
 					{
-						this.udat_.Add_teamParam(1, num13, new int[0]);
+						this.udat_.Add_teamParam(1, delta, new int[0]);
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int num14 = 0;
+					int delta = 0;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						num14 = -100;
+						delta = -100;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						num14 = 100;
+						delta = 100;
 					}
 					if (this.canvas_.CheckKeyState(1048576))
 					{
-						num14 = 1000;
+						delta = 1000;
 					}
-					if (num14 != 0)
+					if (delta != 0)
 					{
-						this.udat_.Add_teamParam(2, num14, new int[0]);
+						this.udat_.Add_teamParam(2, delta, new int[0]);
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int num15 = this.apdat_.newsTitles_.Length;
+					int count = this.apdat_.newsTitles_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						this.ch_news = (this.ch_news - 1 + num15) % num15;
+						this.ch_news = (this.ch_news - 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						this.ch_news = (this.ch_news + 1 + num15) % num15;
+						this.ch_news = (this.ch_news + 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(1048576))
 					{
@@ -732,14 +732,14 @@ public partial class DebugForm : MyFormBase
 				}
 				else if (this.select_ == row++)
 				{
-					int length2 = AppData.talks_.Length;
+					int count = AppData.talks_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						this.ch_talks = (this.ch_talks - 1 + length2) % length2;
+						this.ch_talks = (this.ch_talks - 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						this.ch_talks = (this.ch_talks + 1 + length2) % length2;
+						this.ch_talks = (this.ch_talks + 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyPulse(1048576))
 					{
@@ -748,14 +748,14 @@ public partial class DebugForm : MyFormBase
 				}
 				else if (this.select_ == row++)
 				{
-					int length3 = this.apdat_.eventMsgs_.Length;
+					int count = this.apdat_.eventMsgs_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						this.ch_eventMsgs = (this.ch_eventMsgs - 1 + length3) % length3;
+						this.ch_eventMsgs = (this.ch_eventMsgs - 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						this.ch_eventMsgs = (this.ch_eventMsgs + 1 + length3) % length3;
+						this.ch_eventMsgs = (this.ch_eventMsgs + 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyPulse(1048576))
 					{
@@ -764,14 +764,14 @@ public partial class DebugForm : MyFormBase
 				}
 				else if (this.select_ == row++)
 				{
-					int length4 = UserData.POPUP_MEM.Length;
+					int count = UserData.POPUP_MEM.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						this.ch_popUp = (this.ch_popUp - 1 + length4) % length4;
+						this.ch_popUp = (this.ch_popUp - 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						this.ch_popUp = (this.ch_popUp + 1 + length4) % length4;
+						this.ch_popUp = (this.ch_popUp + 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyPulse(1048576))
 					{
@@ -781,22 +781,22 @@ public partial class DebugForm : MyFormBase
 				}
 				else if (this.select_ == row++)
 				{
-					int num16 = 0;
+					int step = 0;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						num16 = -1;
+						step = -1;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						num16 = 1;
+						step = 1;
 					}
-					if (num16 != 0)
+					if (step != 0)
 					{
-						int num17 = this.apdat_.eventData_.Length;
-						this.ch_event = (this.ch_event + num16 + num17) % num17;
+						int count = this.apdat_.eventData_.Length;
+						this.ch_event = (this.ch_event + step + count) % count;
 						while (this.apdat_.eventData_[this.ch_event] == null)
 						{
-							this.ch_event = (this.ch_event + num16 + num17) % num17;
+							this.ch_event = (this.ch_event + step + count) % count;
 						}
 					}
 					if (this.canvas_.CheckKeyPulse(1048576) && this.apdat_.eventData_[this.ch_event] != null)
@@ -808,14 +808,14 @@ public partial class DebugForm : MyFormBase
 				}
 				else if (this.select_ == row++)
 				{
-					int num18 = SubForm.REPORT_NAME.Length;
+					int count = SubForm.REPORT_NAME.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						this.ch_report = (this.ch_report - 1 + num18) % num18;
+						this.ch_report = (this.ch_report - 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						this.ch_report = (this.ch_report + 1 + num18) % num18;
+						this.ch_report = (this.ch_report + 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyPulse(1048576))
 					{
@@ -865,86 +865,86 @@ public partial class DebugForm : MyFormBase
 				}
 				else if (this.select_ == row++)
 				{
-					int num19 = 0;
-					int b = this.udat_.Get_researchSchoolPoint_lv(num19);
+					int pointType = 0;
+					int lv = this.udat_.Get_researchSchoolPoint_lv(pointType);
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						b = AppData.ClampMin(b - 1, 1);
+						lv = AppData.ClampMin(lv - 1, 1);
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						b = AppData.ClampMax(b + 1, 9999);
+						lv = AppData.ClampMax(lv + 1, 9999);
 					}
-					if (b != this.udat_.Get_researchSchoolPoint_lv(num19))
+					if (lv != this.udat_.Get_researchSchoolPoint_lv(pointType))
 					{
-						int num20 = SchoolPointLvUpData.Get_needLvUpNum(b) - this.udat_.Get_researchSchoolPoint_value(num19);
-						this.udat_.Add_researchSchoolPoint(num19, 1, num20);
+						int addValue = SchoolPointLvUpData.Get_needLvUpNum(lv) - this.udat_.Get_researchSchoolPoint_value(pointType);
+						this.udat_.Add_researchSchoolPoint(pointType, 1, addValue);
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int num21 = 1;
-					int num22 = this.udat_.Get_researchSchoolPoint_lv(num21);
+					int pointType = 1;
+					int lv = this.udat_.Get_researchSchoolPoint_lv(pointType);
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						num22 = AppData.ClampMin(num22 - 1, 1);
+						lv = AppData.ClampMin(lv - 1, 1);
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						num22 = AppData.ClampMax(num22 + 1, 9999);
+						lv = AppData.ClampMax(lv + 1, 9999);
 					}
-					if (num22 != this.udat_.Get_researchSchoolPoint_lv(num21))
+					if (lv != this.udat_.Get_researchSchoolPoint_lv(pointType))
 					{
-						int num23 = SchoolPointLvUpData.Get_needLvUpNum(num22) - this.udat_.Get_researchSchoolPoint_value(num21);
-						this.udat_.Add_researchSchoolPoint(num21, 1, num23);
+						int addValue = SchoolPointLvUpData.Get_needLvUpNum(lv) - this.udat_.Get_researchSchoolPoint_value(pointType);
+						this.udat_.Add_researchSchoolPoint(pointType, 1, addValue);
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int num24 = 2;
-					int num25 = this.udat_.Get_researchSchoolPoint_lv(num24);
+					int pointType = 2;
+					int lv = this.udat_.Get_researchSchoolPoint_lv(pointType);
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						num25 = AppData.ClampMin(num25 - 1, 1);
+						lv = AppData.ClampMin(lv - 1, 1);
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						num25 = AppData.ClampMax(num25 + 1, 9999);
+						lv = AppData.ClampMax(lv + 1, 9999);
 					}
-					if (num25 != this.udat_.Get_researchSchoolPoint_lv(num24))
+					if (lv != this.udat_.Get_researchSchoolPoint_lv(pointType))
 					{
-						int num26 = SchoolPointLvUpData.Get_needLvUpNum(num25) - this.udat_.Get_researchSchoolPoint_value(num24);
-						this.udat_.Add_researchSchoolPoint(num24, 1, num26);
+						int addValue = SchoolPointLvUpData.Get_needLvUpNum(lv) - this.udat_.Get_researchSchoolPoint_value(pointType);
+						this.udat_.Add_researchSchoolPoint(pointType, 1, addValue);
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int num27 = 3;
-					int num28 = this.udat_.Get_researchSchoolPoint_lv(num27);
+					int pointType = 3;
+					int lv = this.udat_.Get_researchSchoolPoint_lv(pointType);
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						num28 = AppData.ClampMin(num28 - 1, 1);
+						lv = AppData.ClampMin(lv - 1, 1);
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						num28 = AppData.ClampMax(num28 + 1, 9999);
+						lv = AppData.ClampMax(lv + 1, 9999);
 					}
-					if (num28 != this.udat_.Get_researchSchoolPoint_lv(num27))
+					if (lv != this.udat_.Get_researchSchoolPoint_lv(pointType))
 					{
-						int num29 = SchoolPointLvUpData.Get_needLvUpNum(num28) - this.udat_.Get_researchSchoolPoint_value(num27);
-						this.udat_.Add_researchSchoolPoint(num27, 1, num29);
+						int addValue = SchoolPointLvUpData.Get_needLvUpNum(lv) - this.udat_.Get_researchSchoolPoint_value(pointType);
+						this.udat_.Add_researchSchoolPoint(pointType, 1, addValue);
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int length5 = this.apdat_.schoolPointLvUpData_.Length;
+					int count = this.apdat_.schoolPointLvUpData_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						this.ch_schoolPointLvUp00 = (this.ch_schoolPointLvUp00 - 1 + length5) % length5;
+						this.ch_schoolPointLvUp00 = (this.ch_schoolPointLvUp00 - 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						this.ch_schoolPointLvUp00 = (this.ch_schoolPointLvUp00 + 1 + length5) % length5;
+						this.ch_schoolPointLvUp00 = (this.ch_schoolPointLvUp00 + 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(1048576))
 					{
@@ -955,65 +955,65 @@ public partial class DebugForm : MyFormBase
 				}
 				else if (this.select_ == row++)
 				{
-					int length6 = this.apdat_.schoolPointLvUpData_.Length;
+					int count = this.apdat_.schoolPointLvUpData_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						this.ch_schoolPointLvUp01 = (this.ch_schoolPointLvUp01 - 1 + length6) % length6;
+						this.ch_schoolPointLvUp01 = (this.ch_schoolPointLvUp01 - 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						this.ch_schoolPointLvUp01 = (this.ch_schoolPointLvUp01 + 1 + length6) % length6;
+						this.ch_schoolPointLvUp01 = (this.ch_schoolPointLvUp01 + 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(1048576))
 					{
-						SchoolPointLvUpData schoolPointLvUpData2 = this.apdat_.schoolPointLvUpData_[this.ch_schoolPointLvUp01];
-						this.apdat_.ExecuteScript(schoolPointLvUpData2.execsScripts_[1], true, (string)null, (int[])null, 0, 0, -1, 0);
+						SchoolPointLvUpData schoolPointLvUpData = this.apdat_.schoolPointLvUpData_[this.ch_schoolPointLvUp01];
+						this.apdat_.ExecuteScript(schoolPointLvUpData.execsScripts_[1], true, (string)null, (int[])null, 0, 0, -1, 0);
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int length7 = this.apdat_.schoolPointLvUpData_.Length;
+					int count = this.apdat_.schoolPointLvUpData_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						this.ch_schoolPointLvUp02 = (this.ch_schoolPointLvUp02 - 1 + length7) % length7;
+						this.ch_schoolPointLvUp02 = (this.ch_schoolPointLvUp02 - 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						this.ch_schoolPointLvUp02 = (this.ch_schoolPointLvUp02 + 1 + length7) % length7;
+						this.ch_schoolPointLvUp02 = (this.ch_schoolPointLvUp02 + 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(1048576))
 					{
-						SchoolPointLvUpData schoolPointLvUpData3 = this.apdat_.schoolPointLvUpData_[this.ch_schoolPointLvUp02];
-						this.apdat_.ExecuteScript(schoolPointLvUpData3.execsScripts_[2], true, (string)null, (int[])null, 0, 0, -1, 0);
+						SchoolPointLvUpData schoolPointLvUpData = this.apdat_.schoolPointLvUpData_[this.ch_schoolPointLvUp02];
+						this.apdat_.ExecuteScript(schoolPointLvUpData.execsScripts_[2], true, (string)null, (int[])null, 0, 0, -1, 0);
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int length8 = this.apdat_.schoolPointLvUpData_.Length;
+					int count = this.apdat_.schoolPointLvUpData_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						this.ch_schoolPointLvUp03 = (this.ch_schoolPointLvUp03 - 1 + length8) % length8;
+						this.ch_schoolPointLvUp03 = (this.ch_schoolPointLvUp03 - 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						this.ch_schoolPointLvUp03 = (this.ch_schoolPointLvUp03 + 1 + length8) % length8;
+						this.ch_schoolPointLvUp03 = (this.ch_schoolPointLvUp03 + 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(1048576))
 					{
-						SchoolPointLvUpData schoolPointLvUpData4 = this.apdat_.schoolPointLvUpData_[this.ch_schoolPointLvUp03];
-						this.apdat_.ExecuteScript(schoolPointLvUpData4.execsScripts_[3], true, (string)null, (int[])null, 0, 0, -1, 0);
+						SchoolPointLvUpData schoolPointLvUpData = this.apdat_.schoolPointLvUpData_[this.ch_schoolPointLvUp03];
+						this.apdat_.ExecuteScript(schoolPointLvUpData.execsScripts_[3], true, (string)null, (int[])null, 0, 0, -1, 0);
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int length9 = this.apdat_.nameValueBonusData_.Length;
+					int count = this.apdat_.nameValueBonusData_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						this.ch_nameValue = (this.ch_nameValue - 1 + length9) % length9;
+						this.ch_nameValue = (this.ch_nameValue - 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						this.ch_nameValue = (this.ch_nameValue + 1 + length9) % length9;
+						this.ch_nameValue = (this.ch_nameValue + 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(1048576))
 					{
@@ -1023,24 +1023,24 @@ public partial class DebugForm : MyFormBase
 				}
 				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
-					int month_ = this.apdat_.save_.ints[1] + 1;
-					int num30 = TournamentData.data_summer_tournamet_g3.hold_month_[0];
-					if (this.apdat_.save_.ints[2] + 1 > num30)
+					int year = this.apdat_.save_.ints[1] + 1;
+					int holdMonth = TournamentData.data_summer_tournamet_g3.hold_month_[0];
+					if (this.apdat_.save_.ints[2] + 1 > holdMonth)
 					{
-						month_++;
+						year++;
 					}
-					this.udat_.Entry_tournament(TournamentData.data_summer_tournamet_g3, month_, num30, 10, 0);
+					this.udat_.Entry_tournament(TournamentData.data_summer_tournamet_g3, year, holdMonth, 10, 0);
 					return this.Pop();
 				}
 				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
-					int month_2 = this.apdat_.save_.ints[1] + 1;
-					int num31 = TournamentData.data_autumn_tournamet_g3.hold_month_[0];
-					if (this.apdat_.save_.ints[2] + 1 > num31)
+					int year = this.apdat_.save_.ints[1] + 1;
+					int holdMonth = TournamentData.data_autumn_tournamet_g3.hold_month_[0];
+					if (this.apdat_.save_.ints[2] + 1 > holdMonth)
 					{
-						month_2++;
+						year++;
 					}
-					this.udat_.Entry_tournament(TournamentData.data_autumn_tournamet_g3, month_2, num31, 10, 0);
+					this.udat_.Entry_tournament(TournamentData.data_autumn_tournamet_g3, year, holdMonth, 10, 0);
 					return this.Pop();
 				}
 				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
@@ -1176,55 +1176,55 @@ public partial class DebugForm : MyFormBase
 				}
 				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
 				{
-					int num32 = 0;
-					int num33 = 12 / num32;
+					int zero = 0;
+					int error = 12 / zero;
 				}
 				else if (this.select_ == row++)
 				{
-					int length10 = this.apdat_.associationCommentData_.Length;
+					int count = this.apdat_.associationCommentData_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						this.ch_associationCommentDataId_ = (this.ch_associationCommentDataId_ - 1 + length10) % length10;
+						this.ch_associationCommentDataId_ = (this.ch_associationCommentDataId_ - 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						this.ch_associationCommentDataId_ = (this.ch_associationCommentDataId_ + 1 + length10) % length10;
+						this.ch_associationCommentDataId_ = (this.ch_associationCommentDataId_ + 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(1048576))
 					{
 						AssociationCommentData associationCommentData = this.apdat_.associationCommentData_[this.ch_associationCommentDataId_];
-						string text5 = associationCommentData.Get_msg();
-						if (text5 != null)
+						string msg = associationCommentData.Get_msg();
+						if (msg != null)
 						{
-							this.Push(SubForm.MakeTalkForm2(text5, null, 4, 0, associationCommentData.spProcType_));
+							this.Push(SubForm.MakeTalkForm2(msg, null, 4, 0, associationCommentData.spProcType_));
 						}
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int length11 = this.apdat_.playerCommentData_.Length;
+					int count = this.apdat_.playerCommentData_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						this.ch_playerCommentDataId_ = (this.ch_playerCommentDataId_ - 1 + length11) % length11;
+						this.ch_playerCommentDataId_ = (this.ch_playerCommentDataId_ - 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						this.ch_playerCommentDataId_ = (this.ch_playerCommentDataId_ + 1 + length11) % length11;
+						this.ch_playerCommentDataId_ = (this.ch_playerCommentDataId_ + 1 + count) % count;
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int num34 = this.ch_cpuNameDataId_;
-					int num35 = this.apdat_.nameData_.Length;
+					int oldCpuNameDataId = this.ch_cpuNameDataId_;
+					int count = this.apdat_.nameData_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						this.ch_cpuNameDataId_ = (this.ch_cpuNameDataId_ - 1 + num35) % num35;
+						this.ch_cpuNameDataId_ = (this.ch_cpuNameDataId_ - 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						this.ch_cpuNameDataId_ = (this.ch_cpuNameDataId_ + 1 + num35) % num35;
+						this.ch_cpuNameDataId_ = (this.ch_cpuNameDataId_ + 1 + count) % count;
 					}
-					if (num34 != this.ch_cpuNameDataId_)
+					if (oldCpuNameDataId != this.ch_cpuNameDataId_)
 					{
 						this.ch_cpuNameDataIndex1_ = 0;
 						this.ch_cpuNameDataIndex2_ = 0;
@@ -1232,38 +1232,38 @@ public partial class DebugForm : MyFormBase
 				}
 				else if (this.select_ == row++)
 				{
-					int num36 = this.apdat_.nameData_[this.ch_cpuNameDataId_].name1_.Length;
+					int count = this.apdat_.nameData_[this.ch_cpuNameDataId_].name1_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						this.ch_cpuNameDataIndex1_ = (this.ch_cpuNameDataIndex1_ - 1 + num36) % num36;
+						this.ch_cpuNameDataIndex1_ = (this.ch_cpuNameDataIndex1_ - 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						this.ch_cpuNameDataIndex1_ = (this.ch_cpuNameDataIndex1_ + 1 + num36) % num36;
+						this.ch_cpuNameDataIndex1_ = (this.ch_cpuNameDataIndex1_ + 1 + count) % count;
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int num37 = this.apdat_.nameData_[this.ch_cpuNameDataId_].name2_.Length;
+					int count = this.apdat_.nameData_[this.ch_cpuNameDataId_].name2_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						this.ch_cpuNameDataIndex2_ = (this.ch_cpuNameDataIndex2_ - 1 + num37) % num37;
+						this.ch_cpuNameDataIndex2_ = (this.ch_cpuNameDataIndex2_ - 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						this.ch_cpuNameDataIndex2_ = (this.ch_cpuNameDataIndex2_ + 1 + num37) % num37;
+						this.ch_cpuNameDataIndex2_ = (this.ch_cpuNameDataIndex2_ + 1 + count) % count;
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int num38 = this.apdat_.playerData_.Length;
+					int count = this.apdat_.playerData_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						this.ch_popupPlayerDataName_ = (this.ch_popupPlayerDataName_ - 1 + num38) % num38;
+						this.ch_popupPlayerDataName_ = (this.ch_popupPlayerDataName_ - 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						this.ch_popupPlayerDataName_ = (this.ch_popupPlayerDataName_ + 1 + num38) % num38;
+						this.ch_popupPlayerDataName_ = (this.ch_popupPlayerDataName_ + 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(1048576))
 					{
@@ -1287,101 +1287,101 @@ public partial class DebugForm : MyFormBase
 				}
 				else if (this.select_ == row++)
 				{
-					int num39 = this.ch_fukidashi_player_id_;
-					int num40 = Player.CF_STR.Length;
-					if (num40 > 0)
+					int oldPlayerId = this.ch_fukidashi_player_id_;
+					int count = Player.CF_STR.Length;
+					if (count > 0)
 					{
 						if (this.canvas_.CheckKeyRepeat(65536))
 						{
-							this.ch_fukidashi_player_id_ = (this.ch_fukidashi_player_id_ - 1 + num40) % num40;
+							this.ch_fukidashi_player_id_ = (this.ch_fukidashi_player_id_ - 1 + count) % count;
 						}
 						if (this.canvas_.CheckKeyRepeat(262144))
 						{
-							this.ch_fukidashi_player_id_ = (this.ch_fukidashi_player_id_ + 1 + num40) % num40;
+							this.ch_fukidashi_player_id_ = (this.ch_fukidashi_player_id_ + 1 + count) % count;
 						}
 					}
-					if (num39 != this.ch_fukidashi_player_id_)
+					if (oldPlayerId != this.ch_fukidashi_player_id_)
 					{
 						this.ch_fukidashi_player_index_ = 0;
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int num41 = Player.CF_STR[this.ch_fukidashi_player_id_].Length;
-					if (num41 > 0)
+					int count = Player.CF_STR[this.ch_fukidashi_player_id_].Length;
+					if (count > 0)
 					{
 						if (this.canvas_.CheckKeyRepeat(65536))
 						{
-							this.ch_fukidashi_player_index_ = (this.ch_fukidashi_player_index_ - 1 + num41) % num41;
+							this.ch_fukidashi_player_index_ = (this.ch_fukidashi_player_index_ - 1 + count) % count;
 						}
 						if (this.canvas_.CheckKeyRepeat(262144))
 						{
-							this.ch_fukidashi_player_index_ = (this.ch_fukidashi_player_index_ + 1 + num41) % num41;
+							this.ch_fukidashi_player_index_ = (this.ch_fukidashi_player_index_ + 1 + count) % count;
 						}
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int num42 = this.ch_fukidashi_tenant_dataId_;
-					int length12 = this.apdat_.tenantData_.Length;
-					if (length12 > 0)
+					int oldTenantDataId = this.ch_fukidashi_tenant_dataId_;
+					int count = this.apdat_.tenantData_.Length;
+					if (count > 0)
 					{
 						if (this.canvas_.CheckKeyRepeat(65536))
 						{
-							this.ch_fukidashi_tenant_dataId_ = (this.ch_fukidashi_tenant_dataId_ - 1 + length12) % length12;
+							this.ch_fukidashi_tenant_dataId_ = (this.ch_fukidashi_tenant_dataId_ - 1 + count) % count;
 						}
 						if (this.canvas_.CheckKeyRepeat(262144))
 						{
-							this.ch_fukidashi_tenant_dataId_ = (this.ch_fukidashi_tenant_dataId_ + 1 + length12) % length12;
+							this.ch_fukidashi_tenant_dataId_ = (this.ch_fukidashi_tenant_dataId_ + 1 + count) % count;
 						}
 					}
-					if (num42 != this.ch_fukidashi_tenant_dataId_)
+					if (oldTenantDataId != this.ch_fukidashi_tenant_dataId_)
 					{
 						this.ch_fukidashi_tenant_index_ = 0;
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int num43 = this.apdat_.tenantData_[this.ch_fukidashi_tenant_dataId_].tenantUseFukidashi_.Length;
-					if (num43 > 0)
+					int count = this.apdat_.tenantData_[this.ch_fukidashi_tenant_dataId_].tenantUseFukidashi_.Length;
+					if (count > 0)
 					{
 						if (this.canvas_.CheckKeyRepeat(65536))
 						{
-							this.ch_fukidashi_tenant_index_ = (this.ch_fukidashi_tenant_index_ - 1 + num43) % num43;
+							this.ch_fukidashi_tenant_index_ = (this.ch_fukidashi_tenant_index_ - 1 + count) % count;
 						}
 						if (this.canvas_.CheckKeyRepeat(262144))
 						{
-							this.ch_fukidashi_tenant_index_ = (this.ch_fukidashi_tenant_index_ + 1 + num43) % num43;
+							this.ch_fukidashi_tenant_index_ = (this.ch_fukidashi_tenant_index_ + 1 + count) % count;
 						}
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int length13 = this.apdat_.throwBallData_.Length;
+					int count = this.apdat_.throwBallData_.Length;
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						this.ch_report_learnBreakBall_ = (this.ch_report_learnBreakBall_ - 1 + length13) % length13;
+						this.ch_report_learnBreakBall_ = (this.ch_report_learnBreakBall_ - 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						this.ch_report_learnBreakBall_ = (this.ch_report_learnBreakBall_ + 1 + length13) % length13;
+						this.ch_report_learnBreakBall_ = (this.ch_report_learnBreakBall_ + 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(1048576))
 					{
 						ThrowBallData throwBallData = this.apdat_.throwBallData_[this.ch_report_learnBreakBall_];
-						SubForm subForm2 = new SubForm(21);
-						subForm2.reportId_ = 15;
-						subForm2.playerData_ = this.udat_.playerDataList_.ElementAt(0);
-						subForm2.throwBallData_ = throwBallData;
-						this.apdat_.Push(subForm2);
+						SubForm subForm = new SubForm(21);
+						subForm.reportId_ = 15;
+						subForm.playerData_ = this.udat_.playerDataList_.ElementAt(0);
+						subForm.throwBallData_ = throwBallData;
+						this.apdat_.Push(subForm);
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int length14 = this.apdat_.throwBallData_.Length;
-					bool flag = this.canvas_.CheckKeyRepeat(65536);
-					bool flag2 = this.canvas_.CheckKeyRepeat(262144);
-					if (flag || flag2)
+					int count = this.apdat_.throwBallData_.Length;
+					bool left = this.canvas_.CheckKeyRepeat(65536);
+					bool right = this.canvas_.CheckKeyRepeat(262144);
+					if (left || right)
 					{
 						if (MyConfig.DEBUG_CH_BRAKBALLSTR <= -1)
 						{
@@ -1389,15 +1389,15 @@ public partial class DebugForm : MyFormBase
 						}
 						else
 						{
-							if (flag)
+							if (left)
 							{
 								MyConfig.DEBUG_CH_BRAKBALLSTR--;
 							}
-							if (flag2)
+							if (right)
 							{
 								MyConfig.DEBUG_CH_BRAKBALLSTR++;
 							}
-							if (MyConfig.DEBUG_CH_BRAKBALLSTR >= length14)
+							if (MyConfig.DEBUG_CH_BRAKBALLSTR >= count)
 							{
 								MyConfig.DEBUG_CH_BRAKBALLSTR = -1;
 							}
@@ -1406,10 +1406,10 @@ public partial class DebugForm : MyFormBase
 				}
 				else if (this.select_ == row++)
 				{
-					int length15 = this.apdat_.playerPersonalityData_.Length;
-					bool flag3 = this.canvas_.CheckKeyRepeat(65536);
-					bool flag4 = this.canvas_.CheckKeyRepeat(262144);
-					if (flag3 || flag4)
+					int count = this.apdat_.playerPersonalityData_.Length;
+					bool left = this.canvas_.CheckKeyRepeat(65536);
+					bool right = this.canvas_.CheckKeyRepeat(262144);
+					if (left || right)
 					{
 						if (MyConfig.DEBUG_CH_PERSONALITY_STR <= -1)
 						{
@@ -1417,15 +1417,15 @@ public partial class DebugForm : MyFormBase
 						}
 						else
 						{
-							if (flag3)
+							if (left)
 							{
 								MyConfig.DEBUG_CH_PERSONALITY_STR--;
 							}
-							if (flag4)
+							if (right)
 							{
 								MyConfig.DEBUG_CH_PERSONALITY_STR++;
 							}
-							if (MyConfig.DEBUG_CH_PERSONALITY_STR >= length15)
+							if (MyConfig.DEBUG_CH_PERSONALITY_STR >= count)
 							{
 								MyConfig.DEBUG_CH_PERSONALITY_STR = -1;
 							}
@@ -1434,16 +1434,16 @@ public partial class DebugForm : MyFormBase
 				}
 				else if (this.select_ == row++)
 				{
-					int length16 = CH_DIGEST_MSG.Length;
-					bool flag5 = this.canvas_.CheckKeyRepeat(65536);
-					bool flag6 = this.canvas_.CheckKeyRepeat(262144);
-					if (flag5)
+					int count = CH_DIGEST_MSG.Length;
+					bool left = this.canvas_.CheckKeyRepeat(65536);
+					bool right = this.canvas_.CheckKeyRepeat(262144);
+					if (left)
 					{
-						this.ch_digestMsgId_ = (this.ch_digestMsgId_ - 1 + length16) % length16;
+						this.ch_digestMsgId_ = (this.ch_digestMsgId_ - 1 + count) % count;
 					}
-					if (flag6)
+					if (right)
 					{
-						this.ch_digestMsgId_ = (this.ch_digestMsgId_ + 1 + length16) % length16;
+						this.ch_digestMsgId_ = (this.ch_digestMsgId_ + 1 + count) % count;
 					}
 					if (this.canvas_.CheckKeyRepeat(1048576))
 					{
@@ -1486,36 +1486,36 @@ public partial class DebugForm : MyFormBase
 				}
 				else if (this.select_ == row++)
 				{
-					int num44 = this.ch_fukidashi_assist_id_;
-					int num45 = GameManager.ASSIST_CHEER_FUKIDASHI.Length;
-					if (num45 > 0)
+					int oldAssistId = this.ch_fukidashi_assist_id_;
+					int count = GameManager.ASSIST_CHEER_FUKIDASHI.Length;
+					if (count > 0)
 					{
 						if (this.canvas_.CheckKeyRepeat(65536))
 						{
-							this.ch_fukidashi_assist_id_ = (this.ch_fukidashi_assist_id_ - 1 + num45) % num45;
+							this.ch_fukidashi_assist_id_ = (this.ch_fukidashi_assist_id_ - 1 + count) % count;
 						}
 						if (this.canvas_.CheckKeyRepeat(262144))
 						{
-							this.ch_fukidashi_assist_id_ = (this.ch_fukidashi_assist_id_ + 1 + num45) % num45;
+							this.ch_fukidashi_assist_id_ = (this.ch_fukidashi_assist_id_ + 1 + count) % count;
 						}
 					}
-					if (num44 != this.ch_fukidashi_assist_id_)
+					if (oldAssistId != this.ch_fukidashi_assist_id_)
 					{
 						this.ch_fukidashi_assist_index_ = 0;
 					}
 				}
 				else if (this.select_ == row++)
 				{
-					int num46 = GameManager.ASSIST_CHEER_FUKIDASHI[this.ch_fukidashi_assist_id_].Length;
-					if (num46 > 0)
+					int count = GameManager.ASSIST_CHEER_FUKIDASHI[this.ch_fukidashi_assist_id_].Length;
+					if (count > 0)
 					{
 						if (this.canvas_.CheckKeyRepeat(65536))
 						{
-							this.ch_fukidashi_assist_index_ = (this.ch_fukidashi_assist_index_ - 1 + num46) % num46;
+							this.ch_fukidashi_assist_index_ = (this.ch_fukidashi_assist_index_ - 1 + count) % count;
 						}
 						if (this.canvas_.CheckKeyRepeat(262144))
 						{
-							this.ch_fukidashi_assist_index_ = (this.ch_fukidashi_assist_index_ + 1 + num46) % num46;
+							this.ch_fukidashi_assist_index_ = (this.ch_fukidashi_assist_index_ + 1 + count) % count;
 						}
 					}
 				}
