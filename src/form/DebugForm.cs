@@ -1532,173 +1532,173 @@ public partial class DebugForm : MyFormBase
 					CharaAnimeSebData charaAnimeSebData = this.apdat_.charaAnimeSebData_[charaAnimeData.charaAnimeSebDataId_];
 					if (this.charaAnimeData_anime_ == 1)
 					{
-						int num48 = this.frame_ % (int)charaAnimeSebData.animeFrame_[charaAnimeSebData.animeFrame_.Length - 1];
+						int loopFrame = this.frame_ % (int)charaAnimeSebData.animeFrame_[charaAnimeSebData.animeFrame_.Length - 1];
 						for (int l = 0; l < charaAnimeSebData.animeFrame_.Length; l++)
 						{
-							if (num48 < (int)charaAnimeSebData.animeFrame_[l])
+							if (loopFrame < (int)charaAnimeSebData.animeFrame_[l])
 							{
 								this.charaAnimeData_frame_ = l;
 								break;
 							}
 						}
 					}
-					string[][] array4 = new string[31][];
-					array4[0] = new string[]
+					string[][] rows = new string[31][];
+					rows[0] = new string[]
 					{
 						"<< 次のページへ" + this.state_ + " >> ",
 						"\u3000\u3000\u3000\u3000mode:" + this.mode
 					};
-					array4[1] = new string[]
+					rows[1] = new string[]
 					{
 						"ｱﾆﾒ_ﾃﾞｰﾀ",
 						"\u3000\u3000\u3000" + charaAnimeData.name_
 					};
-					array4[2] = new string[]
+					rows[2] = new string[]
 					{
 						"ｱﾆﾒ_方向",
 						"\u3000\u3000\u3000" + this.charaAnimeData_direct_
 					};
-					array4[3] = new string[]
+					rows[3] = new string[]
 					{
 						"ｱﾆﾒ_ﾌﾚｰﾑ",
 						"\u3000\u3000\u3000" + this.charaAnimeData_frame_
 					};
-					array4[4] = new string[]
+					rows[4] = new string[]
 					{
 						"ｱﾆﾒ_ｱﾆﾒｰｼｮﾝ",
 						"\u3000\u3000\u3000" + this.on_off[this.charaAnimeData_anime_]
 					};
-					array4[5] = new string[]
+					rows[5] = new string[]
 					{
 						"ﾃﾞｰﾀﾛｸﾞｱｳﾄ",
 						"\u3000\u3000\u3000"
 					};
-					array4[6] = new string[]
+					rows[6] = new string[]
 					{
 						"PlayerData",
 						"\u3000\u3000\u3000" + this.apdat_.playerData_[this.charaAnimeData_playerDataId_].GetFullName()
 					};
-					array4[7] = new string[]
+					rows[7] = new string[]
 					{
 						"体_file",
 						"\u3000\u3000\u3000" + this.apdat_.charaAnimeSebData_[(int)charaAnimeData.body_[0][this.charaAnimeData_frame_]].name_
 					};
-					array4[8] = new string[]
+					rows[8] = new string[]
 					{
 						"体_frame",
 						"\u3000\u3000\u3000" + charaAnimeData.body_[1][this.charaAnimeData_frame_]
 					};
-					array4[9] = new string[]
+					rows[9] = new string[]
 					{
 						"体_ox",
 						"\u3000\u3000\u3000" + charaAnimeData.body_[2][this.charaAnimeData_frame_]
 					};
-					array4[10] = new string[]
+					rows[10] = new string[]
 					{
 						"体_oy",
 						"\u3000\u3000\u3000" + charaAnimeData.body_[3][this.charaAnimeData_frame_]
 					};
-					array4[11] = new string[]
+					rows[11] = new string[]
 					{
 						"体_oz",
 						"\u3000\u3000\u3000" + charaAnimeData.body_[4][this.charaAnimeData_frame_]
 					};
-					array4[12] = new string[]
+					rows[12] = new string[]
 					{
 						"頭_frame",
 						"\u3000\u3000\u3000" + charaAnimeData.head_[1][this.charaAnimeData_frame_]
 					};
-					array4[13] = new string[]
+					rows[13] = new string[]
 					{
 						"頭_ox",
 						"\u3000\u3000\u3000" + charaAnimeData.head_[2][this.charaAnimeData_frame_]
 					};
-					array4[14] = new string[]
+					rows[14] = new string[]
 					{
 						"頭_oy",
 						"\u3000\u3000\u3000" + charaAnimeData.head_[3][this.charaAnimeData_frame_]
 					};
-					array4[15] = new string[]
+					rows[15] = new string[]
 					{
 						"頭_oz",
 						"\u3000\u3000\u3000" + charaAnimeData.head_[4][this.charaAnimeData_frame_]
 					};
-					array4[16] = new string[]
+					rows[16] = new string[]
 					{
 						"ﾍﾙﾒｯﾄ_使用",
 						"\u3000\u3000\u3000" + this.on_off[charaAnimeData.isUseHelmet_ ? 1 : 0]
 					};
-					array4[17] = new string[]
+					rows[17] = new string[]
 					{
 						"ﾍﾙﾒｯﾄ_frame",
 						"\u3000\u3000\u3000" + charaAnimeData.helmet_[1][this.charaAnimeData_frame_]
 					};
-					array4[18] = new string[]
+					rows[18] = new string[]
 					{
 						"ﾍﾙﾒｯﾄ_ox",
 						"\u3000\u3000\u3000" + charaAnimeData.helmet_[2][this.charaAnimeData_frame_]
 					};
-					array4[19] = new string[]
+					rows[19] = new string[]
 					{
 						"ﾍﾙﾒｯﾄ_oy",
 						"\u3000\u3000\u3000" + charaAnimeData.helmet_[3][this.charaAnimeData_frame_]
 					};
-					array4[20] = new string[]
+					rows[20] = new string[]
 					{
 						"ﾍﾙﾒｯﾄ_oz",
 						"\u3000\u3000\u3000" + charaAnimeData.helmet_[4][this.charaAnimeData_frame_]
 					};
-					array4[21] = new string[]
+					rows[21] = new string[]
 					{
 						"ｸﾞﾛｰﾌﾞ_使用",
 						"\u3000\u3000\u3000" + this.on_off[charaAnimeData.isUseGlove_ ? 1 : 0]
 					};
-					array4[22] = new string[]
+					rows[22] = new string[]
 					{
 						"ｸﾞﾛｰﾌﾞ_frame",
 						"\u3000\u3000\u3000" + charaAnimeData.glove_[1][this.charaAnimeData_frame_]
 					};
-					array4[23] = new string[]
+					rows[23] = new string[]
 					{
 						"ｸﾞﾛｰﾌﾞ_ox",
 						"\u3000\u3000\u3000" + charaAnimeData.glove_[2][this.charaAnimeData_frame_]
 					};
-					array4[24] = new string[]
+					rows[24] = new string[]
 					{
 						"ｸﾞﾛｰﾌﾞ_oy",
 						"\u3000\u3000\u3000" + charaAnimeData.glove_[3][this.charaAnimeData_frame_]
 					};
-					array4[25] = new string[]
+					rows[25] = new string[]
 					{
 						"ｸﾞﾛｰﾌﾞ_oz",
 						"\u3000\u3000\u3000" + charaAnimeData.glove_[4][this.charaAnimeData_frame_]
 					};
-					array4[26] = new string[]
+					rows[26] = new string[]
 					{
 						"ﾊﾞｯﾄ_使用",
 						"\u3000\u3000\u3000" + this.on_off[charaAnimeData.isUseBat_ ? 1 : 0]
 					};
-					array4[27] = new string[]
+					rows[27] = new string[]
 					{
 						"ﾊﾞｯﾄ_frame",
 						"\u3000\u3000\u3000" + charaAnimeData.bat_[1][this.charaAnimeData_frame_]
 					};
-					array4[28] = new string[]
+					rows[28] = new string[]
 					{
 						"ﾊﾞｯﾄ_ox",
 						"\u3000\u3000\u3000" + charaAnimeData.bat_[2][this.charaAnimeData_frame_]
 					};
-					array4[29] = new string[]
+					rows[29] = new string[]
 					{
 						"ﾊﾞｯﾄ_oy",
 						"\u3000\u3000\u3000" + charaAnimeData.bat_[3][this.charaAnimeData_frame_]
 					};
-					array4[30] = new string[]
+					rows[30] = new string[]
 					{
 						"ﾊﾞｯﾄ_oz",
 						"\u3000\u3000\u3000" + charaAnimeData.bat_[4][this.charaAnimeData_frame_]
 					};
-					this.TEXT_P0 = array4;
+					this.TEXT_P0 = rows;
 					if (this.TEXT_P0 == null)
 					{
 						return false;
@@ -1739,17 +1739,17 @@ public partial class DebugForm : MyFormBase
 					}
 					else if (this.select_ == row++)
 					{
-						int num58 = this.charaAnimeData_dataId_;
-						int length17 = this.apdat_.charaAnimeData_.Length;
+						int oldDataId = this.charaAnimeData_dataId_;
+						int count = this.apdat_.charaAnimeData_.Length;
 						if (this.canvas_.CheckKeyRepeat(65536))
 						{
-							this.charaAnimeData_dataId_ = (this.charaAnimeData_dataId_ - 1 + length17) % length17;
+							this.charaAnimeData_dataId_ = (this.charaAnimeData_dataId_ - 1 + count) % count;
 						}
 						if (this.canvas_.CheckKeyRepeat(262144))
 						{
-							this.charaAnimeData_dataId_ = (this.charaAnimeData_dataId_ + 1 + length17) % length17;
+							this.charaAnimeData_dataId_ = (this.charaAnimeData_dataId_ + 1 + count) % count;
 						}
-						if (num58 != this.charaAnimeData_dataId_)
+						if (oldDataId != this.charaAnimeData_dataId_)
 						{
 							this.SetCharaAnimeData(this.charaAnimeData_dataId_);
 						}
@@ -1759,14 +1759,14 @@ public partial class DebugForm : MyFormBase
 					}
 					else if (this.select_ == row++)
 					{
-						int frameNum2 = charaAnimeData.GetFrameNum();
+						int frameNum = charaAnimeData.GetFrameNum();
 						if (this.canvas_.CheckKeyRepeat(65536))
 						{
-							this.charaAnimeData_frame_ = (this.charaAnimeData_frame_ - 1 + frameNum2) % frameNum2;
+							this.charaAnimeData_frame_ = (this.charaAnimeData_frame_ - 1 + frameNum) % frameNum;
 						}
 						if (this.canvas_.CheckKeyRepeat(262144))
 						{
-							this.charaAnimeData_frame_ = (this.charaAnimeData_frame_ + 1 + frameNum2) % frameNum2;
+							this.charaAnimeData_frame_ = (this.charaAnimeData_frame_ + 1 + frameNum) % frameNum;
 						}
 					}
 					else if (this.select_ == row++)
@@ -1785,20 +1785,20 @@ public partial class DebugForm : MyFormBase
 					}
 					else if (this.select_ == row++)
 					{
-						int length18 = this.apdat_.playerData_.Length;
+						int count = this.apdat_.playerData_.Length;
 						if (this.canvas_.CheckKeyRepeat(65536))
 						{
-							this.charaAnimeData_playerDataId_ = (this.charaAnimeData_playerDataId_ - 1 + length18) % length18;
+							this.charaAnimeData_playerDataId_ = (this.charaAnimeData_playerDataId_ - 1 + count) % count;
 						}
 						if (this.canvas_.CheckKeyRepeat(262144))
 						{
-							this.charaAnimeData_playerDataId_ = (this.charaAnimeData_playerDataId_ + 1 + length18) % length18;
+							this.charaAnimeData_playerDataId_ = (this.charaAnimeData_playerDataId_ + 1 + count) % count;
 						}
 					}
 					else
 					{
-						int num59 = this.select_ - row;
-						int[] array14 = new int[]
+						int partRow = this.select_ - row;
+						int[] partEnds = new int[]
 						{
 							5,
 							9,
@@ -1806,204 +1806,204 @@ public partial class DebugForm : MyFormBase
 							19,
 							24
 						};
-						bool flag7 = this.canvas_.CheckKeyRepeat(65536);
-						bool flag8 = this.canvas_.CheckKeyRepeat(262144);
-						if (num59 == array14[1] || num59 == array14[2] || num59 == array14[3])
+						bool left = this.canvas_.CheckKeyRepeat(65536);
+						bool right = this.canvas_.CheckKeyRepeat(262144);
+						if (partRow == partEnds[1] || partRow == partEnds[2] || partRow == partEnds[3])
 						{
-							if (num59 == array14[1])
+							if (partRow == partEnds[1])
 							{
-								if (flag7 || flag8)
+								if (left || right)
 								{
 									charaAnimeData.isUseHelmet_ = (!charaAnimeData.isUseHelmet_);
 								}
 							}
-							else if (num59 == array14[2])
+							else if (partRow == partEnds[2])
 							{
-								if (flag7 || flag8)
+								if (left || right)
 								{
 									charaAnimeData.isUseGlove_ = (!charaAnimeData.isUseGlove_);
 								}
 							}
-							else if (num59 == array14[3] && (flag7 || flag8))
+							else if (partRow == partEnds[3] && (left || right))
 							{
 								charaAnimeData.isUseBat_ = (!charaAnimeData.isUseBat_);
 							}
 						}
 						else
 						{
-							int num60 = 0;
-							if (num59 < array14[0])
+							int rowInPart = 0;
+							if (partRow < partEnds[0])
 							{
-								num60 = num59;
-								if (num60 == 0)
+								rowInPart = partRow;
+								if (rowInPart == 0)
 								{
-									int num61 = this.apdat_.charaAnimeSebData_.Length;
-									if (flag7)
+									int count = this.apdat_.charaAnimeSebData_.Length;
+									if (left)
 									{
-										charaAnimeData.body_[num60][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.body_[num60][this.charaAnimeData_frame_] - 1 + num61) % num61);
+										charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] - 1 + count) % count);
 									}
-									if (flag8)
+									if (right)
 									{
-										charaAnimeData.body_[num60][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.body_[num60][this.charaAnimeData_frame_] + 1 + num61) % num61);
+										charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] + 1 + count) % count);
 									}
 								}
-								else if (num60 == 1)
+								else if (rowInPart == 1)
 								{
-									CharaAnimeSebData charaAnimeSebData2 = charaAnimeData.GetCharaAnimeSebData(this.charaAnimeData_frame_);
-									int seb_ = charaAnimeSebData2.seb_;
-									Seb seb = this.apdat_.resBaseballBody_.seb[seb_];
+									CharaAnimeSebData frameSebData = charaAnimeData.GetCharaAnimeSebData(this.charaAnimeData_frame_);
+									int sebId = frameSebData.seb_;
+									Seb seb = this.apdat_.resBaseballBody_.seb[sebId];
 									int maxFrame = seb.GetMaxFrame();
-									if (flag7)
+									if (left)
 									{
-										charaAnimeData.body_[num60][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.body_[num60][this.charaAnimeData_frame_] - 1 + maxFrame) % maxFrame);
+										charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] - 1 + maxFrame) % maxFrame);
 									}
-									if (flag8)
+									if (right)
 									{
-										charaAnimeData.body_[num60][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.body_[num60][this.charaAnimeData_frame_] + 1 + maxFrame) % maxFrame);
-									}
-								}
-								else
-								{
-									if (flag7)
-									{
-										charaAnimeData.body_[num60][this.charaAnimeData_frame_] -= 1;
-									}
-									if (flag8)
-									{
-										charaAnimeData.body_[num60][this.charaAnimeData_frame_] += 1;
-									}
-								}
-							}
-							else if (num59 < array14[1])
-							{
-								num60 = num59 - array14[0];
-								int num62 = 0;
-								if (num60 == 0)
-								{
-									num62 = 1;
-								}
-								else if (num60 == 1)
-								{
-									num62 = 2;
-								}
-								else if (num60 == 2)
-								{
-									num62 = 3;
-								}
-								else if (num60 == 3)
-								{
-									num62 = 4;
-								}
-								if (num62 == 1)
-								{
-									Seb seb2 = this.apdat_.resBaseballHead_.seb[0];
-									int maxFrame2 = seb2.GetMaxFrame();
-									if (flag7)
-									{
-										charaAnimeData.head_[num62][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.head_[num62][this.charaAnimeData_frame_] - 1 + maxFrame2) % maxFrame2);
-									}
-									if (flag8)
-									{
-										charaAnimeData.head_[num62][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.head_[num62][this.charaAnimeData_frame_] + 1 + maxFrame2) % maxFrame2);
+										charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] + 1 + maxFrame) % maxFrame);
 									}
 								}
 								else
 								{
-									if (flag7)
+									if (left)
 									{
-										charaAnimeData.head_[num62][this.charaAnimeData_frame_] -= 1;
+										charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] -= 1;
 									}
-									if (flag8)
+									if (right)
 									{
-										charaAnimeData.head_[num62][this.charaAnimeData_frame_] += 1;
+										charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] += 1;
 									}
 								}
 							}
-							else if (num59 < array14[2])
+							else if (partRow < partEnds[1])
 							{
-								num60 = num59 - array14[1];
-								int num63 = 0;
-								if (num60 == 1)
+								rowInPart = partRow - partEnds[0];
+								int field = 0;
+								if (rowInPart == 0)
 								{
-									num63 = 1;
+									field = 1;
 								}
-								else if (num60 == 2)
+								else if (rowInPart == 1)
 								{
-									num63 = 2;
+									field = 2;
 								}
-								else if (num60 == 3)
+								else if (rowInPart == 2)
 								{
-									num63 = 3;
+									field = 3;
 								}
-								else if (num60 == 4)
+								else if (rowInPart == 3)
 								{
-									num63 = 4;
+									field = 4;
 								}
-								if (flag7)
+								if (field == 1)
 								{
-									charaAnimeData.helmet_[num63][this.charaAnimeData_frame_] -= 1;
+									Seb seb = this.apdat_.resBaseballHead_.seb[0];
+									int maxFrame = seb.GetMaxFrame();
+									if (left)
+									{
+										charaAnimeData.head_[field][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.head_[field][this.charaAnimeData_frame_] - 1 + maxFrame) % maxFrame);
+									}
+									if (right)
+									{
+										charaAnimeData.head_[field][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.head_[field][this.charaAnimeData_frame_] + 1 + maxFrame) % maxFrame);
+									}
 								}
-								if (flag8)
+								else
 								{
-									charaAnimeData.helmet_[num63][this.charaAnimeData_frame_] += 1;
+									if (left)
+									{
+										charaAnimeData.head_[field][this.charaAnimeData_frame_] -= 1;
+									}
+									if (right)
+									{
+										charaAnimeData.head_[field][this.charaAnimeData_frame_] += 1;
+									}
 								}
 							}
-							else if (num59 < array14[3])
+							else if (partRow < partEnds[2])
 							{
-								num60 = num59 - array14[2];
-								int num64 = 0;
-								if (num60 == 1)
+								rowInPart = partRow - partEnds[1];
+								int field = 0;
+								if (rowInPart == 1)
 								{
-									num64 = 1;
+									field = 1;
 								}
-								else if (num60 == 2)
+								else if (rowInPart == 2)
 								{
-									num64 = 2;
+									field = 2;
 								}
-								else if (num60 == 3)
+								else if (rowInPart == 3)
 								{
-									num64 = 3;
+									field = 3;
 								}
-								else if (num60 == 4)
+								else if (rowInPart == 4)
 								{
-									num64 = 4;
+									field = 4;
 								}
-								if (flag7)
+								if (left)
 								{
-									charaAnimeData.glove_[num64][this.charaAnimeData_frame_] -= 1;
+									charaAnimeData.helmet_[field][this.charaAnimeData_frame_] -= 1;
 								}
-								if (flag8)
+								if (right)
 								{
-									charaAnimeData.glove_[num64][this.charaAnimeData_frame_] += 1;
+									charaAnimeData.helmet_[field][this.charaAnimeData_frame_] += 1;
 								}
 							}
-							else if (num59 < array14[4])
+							else if (partRow < partEnds[3])
 							{
-								num60 = num59 - array14[3];
-								int num65 = 0;
-								if (num60 == 1)
+								rowInPart = partRow - partEnds[2];
+								int field = 0;
+								if (rowInPart == 1)
 								{
-									num65 = 1;
+									field = 1;
 								}
-								else if (num60 == 2)
+								else if (rowInPart == 2)
 								{
-									num65 = 2;
+									field = 2;
 								}
-								else if (num60 == 3)
+								else if (rowInPart == 3)
 								{
-									num65 = 3;
+									field = 3;
 								}
-								else if (num60 == 4)
+								else if (rowInPart == 4)
 								{
-									num65 = 4;
+									field = 4;
 								}
-								if (flag7)
+								if (left)
 								{
-									charaAnimeData.bat_[num65][this.charaAnimeData_frame_] -= 1;
+									charaAnimeData.glove_[field][this.charaAnimeData_frame_] -= 1;
 								}
-								if (flag8)
+								if (right)
 								{
-									charaAnimeData.bat_[num65][this.charaAnimeData_frame_] += 1;
+									charaAnimeData.glove_[field][this.charaAnimeData_frame_] += 1;
+								}
+							}
+							else if (partRow < partEnds[4])
+							{
+								rowInPart = partRow - partEnds[3];
+								int field = 0;
+								if (rowInPart == 1)
+								{
+									field = 1;
+								}
+								else if (rowInPart == 2)
+								{
+									field = 2;
+								}
+								else if (rowInPart == 3)
+								{
+									field = 3;
+								}
+								else if (rowInPart == 4)
+								{
+									field = 4;
+								}
+								if (left)
+								{
+									charaAnimeData.bat_[field][this.charaAnimeData_frame_] -= 1;
+								}
+								if (right)
+								{
+									charaAnimeData.bat_[field][this.charaAnimeData_frame_] += 1;
 								}
 							}
 						}
