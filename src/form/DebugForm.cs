@@ -2017,240 +2017,240 @@ public partial class DebugForm : MyFormBase
 				{
 					if (this.state_ == page++)
 					{
-						int num67 = MyConfig.DEBUG_CHECK_PLAYTIME_RATE / 100;
-						int num68 = MyConfig.DEBUG_CHECK_PLAYTIME_RATE % 100 / 10;
-						string[][] array15 = new string[60][];
-						array15[0] = new string[]
+						int rateWhole = MyConfig.DEBUG_CHECK_PLAYTIME_RATE / 100;
+						int rateTenth = MyConfig.DEBUG_CHECK_PLAYTIME_RATE % 100 / 10;
+						string[][] rows = new string[60][];
+						rows[0] = new string[]
 						{
 							"<< 次のページへ" + this.state_ + " >> ",
 							"\u3000\u3000\u3000\u3000mode:" + this.mode
 						};
-						array15[1] = new string[]
+						rows[1] = new string[]
 						{
 							"内野描画ﾊﾟﾀｰﾝ",
 							"\u3000\u3000\u3000" + Map.infieldCircle_drawPattern_
 						};
-						array15[2] = new string[]
+						rows[2] = new string[]
 						{
 							"内野描画_地面ﾊﾟﾀｰﾝ",
 							"\u3000\u3000\u3000" + Map.infieldCircle_drawGroundPattern_
 						};
-						array15[3] = new string[]
+						rows[3] = new string[]
 						{
 							"内野描画追加1_ﾋﾟｯﾁｬｰﾏｳﾝﾄﾞ",
 							"\u3000\u3000\u3000\u3000\u3000"
 						};
-						array15[4] = new string[]
+						rows[4] = new string[]
 						{
 							"内野描画追加2_ﾍﾞｰｽﾏｳﾝﾄﾞ",
 							"\u3000\u3000\u3000\u3000\u3000"
 						};
-						array15[5] = new string[]
+						rows[5] = new string[]
 						{
 							"ﾍﾞｰｽ間のﾏｯﾌﾟﾁｯﾌﾟ数",
 							"\u3000\u3000\u3000" + Map.BASE_MAPCHIPNUM
 						};
-						array15[6] = new string[]
+						rows[6] = new string[]
 						{
 							"ｶﾒﾗ自動移動",
 							"\u3000\u3000\u3000" + this.on_off[this.gameManager_.IsCameraMoveAuto() ? 1 : 0]
 						};
-						array15[7] = new string[]
+						rows[7] = new string[]
 						{
 							"試合画面scale",
 							"\u3000\u3000\u3000" + this.apdat_.frmBaseballMatch_.scale_
 						};
-						array15[8] = new string[]
+						rows[8] = new string[]
 						{
 							"試合画面scaleMin",
 							"\u3000\u3000\u3000" + MyConfig.BASEBALLMATCHFORM_SCALE_MIN
 						};
-						array15[9] = new string[]
+						rows[9] = new string[]
 						{
 							"ﾐﾆｹﾞｰﾑ(ON+決定で移動)",
 							"\u3000\u3000\u3000" + this.on_off[MyConfig.DEBUG_GAMEMODE_MINIGAME ? 1 : 0]
 						};
-						array15[10] = new string[]
+						rows[10] = new string[]
 						{
 							"ﾁｪｯｸﾌｪﾝｽ(ON+決定で移動)",
 							"\u3000\u3000\u3000" + this.on_off[MyConfig.DEBUG_GAMEMODE_CHECK_FENCE ? 1 : 0]
 						};
-						array15[11] = new string[]
+						rows[11] = new string[]
 						{
 							"ﾀﾞｲｼﾞｪｽﾄ(ON+決定で移動)",
 							"\u3000\u3000\u3000" + this.on_off[MyConfig.DEBUG_GAMEMODE_DIGEST ? 1 : 0]
 						};
-						array15[12] = new string[]
+						rows[12] = new string[]
 						{
 							"ﾒｲﾝ画面(ON+決定で移動)",
 							"\u3000\u3000\u3000" + this.on_off[this.ch_mainWindow]
 						};
-						array15[13] = new string[]
+						rows[13] = new string[]
 						{
 							"LIGHT_ON/OFF",
 							"\u3000\u3000\u3000" + this.on_off[MyConfig.DEBUG_CHMODE_SCHOOL_TEST_LIGHT ? 1 : 0]
 						};
-						array15[14] = new string[]
+						rows[14] = new string[]
 						{
 							"LIGHT_RENDER",
 							"\u3000\u3000\u3000" + BaseballForm.TIMEEFFECT_RENDERNAME[this.apdat_.frmBaseball_.timeEffect_[0]]
 						};
-						array15[15] = new string[]
+						rows[15] = new string[]
 						{
 							"LIGHT_SRC_RATIO",
 							"\u3000\u3000\u3000" + this.apdat_.frmBaseball_.timeEffect_[1]
 						};
-						array15[16] = new string[]
+						rows[16] = new string[]
 						{
 							"LIGHT_DST_RATIO",
 							"\u3000\u3000\u3000" + this.apdat_.frmBaseball_.timeEffect_[2]
 						};
-						array15[17] = new string[]
+						rows[17] = new string[]
 						{
 							"LIGHT_R",
 							"\u3000\u3000\u3000" + this.apdat_.frmBaseball_.timeEffect_[3]
 						};
-						array15[18] = new string[]
+						rows[18] = new string[]
 						{
 							"LIGHT_G",
 							"\u3000\u3000\u3000" + this.apdat_.frmBaseball_.timeEffect_[4]
 						};
-						array15[19] = new string[]
+						rows[19] = new string[]
 						{
 							"LIGHT_B",
 							"\u3000\u3000\u3000" + this.apdat_.frmBaseball_.timeEffect_[5]
 						};
-						array15[20] = new string[]
+						rows[20] = new string[]
 						{
 							"LIGHT_ALPHA",
 							"\u3000\u3000\u3000" + this.apdat_.frmBaseball_.timeEffect_[6]
 						};
-						array15[21] = new string[]
+						rows[21] = new string[]
 						{
 							"試合前：バスに乗る画面~",
 							"\u3000\u3000\u3000"
 						};
-						array15[22] = new string[]
+						rows[22] = new string[]
 						{
 							"試合前：対戦構図",
 							"\u3000\u3000\u3000"
 						};
-						array15[23] = new string[]
+						rows[23] = new string[]
 						{
 							"試合後：優勝画面~",
 							"\u3000\u3000\u3000"
 						};
-						array15[24] = new string[]
+						rows[24] = new string[]
 						{
 							"試合後：試合結果画面~",
 							"\u3000\u3000\u3000"
 						};
-						array15[25] = new string[]
+						rows[25] = new string[]
 						{
 							"試合後：試合ﾎﾞｰﾅｽ画面~",
 							"\u3000\u3000\u3000"
 						};
-						array15[26] = new string[]
+						rows[26] = new string[]
 						{
 							"試合後：ﾋﾟｯﾁｬｰ成績画面~",
 							"\u3000\u3000\u3000"
 						};
-						array15[27] = new string[]
+						rows[27] = new string[]
 						{
 							"画面：シーン遷移、digest_main",
 							"\u3000\u3000\u3000"
 						};
-						array15[28] = new string[]
+						rows[28] = new string[]
 						{
 							"大会_一覧",
 							"\u3000\u3000\u3000"
 						};
-						array15[29] = new string[]
+						rows[29] = new string[]
 						{
 							"大会_情報",
 							"\u3000\u3000\u3000"
 						};
-						array15[30] = new string[]
+						rows[30] = new string[]
 						{
 							"拡張",
 							string.Empty + this.apdat_.extendData_[this.extendIndex_].name_
 						};
-						array15[31] = new string[]
+						rows[31] = new string[]
 						{
 							"タイトル画面",
 							"\u3000\t\u3000"
 						};
-						array15[32] = new string[]
+						rows[32] = new string[]
 						{
 							"施設ﾁｪｯｸ(mapMain02読み込み)",
 							"\u3000\t\u3000"
 						};
-						array15[33] = new string[]
+						rows[33] = new string[]
 						{
 							"画面：NEWGAME",
 							"\u3000\u3000\u3000"
 						};
-						array15[34] = new string[]
+						rows[34] = new string[]
 						{
 							"画面：引退式",
 							"\u3000\u3000\u3000"
 						};
-						array15[35] = new string[]
+						rows[35] = new string[]
 						{
 							"画面：引退式_ﾏﾈｰｼﾞｬｰ",
 							"\u3000\u3000\u3000"
 						};
-						array15[36] = new string[]
+						rows[36] = new string[]
 						{
 							"画面：校長ｼｮｯﾌﾟ",
 							"\u3000\u3000\u3000"
 						};
-						array15[37] = new string[]
+						rows[37] = new string[]
 						{
 							"ｽｸｰﾙ：出現MAX数のﾁｪｯｸ(" + this.ch_checkAppearMaxNum_fanNum_ + "人) = " + this.schoolManager_.Get_appearMaxNum(this.ch_checkAppearMaxNum_fanNum_),
 							"\u3000\u3000\u3000"
 						};
-						array15[38] = new string[]
+						rows[38] = new string[]
 						{
 							"大会優勝のｽｸﾘﾌﾟﾄ_大会",
 							"\u3000\u3000\u3000" + this.apdat_.tournamentData_[this.ch_tournament_script_dataId_].Get_name(false, new int[0])
 						};
-						array15[39] = new string[]
+						rows[39] = new string[]
 						{
 							"大会優勝のｽｸﾘﾌﾟﾄ_type",
 							"\u3000\u3000\u3000" + TournamentData.DEBUG_TOUNAMENT_SCRIPT_CHECK_STR[this.ch_tournament_script_type_]
 						};
-						array15[40] = new string[]
+						rows[40] = new string[]
 						{
 							"画面：学期末評価",
 							"\u3000\u3000\u3000"
 						};
-						array15[41] = new string[]
+						rows[41] = new string[]
 						{
 							"赤点の宿題ﾌﾟﾗｽ(決定)",
 							"\u3000\u3000\u3000"
 						};
-						array15[42] = new string[]
+						rows[42] = new string[]
 						{
 							"試合中の体力ﾒｰﾀｰ情報確認",
 							"\u3000\u3000\u3000\u3000\u3000" + this.on_off[MyConfig.DEBUG_CHMODE_MATCH_DISP_PHYSICALMETER_ALL ? 1 : 0]
 						};
-						array15[43] = new string[]
+						rows[43] = new string[]
 						{
 							"画像つきの会話文(決定)",
 							"\u3000\u3000\u3000\u3000\u3000"
 						};
-						array15[44] = new string[]
+						rows[44] = new string[]
 						{
 							"ch_引き継ぎ作成(決定)",
 							"\u3000\u3000\u3000\u3000\u3000"
 						};
-						array15[45] = new string[]
+						rows[45] = new string[]
 						{
 							"ch_12/9_生徒出現×",
 							"\u3000\u3000\u3000\u3000\u3000" + this.on_off[MyConfig.DEBUG_CHECK_STUDENT_NOTSHOW ? 1 : 0]
 						};
-						array15[46] = new string[]
+						rows[46] = new string[]
 						{
 							"ch_12/9_ﾌﾟﾚｲ体感時間",
 							string.Concat(new object[]
@@ -2258,78 +2258,78 @@ public partial class DebugForm : MyFormBase
 								"\u3000\u3000\u3000\u3000\u3000",
 								MyConfig.DEBUG_CHECK_PLAYTIME_RATE,
 								"（",
-								num67,
+								rateWhole,
 								".",
-								num68,
+								rateTenth,
 								"倍）"
 							})
 						};
-						array15[47] = new string[]
+						rows[47] = new string[]
 						{
 							"ch_12/9_練習場へ可能TIME",
 							"\u3000\u3000\u3000\u3000\u3000" + MyConfig.DEBUG_CHECK_PRACTICEGROUND_SELECTABLE_TIME
 						};
-						array15[48] = new string[]
+						rows[48] = new string[]
 						{
 							"描画順テスト",
 							"\u3000\u3000\u3000\u3000\u3000" + this.on_off[MyConfig.DEBUG_CHECK_DEPTHTEST ? 1 : 0]
 						};
-						array15[49] = new string[]
+						rows[49] = new string[]
 						{
 							"描画順テスト_g.GetDepthBits() = ",
 							"\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000" + depthBitsValue
 						};
-						array15[50] = new string[]
+						rows[50] = new string[]
 						{
 							"描画順テスト_ZSCALE = ",
 							"\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000" + AppData.ZSCALE
 						};
-						array15[51] = new string[]
+						rows[51] = new string[]
 						{
 							"描画順テストZSCALE_INSERT = ",
 							"\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000" + AppData.ZSCALE_INSERT
 						};
-						array15[52] = new string[]
+						rows[52] = new string[]
 						{
 							"ﾌﾙｽｸﾘｰﾝ_ｽﾃｰﾀｽﾊﾞｰの高さ = ",
 							"\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000" + Canvas.GetInstance().GetStatusBarHeight()
 						};
-						array15[53] = new string[]
+						rows[53] = new string[]
 						{
 							"ﾌﾙｽｸﾘｰﾝ_gpad_.GetMode() = ",
 							"\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000" + GamePad.GetInstance().GetMode()
 						};
-						array15[54] = new string[]
+						rows[54] = new string[]
 						{
 							"ﾌﾙｽｸﾘｰﾝ_IsFullscreen() = ",
 							"\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000" + Canvas.GetInstance().IsFullscreen()
 						};
-						array15[55] = new string[]
+						rows[55] = new string[]
 						{
 							"ﾌﾙｽｸﾘｰﾝ_DEBUG_CHECK_FULLSCREEN = ",
 							"\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000" + this.on_off[0]
 						};
-						array15[56] = new string[]
+						rows[56] = new string[]
 						{
 							"起動のLoad時間計測 = ",
 							"\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000" + BootForm.time_loadCal
 						};
-						array15[57] = new string[]
+						rows[57] = new string[]
 						{
 							"xxxxx",
 							"\u3000\t\u3000"
 						};
-						array15[58] = new string[]
+						rows[58] = new string[]
 						{
 							"xxxxx",
 							"\u3000\t\u3000"
 						};
-						array15[59] = new string[]
+						rows[59] = new string[]
 						{
 							"xxxxx",
 							"\u3000\t\u3000"
 						};
-						this.TEXT_P0 = array15;
+						this.TEXT_P0 = rows;
 						if (this.TEXT_P0 == null)
 						{
 							return false;
@@ -2600,7 +2600,7 @@ public partial class DebugForm : MyFormBase
 						}
 						else if (this.select_ == row++)
 						{
-							int num88 = this.apdat_.frmBaseball_.timeEffect_[6];
+							int oldLightAlpha = this.apdat_.frmBaseball_.timeEffect_[6];
 							if (this.canvas_.CheckKeyRepeat(65536))
 							{
 								this.apdat_.frmBaseball_.timeEffect_[6] = AppData.ClampMin(this.apdat_.frmBaseball_.timeEffect_[6] - 5, 0);
@@ -2609,7 +2609,7 @@ public partial class DebugForm : MyFormBase
 							{
 								this.apdat_.frmBaseball_.timeEffect_[6] = AppData.ClampMax(this.apdat_.frmBaseball_.timeEffect_[6] + 5, 255);
 							}
-							if (num88 != this.apdat_.frmBaseball_.timeEffect_[6])
+							if (oldLightAlpha != this.apdat_.frmBaseball_.timeEffect_[6])
 							{
 								this.apdat_.frmBaseball_.SetAllDraw();
 							}
@@ -2694,21 +2694,21 @@ public partial class DebugForm : MyFormBase
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
-								SubForm subForm3 = new SubForm(57);
-								subForm3.tournamentData_ = this.apdat_.tournamentData_[0];
-								this.Push(subForm3);
+								SubForm subForm = new SubForm(57);
+								subForm.tournamentData_ = this.apdat_.tournamentData_[0];
+								this.Push(subForm);
 							}
 						}
 						else if (this.select_ == row++)
 						{
-							int length19 = this.apdat_.extendData_.Length;
+							int count = this.apdat_.extendData_.Length;
 							if (this.canvas_.CheckKeyRepeat(65536))
 							{
-								this.extendIndex_ = (this.extendIndex_ - 1 + length19) % length19;
+								this.extendIndex_ = (this.extendIndex_ - 1 + count) % count;
 							}
 							if (this.canvas_.CheckKeyRepeat(262144))
 							{
-								this.extendIndex_ = (this.extendIndex_ + 1 + length19) % length19;
+								this.extendIndex_ = (this.extendIndex_ + 1 + count) % count;
 							}
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
@@ -2749,13 +2749,13 @@ public partial class DebugForm : MyFormBase
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
-								SubForm subForm4 = new SubForm(91);
-								for (int num88 = 0; num88 < 3; num88++)
+								SubForm subForm = new SubForm(91);
+								for (int i = 0; i < 3; i++)
 								{
-									this.udat_.playerDataList_.ElementAt(num88).paramI_[18] = 3;
+									this.udat_.playerDataList_.ElementAt(i).paramI_[18] = 3;
 								}
 								this.udat_.Get_managerData().paramI_[0] = 3;
-								this.Push(subForm4);
+								this.Push(subForm);
 								return true;
 							}
 						}
@@ -2772,9 +2772,9 @@ public partial class DebugForm : MyFormBase
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
-								SubForm subForm5 = new SubForm(97);
-								subForm5.value1_ = 2;
-								this.Push(subForm5);
+								SubForm subForm = new SubForm(97);
+								subForm.value1_ = 2;
+								this.Push(subForm);
 								return true;
 							}
 						}
@@ -2791,14 +2791,14 @@ public partial class DebugForm : MyFormBase
 						}
 						else if (this.select_ == row++)
 						{
-							int length20 = this.apdat_.tournamentData_.Length;
+							int count = this.apdat_.tournamentData_.Length;
 							if (this.canvas_.CheckKeyRepeat(65536))
 							{
-								this.ch_tournament_script_dataId_ = (this.ch_tournament_script_dataId_ - 1 + length20) % length20;
+								this.ch_tournament_script_dataId_ = (this.ch_tournament_script_dataId_ - 1 + count) % count;
 							}
 							if (this.canvas_.CheckKeyRepeat(262144))
 							{
-								this.ch_tournament_script_dataId_ = (this.ch_tournament_script_dataId_ + 1 + length20) % length20;
+								this.ch_tournament_script_dataId_ = (this.ch_tournament_script_dataId_ + 1 + count) % count;
 							}
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
@@ -2826,35 +2826,35 @@ public partial class DebugForm : MyFormBase
 						}
 						else if (this.select_ == row++)
 						{
-							int length21 = TournamentData.DEBUG_TOUNAMENT_SCRIPT_CHECK_STR.Length;
+							int count = TournamentData.DEBUG_TOUNAMENT_SCRIPT_CHECK_STR.Length;
 							if (this.canvas_.CheckKeyRepeat(65536))
 							{
-								this.ch_tournament_script_type_ = (this.ch_tournament_script_type_ - 1 + length21) % length21;
+								this.ch_tournament_script_type_ = (this.ch_tournament_script_type_ - 1 + count) % count;
 							}
 							if (this.canvas_.CheckKeyRepeat(262144))
 							{
-								this.ch_tournament_script_type_ = (this.ch_tournament_script_type_ + 1 + length21) % length21;
+								this.ch_tournament_script_type_ = (this.ch_tournament_script_type_ + 1 + count) % count;
 							}
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
 								this.Pop();
 								string value_ = "xxx";
-								TournamentData tournamentData2 = this.apdat_.tournamentData_[this.ch_tournament_script_dataId_];
+								TournamentData tournamentData = this.apdat_.tournamentData_[this.ch_tournament_script_dataId_];
 								if (this.ch_tournament_script_type_ == 0)
 								{
-									this.apdat_.ExecuteScript(tournamentData2.execsScript_victory_first_, true, value_, (int[])null, 0, 0, -1, 0);
+									this.apdat_.ExecuteScript(tournamentData.execsScript_victory_first_, true, value_, (int[])null, 0, 0, -1, 0);
 								}
 								else if (this.ch_tournament_script_type_ == 1)
 								{
-									this.apdat_.ExecuteScript(tournamentData2.execsScript_victory_second_, true, value_, (int[])null, 0, 0, -1, 0);
+									this.apdat_.ExecuteScript(tournamentData.execsScript_victory_second_, true, value_, (int[])null, 0, 0, -1, 0);
 								}
 								else if (this.ch_tournament_script_type_ == 2)
 								{
-									this.apdat_.ExecuteScript(tournamentData2.execsScript_win_first_, true, value_, (int[])null, 0, 0, -1, 0);
+									this.apdat_.ExecuteScript(tournamentData.execsScript_win_first_, true, value_, (int[])null, 0, 0, -1, 0);
 								}
 								else if (this.ch_tournament_script_type_ == 3)
 								{
-									this.apdat_.ExecuteScript(tournamentData2.execsScript_win_second_, true, value_, (int[])null, 0, 0, -1, 0);
+									this.apdat_.ExecuteScript(tournamentData.execsScript_win_second_, true, value_, (int[])null, 0, 0, -1, 0);
 								}
 								return true;
 							}
@@ -2870,11 +2870,11 @@ public partial class DebugForm : MyFormBase
 						{
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
-								foreach (PlayerData playerData2 in this.udat_.playerDataList_)
+								foreach (PlayerData playerData in this.udat_.playerDataList_)
 								{
-									int value_2 = 80;
-									playerData2.paramI_[48] = value_2;
-									playerData2.paramI_[49] = value_2;
+									int homework = 80;
+									playerData.paramI_[48] = homework;
+									playerData.paramI_[49] = homework;
 								}
 								this.Pop();
 								return true;
@@ -3054,14 +3054,14 @@ public partial class DebugForm : MyFormBase
 							}
 							else if (this.select_ == row++)
 							{
-								int length22 = this.apdat_.mapchipBaseballMatchData_.Length;
+								int count = this.apdat_.mapchipBaseballMatchData_.Length;
 								if (this.canvas_.CheckKeyRepeat(65536))
 								{
-									DebugForm.MAPCHIP_REFRECT_DATAID = (DebugForm.MAPCHIP_REFRECT_DATAID - 1 + length22) % length22;
+									DebugForm.MAPCHIP_REFRECT_DATAID = (DebugForm.MAPCHIP_REFRECT_DATAID - 1 + count) % count;
 								}
 								if (this.canvas_.CheckKeyRepeat(262144))
 								{
-									DebugForm.MAPCHIP_REFRECT_DATAID = (DebugForm.MAPCHIP_REFRECT_DATAID + 1 + length22) % length22;
+									DebugForm.MAPCHIP_REFRECT_DATAID = (DebugForm.MAPCHIP_REFRECT_DATAID + 1 + count) % count;
 								}
 							}
 							else if (this.select_ == row++)
@@ -3084,48 +3084,48 @@ public partial class DebugForm : MyFormBase
 						{
 							if (this.state_ == page++)
 							{
-								string[][] array48 = new string[8][];
-								array48[0] = new string[]
+								string[][] rows = new string[8][];
+								rows[0] = new string[]
 								{
 									"<< 次のページへ" + this.state_ + " >> ",
 									"\u3000\u3000\u3000\u3000mode:" + this.mode
 								};
-								array48[1] = new string[]
+								rows[1] = new string[]
 								{
 									"チーム1",
 									"\u3000\u3000\u3000" + MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA_TEAM1
 								};
-								array48[2] = new string[]
+								rows[2] = new string[]
 								{
 									"チーム2",
 									"\u3000\u3000\u3000" + MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA_TEAM2
 								};
-								array48[3] = new string[]
+								rows[3] = new string[]
 								{
 									"対戦相手",
 									"\u3000\u3000\u3000" + this.apdat_.teamData_[this.teatMatch_teamDataId_].Get_name()
 								};
-								array48[4] = new string[]
+								rows[4] = new string[]
 								{
 									"ﾁｰﾑ戦力値debug",
 									"\u3000\u3000\u3000" + this.on_off[MyConfig.DEBUG_GAMEMODE_MATCH_SETEVA ? 1 : 0]
 								};
-								array48[5] = new string[]
+								rows[5] = new string[]
 								{
 									"" + this.teatMatch_teamWarpotential + "vs" + this.teatMatch_teamWarpotential,
 									"\u3000\u3000\u3000"
 								};
-								array48[6] = new string[]
+								rows[6] = new string[]
 								{
 									"ｽﾀｼﾞｱﾑ",
 									"\u3000\u3000\u3000" + ((MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID != -1) ? this.apdat_.stadiumData_[MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID].name_ : "-1")
 								};
-								array48[7] = new string[]
+								rows[7] = new string[]
 								{
 									"変化球習得数MAX",
 									"\u3000\u3000\u3000" + this.on_off[MyConfig.DEBUG_CHMODE_MATCH_BRACKBALLNUM_MAX ? 1 : 0]
 								};
-								this.TEXT_P0 = array48;
+								this.TEXT_P0 = rows;
 								if (this.TEXT_P0 == null)
 								{
 									return false;
@@ -3184,14 +3184,14 @@ public partial class DebugForm : MyFormBase
 								}
 								else if (this.select_ == row++)
 								{
-									int length23 = this.apdat_.teamData_.Length;
+									int count = this.apdat_.teamData_.Length;
 									if (this.canvas_.CheckKeyRepeat(65536))
 									{
-										this.teatMatch_teamDataId_ = (this.teatMatch_teamDataId_ - 1 + length23) % length23;
+										this.teatMatch_teamDataId_ = (this.teatMatch_teamDataId_ - 1 + count) % count;
 									}
 									if (this.canvas_.CheckKeyRepeat(262144))
 									{
-										this.teatMatch_teamDataId_ = (this.teatMatch_teamDataId_ + 1 + length23) % length23;
+										this.teatMatch_teamDataId_ = (this.teatMatch_teamDataId_ + 1 + count) % count;
 									}
 								}
 								else if (this.select_ == row++)
@@ -3219,48 +3219,48 @@ public partial class DebugForm : MyFormBase
 								}
 								else if (this.select_ == row++)
 								{
-									int length24 = this.apdat_.stadiumData_.Length;
-									bool flag9 = this.canvas_.CheckKeyRepeat(65536);
-									bool flag10 = this.canvas_.CheckKeyRepeat(262144);
-									if (flag9 || flag10)
+									int count = this.apdat_.stadiumData_.Length;
+									bool left = this.canvas_.CheckKeyRepeat(65536);
+									bool right = this.canvas_.CheckKeyRepeat(262144);
+									if (left || right)
 									{
 										if (MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID == -1)
 										{
 											MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID = 0;
 										}
-										if (flag9)
+										if (left)
 										{
-											MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID = (MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID - 1 + length24) % length24;
+											MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID = (MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID - 1 + count) % count;
 										}
-										if (flag10)
+										if (right)
 										{
-											MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID = (MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID + 1 + length24) % length24;
+											MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID = (MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID + 1 + count) % count;
 										}
 										Map.CreateMap(this.apdat_.stadiumData_[MyConfig.DEBUG_CHMODE_MATCH_STADIUM_ID]);
 									}
 								}
 								else if (this.select_ == row++)
 								{
-									bool flag11 = this.canvas_.CheckKeyRepeat(65536);
-									bool flag12 = this.canvas_.CheckKeyRepeat(262144);
-									if (flag11 || flag12)
+									bool left = this.canvas_.CheckKeyRepeat(65536);
+									bool right = this.canvas_.CheckKeyRepeat(262144);
+									if (left || right)
 									{
 										MyConfig.DEBUG_CHMODE_MATCH_BRACKBALLNUM_MAX = (!MyConfig.DEBUG_CHMODE_MATCH_BRACKBALLNUM_MAX);
 									}
 								}
 								if (this.canvas_.CheckKeyRepeat(1048576))
 								{
-									TournamentData tournamentData3 = null;
-									for (int num103 = 0; num103 < this.apdat_.tournamentData_.Length; num103++)
+									TournamentData matchTournament = null;
+									for (int i = 0; i < this.apdat_.tournamentData_.Length; i++)
 									{
-										TournamentData tournamentData4 = this.apdat_.tournamentData_[num103];
-										if (!tournamentData4.IsTournamentFormal() && tournamentData4.Get_matchTeamData().id_ == this.teatMatch_teamDataId_)
+										TournamentData tournamentData = this.apdat_.tournamentData_[i];
+										if (!tournamentData.IsTournamentFormal() && tournamentData.Get_matchTeamData().id_ == this.teatMatch_teamDataId_)
 										{
-											tournamentData3 = tournamentData4;
+											matchTournament = tournamentData;
 											break;
 										}
 									}
-									this.udat_.Entry_tournament(tournamentData3, this.apdat_.save_.ints[1] + 1, this.apdat_.save_.ints[2] + 1, 10, 0);
+									this.udat_.Entry_tournament(matchTournament, this.apdat_.save_.ints[1] + 1, this.apdat_.save_.ints[2] + 1, 10, 0);
 									this.udat_.Proc_setPracticeBodyImg();
 									MyConfig.DEBUG_GAMEMODE_MATCH = true;
 									MyConfig.DEBUG_GAMEMODE_DIGEST = false;
@@ -3446,14 +3446,14 @@ public partial class DebugForm : MyFormBase
 									row += 13;
 									if (this.select_ == row++)
 									{
-										int length25 = this.apdat_.areaData_.Length;
+										int count = this.apdat_.areaData_.Length;
 										if (this.canvas_.CheckKeyRepeat(65536))
 										{
-											this.nameValueAreaId_ = (this.nameValueAreaId_ - 1 + length25) % length25;
+											this.nameValueAreaId_ = (this.nameValueAreaId_ - 1 + count) % count;
 										}
 										if (this.canvas_.CheckKeyRepeat(262144))
 										{
-											this.nameValueAreaId_ = (this.nameValueAreaId_ + 1) % length25;
+											this.nameValueAreaId_ = (this.nameValueAreaId_ + 1) % count;
 										}
 										if (this.canvas_.CheckKeyRepeat(1048576))
 										{
@@ -3473,15 +3473,15 @@ public partial class DebugForm : MyFormBase
 									if (this.state_ == page++)
 									{
 										int fenceIndex = 0;
-										string[][] array60 = new string[16][];
-										array60[0] = new string[]
+										string[][] rows = new string[16][];
+										rows[0] = new string[]
 										{
 											"<< 次のページへ" + this.state_ + " >> ",
 											"\u3000\u3000\u3000\u3000mode:" + this.mode
 										};
 										for (int row = 1; row <= 10; row++)
 										{
-											array60[row] = new string[]
+											rows[row] = new string[]
 											{
 												"fenceIndex_" + fenceIndex,
 												string.Concat(new object[]
@@ -3493,32 +3493,32 @@ public partial class DebugForm : MyFormBase
 												})
 											};
 										}
-										array60[11] = new string[]
+										rows[11] = new string[]
 										{
 											"xxxxx",
 											"\u3000\u3000\u3000"
 										};
-										array60[12] = new string[]
+										rows[12] = new string[]
 										{
 											"xxxxx",
 											"\u3000\u3000\u3000"
 										};
-										array60[13] = new string[]
+										rows[13] = new string[]
 										{
 											"xxxxx",
 											"\u3000\u3000\u3000"
 										};
-										array60[14] = new string[]
+										rows[14] = new string[]
 										{
 											"xxxxx",
 											"\u3000\u3000\u3000"
 										};
-										array60[15] = new string[]
+										rows[15] = new string[]
 										{
 											"xxxxx",
 											"\u3000\u3000\u3000"
 										};
-										this.TEXT_P0 = array60;
+										this.TEXT_P0 = rows;
 										if (this.TEXT_P0 == null)
 										{
 											return false;
@@ -3553,17 +3553,17 @@ public partial class DebugForm : MyFormBase
 												this.state_ = (this.state_ + 1) % pageCount;
 											}
 										}
-										for (int num153 = 0; num153 < TenantData.PRACTICEGROUND_FENCEDATA_4.Length; num153++)
+										for (int fence = 0; fence < TenantData.PRACTICEGROUND_FENCEDATA_4.Length; fence++)
 										{
 											if (this.select_ == menuRow++)
 											{
 												if (this.canvas_.CheckKeyRepeat(65536))
 												{
-													TenantData.PRACTICEGROUND_FENCEDATA_4[num153][3]--;
+													TenantData.PRACTICEGROUND_FENCEDATA_4[fence][3]--;
 												}
 												if (this.canvas_.CheckKeyRepeat(262144))
 												{
-													TenantData.PRACTICEGROUND_FENCEDATA_4[num153][3]++;
+													TenantData.PRACTICEGROUND_FENCEDATA_4[fence][3]++;
 												}
 											}
 										}
@@ -3670,20 +3670,20 @@ public partial class DebugForm : MyFormBase
 														"\u3000\u3000\u3000" + this.on_off[this.ch_skill_allOn_]
 													}
 												};
-												for (int num159 = 0; num159 < this.apdat_.skillData_.Length; num159++)
+												for (int i = 0; i < this.apdat_.skillData_.Length; i++)
 												{
-													SkillData skillData = this.apdat_.skillData_[num159];
-													string text6 = "ch" + num159 + "_" + skillData.name_;
-													string value_14 = "\u3000\u3000\u3000";
-													string value3 = value_14 + ((skillData.DEBUG_ISSKILL_EQUIP != -1) ? this.on_off[skillData.DEBUG_ISSKILL_EQUIP] : this.on_off[0]);
-													string[][] array111 = new string[this.TEXT_P0.Length + 1][];
-													Array.Copy(this.TEXT_P0, 0, array111, 0, this.TEXT_P0.Length);
-													array111[array111.Length - 1] = new string[]
+													SkillData skillData = this.apdat_.skillData_[i];
+													string name = "ch" + i + "_" + skillData.name_;
+													string indent = "\u3000\u3000\u3000";
+													string value = indent + ((skillData.DEBUG_ISSKILL_EQUIP != -1) ? this.on_off[skillData.DEBUG_ISSKILL_EQUIP] : this.on_off[0]);
+													string[][] rows = new string[this.TEXT_P0.Length + 1][];
+													Array.Copy(this.TEXT_P0, 0, rows, 0, this.TEXT_P0.Length);
+													rows[rows.Length - 1] = new string[]
 													{
-														text6,
-														value3
+														name,
+														value
 													};
-													this.TEXT_P0 = array111;
+													this.TEXT_P0 = rows;
 												}
 												if (this.TEXT_P0 == null)
 												{
@@ -3723,29 +3723,29 @@ public partial class DebugForm : MyFormBase
 												{
 													if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(1048576))
 													{
-														int num163 = 1 - this.ch_skill_allOn_;
-														this.ch_skill_allOn_ = num163;
-														for (int num164 = 0; num164 < this.apdat_.skillData_.Length; num164++)
+														int allOn = 1 - this.ch_skill_allOn_;
+														this.ch_skill_allOn_ = allOn;
+														for (int i = 0; i < this.apdat_.skillData_.Length; i++)
 														{
-															SkillData skillData2 = this.apdat_.skillData_[num164];
-															skillData2.DEBUG_ISSKILL_EQUIP = num163;
+															SkillData skillData = this.apdat_.skillData_[i];
+															skillData.DEBUG_ISSKILL_EQUIP = allOn;
 														}
 													}
 												}
-												for (int num165 = 0; num165 < this.apdat_.skillData_.Length; num165++)
+												for (int i = 0; i < this.apdat_.skillData_.Length; i++)
 												{
-													SkillData skillData3 = this.apdat_.skillData_[num165];
+													SkillData skillData = this.apdat_.skillData_[i];
 													if (this.select_ == row++)
 													{
 														if (this.canvas_.CheckKeyRepeat(65536) || this.canvas_.CheckKeyRepeat(262144) || this.canvas_.CheckKeyRepeat(1048576))
 														{
-															if (skillData3.DEBUG_ISSKILL_EQUIP == -1)
+															if (skillData.DEBUG_ISSKILL_EQUIP == -1)
 															{
-																skillData3.DEBUG_ISSKILL_EQUIP = 1;
+																skillData.DEBUG_ISSKILL_EQUIP = 1;
 															}
 															else
 															{
-																skillData3.DEBUG_ISSKILL_EQUIP = 1 - skillData3.DEBUG_ISSKILL_EQUIP;
+																skillData.DEBUG_ISSKILL_EQUIP = 1 - skillData.DEBUG_ISSKILL_EQUIP;
 															}
 														}
 													}
@@ -3840,14 +3840,14 @@ public partial class DebugForm : MyFormBase
 													}
 													if (this.select_ == row++)
 													{
-														int length26 = this.apdat_.teamData_.Length;
+														int count = this.apdat_.teamData_.Length;
 														if (this.canvas_.CheckKeyRepeat(65536))
 														{
-															this.ch_team_ = (this.ch_team_ - 1 + length26) % length26;
+															this.ch_team_ = (this.ch_team_ - 1 + count) % count;
 														}
 														if (this.canvas_.CheckKeyRepeat(262144))
 														{
-															this.ch_team_ = (this.ch_team_ + 1) % length26;
+															this.ch_team_ = (this.ch_team_ + 1) % count;
 														}
 													}
 													if (this.apdat_.IsPushSoftLabel(2))
