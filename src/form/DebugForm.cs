@@ -1532,10 +1532,10 @@ public partial class DebugForm : MyFormBase
 					CharaAnimeSebData charaAnimeSebData = this.apdat_.charaAnimeSebData_[charaAnimeData.charaAnimeSebDataId_];
 					if (this.charaAnimeData_anime_ == 1)
 					{
-						int loopFrame = this.frame_ % (int)charaAnimeSebData.animeFrame_[charaAnimeSebData.animeFrame_.Length - 1];
+						int loopFrame = this.frame_ % charaAnimeSebData.animeFrame_[charaAnimeSebData.animeFrame_.Length - 1];
 						for (int l = 0; l < charaAnimeSebData.animeFrame_.Length; l++)
 						{
-							if (loopFrame < (int)charaAnimeSebData.animeFrame_[l])
+							if (loopFrame < charaAnimeSebData.animeFrame_[l])
 							{
 								this.charaAnimeData_frame_ = l;
 								break;
@@ -1581,7 +1581,7 @@ public partial class DebugForm : MyFormBase
 					rows[7] = new string[]
 					{
 						"体_file",
-						"\u3000\u3000\u3000" + this.apdat_.charaAnimeSebData_[(int)charaAnimeData.body_[0][this.charaAnimeData_frame_]].name_
+						"\u3000\u3000\u3000" + this.apdat_.charaAnimeSebData_[charaAnimeData.body_[0][this.charaAnimeData_frame_]].name_
 					};
 					rows[8] = new string[]
 					{
@@ -1840,11 +1840,11 @@ public partial class DebugForm : MyFormBase
 									int count = this.apdat_.charaAnimeSebData_.Length;
 									if (left)
 									{
-										charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] - 1 + count) % count);
+										charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] = (short)((charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] - 1 + count) % count);
 									}
 									if (right)
 									{
-										charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] + 1 + count) % count);
+										charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] = (short)((charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] + 1 + count) % count);
 									}
 								}
 								else if (rowInPart == 1)
@@ -1855,11 +1855,11 @@ public partial class DebugForm : MyFormBase
 									int maxFrame = seb.GetMaxFrame();
 									if (left)
 									{
-										charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] - 1 + maxFrame) % maxFrame);
+										charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] = (short)((charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] - 1 + maxFrame) % maxFrame);
 									}
 									if (right)
 									{
-										charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] + 1 + maxFrame) % maxFrame);
+										charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] = (short)((charaAnimeData.body_[rowInPart][this.charaAnimeData_frame_] + 1 + maxFrame) % maxFrame);
 									}
 								}
 								else
@@ -1900,11 +1900,11 @@ public partial class DebugForm : MyFormBase
 									int maxFrame = seb.GetMaxFrame();
 									if (left)
 									{
-										charaAnimeData.head_[field][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.head_[field][this.charaAnimeData_frame_] - 1 + maxFrame) % maxFrame);
+										charaAnimeData.head_[field][this.charaAnimeData_frame_] = (short)((charaAnimeData.head_[field][this.charaAnimeData_frame_] - 1 + maxFrame) % maxFrame);
 									}
 									if (right)
 									{
-										charaAnimeData.head_[field][this.charaAnimeData_frame_] = (short)(((int)charaAnimeData.head_[field][this.charaAnimeData_frame_] + 1 + maxFrame) % maxFrame);
+										charaAnimeData.head_[field][this.charaAnimeData_frame_] = (short)((charaAnimeData.head_[field][this.charaAnimeData_frame_] + 1 + maxFrame) % maxFrame);
 									}
 								}
 								else
