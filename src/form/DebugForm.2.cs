@@ -118,7 +118,7 @@ namespace form
 
 			// 施設_発見情報
 			{
-			    string str3 = "■xls_施設_発見情報_ﾛｸﾞｱｳﾄ ------------------------------\n";
+			    string table = "■xls_施設_発見情報_ﾛｸﾞｱｳﾄ ------------------------------\n";
 
 			    foreach (var td in apdat_.tenantData_) {
 			        bool isInitial = BitUtil.Check(td.flag_, 1);
@@ -323,16 +323,16 @@ namespace form
 			                    ", eventId = " + eventId_;
 			        }
 
-			        str3 = str3 + liner + "\n";
+			        table = table + liner + "\n";
 			    }
 
-			    Log.Info(str3, null);
+			    Log.Info(table, null);
 			}
 
 
 			// 施設_建設ｺｽﾄ
 			{
-			    string str3 = "■xls_施設_建設ｺｽﾄ_ﾛｸﾞｱｳﾄ ------------------------------\n";
+			    string table = "■xls_施設_建設ｺｽﾄ_ﾛｸﾞｱｳﾄ ------------------------------\n";
 			    foreach (var td in apdat_.tenantData_) {
 			        int xls_populationMax = td.xls_setParam_[0];
 			        int xlsRankParam = td.xls_setParam_[1];
@@ -360,11 +360,11 @@ namespace form
 			            string liner = string.Empty;
 			            liner += value + string.Empty;
 			            liner += "\n";
-			            str3 += liner;
+			            table += liner;
 			        }
 			    }
 
-			    Log.Info(str3, null);
+			    Log.Info(table, null);
 			}
 
 
@@ -372,7 +372,7 @@ namespace form
 
 			// 施設_建設ｺｽﾄ_上乗せ補正
 			{
-			    string str3 = "■xls_施設_建設ｺｽﾄ_上乗せ補正_ﾛｸﾞｱｳﾄ ------------------------------\n";
+			    string table = "■xls_施設_建設ｺｽﾄ_上乗せ補正_ﾛｸﾞｱｳﾄ ------------------------------\n";
 			    foreach (var td in apdat_.tenantData_) {
 			        int value = 30;
 			        if (BitUtil.Check(td.flag_, 2048)) {
@@ -385,10 +385,10 @@ namespace form
 			        string liner = string.Empty;
 			        liner += value + string.Empty;
 			        liner += "\n";
-			        str3 += liner;
+			        table += liner;
 			    }
 
-			    Log.Info(str3, null);
+			    Log.Info(table, null);
 			}
 
 
@@ -396,13 +396,13 @@ namespace form
 
 			// 施設_描画順番
 			{
-			    string str3 = "■xls_施設_描画順番_ﾛｸﾞｱｳﾄ ------------------------------\n";
+			    string table = "■xls_施設_描画順番_ﾛｸﾞｱｳﾄ ------------------------------\n";
 			    foreach (var td in apdat_.tenantData_) {
 			        int baseNum = td.buildBonusType_ - 2;
-			        int num1 = td.xls_setParam_[1];
-			        int num2 = td.xls_setParam_[0];
+			        int rankParam = td.xls_setParam_[1];
+			        int populationMax = td.xls_setParam_[0];
 			        bool isPracticeGround = td.type_ == 6;
-			        int value = baseNum * 10000 + num1 * 1000 + num2 +
+			        int value = baseNum * 10000 + rankParam * 1000 + populationMax +
 			            (isPracticeGround ? 0 : 100000) +
 			            (td.id_ == 0 ? -10 : 0);
 
@@ -416,12 +416,12 @@ namespace form
 			        string liner = string.Empty;
 			        liner += value + string.Empty;
 			        liner += "\n";
-			        str3 += liner;
+			        table += liner;
 
 			        td.buildCategoryOrder_ = value;
 			    }
 
-			    Log.Info(str3, null);
+			    Log.Info(table, null);
 			}
 
 
@@ -429,7 +429,7 @@ namespace form
 
 			// 施設_校長ｼｮｯﾌﾟ費用type
 			{
-			    string str3 = "■xls_施設_校長ｼｮｯﾌﾟ費用type_ﾛｸﾞｱｳﾄ ------------------------------\n";
+			    string table = "■xls_施設_校長ｼｮｯﾌﾟ費用type_ﾛｸﾞｱｳﾄ ------------------------------\n";
 			    foreach (var td in apdat_.tenantData_) {
 			        string liner = string.Empty;
 			        switch (td.buildBonusType_) {
@@ -439,10 +439,10 @@ namespace form
 			            case 5: liner = "自然(4)"; break;
 			        }
 			        liner += "\n";
-			        str3 += liner;
+			        table += liner;
 			    }
 
-			    Log.Info(str3, null);
+			    Log.Info(table, null);
 			}
 
 
@@ -454,7 +454,7 @@ namespace form
 
 			// 施設_利用料金
 			{
-			    string str3 = "■xls_施設_利用料金_ﾛｸﾞｱｳﾄ ------------------------------\n";
+			    string table = "■xls_施設_利用料金_ﾛｸﾞｱｳﾄ ------------------------------\n";
 			    foreach (var td in apdat_.tenantData_) {
 			        int xls_populationMax = td.xls_setParam_[0];
 			        int xlsRankParam = td.xls_setParam_[1];
@@ -485,11 +485,11 @@ namespace form
 			            }
 			            liner += "\n";
 
-			            str3 += liner;
+			            table += liner;
 			        }
 			    }
 
-			    Log.Info(str3, null);
+			    Log.Info(table, null);
 			}
 		}
 
@@ -653,7 +653,7 @@ namespace form
 
 			// 校内情報_4ポイント
 			{
-			    string str3 = "■xls_校内情報_4ポイント_ﾛｸﾞｱｳﾄ ------------------------------\n";
+			    string table = "■xls_校内情報_4ポイント_ﾛｸﾞｱｳﾄ ------------------------------\n";
 			    int[] rateTable = new int[]{
 			        70, 30, 0
 			    };
@@ -683,11 +683,11 @@ namespace form
 			                }
 			            }
 
-			            str3 = str3 + liner + "\n";
+			            table = table + liner + "\n";
 			        }
 			    }
 
-			    Log.Info(str3, null);
+			    Log.Info(table, null);
 			}
 
 
@@ -695,7 +695,7 @@ namespace form
 
 			// 校内活動_実行費
 			{
-			    string str3 = "■xls_校内活動_実行費_ﾛｸﾞｱｳﾄ ------------------------------\n";
+			    string table = "■xls_校内活動_実行費_ﾛｸﾞｱｳﾄ ------------------------------\n";
 			    for (int i = 0; i < apdat_.clubActivityData_.Length; i++) {
 			        var cad = apdat_.clubActivityData_[i];
 			        int xls_Cost  = cad.costType_;
@@ -716,10 +716,10 @@ namespace form
 			            value = 20;
 			        }
 
-			        str3 = str3 + value + "\n";
+			        table = table + value + "\n";
 			    }
 
-			    Log.Info(str3, null);
+			    Log.Info(table, null);
 			}
 		}
 
