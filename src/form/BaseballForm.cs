@@ -320,12 +320,12 @@ namespace form
 			return true;
 		}
 
-		//土地の拡張: 用地を校内にして地図を数え直す. b(UserData.Proc_extend の状態5から)なら UserData.End_extend で終える
-		public void Proc_extend(ExtendData extendData, bool b)
+		//土地の拡張: 用地を校内にして地図を数え直す. endExtend(UserData.Proc_extend の状態5から)なら UserData.End_extend で終える
+		public void Proc_extend(ExtendData extendData, bool endExtend)
 		{
 			extendData.Set_actInfo();
 			apdat_.mapMain_.Update_mapchipBaseInfo(false, null);
-			if (b)
+			if (endExtend)
 			{
 				udat_.End_extend();
 			}
