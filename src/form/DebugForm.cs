@@ -949,8 +949,8 @@ public partial class DebugForm : MyFormBase
 					if (this.canvas_.CheckKeyRepeat(1048576))
 					{
 						SchoolPointLvUpData schoolPointLvUpData = this.apdat_.schoolPointLvUpData_[this.ch_schoolPointLvUp00];
-						string value_ = AppData.CommaSeparate(SchoolPointLvUpData.SCHOOLPOINTLVUP_ADD_VALUE[0]) + "円";
-						this.apdat_.ExecuteScript(schoolPointLvUpData.execsScripts_[0], true, value_, (int[])null, 0, 0, -1, 0);
+						string text = AppData.CommaSeparate(SchoolPointLvUpData.SCHOOLPOINTLVUP_ADD_VALUE[0]) + "円";
+						this.apdat_.ExecuteScript(schoolPointLvUpData.execsScripts_[0], true, text, (int[])null, 0, 0, -1, 0);
 					}
 				}
 				else if (this.select_ == row++)
@@ -2803,23 +2803,23 @@ public partial class DebugForm : MyFormBase
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
 								this.Pop();
-								string value_ = "xxx";
+								string text = "xxx";
 								TournamentData tournamentData = this.apdat_.tournamentData_[this.ch_tournament_script_dataId_];
 								if (this.ch_tournament_script_type_ == 0)
 								{
-									this.apdat_.ExecuteScript(tournamentData.execsScript_victory_first_, true, value_, (int[])null, 0, 0, -1, 0);
+									this.apdat_.ExecuteScript(tournamentData.execsScript_victory_first_, true, text, (int[])null, 0, 0, -1, 0);
 								}
 								else if (this.ch_tournament_script_type_ == 1)
 								{
-									this.apdat_.ExecuteScript(tournamentData.execsScript_victory_second_, true, value_, (int[])null, 0, 0, -1, 0);
+									this.apdat_.ExecuteScript(tournamentData.execsScript_victory_second_, true, text, (int[])null, 0, 0, -1, 0);
 								}
 								else if (this.ch_tournament_script_type_ == 2)
 								{
-									this.apdat_.ExecuteScript(tournamentData.execsScript_win_first_, true, value_, (int[])null, 0, 0, -1, 0);
+									this.apdat_.ExecuteScript(tournamentData.execsScript_win_first_, true, text, (int[])null, 0, 0, -1, 0);
 								}
 								else if (this.ch_tournament_script_type_ == 3)
 								{
-									this.apdat_.ExecuteScript(tournamentData.execsScript_win_second_, true, value_, (int[])null, 0, 0, -1, 0);
+									this.apdat_.ExecuteScript(tournamentData.execsScript_win_second_, true, text, (int[])null, 0, 0, -1, 0);
 								}
 								return true;
 							}
@@ -2838,23 +2838,23 @@ public partial class DebugForm : MyFormBase
 							if (this.canvas_.CheckKeyRepeat(1048576))
 							{
 								this.Pop();
-								string value_ = "xxx";
+								string text = "xxx";
 								TournamentData tournamentData = this.apdat_.tournamentData_[this.ch_tournament_script_dataId_];
 								if (this.ch_tournament_script_type_ == 0)
 								{
-									this.apdat_.ExecuteScript(tournamentData.execsScript_victory_first_, true, value_, (int[])null, 0, 0, -1, 0);
+									this.apdat_.ExecuteScript(tournamentData.execsScript_victory_first_, true, text, (int[])null, 0, 0, -1, 0);
 								}
 								else if (this.ch_tournament_script_type_ == 1)
 								{
-									this.apdat_.ExecuteScript(tournamentData.execsScript_victory_second_, true, value_, (int[])null, 0, 0, -1, 0);
+									this.apdat_.ExecuteScript(tournamentData.execsScript_victory_second_, true, text, (int[])null, 0, 0, -1, 0);
 								}
 								else if (this.ch_tournament_script_type_ == 2)
 								{
-									this.apdat_.ExecuteScript(tournamentData.execsScript_win_first_, true, value_, (int[])null, 0, 0, -1, 0);
+									this.apdat_.ExecuteScript(tournamentData.execsScript_win_first_, true, text, (int[])null, 0, 0, -1, 0);
 								}
 								else if (this.ch_tournament_script_type_ == 3)
 								{
-									this.apdat_.ExecuteScript(tournamentData.execsScript_win_second_, true, value_, (int[])null, 0, 0, -1, 0);
+									this.apdat_.ExecuteScript(tournamentData.execsScript_win_second_, true, text, (int[])null, 0, 0, -1, 0);
 								}
 								return true;
 							}
