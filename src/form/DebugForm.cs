@@ -950,7 +950,7 @@ public partial class DebugForm : MyFormBase
 					{
 						SchoolPointLvUpData schoolPointLvUpData = this.apdat_.schoolPointLvUpData_[this.ch_schoolPointLvUp00];
 						string text = AppData.CommaSeparate(SchoolPointLvUpData.SCHOOLPOINTLVUP_ADD_VALUE[0]) + "円";
-						this.apdat_.ExecuteScript(schoolPointLvUpData.execsScripts_[0], true, text, (int[])null, 0, 0, -1, 0);
+						this.apdat_.ExecuteScript(schoolPointLvUpData.execsScripts_[0], true, text, null, 0, 0, -1, 0);
 					}
 				}
 				else if (this.select_ == row++)
@@ -967,7 +967,7 @@ public partial class DebugForm : MyFormBase
 					if (this.canvas_.CheckKeyRepeat(1048576))
 					{
 						SchoolPointLvUpData schoolPointLvUpData = this.apdat_.schoolPointLvUpData_[this.ch_schoolPointLvUp01];
-						this.apdat_.ExecuteScript(schoolPointLvUpData.execsScripts_[1], true, (string)null, (int[])null, 0, 0, -1, 0);
+						this.apdat_.ExecuteScript(schoolPointLvUpData.execsScripts_[1], true, null, null, 0, 0, -1, 0);
 					}
 				}
 				else if (this.select_ == row++)
@@ -984,7 +984,7 @@ public partial class DebugForm : MyFormBase
 					if (this.canvas_.CheckKeyRepeat(1048576))
 					{
 						SchoolPointLvUpData schoolPointLvUpData = this.apdat_.schoolPointLvUpData_[this.ch_schoolPointLvUp02];
-						this.apdat_.ExecuteScript(schoolPointLvUpData.execsScripts_[2], true, (string)null, (int[])null, 0, 0, -1, 0);
+						this.apdat_.ExecuteScript(schoolPointLvUpData.execsScripts_[2], true, null, null, 0, 0, -1, 0);
 					}
 				}
 				else if (this.select_ == row++)
@@ -1001,7 +1001,7 @@ public partial class DebugForm : MyFormBase
 					if (this.canvas_.CheckKeyRepeat(1048576))
 					{
 						SchoolPointLvUpData schoolPointLvUpData = this.apdat_.schoolPointLvUpData_[this.ch_schoolPointLvUp03];
-						this.apdat_.ExecuteScript(schoolPointLvUpData.execsScripts_[3], true, (string)null, (int[])null, 0, 0, -1, 0);
+						this.apdat_.ExecuteScript(schoolPointLvUpData.execsScripts_[3], true, null, null, 0, 0, -1, 0);
 					}
 				}
 				else if (this.select_ == row++)
@@ -1018,7 +1018,7 @@ public partial class DebugForm : MyFormBase
 					if (this.canvas_.CheckKeyRepeat(1048576))
 					{
 						NameValueBonusData nameValueBonusData = this.apdat_.nameValueBonusData_[this.ch_nameValue];
-						this.apdat_.ExecuteScript(nameValueBonusData.execsScripts_, true, (string)null, (int[])null, 0, 0, -1, 0);
+						this.apdat_.ExecuteScript(nameValueBonusData.execsScripts_, true, null, null, 0, 0, -1, 0);
 					}
 				}
 				else if (this.select_ == row++ && this.canvas_.CheckKeyRepeat(1048576))
@@ -1167,7 +1167,7 @@ public partial class DebugForm : MyFormBase
 					this.apdat_.sysSave_.ints[34] = 0;
 					this.apdat_.sysSave_.ints[35] = 0;
 					this.Pop();
-					this.apdat_.ExecuteScript(TournamentData.data_summer_tournamet_g3.execsScript_victory_first_, true, this.apdat_.save_.strs[0], (int[])null, 0, 0, -1, 0);
+					this.apdat_.ExecuteScript(TournamentData.data_summer_tournamet_g3.execsScript_victory_first_, true, this.apdat_.save_.strs[0], null, 0, 0, -1, 0);
 					if (!this.udat_.Is_review_getPrezent())
 					{
 						this.apdat_.ExecEvent(307, TournamentData.data_summer_tournamet_g3.Get_name(false, new int[0]), null);
@@ -2807,19 +2807,19 @@ public partial class DebugForm : MyFormBase
 								TournamentData tournamentData = this.apdat_.tournamentData_[this.ch_tournament_script_dataId_];
 								if (this.ch_tournament_script_type_ == 0)
 								{
-									this.apdat_.ExecuteScript(tournamentData.execsScript_victory_first_, true, text, (int[])null, 0, 0, -1, 0);
+									this.apdat_.ExecuteScript(tournamentData.execsScript_victory_first_, true, text, null, 0, 0, -1, 0);
 								}
 								else if (this.ch_tournament_script_type_ == 1)
 								{
-									this.apdat_.ExecuteScript(tournamentData.execsScript_victory_second_, true, text, (int[])null, 0, 0, -1, 0);
+									this.apdat_.ExecuteScript(tournamentData.execsScript_victory_second_, true, text, null, 0, 0, -1, 0);
 								}
 								else if (this.ch_tournament_script_type_ == 2)
 								{
-									this.apdat_.ExecuteScript(tournamentData.execsScript_win_first_, true, text, (int[])null, 0, 0, -1, 0);
+									this.apdat_.ExecuteScript(tournamentData.execsScript_win_first_, true, text, null, 0, 0, -1, 0);
 								}
 								else if (this.ch_tournament_script_type_ == 3)
 								{
-									this.apdat_.ExecuteScript(tournamentData.execsScript_win_second_, true, text, (int[])null, 0, 0, -1, 0);
+									this.apdat_.ExecuteScript(tournamentData.execsScript_win_second_, true, text, null, 0, 0, -1, 0);
 								}
 								return true;
 							}
@@ -2842,19 +2842,19 @@ public partial class DebugForm : MyFormBase
 								TournamentData tournamentData = this.apdat_.tournamentData_[this.ch_tournament_script_dataId_];
 								if (this.ch_tournament_script_type_ == 0)
 								{
-									this.apdat_.ExecuteScript(tournamentData.execsScript_victory_first_, true, text, (int[])null, 0, 0, -1, 0);
+									this.apdat_.ExecuteScript(tournamentData.execsScript_victory_first_, true, text, null, 0, 0, -1, 0);
 								}
 								else if (this.ch_tournament_script_type_ == 1)
 								{
-									this.apdat_.ExecuteScript(tournamentData.execsScript_victory_second_, true, text, (int[])null, 0, 0, -1, 0);
+									this.apdat_.ExecuteScript(tournamentData.execsScript_victory_second_, true, text, null, 0, 0, -1, 0);
 								}
 								else if (this.ch_tournament_script_type_ == 2)
 								{
-									this.apdat_.ExecuteScript(tournamentData.execsScript_win_first_, true, text, (int[])null, 0, 0, -1, 0);
+									this.apdat_.ExecuteScript(tournamentData.execsScript_win_first_, true, text, null, 0, 0, -1, 0);
 								}
 								else if (this.ch_tournament_script_type_ == 3)
 								{
-									this.apdat_.ExecuteScript(tournamentData.execsScript_win_second_, true, text, (int[])null, 0, 0, -1, 0);
+									this.apdat_.ExecuteScript(tournamentData.execsScript_win_second_, true, text, null, 0, 0, -1, 0);
 								}
 								return true;
 							}
