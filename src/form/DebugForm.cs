@@ -3674,8 +3674,7 @@ public partial class DebugForm : MyFormBase
 												{
 													SkillData skillData = this.apdat_.skillData_[i];
 													string name = "ch" + i + "_" + skillData.name_;
-													string indent = "\u3000\u3000\u3000";
-													string value = indent + ((skillData.DEBUG_ISSKILL_EQUIP != -1) ? this.on_off[skillData.DEBUG_ISSKILL_EQUIP] : this.on_off[0]);
+													string value = "\u3000\u3000\u3000" + ((skillData.DEBUG_ISSKILL_EQUIP != -1) ? this.on_off[skillData.DEBUG_ISSKILL_EQUIP] : this.on_off[0]);
 													string[][] rows = new string[this.TEXT_P0.Length + 1][];
 													Array.Copy(this.TEXT_P0, 0, rows, 0, this.TEXT_P0.Length);
 													rows[rows.Length - 1] = new string[]
