@@ -1447,40 +1447,40 @@ public partial class DebugForm : MyFormBase
 					}
 					if (this.canvas_.CheckKeyRepeat(1048576))
 					{
-						int value_slump = 0;
+						int slump = 0;
 						int abs = 0;
 						int add = 0;
 						int all = 0;
 						Player player = null;
 						if (this.ch_digestMsgId_ == 0)
 						{
-							value_slump = 0;
+							slump = 0;
 							add = 0;
 						}
 						else if (this.ch_digestMsgId_ == 1)
 						{
-							value_slump = 0;
+							slump = 0;
 							add = 1;
 						}
 						else if (this.ch_digestMsgId_ == 2)
 						{
-							value_slump = 4;
+							slump = 4;
 							abs = 1;
 							add = 1;
 						}
 						else if (this.ch_digestMsgId_ == 3)
 						{
-							value_slump = 6;
+							slump = 6;
 						}
 						else if (this.ch_digestMsgId_ == 4)
 						{
-							value_slump = 7;
+							slump = 7;
 						}
 						else if (this.ch_digestMsgId_ == 5)
 						{
-							value_slump = 8;
+							slump = 8;
 						}
-						DigestMsgManager.GetInstance().AddMsg_batter(value_slump, abs, add, all, player);
+						DigestMsgManager.GetInstance().AddMsg_batter(slump, abs, add, all, player);
 						this.Pop();
 					}
 				}
