@@ -1798,7 +1798,7 @@ public partial class DebugForm : MyFormBase
 					else
 					{
 						int partRow = this.select_ - row;
-						int[] partEnds = new int[]
+						int[] partBounds = new int[]
 						{
 							5,
 							9,
@@ -1808,23 +1808,23 @@ public partial class DebugForm : MyFormBase
 						};
 						bool left = this.canvas_.CheckKeyRepeat(65536);
 						bool right = this.canvas_.CheckKeyRepeat(262144);
-						if (partRow == partEnds[1] || partRow == partEnds[2] || partRow == partEnds[3])
+						if (partRow == partBounds[1] || partRow == partBounds[2] || partRow == partBounds[3])
 						{
-							if (partRow == partEnds[1])
+							if (partRow == partBounds[1])
 							{
 								if (left || right)
 								{
 									charaAnimeData.isUseHelmet_ = (!charaAnimeData.isUseHelmet_);
 								}
 							}
-							else if (partRow == partEnds[2])
+							else if (partRow == partBounds[2])
 							{
 								if (left || right)
 								{
 									charaAnimeData.isUseGlove_ = (!charaAnimeData.isUseGlove_);
 								}
 							}
-							else if (partRow == partEnds[3] && (left || right))
+							else if (partRow == partBounds[3] && (left || right))
 							{
 								charaAnimeData.isUseBat_ = (!charaAnimeData.isUseBat_);
 							}
@@ -1832,7 +1832,7 @@ public partial class DebugForm : MyFormBase
 						else
 						{
 							int rowInPart = 0;
-							if (partRow < partEnds[0])
+							if (partRow < partBounds[0])
 							{
 								rowInPart = partRow;
 								if (rowInPart == 0)
@@ -1874,9 +1874,9 @@ public partial class DebugForm : MyFormBase
 									}
 								}
 							}
-							else if (partRow < partEnds[1])
+							else if (partRow < partBounds[1])
 							{
-								rowInPart = partRow - partEnds[0];
+								rowInPart = partRow - partBounds[0];
 								int field = 0;
 								if (rowInPart == 0)
 								{
@@ -1919,9 +1919,9 @@ public partial class DebugForm : MyFormBase
 									}
 								}
 							}
-							else if (partRow < partEnds[2])
+							else if (partRow < partBounds[2])
 							{
-								rowInPart = partRow - partEnds[1];
+								rowInPart = partRow - partBounds[1];
 								int field = 0;
 								if (rowInPart == 1)
 								{
@@ -1948,9 +1948,9 @@ public partial class DebugForm : MyFormBase
 									charaAnimeData.helmet_[field][this.charaAnimeData_frame_] += 1;
 								}
 							}
-							else if (partRow < partEnds[3])
+							else if (partRow < partBounds[3])
 							{
-								rowInPart = partRow - partEnds[2];
+								rowInPart = partRow - partBounds[2];
 								int field = 0;
 								if (rowInPart == 1)
 								{
@@ -1977,9 +1977,9 @@ public partial class DebugForm : MyFormBase
 									charaAnimeData.glove_[field][this.charaAnimeData_frame_] += 1;
 								}
 							}
-							else if (partRow < partEnds[4])
+							else if (partRow < partBounds[4])
 							{
-								rowInPart = partRow - partEnds[3];
+								rowInPart = partRow - partBounds[3];
 								int field = 0;
 								if (rowInPart == 1)
 								{
