@@ -117,13 +117,13 @@ namespace form
 			return f;
 		}
 
-		//会話: a, b は絵 (value1_, value2_)
-		public static SubForm MakeTalkForm2(string text, string s, int a, int b, int spProcType)
+		//会話: picture1, picture2 は絵 (value1_, value2_)
+		public static SubForm MakeTalkForm2(string text, string s, int picture1, int picture2, int spProcType)
 		{
 			SubForm f = new SubForm(ID_TALK);
 			f.msg_ = Language.LT(text, s);
-			f.value1_ = a;
-			f.value2_ = b;
+			f.value1_ = picture1;
+			f.value2_ = picture2;
 			return f;
 		}
 
@@ -155,11 +155,11 @@ namespace form
 			AppData.GetInstance().DrawNumImage(g, 12, order, x, y);
 		}
 
-		//ウィンドウのキャラ: resBaseballHumanBody_ のセブ b の d コマ
-		public static void Draw_windowChara_sebF(Graphics g, int a, int b, int c, int d, int x, int y, int flags)
+		//ウィンドウのキャラ: resBaseballHumanBody_ のセブ sebIndex の frame コマ
+		public static void Draw_windowChara_sebF(Graphics g, int a, int sebIndex, int c, int frame, int x, int y, int flags)
 		{
 			ResourceManager res = AppData.GetInstance().resBaseballHumanBody_;
-			res.seb[b].DrawFrame(g, x, y, res.img, d, flags);
+			res.seb[sebIndex].DrawFrame(g, x, y, res.img, frame, flags);
 		}
 
 		//その文字サイズでの文字列の幅
