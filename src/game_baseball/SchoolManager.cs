@@ -130,25 +130,25 @@ namespace game_baseball
             StreamUtil.WriteShort(os, (short) this.playerList_.Size());
             for (int j = 0; j < this.playerList_.Size(); j++)
             {
-                Player player = (Player) this.playerList_.ElementAt(j);
+                Player player = this.playerList_.ElementAt(j);
                 player.Serialize(os);
             }
             StreamUtil.WriteShort(os, (short) this.groupList_.Size());
             for (int k = 0; k < this.groupList_.Size(); k++)
             {
-                Group group = (Group) this.groupList_.ElementAt(k);
+                Group group = this.groupList_.ElementAt(k);
                 group.Serialize(os);
             }
             StreamUtil.WriteShort(os, (short) this.tenantList_.Size());
             for (int m = 0; m < this.tenantList_.Size(); m++)
             {
-                game.Tenant tenant = (game.Tenant) this.tenantList_.ElementAt(m);
+                game.Tenant tenant = this.tenantList_.ElementAt(m);
                 tenant.Serialize(os);
             }
             StreamUtil.WriteShort(os, (short) this.tAreaList_.Size());
             for (int n = 0; n < this.tAreaList_.Size(); n++)
             {
-                TArea area = (TArea) this.tAreaList_.ElementAt(n);
+                TArea area = this.tAreaList_.ElementAt(n);
                 area.Serialize(os);
             }
             StreamUtil.WriteShort(os, (short) this.schoolGatePos_.Length);
@@ -261,22 +261,22 @@ namespace game_baseball
         {
             for (int i = 0; i < this.playerList_.Size(); i++)
             {
-                Player player = (Player) this.playerList_.ElementAt(i);
+                Player player = this.playerList_.ElementAt(i);
                 player.Deserialize_final();
             }
             for (int j = 0; j < this.groupList_.Size(); j++)
             {
-                Group group = (Group) this.groupList_.ElementAt(j);
+                Group group = this.groupList_.ElementAt(j);
                 group.Deserialize_final();
             }
             for (int k = 0; k < this.tenantList_.Size(); k++)
             {
-                game.Tenant tenant = (game.Tenant) this.tenantList_.ElementAt(k);
+                game.Tenant tenant = this.tenantList_.ElementAt(k);
                 tenant.Deserialize_final();
             }
             for (int m = 0; m < this.tAreaList_.Size(); m++)
             {
-                TArea area = (TArea) this.tAreaList_.ElementAt(m);
+                TArea area = this.tAreaList_.ElementAt(m);
                 area.Deserialize_final();
             }
         }
@@ -292,7 +292,7 @@ namespace game_baseball
             this.Update_appear();
             for (int i = this.playerList_.Size() - 1; i >= 0; i--)
             {
-                Player player = (Player) this.playerList_.ElementAt(i);
+                Player player = this.playerList_.ElementAt(i);
                 player.Update_school();
                 if (player.CheckFlag(0x100000))
                 {
@@ -301,12 +301,12 @@ namespace game_baseball
             }
             for (int j = 0; j < this.tenantList_.Size(); j++)
             {
-                game.Tenant tenant = (game.Tenant) this.tenantList_.ElementAt(j);
+                game.Tenant tenant = this.tenantList_.ElementAt(j);
                 tenant.Update();
             }
             for (int k = 0; k < this.tAreaList_.Size(); k++)
             {
-                TArea area = (TArea) this.tAreaList_.ElementAt(k);
+                TArea area = this.tAreaList_.ElementAt(k);
                 area.Update();
             }
             this.Update_schoolGate();
@@ -413,7 +413,7 @@ namespace game_baseball
         {
             for (int i = 0; i < this.tenantList_.Size(); i++)
             {
-                game.Tenant tenant = (game.Tenant) this.tenantList_.ElementAt(i);
+                game.Tenant tenant = this.tenantList_.ElementAt(i);
                 tenant.Update_common();
             }
             this.udat_.Update_researchSchoolPoint_effect();
@@ -425,17 +425,17 @@ namespace game_baseball
             {
                 for (int i = 0; i < this.playerList_.Size(); i++)
                 {
-                    Player player = (Player) this.playerList_.ElementAt(i);
+                    Player player = this.playerList_.ElementAt(i);
                     player.Draw_insert(g, false);
                 }
                 for (int j = 0; j < this.tenantList_.Size(); j++)
                 {
-                    game.Tenant tenant = (game.Tenant) this.tenantList_.ElementAt(j);
+                    game.Tenant tenant = this.tenantList_.ElementAt(j);
                     tenant.Draw_insert(g, false);
                 }
                 for (int k = 0; k < this.tAreaList_.Size(); k++)
                 {
-                    TArea area = (TArea) this.tAreaList_.ElementAt(k);
+                    TArea area = this.tAreaList_.ElementAt(k);
                     area.Draw_insert(g, false);
                 }
                 this.Draw_schoolGate(g);
@@ -446,7 +446,7 @@ namespace game_baseball
         {
             for (int i = 0; i < this.playerList_.Size(); i++)
             {
-                Player player = (Player) this.playerList_.ElementAt(i);
+                Player player = this.playerList_.ElementAt(i);
                 if (player.paramI_[3] == schoolId)
                 {
                     return player;
@@ -486,7 +486,7 @@ namespace game_baseball
                 bool isPasser = false;
                 int charaType = 4;
                 this.Set_appearPlayerDataList(this.appearAbleDataList, false);
-                if ((this.appearAbleDataList.Size() == 0) || (((int) GameUtil.Random(100)) < PARAMI_CHARATYPENUM_TEACHER))
+                if ((this.appearAbleDataList.Size() == 0) || (GameUtil.Random(100) < PARAMI_CHARATYPENUM_TEACHER))
                 {
                     isPasser = true;
                     if (this.appearAbleDataList.Size() > 0)
@@ -505,11 +505,11 @@ namespace game_baseball
                 }
                 if (this.apdat_.CheckAlreadyEvent(0x17))
                 {
-                    if ((this.paramI_[9] == 0) && (((int) GameUtil.Random(100)) < 40))
+                    if ((this.paramI_[9] == 0) && (GameUtil.Random(100) < 40))
                     {
                         charaType = 6;
                     }
-                    else if ((this.paramI_[10] == 0) && (((int) GameUtil.Random(100)) < 40))
+                    else if ((this.paramI_[10] == 0) && (GameUtil.Random(100) < 40))
                     {
                         charaType = 7;
                     }
@@ -538,7 +538,7 @@ namespace game_baseball
                     int passerRatio = 0;
                     for (int j = 0; j < this.playerList_.Size(); j++)
                     {
-                        Player player = (Player) this.playerList_.ElementAt(j);
+                        Player player = this.playerList_.ElementAt(j);
                         if ((player.IsCharaTypeSchoolPasser() && !player.IsCharaTypeSchoolManager()) && !player.IsCharaTypeSchoolTeacher())
                         {
                             passerNum++;
@@ -557,7 +557,7 @@ namespace game_baseball
                 }
                 if ((charaType != 5) || !this.Is_school_notRoute())
                 {
-                    if ((charaType == 4) || (((int) GameUtil.Random(0x3e8)) < this.Get_passerAppearRate()))
+                    if ((charaType == 4) || (GameUtil.Random(0x3e8) < this.Get_passerAppearRate()))
                     {
                         if ((charaType != 5) || !this.udat_.Is_summerVacation())
                         {
@@ -587,13 +587,13 @@ namespace game_baseball
             }
             for (int j = 0; j < this.udat_.playerDataList_.Size(); j++)
             {
-                PlayerData userData = (PlayerData) this.udat_.playerDataList_.ElementAt(j);
+                PlayerData userData = this.udat_.playerDataList_.ElementAt(j);
                 if (!cfg.MyConfig.DEBUG_CHMODE_SCHOOL_CHARA_OVERLAPAPPEAR)
                 {
                     bool flag = false;
                     for (int k = 0; k < this.playerList_.Size(); k++)
                     {
-                        if (((Player) this.playerList_.ElementAt(k)).GetPlayerData().id_ == userData.id_)
+                        if (this.playerList_.ElementAt(k).GetPlayerData().id_ == userData.id_)
                         {
                             flag = true;
                             break;
@@ -659,7 +659,7 @@ namespace game_baseball
                 PlayerData passerData = null;
                 for (int k = 0; k < appearAbleDataList.Size(); k++)
                 {
-                    PlayerData candidate = (PlayerData) appearAbleDataList.ElementAt(k);
+                    PlayerData candidate = appearAbleDataList.ElementAt(k);
                     if (candidate.IsPasserData())
                     {
                         passerData = candidate;
@@ -678,8 +678,8 @@ namespace game_baseball
             {
                 for (int n = 0; n < appearAbleDataList.Size(); n++)
                 {
-                    PlayerData swapData = (PlayerData) appearAbleDataList.ElementAt(n);
-                    int swapIndex = (int) GameUtil.Random(appearAbleDataList.Size());
+                    PlayerData swapData = appearAbleDataList.ElementAt(n);
+                    int swapIndex = GameUtil.Random(appearAbleDataList.Size());
                     if (swapIndex != n)
                     {
                         appearAbleDataList.SetElementAt(appearAbleDataList.ElementAt(swapIndex), n);
@@ -689,7 +689,7 @@ namespace game_baseball
                 int addCount = 0;
                 for (int idx = appearAbleDataList.Size() - 1; idx >= 0; idx--)
                 {
-                    PlayerData candidate = (PlayerData) appearAbleDataList.ElementAt(idx);
+                    PlayerData candidate = appearAbleDataList.ElementAt(idx);
                     if (!candidate.IsPasserData())
                     {
                         setDataList.Add(candidate);
@@ -712,7 +712,7 @@ namespace game_baseball
             }
             for (int p = 0; p < setDataList.Size(); p++)
             {
-                PlayerData playerData = (PlayerData) setDataList.ElementAt(p);
+                PlayerData playerData = setDataList.ElementAt(p);
                 int schoolId = Player.GetPlayerSchoolId();
                 Player item = this.AppearHuman(charaType, schoolId, playerData.id_, playerData);
                 this.playerList_.AddElement(item);
@@ -721,7 +721,7 @@ namespace game_baseball
             Player[] players = new Player[this.appearPlayerList.Size()];
             for (int q = 0; q < players.Length; q++)
             {
-                players[q] = (Player) this.appearPlayerList.ElementAt(q);
+                players[q] = this.appearPlayerList.ElementAt(q);
             }
             this.Set_group(true, players);
             int go_type = Player.Get_appear_goType(charaType);
@@ -766,11 +766,11 @@ namespace game_baseball
             }
             if (cfg.MyConfig.DEBUG_CHMODE_SCHOOL_APPEAR_1GROUP_1 || cfg.MyConfig.DEBUG_CHMODE_SCHOOL_APPEAR_1GROUP_2)
             {
-                appearAddress = (int[]) MapMain.APPEAR_POINT_LIST_FRONT.ElementAt(0);
+                appearAddress = MapMain.APPEAR_POINT_LIST_FRONT.ElementAt(0);
             }
             else if (!this.apdat_.CheckAlreadyEvent(0x17))
             {
-                appearAddress = (int[]) MapMain.APPEAR_POINT_LIST_FRONT.ElementAt(2);
+                appearAddress = MapMain.APPEAR_POINT_LIST_FRONT.ElementAt(2);
             }
             else
             {
@@ -827,7 +827,7 @@ namespace game_baseball
                     passerImgDataList.Add(data);
                 }
             }
-            return (FaceImgData) passerImgDataList.ElementAt(GameUtil.Random(passerImgDataList.Size()));
+            return passerImgDataList.ElementAt(GameUtil.Random(passerImgDataList.Size()));
         }
 
         public void Set_group(bool isUpdateLeaderPos, params Player[] players)
@@ -859,7 +859,7 @@ namespace game_baseball
                 players = new Player[vector.Size()];
                 for (int h = 0; h < players.Length; h++)
                 {
-                    players[h] = (Player) vector.ElementAt(h);
+                    players[h] = vector.ElementAt(h);
                 }
             }
             Group group = new Group();
@@ -902,12 +902,12 @@ namespace game_baseball
                 }
                 for (int i = 0; i < playerList.Size(); i++)
                 {
-                    Player item = (Player) playerList.ElementAt(i);
+                    Player item = playerList.ElementAt(i);
                     reorganizePlayerList.Add(item);
                 }
                 for (int j = 0; j < reorganizePlayerList.Size(); j++)
                 {
-                    Player player = (Player) reorganizePlayerList.ElementAt(j);
+                    Player player = reorganizePlayerList.ElementAt(j);
                     this.Delete_group(player);
                 }
                 if (isDormitoryGroup)
@@ -918,7 +918,7 @@ namespace game_baseball
                     }
                     for (int k = 0; k < this.tenantList_.Size(); k++)
                     {
-                        game.Tenant tenant = (game.Tenant) this.tenantList_.ElementAt(k);
+                        game.Tenant tenant = this.tenantList_.ElementAt(k);
                         if (tenant.GetTenantData().IsData_dormitory())
                         {
                             dormitoryTenantList.Add(tenant);
@@ -926,12 +926,12 @@ namespace game_baseball
                     }
                     for (int m = 0; m < dormitoryTenantList.Size(); m++)
                     {
-                        game.Tenant dormitory = (game.Tenant) dormitoryTenantList.ElementAt(m);
+                        game.Tenant dormitory = dormitoryTenantList.ElementAt(m);
                         int count = 0;
                         int dormitoryUId = dormitory.param_.ints[0];
                         for (int n = 0; n < reorganizePlayerList.Size(); n++)
                         {
-                            Player resident = (Player) reorganizePlayerList.ElementAt(n);
+                            Player resident = reorganizePlayerList.ElementAt(n);
                             PlayerData data = resident.GetPlayerData();
                             if (data.paramI_[1] == dormitoryUId)
                             {
@@ -944,7 +944,7 @@ namespace game_baseball
                             int setCount = 0;
                             for (int p = reorganizePlayerList.Size() - 1; p >= 0; p--)
                             {
-                                Player resident = (Player) reorganizePlayerList.ElementAt(p);
+                                Player resident = reorganizePlayerList.ElementAt(p);
                                 PlayerData residentData = resident.GetPlayerData();
                                 if (residentData.paramI_[1] == dormitoryUId)
                                 {
@@ -963,7 +963,7 @@ namespace game_baseball
                     {
                         for (int t = reorganizePlayerList.Size() - 1; t >= 0; t--)
                         {
-                            Player[] singlePlayers = new Player[] { (Player) reorganizePlayerList.ElementAt(t) };
+                            Player[] singlePlayers = new Player[] { reorganizePlayerList.ElementAt(t) };
                             reorganizePlayerList.RemoveElementAt(t);
                             this.Set_group(false, singlePlayers);
                         }
@@ -975,8 +975,8 @@ namespace game_baseball
                     {
                         for (int v = 0; v < reorganizePlayerList.Size(); v++)
                         {
-                            Player swapPlayer = (Player) reorganizePlayerList.ElementAt(v);
-                            int swapIndex = (int) GameUtil.Random(reorganizePlayerList.Size());
+                            Player swapPlayer = reorganizePlayerList.ElementAt(v);
+                            int swapIndex = GameUtil.Random(reorganizePlayerList.Size());
                             if (swapIndex != v)
                             {
                                 reorganizePlayerList.SetElementAt(reorganizePlayerList.ElementAt(swapIndex), v);
@@ -993,7 +993,7 @@ namespace game_baseball
                         int setNum = 0;
                         for (int q = reorganizePlayerList.Size() - 1; q >= 0; q--)
                         {
-                            groupPlayers[setNum] = (Player) reorganizePlayerList.ElementAt(q);
+                            groupPlayers[setNum] = reorganizePlayerList.ElementAt(q);
                             reorganizePlayerList.RemoveElementAt(q);
                             if ((++setNum) >= groupNum)
                             {
@@ -1037,7 +1037,7 @@ namespace game_baseball
         {
             for (int i = 0; i < this.tenantList_.Size(); i++)
             {
-                game.Tenant tenant = (game.Tenant) this.tenantList_.ElementAt(i);
+                game.Tenant tenant = this.tenantList_.ElementAt(i);
                 for (int j = 0; j < tenant.mapchips_.Length; j++)
                 {
                     MapchipMain mapchip = tenant.mapchips_[j];
@@ -1054,7 +1054,7 @@ namespace game_baseball
         {
             for (int i = 0; i < this.tenantList_.Size(); i++)
             {
-                game.Tenant tenant = (game.Tenant) this.tenantList_.ElementAt(i);
+                game.Tenant tenant = this.tenantList_.ElementAt(i);
                 if (tenant.param_.ints[0] == tenantUId)
                 {
                     return tenant;
@@ -1067,7 +1067,7 @@ namespace game_baseball
         {
             for (int i = 0; i < this.groupList_.Size(); i++)
             {
-                Group group = (Group) this.groupList_.ElementAt(i);
+                Group group = this.groupList_.ElementAt(i);
                 if (group.uid_ == groupUId)
                 {
                     return group;
@@ -1135,7 +1135,7 @@ namespace game_baseball
                 TArea tArea = tenant.tArea_;
                 for (int i = 0; i < tArea.playerList_.Size(); i++)
                 {
-                    Player player = (Player) tArea.playerList_.ElementAt(i);
+                    Player player = tArea.playerList_.ElementAt(i);
                     if ((player.tArea_ != null) && (player.tArea_.paramI_[0] == tArea.paramI_[0]))
                     {
                         player.GoHome();
@@ -1171,7 +1171,7 @@ namespace game_baseball
         {
             for (int i = 0; i < this.tAreaList_.Size(); i++)
             {
-                TArea area = (TArea) this.tAreaList_.ElementAt(i);
+                TArea area = this.tAreaList_.ElementAt(i);
                 if (area.paramI_[0] == tAreaUId)
                 {
                     return area;
@@ -1184,7 +1184,7 @@ namespace game_baseball
         {
             for (int i = 0; i < this.tenantList_.Size(); i++)
             {
-                game.Tenant tenant = (game.Tenant) this.tenantList_.ElementAt(i);
+                game.Tenant tenant = this.tenantList_.ElementAt(i);
                 if (tenant.GetTenantData().IsData_dormitory())
                 {
                     for (int j = 0; j < tenant.dormitoryPlayerDatas_.Length; j++)
@@ -1197,7 +1197,7 @@ namespace game_baseball
                             }
                             startDormitoryPlayerDataList.Add(tenant.dormitoryPlayerDatas_[j]);
                             this.Appear_oneGroup(4, startDormitoryPlayerDataList, 0);
-                            Player player = (Player) this.playerList_.ElementAt(this.playerList_.Size() - 1);
+                            Player player = this.playerList_.ElementAt(this.playerList_.Size() - 1);
                             this.SetInitPosData(tenant.address_, player);
                             player.ClearScript();
                             player.OnFlag(0x20000);
@@ -1312,7 +1312,7 @@ namespace game_baseball
             {
                 if ((this.paramI_[5] == 0) && ((this.apdat_.save_.ints[2] + 1) == 6))
                 {
-                    this.apdat_.AddPopupMessage(0x16, (string) null, new int[0]);
+                    this.apdat_.AddPopupMessage(0x16, null, new int[0]);
                 }
                 this.ChangeSchoolGateState(1);
             }
@@ -1387,22 +1387,22 @@ namespace game_baseball
             {
                 if (direct == 1)
                 {
-                    schoolGate_dispPos.x_ = GameUtil.RateConvert((float) this.paramI_[6], 0f, (float) SCHOOLGATETIME[this.paramI_[5]], schoolGate_dispPos.x_, schoolGate_dispPos.x_ + ((index == 0) ? -openWidth : openWidth), true);
+                    schoolGate_dispPos.x_ = GameUtil.RateConvert(this.paramI_[6], 0f, SCHOOLGATETIME[this.paramI_[5]], schoolGate_dispPos.x_, schoolGate_dispPos.x_ + ((index == 0) ? -openWidth : openWidth), true);
                 }
                 else
                 {
-                    schoolGate_dispPos.z_ = GameUtil.RateConvert((float) this.paramI_[6], 0f, (float) SCHOOLGATETIME[this.paramI_[5]], schoolGate_dispPos.z_, schoolGate_dispPos.z_ + ((index == 0) ? -openWidth : openWidth), true);
+                    schoolGate_dispPos.z_ = GameUtil.RateConvert(this.paramI_[6], 0f, SCHOOLGATETIME[this.paramI_[5]], schoolGate_dispPos.z_, schoolGate_dispPos.z_ + ((index == 0) ? -openWidth : openWidth), true);
                 }
             }
             else if (this.paramI_[5] == 3)
             {
                 if (direct == 1)
                 {
-                    schoolGate_dispPos.x_ = GameUtil.RateConvert((float) this.paramI_[6], 0f, (float) SCHOOLGATETIME[this.paramI_[5]], schoolGate_dispPos.x_ + ((index == 0) ? -openWidth : openWidth), schoolGate_dispPos.x_, true);
+                    schoolGate_dispPos.x_ = GameUtil.RateConvert(this.paramI_[6], 0f, SCHOOLGATETIME[this.paramI_[5]], schoolGate_dispPos.x_ + ((index == 0) ? -openWidth : openWidth), schoolGate_dispPos.x_, true);
                 }
                 else
                 {
-                    schoolGate_dispPos.z_ = GameUtil.RateConvert((float) this.paramI_[6], 0f, (float) SCHOOLGATETIME[this.paramI_[5]], schoolGate_dispPos.z_ + ((index == 0) ? -openWidth : openWidth), schoolGate_dispPos.z_, true);
+                    schoolGate_dispPos.z_ = GameUtil.RateConvert(this.paramI_[6], 0f, SCHOOLGATETIME[this.paramI_[5]], schoolGate_dispPos.z_ + ((index == 0) ? -openWidth : openWidth), schoolGate_dispPos.z_, true);
                 }
             }
             return schoolGate_dispPos;
@@ -1411,17 +1411,17 @@ namespace game_baseball
         public void Update_isNotRoute()
         {
             this.Update_isNotRoute_mapchip(true);
-            RouteSearch.GetInstance().RouteSearchMain(null, (int[]) MapMain.APPEAR_POINT_LIST_FRONT.ElementAt(0), null, 0);
+            RouteSearch.GetInstance().RouteSearchMain(null, MapMain.APPEAR_POINT_LIST_FRONT.ElementAt(0), null, 0);
             this.Update_isNotRoute_mapchip(false);
             for (int i = 0; i < this.tenantList_.Size(); i++)
             {
-                game.Tenant tenant = (game.Tenant) this.tenantList_.ElementAt(i);
+                game.Tenant tenant = this.tenantList_.ElementAt(i);
                 tenant.param_.ints[12] = BitUtil.Off(tenant.param_.ints[12], 1);
                 bool flag = false;
                 Vector<int[]> addressList = tenant.Get_tenantInAddressList();
                 for (int j = 0; j < addressList.Size(); j++)
                 {
-                    int[] address = (int[]) addressList.ElementAt(j);
+                    int[] address = addressList.ElementAt(j);
                     MapchipMain mapchip = this.apdat_.mapchipMain_[address[1]][address[0]];
                     if (mapchip.cost_ != 0x7fffffff)
                     {
@@ -1531,7 +1531,7 @@ namespace game_baseball
             }
             for (int j = 0; j < this.playerList_.Size(); j++)
             {
-                Player player = (Player) this.playerList_.ElementAt(j);
+                Player player = this.playerList_.ElementAt(j);
                 int paramIndex = -1;
                 switch (player.paramI_[5])
                 {
@@ -1568,15 +1568,15 @@ namespace game_baseball
             {
                 appearAddressList_.RemoveAllElements();
             }
-            int[] greetAddress = (int[]) MapMain.greetAddressList_.ElementAt(GameUtil.Random(MapMain.greetAddressList_.Size()));
+            int[] greetAddress = MapMain.greetAddressList_.ElementAt(GameUtil.Random(MapMain.greetAddressList_.Size()));
             if (appearAddressList_.Size() != MapMain.APPEAR_POINT_LIST_FRONT.Size())
             {
                 for (int i = 0; i < MapMain.APPEAR_POINT_LIST_FRONT.Size(); i++)
                 {
-                    int distance = Math.Abs((int) (greetAddress[0] - ((int[]) MapMain.APPEAR_POINT_LIST_FRONT.ElementAt(i))[0])) + Math.Abs((int) (greetAddress[1] - ((int[]) MapMain.APPEAR_POINT_LIST_FRONT.ElementAt(i))[1]));
+                    int distance = Math.Abs(greetAddress[0] - MapMain.APPEAR_POINT_LIST_FRONT.ElementAt(i)[0]) + Math.Abs(greetAddress[1] - MapMain.APPEAR_POINT_LIST_FRONT.ElementAt(i)[1]);
                     if (distance < 0x19)
                     {
-                        appearAddressList_.Add((int[]) MapMain.APPEAR_POINT_LIST_FRONT.ElementAt(i));
+                        appearAddressList_.Add(MapMain.APPEAR_POINT_LIST_FRONT.ElementAt(i));
                     }
                 }
             }
@@ -1584,10 +1584,10 @@ namespace game_baseball
             {
                 for (int m = appearAddressList_.Size() - 1; m > j; m--)
                 {
-                    int[] addressA = (int[]) appearAddressList_.ElementAt(j);
-                    int[] addressB = (int[]) appearAddressList_.ElementAt(m);
-                    int distanceA = Math.Abs((int) (greetAddress[0] - addressA[0])) + Math.Abs((int) (greetAddress[1] - addressA[1]));
-                    int distanceB = Math.Abs((int) (greetAddress[0] - addressB[0])) + Math.Abs((int) (greetAddress[1] - addressB[1]));
+                    int[] addressA = appearAddressList_.ElementAt(j);
+                    int[] addressB = appearAddressList_.ElementAt(m);
+                    int distanceA = Math.Abs(greetAddress[0] - addressA[0]) + Math.Abs(greetAddress[1] - addressA[1]);
+                    int distanceB = Math.Abs(greetAddress[0] - addressB[0]) + Math.Abs(greetAddress[1] - addressB[1]);
                     if (distanceA > distanceB)
                     {
                         appearAddressList_.SetElementAt(addressB, j);
@@ -1602,7 +1602,7 @@ namespace game_baseball
             {
                 totalWeight += GameUtil.RateConvert(n, 0, appearAddressList_.Size() - 1, maxWeight, minWeight, true);
             }
-            int roll = (int) GameUtil.Random(totalWeight);
+            int roll = GameUtil.Random(totalWeight);
             int index = 0;
             for (int r = 0; r < appearAddressList_.Size(); r++)
             {
@@ -1614,7 +1614,7 @@ namespace game_baseball
                 }
                 roll -= weight;
             }
-            return (int[]) appearAddressList_.ElementAt(index);
+            return appearAddressList_.ElementAt(index);
         }
 
         public void Proc_checkHour_forceReturn(int chNum)
@@ -1625,7 +1625,7 @@ namespace game_baseball
                 {
                     for (int i = 0; i < this.playerList_.Size(); i++)
                     {
-                        Player player = (Player) this.playerList_.ElementAt(i);
+                        Player player = this.playerList_.ElementAt(i);
                         if (MapMain.IsInMap(player.address_))
                         {
                             MapchipMain mapchip = this.apdat_.mapchipMain_[player.address_[1]][player.address_[0]];
@@ -1637,7 +1637,7 @@ namespace game_baseball
                         }
                         if (player.script_.Size() > 0)
                         {
-                            int[] script = (int[]) player.script_.ElementAt(0);
+                            int[] script = player.script_.ElementAt(0);
                             if ((script[0] != 0x17) && (script[0] != 0x18))
                             {
                                 player.script_.RemoveAllElements();
@@ -1647,7 +1647,7 @@ namespace game_baseball
                 }
                 for (int j = 0; j < this.playerList_.Size(); j++)
                 {
-                    Player item = (Player) this.playerList_.ElementAt(j);
+                    Player item = this.playerList_.ElementAt(j);
                     if (MapMain.IsInMap(item.address_))
                     {
                         MapchipMain mapchip = this.apdat_.mapchipMain_[item.address_[1]][item.address_[0]];
@@ -1686,7 +1686,7 @@ namespace game_baseball
         {
             for (int i = 0; i < this.tenantList_.Size(); i++)
             {
-                game.Tenant tenant = (game.Tenant) this.tenantList_.ElementAt(i);
+                game.Tenant tenant = this.tenantList_.ElementAt(i);
                 if (tenant.GetTenantData().Is_lvUpAble())
                 {
                     TenantData tenantData = tenant.GetTenantData();
@@ -1709,7 +1709,7 @@ namespace game_baseball
         {
             for (int i = 0; i < this.tenantList_.Size(); i++)
             {
-                game.Tenant tenant = (game.Tenant) this.tenantList_.ElementAt(i);
+                game.Tenant tenant = this.tenantList_.ElementAt(i);
                 if (tenant.param_.ints[0x15] != 0)
                 {
                     int itemNum = tenant.param_.ints[0x15];
@@ -1767,7 +1767,7 @@ namespace game_baseball
             this.is_existPracticeGround_ = false;
             for (int i = 0; i < this.tenantList_.Size(); i++)
             {
-                game.Tenant tenant = (game.Tenant) this.tenantList_.ElementAt(i);
+                game.Tenant tenant = this.tenantList_.ElementAt(i);
                 if (tenant.GetTenantData().IsData_practiceGround())
                 {
                     this.is_existPracticeGround_ = true;
@@ -1785,7 +1785,7 @@ namespace game_baseball
         {
             for (int i = 0; i < this.tenantList_.Size(); i++)
             {
-                game.Tenant tenant = (game.Tenant) this.tenantList_.ElementAt(i);
+                game.Tenant tenant = this.tenantList_.ElementAt(i);
                 TenantData tenantData = tenant.GetTenantData();
                 if (tenantData.IsData_dormitory() && (tenant.param_.ints[1] != 2))
                 {
@@ -1934,18 +1934,18 @@ namespace game_baseball
         {
             for (int i = 0; i < this.tAreaList_.Size(); i++)
             {
-                TArea area = (TArea) this.tAreaList_.ElementAt(i);
+                TArea area = this.tAreaList_.ElementAt(i);
                 if (((area.paramI_[1] == 3) || (area.paramI_[1] == 4)) || (area.paramI_[1] == 5))
                 {
                     if (area.playerList_.Size() > 0)
                     {
-                        return (Player) area.playerList_.ElementAt(0);
+                        return area.playerList_.ElementAt(0);
                     }
                 }
             }
             for (int j = 0; j < this.playerList_.Size(); j++)
             {
-                Player player = (Player) this.playerList_.ElementAt(j);
+                Player player = this.playerList_.ElementAt(j);
                 if (!player.IsCharaTypeSchoolPlayer())
                 {
                     continue;
