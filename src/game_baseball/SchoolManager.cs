@@ -486,7 +486,7 @@ namespace game_baseball
                 bool isPasser = false;
                 int charaType = 4;
                 this.Set_appearPlayerDataList(this.appearAbleDataList, false);
-                if ((this.appearAbleDataList.Size() == 0) || (GameUtil.Random(100) < PARAMI_CHARATYPENUM_TEACHER))
+                if ((this.appearAbleDataList.Size() == 0) || (GameUtil.Random(100) < 10))
                 {
                     isPasser = true;
                     if (this.appearAbleDataList.Size() > 0)
@@ -1519,7 +1519,7 @@ namespace game_baseball
             int hour = this.apdat_.frmBaseball_.GetTimeDayDispHour();
             int index = AppData.Clamp(hour - 1, 0, PASSER_APPEARRATE_DATA.Length - 1);
             int rate = PASSER_APPEARRATE_DATA[index];
-            return ((rate * PARAMI_MAX) / PARAMI_CHARATYPENUM_TEACHER);
+            return ((rate * 13) / 10);
         }
 
         public void Update_charaTypeNum()
