@@ -112,7 +112,7 @@ namespace game_baseball
             this.udat_ = UserData.GetInstance();
             this.canvas_ = bririlin.unity.ui.Canvas.GetInstance();
             this.view_ = surface.GameView.GetInstance();
-            this.paramI_ = new int[13];
+            this.paramI_ = new int[PARAMI_MAX];
             this.playerList_ = new Vector<Player>();
             this.groupList_ = new Vector<Group>();
             this.tenantList_ = new Vector<game.Tenant>();
@@ -283,10 +283,10 @@ namespace game_baseball
 
         public void Update_main()
         {
-            this.paramI_[1]++;
-            if (this.paramI_[12] > 0)
+            this.paramI_[PARAMI_STATECNT]++;
+            if (this.paramI_[PARAMI_TENANT_LVUP_NOTDISPINFO_CNT] > 0)
             {
-                this.paramI_[12]--;
+                this.paramI_[PARAMI_TENANT_LVUP_NOTDISPINFO_CNT]--;
             }
             this.Proc_check_existPracticeGround();
             this.Update_appear();
@@ -294,7 +294,7 @@ namespace game_baseball
             {
                 Player player = this.playerList_.ElementAt(i);
                 player.Update_school();
-                if (player.CheckFlag(0x100000))
+                if (player.CheckFlag(Player.FLAG_SCHOOL_DELETE))
                 {
                     this.Delete_player(player);
                 }
@@ -472,11 +472,11 @@ namespace game_baseball
             {
                 return;
             }
-            if (this.paramI_[2] > 0)
+            if (this.paramI_[PARAMI_APPEAR_RATE] > 0)
             {
-                this.paramI_[2]--;
+                this.paramI_[PARAMI_APPEAR_RATE]--;
             }
-            if (this.paramI_[2] <= 0)
+            if (this.paramI_[PARAMI_APPEAR_RATE] <= 0)
             {
                 int evaAppearNum = 0;
                 evaAppearNum = this.Get_eva_appearNum(this.udat_.Get_teamParam(6, new int[0]));
@@ -505,11 +505,11 @@ namespace game_baseball
                 }
                 if (this.apdat_.CheckAlreadyEvent(0x17))
                 {
-                    if ((this.paramI_[9] == 0) && (GameUtil.Random(100) < 40))
+                    if ((this.paramI_[PARAMI_CHARATYPENUM_MANAGER] == 0) && (GameUtil.Random(100) < 40))
                     {
                         charaType = 6;
                     }
-                    else if ((this.paramI_[10] == 0) && (GameUtil.Random(100) < 40))
+                    else if ((this.paramI_[PARAMI_CHARATYPENUM_TEACHER] == 0) && (GameUtil.Random(100) < 40))
                     {
                         charaType = 7;
                     }
@@ -529,7 +529,7 @@ namespace game_baseball
                         int ratio = (playerNum * 100) / ableNum;
                         interval = GameUtil.RateConvert(ratio, 50, 70, (maxInterval * 30) / 100, maxInterval, true);
                     }
-                    this.paramI_[2] = interval;
+                    this.paramI_[PARAMI_APPEAR_RATE] = interval;
                 }
                 else
                 {
@@ -549,7 +549,7 @@ namespace game_baseball
                     int minVal = GameUtil.RateConvert(evaAppearNum, 0, 0x3e8, PASSERNUM_APPEAR_RATE[0][0], PASSERNUM_APPEAR_RATE[1][0], true);
                     int maxVal = GameUtil.RateConvert(evaAppearNum, 0, 0x3e8, PASSERNUM_APPEAR_RATE[0][1], PASSERNUM_APPEAR_RATE[1][1], true);
                     int interval = Graph.Easing(minVal, maxVal, 100, passerRatio, -50);
-                    this.paramI_[2] = interval;
+                    this.paramI_[PARAMI_APPEAR_RATE] = interval;
                     if ((charaType == 5) && (passerNum >= passerLimit))
                     {
                         return;
@@ -762,7 +762,7 @@ namespace game_baseball
             player.paramI_[0] = dataId;
             if (charaType != 4)
             {
-                player.OnFlag(0x80000);
+                player.OnFlag(Player.FLAG_SCHOOL_PASSER);
             }
             if (cfg.MyConfig.DEBUG_CHMODE_SCHOOL_APPEAR_1GROUP_1 || cfg.MyConfig.DEBUG_CHMODE_SCHOOL_APPEAR_1GROUP_2)
             {
@@ -1148,21 +1148,21 @@ namespace game_baseball
 
         public void Set_minute_now(int minute)
         {
-            this.paramI_[4] = this.paramI_[3];
-            this.paramI_[3] = minute;
+            this.paramI_[PARAMI_MINUTE_OLD] = this.paramI_[PARAMI_MINUTE_NOW];
+            this.paramI_[PARAMI_MINUTE_NOW] = minute;
         }
 
         public int Get_minute_progress()
         {
             int progress = 0;
-            if (this.paramI_[3] < this.paramI_[4])
+            if (this.paramI_[PARAMI_MINUTE_NOW] < this.paramI_[PARAMI_MINUTE_OLD])
             {
-                int nextDayMinute = 0x5a0 + this.paramI_[3];
-                progress = nextDayMinute - this.paramI_[4];
+                int nextDayMinute = 0x5a0 + this.paramI_[PARAMI_MINUTE_NOW];
+                progress = nextDayMinute - this.paramI_[PARAMI_MINUTE_OLD];
             }
             else
             {
-                progress = this.paramI_[3] - this.paramI_[4];
+                progress = this.paramI_[PARAMI_MINUTE_NOW] - this.paramI_[PARAMI_MINUTE_OLD];
             }
             return progress;
         }
@@ -1274,7 +1274,7 @@ namespace game_baseball
                     this.schoolGatePos_[gate][side].Set(this.schoolGateBasePos_[gate][side]);
                 }
             }
-            this.ChangeSchoolGateState(0);
+            this.ChangeSchoolGateState(SCHOOLGATESTATE_CLOSE);
             if (MapMain.greetAddressList_.Size() > 0)
             {
                 MapMain.greetAddressList_.RemoveAllElements();
@@ -1307,25 +1307,25 @@ namespace game_baseball
 
         public void Update_schoolGate()
         {
-            this.paramI_[6]++;
+            this.paramI_[PARAMI_SCHOOLGATE_STATECNT]++;
             if (this.apdat_.frmBaseball_.Is_timeJudge(10))
             {
-                if ((this.paramI_[5] == 0) && ((this.apdat_.save_.ints[2] + 1) == 6))
+                if ((this.paramI_[PARAMI_SCHOOLGATE_STATE] == SCHOOLGATESTATE_CLOSE) && ((this.apdat_.save_.ints[2] + 1) == 6))
                 {
                     this.apdat_.AddPopupMessage(0x16, null, new int[0]);
                 }
-                this.ChangeSchoolGateState(1);
+                this.ChangeSchoolGateState(SCHOOLGATESTATE_CLOSE_TO_OPEN);
             }
             else if (this.apdat_.frmBaseball_.Is_timeJudge(11))
             {
-                this.ChangeSchoolGateState(3);
+                this.ChangeSchoolGateState(SCHOOLGATESTATE_OPEN_TO_CLOSE);
             }
-            if ((this.paramI_[5] != 0) && (this.paramI_[5] != 2))
+            if ((this.paramI_[PARAMI_SCHOOLGATE_STATE] != SCHOOLGATESTATE_CLOSE) && (this.paramI_[PARAMI_SCHOOLGATE_STATE] != SCHOOLGATESTATE_OPEN))
             {
-                int stateTime = SCHOOLGATETIME[this.paramI_[5]];
-                if (this.paramI_[6] >= stateTime)
+                int stateTime = SCHOOLGATETIME[this.paramI_[PARAMI_SCHOOLGATE_STATE]];
+                if (this.paramI_[PARAMI_SCHOOLGATE_STATECNT] >= stateTime)
                 {
-                    int nextState = (this.paramI_[5] == 1) ? 2 : 0;
+                    int nextState = (this.paramI_[PARAMI_SCHOOLGATE_STATE] == SCHOOLGATESTATE_CLOSE_TO_OPEN) ? SCHOOLGATESTATE_OPEN : SCHOOLGATESTATE_CLOSE;
                     this.ChangeSchoolGateState(nextState);
                 }
             }
@@ -1333,8 +1333,8 @@ namespace game_baseball
 
         public void ChangeSchoolGateState(int nextState)
         {
-            this.paramI_[5] = nextState;
-            this.paramI_[6] = 0;
+            this.paramI_[PARAMI_SCHOOLGATE_STATE] = nextState;
+            this.paramI_[PARAMI_SCHOOLGATE_STATECNT] = 0;
         }
 
         public void Draw_schoolGate(bririlin.unity.ui.Graphics g)
@@ -1372,7 +1372,7 @@ namespace game_baseball
                 schoolGate_dispPos.z_ += 50f;
             }
             float openWidth = 100f;
-            if (this.paramI_[5] == 2)
+            if (this.paramI_[PARAMI_SCHOOLGATE_STATE] == SCHOOLGATESTATE_OPEN)
             {
                 if (direct == 1)
                 {
@@ -1383,26 +1383,26 @@ namespace game_baseball
                     schoolGate_dispPos.z_ += (index == 0) ? -openWidth : openWidth;
                 }
             }
-            else if (this.paramI_[5] == 1)
+            else if (this.paramI_[PARAMI_SCHOOLGATE_STATE] == SCHOOLGATESTATE_CLOSE_TO_OPEN)
             {
                 if (direct == 1)
                 {
-                    schoolGate_dispPos.x_ = GameUtil.RateConvert(this.paramI_[6], 0f, SCHOOLGATETIME[this.paramI_[5]], schoolGate_dispPos.x_, schoolGate_dispPos.x_ + ((index == 0) ? -openWidth : openWidth), true);
+                    schoolGate_dispPos.x_ = GameUtil.RateConvert(this.paramI_[PARAMI_SCHOOLGATE_STATECNT], 0f, SCHOOLGATETIME[this.paramI_[PARAMI_SCHOOLGATE_STATE]], schoolGate_dispPos.x_, schoolGate_dispPos.x_ + ((index == 0) ? -openWidth : openWidth), true);
                 }
                 else
                 {
-                    schoolGate_dispPos.z_ = GameUtil.RateConvert(this.paramI_[6], 0f, SCHOOLGATETIME[this.paramI_[5]], schoolGate_dispPos.z_, schoolGate_dispPos.z_ + ((index == 0) ? -openWidth : openWidth), true);
+                    schoolGate_dispPos.z_ = GameUtil.RateConvert(this.paramI_[PARAMI_SCHOOLGATE_STATECNT], 0f, SCHOOLGATETIME[this.paramI_[PARAMI_SCHOOLGATE_STATE]], schoolGate_dispPos.z_, schoolGate_dispPos.z_ + ((index == 0) ? -openWidth : openWidth), true);
                 }
             }
-            else if (this.paramI_[5] == 3)
+            else if (this.paramI_[PARAMI_SCHOOLGATE_STATE] == SCHOOLGATESTATE_OPEN_TO_CLOSE)
             {
                 if (direct == 1)
                 {
-                    schoolGate_dispPos.x_ = GameUtil.RateConvert(this.paramI_[6], 0f, SCHOOLGATETIME[this.paramI_[5]], schoolGate_dispPos.x_ + ((index == 0) ? -openWidth : openWidth), schoolGate_dispPos.x_, true);
+                    schoolGate_dispPos.x_ = GameUtil.RateConvert(this.paramI_[PARAMI_SCHOOLGATE_STATECNT], 0f, SCHOOLGATETIME[this.paramI_[PARAMI_SCHOOLGATE_STATE]], schoolGate_dispPos.x_ + ((index == 0) ? -openWidth : openWidth), schoolGate_dispPos.x_, true);
                 }
                 else
                 {
-                    schoolGate_dispPos.z_ = GameUtil.RateConvert(this.paramI_[6], 0f, SCHOOLGATETIME[this.paramI_[5]], schoolGate_dispPos.z_ + ((index == 0) ? -openWidth : openWidth), schoolGate_dispPos.z_, true);
+                    schoolGate_dispPos.z_ = GameUtil.RateConvert(this.paramI_[PARAMI_SCHOOLGATE_STATECNT], 0f, SCHOOLGATETIME[this.paramI_[PARAMI_SCHOOLGATE_STATE]], schoolGate_dispPos.z_ + ((index == 0) ? -openWidth : openWidth), schoolGate_dispPos.z_, true);
                 }
             }
             return schoolGate_dispPos;
