@@ -128,27 +128,27 @@ namespace game_baseball
                 StreamUtil.WriteInt(os, this.paramI_[i]);
             }
             StreamUtil.WriteShort(os, (short) this.playerList_.Size());
-            for (int j = 0; j < this.playerList_.Size(); j++)
+            for (int i = 0; i < this.playerList_.Size(); i++)
             {
-                Player player = this.playerList_.ElementAt(j);
+                Player player = this.playerList_.ElementAt(i);
                 player.Serialize(os);
             }
             StreamUtil.WriteShort(os, (short) this.groupList_.Size());
-            for (int k = 0; k < this.groupList_.Size(); k++)
+            for (int i = 0; i < this.groupList_.Size(); i++)
             {
-                Group group = this.groupList_.ElementAt(k);
+                Group group = this.groupList_.ElementAt(i);
                 group.Serialize(os);
             }
             StreamUtil.WriteShort(os, (short) this.tenantList_.Size());
-            for (int m = 0; m < this.tenantList_.Size(); m++)
+            for (int i = 0; i < this.tenantList_.Size(); i++)
             {
-                game.Tenant tenant = this.tenantList_.ElementAt(m);
+                game.Tenant tenant = this.tenantList_.ElementAt(i);
                 tenant.Serialize(os);
             }
             StreamUtil.WriteShort(os, (short) this.tAreaList_.Size());
-            for (int n = 0; n < this.tAreaList_.Size(); n++)
+            for (int i = 0; i < this.tAreaList_.Size(); i++)
             {
-                TArea area = this.tAreaList_.ElementAt(n);
+                TArea area = this.tAreaList_.ElementAt(i);
                 area.Serialize(os);
             }
             StreamUtil.WriteShort(os, (short) this.schoolGatePos_.Length);
@@ -188,7 +188,7 @@ namespace game_baseball
                 this.playerList_.RemoveAllElements();
             }
             count = StreamUtil.ReadShort(@is);
-            for (int j = 0; j < count; j++)
+            for (int i = 0; i < count; i++)
             {
                 Player player = new Player();
                 player.Deserialize(@is);
@@ -199,7 +199,7 @@ namespace game_baseball
                 this.groupList_.RemoveAllElements();
             }
             count = StreamUtil.ReadShort(@is);
-            for (int k = 0; k < count; k++)
+            for (int i = 0; i < count; i++)
             {
                 Group group = new Group();
                 group.Deserialize(@is);
@@ -210,7 +210,7 @@ namespace game_baseball
                 this.tenantList_.RemoveAllElements();
             }
             count = StreamUtil.ReadShort(@is);
-            for (int m = 0; m < count; m++)
+            for (int i = 0; i < count; i++)
             {
                 game.Tenant tenant = new game.Tenant();
                 tenant.Deserialize(@is);
@@ -221,7 +221,7 @@ namespace game_baseball
                 this.tAreaList_.RemoveAllElements();
             }
             count = StreamUtil.ReadShort(@is);
-            for (int n = 0; n < count; n++)
+            for (int i = 0; i < count; i++)
             {
                 TArea area = new TArea();
                 area.Deserialize(@is);
@@ -264,19 +264,19 @@ namespace game_baseball
                 Player player = this.playerList_.ElementAt(i);
                 player.Deserialize_final();
             }
-            for (int j = 0; j < this.groupList_.Size(); j++)
+            for (int i = 0; i < this.groupList_.Size(); i++)
             {
-                Group group = this.groupList_.ElementAt(j);
+                Group group = this.groupList_.ElementAt(i);
                 group.Deserialize_final();
             }
-            for (int k = 0; k < this.tenantList_.Size(); k++)
+            for (int i = 0; i < this.tenantList_.Size(); i++)
             {
-                game.Tenant tenant = this.tenantList_.ElementAt(k);
+                game.Tenant tenant = this.tenantList_.ElementAt(i);
                 tenant.Deserialize_final();
             }
-            for (int m = 0; m < this.tAreaList_.Size(); m++)
+            for (int i = 0; i < this.tAreaList_.Size(); i++)
             {
-                TArea area = this.tAreaList_.ElementAt(m);
+                TArea area = this.tAreaList_.ElementAt(i);
                 area.Deserialize_final();
             }
         }
@@ -299,14 +299,14 @@ namespace game_baseball
                     this.Delete_player(player);
                 }
             }
-            for (int j = 0; j < this.tenantList_.Size(); j++)
+            for (int i = 0; i < this.tenantList_.Size(); i++)
             {
-                game.Tenant tenant = this.tenantList_.ElementAt(j);
+                game.Tenant tenant = this.tenantList_.ElementAt(i);
                 tenant.Update();
             }
-            for (int k = 0; k < this.tAreaList_.Size(); k++)
+            for (int i = 0; i < this.tAreaList_.Size(); i++)
             {
-                TArea area = this.tAreaList_.ElementAt(k);
+                TArea area = this.tAreaList_.ElementAt(i);
                 area.Update();
             }
             this.Update_schoolGate();
@@ -337,11 +337,11 @@ namespace game_baseball
             if (this.apdat_.frmBaseball_.Is_timeJudge(0x15))
             {
                 int nextMonth = this.apdat_.save_.ints[2] + 1;
-                for (int m = 0; m < TOURNAMENTJOIN_CHECK_DATAS.Length; m++)
+                for (int i = 0; i < TOURNAMENTJOIN_CHECK_DATAS.Length; i++)
                 {
-                    TournamentData data = TOURNAMENTJOIN_CHECK_DATAS[m];
+                    TournamentData data = TOURNAMENTJOIN_CHECK_DATAS[i];
                     int checkMonth = 0;
-                    int id = TOURNAMENTJOIN_CHECK_EVENTID[m];
+                    int eventId = TOURNAMENTJOIN_CHECK_EVENTID[i];
                     if (!cfg.MyConfig.DEBUG_CHMODE_SUBWINDOW_JOINTOURNAMENT_ALLOK)
                     {
                         if (data.paramI_[6] == 1)
@@ -385,20 +385,20 @@ namespace game_baseball
                         }
                         if (!isEntered)
                         {
-                            string str = data.Get_name(false, new int[0]);
+                            string tabArgs = data.Get_name(false, new int[0]);
                             if (data.id_ == TournamentData.data_spring_tournamet_g3.id_)
                             {
-                                str = str + "\t" + TournamentData.data_autumn_tournamet_g2.Get_name(false, new int[0]);
+                                tabArgs = tabArgs + "\t" + TournamentData.data_autumn_tournamet_g2.Get_name(false, new int[0]);
                             }
                             else if (data.id_ == TournamentData.data_world_tournamet.id_)
                             {
-                                str = str + "\t" + TournamentData.data_summer_tournamet_g3.Get_name(false, new int[0]);
+                                tabArgs = tabArgs + "\t" + TournamentData.data_summer_tournamet_g3.Get_name(false, new int[0]);
                             }
                             else if (data.id_ == TournamentData.data_bririlin_tournamet.id_)
                             {
-                                str = str + "\t" + TournamentData.data_world_tournamet.Get_name(false, new int[0]);
+                                tabArgs = tabArgs + "\t" + TournamentData.data_world_tournamet.Get_name(false, new int[0]);
                             }
-                            this.apdat_.ExecEvent(id, str, null);
+                            this.apdat_.ExecEvent(eventId, tabArgs, null);
                             if (data.paramI_[11] > 0)
                             {
                                 data.paramI_[11] = AppData.ClampMin(data.paramI_[11] - 1, 0);
@@ -428,14 +428,14 @@ namespace game_baseball
                     Player player = this.playerList_.ElementAt(i);
                     player.Draw_insert(g, false);
                 }
-                for (int j = 0; j < this.tenantList_.Size(); j++)
+                for (int i = 0; i < this.tenantList_.Size(); i++)
                 {
-                    game.Tenant tenant = this.tenantList_.ElementAt(j);
+                    game.Tenant tenant = this.tenantList_.ElementAt(i);
                     tenant.Draw_insert(g, false);
                 }
-                for (int k = 0; k < this.tAreaList_.Size(); k++)
+                for (int i = 0; i < this.tAreaList_.Size(); i++)
                 {
-                    TArea area = this.tAreaList_.ElementAt(k);
+                    TArea area = this.tAreaList_.ElementAt(i);
                     area.Draw_insert(g, false);
                 }
                 this.Draw_schoolGate(g);
@@ -536,9 +536,9 @@ namespace game_baseball
                     int passerNum = 0;
                     int passerLimit = 0;
                     int passerRatio = 0;
-                    for (int j = 0; j < this.playerList_.Size(); j++)
+                    for (int i = 0; i < this.playerList_.Size(); i++)
                     {
-                        Player player = this.playerList_.ElementAt(j);
+                        Player player = this.playerList_.ElementAt(i);
                         if ((player.IsCharaTypeSchoolPasser() && !player.IsCharaTypeSchoolManager()) && !player.IsCharaTypeSchoolTeacher())
                         {
                             passerNum++;
@@ -585,21 +585,21 @@ namespace game_baseball
                     appearAbleDataList.Add(data);
                 }
             }
-            for (int j = 0; j < this.udat_.playerDataList_.Size(); j++)
+            for (int i = 0; i < this.udat_.playerDataList_.Size(); i++)
             {
-                PlayerData userData = this.udat_.playerDataList_.ElementAt(j);
+                PlayerData userData = this.udat_.playerDataList_.ElementAt(i);
                 if (!cfg.MyConfig.DEBUG_CHMODE_SCHOOL_CHARA_OVERLAPAPPEAR)
                 {
-                    bool flag = false;
-                    for (int k = 0; k < this.playerList_.Size(); k++)
+                    bool isAppeared = false;
+                    for (int j = 0; j < this.playerList_.Size(); j++)
                     {
-                        if (this.playerList_.ElementAt(k).GetPlayerData().id_ == userData.id_)
+                        if (this.playerList_.ElementAt(j).GetPlayerData().id_ == userData.id_)
                         {
-                            flag = true;
+                            isAppeared = true;
                             break;
                         }
                     }
-                    if (flag)
+                    if (isAppeared)
                     {
                         continue;
                     }
@@ -631,9 +631,9 @@ namespace game_baseball
                 }
                 else
                 {
-                    for (int j = 0; j < 4; j++)
+                    for (int i = 0; i < 4; i++)
                     {
-                        APPEAR_GROUPNUM_RATEDATA_CAL[j] = GameUtil.RateConvert(eva_appearNum, 500, 1000, APPEAR_GROUNUM_RATEDATA[1][j], APPEAR_GROUNUM_RATEDATA[2][j], true);
+                        APPEAR_GROUPNUM_RATEDATA_CAL[i] = GameUtil.RateConvert(eva_appearNum, 500, 1000, APPEAR_GROUNUM_RATEDATA[1][i], APPEAR_GROUNUM_RATEDATA[2][i], true);
                     }
                 }
                 groupNum = GameUtil.GetAryRateIndex2(APPEAR_GROUPNUM_RATEDATA_CAL) + 1;
@@ -657,9 +657,9 @@ namespace game_baseball
             if (charaType != 4)
             {
                 PlayerData passerData = null;
-                for (int k = 0; k < appearAbleDataList.Size(); k++)
+                for (int i = 0; i < appearAbleDataList.Size(); i++)
                 {
-                    PlayerData candidate = appearAbleDataList.ElementAt(k);
+                    PlayerData candidate = appearAbleDataList.ElementAt(i);
                     if (candidate.IsPasserData())
                     {
                         passerData = candidate;
@@ -668,7 +668,7 @@ namespace game_baseball
                 }
                 if (passerData != null)
                 {
-                    for (int m = 0; m < groupNum; m++)
+                    for (int i = 0; i < groupNum; i++)
                     {
                         setDataList.Add(passerData);
                     }
@@ -676,20 +676,20 @@ namespace game_baseball
             }
             else
             {
-                for (int n = 0; n < appearAbleDataList.Size(); n++)
+                for (int i = 0; i < appearAbleDataList.Size(); i++)
                 {
-                    PlayerData swapData = appearAbleDataList.ElementAt(n);
+                    PlayerData swapData = appearAbleDataList.ElementAt(i);
                     int swapIndex = GameUtil.Random(appearAbleDataList.Size());
-                    if (swapIndex != n)
+                    if (swapIndex != i)
                     {
-                        appearAbleDataList.SetElementAt(appearAbleDataList.ElementAt(swapIndex), n);
+                        appearAbleDataList.SetElementAt(appearAbleDataList.ElementAt(swapIndex), i);
                         appearAbleDataList.SetElementAt(swapData, swapIndex);
                     }
                 }
                 int addCount = 0;
-                for (int idx = appearAbleDataList.Size() - 1; idx >= 0; idx--)
+                for (int i = appearAbleDataList.Size() - 1; i >= 0; i--)
                 {
-                    PlayerData candidate = appearAbleDataList.ElementAt(idx);
+                    PlayerData candidate = appearAbleDataList.ElementAt(i);
                     if (!candidate.IsPasserData())
                     {
                         setDataList.Add(candidate);
@@ -710,18 +710,18 @@ namespace game_baseball
             {
                 this.appearPlayerList.RemoveAllElements();
             }
-            for (int p = 0; p < setDataList.Size(); p++)
+            for (int i = 0; i < setDataList.Size(); i++)
             {
-                PlayerData playerData = setDataList.ElementAt(p);
+                PlayerData playerData = setDataList.ElementAt(i);
                 int schoolId = Player.GetPlayerSchoolId();
-                Player item = this.AppearHuman(charaType, schoolId, playerData.id_, playerData);
-                this.playerList_.AddElement(item);
-                this.appearPlayerList.Add(item);
+                Player player = this.AppearHuman(charaType, schoolId, playerData.id_, playerData);
+                this.playerList_.AddElement(player);
+                this.appearPlayerList.Add(player);
             }
             Player[] players = new Player[this.appearPlayerList.Size()];
-            for (int q = 0; q < players.Length; q++)
+            for (int i = 0; i < players.Length; i++)
             {
-                players[q] = this.appearPlayerList.ElementAt(q);
+                players[i] = this.appearPlayerList.ElementAt(i);
             }
             this.Set_group(true, players);
             int go_type = Player.Get_appear_goType(charaType);
@@ -730,9 +730,9 @@ namespace game_baseball
                 go_type = 1;
             }
             players[0].AddScript_goPlace_regist(go_type);
-            for (int r = 0; r < players.Length; r++)
+            for (int i = 0; i < players.Length; i++)
             {
-                Player member = players[r];
+                Player member = players[i];
                 PlayerData memberData = member.GetPlayerData();
                 if (charaType == 4)
                 {
@@ -847,19 +847,19 @@ namespace game_baseball
             }
             if (validNum < players.Length)
             {
-                Vector<Player> vector = new Vector<Player>();
-                for (int j = 0; j < players.Length; j++)
+                Vector<Player> validPlayers = new Vector<Player>();
+                for (int i = 0; i < players.Length; i++)
                 {
-                    Player item = players[j];
-                    if (item != null)
+                    Player player = players[i];
+                    if (player != null)
                     {
-                        vector.Add(item);
+                        validPlayers.Add(player);
                     }
                 }
-                players = new Player[vector.Size()];
-                for (int h = 0; h < players.Length; h++)
+                players = new Player[validPlayers.Size()];
+                for (int i = 0; i < players.Length; i++)
                 {
-                    players[h] = vector.ElementAt(h);
+                    players[i] = validPlayers.ElementAt(i);
                 }
             }
             Group group = new Group();
@@ -867,16 +867,16 @@ namespace game_baseball
             group.Init(players.Length);
             group.sub_ = new Player[players.Length];
             this.groupList_.AddElement(group);
-            for (int k = 0; k < players.Length; k++)
+            for (int i = 0; i < players.Length; i++)
             {
-                Player member = players[k];
+                Player member = players[i];
                 member.group_ = group;
-                member.schoolParamI_[0] = k;
-                group.sub_[k] = member;
-                if (k == 0)
+                member.schoolParamI_[0] = i;
+                group.sub_[i] = member;
+                if (i == 0)
                 {
                     group.leader_ = member;
-                    for (int m = 0; m < group.saveLeaderPosAry_.Length; m++)
+                    for (int j = 0; j < group.saveLeaderPosAry_.Length; j++)
                     {
                         group.Update_saveLeaderPos();
                     }
@@ -902,12 +902,12 @@ namespace game_baseball
                 }
                 for (int i = 0; i < playerList.Size(); i++)
                 {
-                    Player item = playerList.ElementAt(i);
-                    reorganizePlayerList.Add(item);
+                    Player player = playerList.ElementAt(i);
+                    reorganizePlayerList.Add(player);
                 }
-                for (int j = 0; j < reorganizePlayerList.Size(); j++)
+                for (int i = 0; i < reorganizePlayerList.Size(); i++)
                 {
-                    Player player = reorganizePlayerList.ElementAt(j);
+                    Player player = reorganizePlayerList.ElementAt(i);
                     this.Delete_group(player);
                 }
                 if (isDormitoryGroup)
@@ -916,22 +916,22 @@ namespace game_baseball
                     {
                         dormitoryTenantList.RemoveAllElements();
                     }
-                    for (int k = 0; k < this.tenantList_.Size(); k++)
+                    for (int i = 0; i < this.tenantList_.Size(); i++)
                     {
-                        game.Tenant tenant = this.tenantList_.ElementAt(k);
+                        game.Tenant tenant = this.tenantList_.ElementAt(i);
                         if (tenant.GetTenantData().IsData_dormitory())
                         {
                             dormitoryTenantList.Add(tenant);
                         }
                     }
-                    for (int m = 0; m < dormitoryTenantList.Size(); m++)
+                    for (int i = 0; i < dormitoryTenantList.Size(); i++)
                     {
-                        game.Tenant dormitory = dormitoryTenantList.ElementAt(m);
+                        game.Tenant dormitory = dormitoryTenantList.ElementAt(i);
                         int count = 0;
                         int dormitoryUId = dormitory.param_.ints[0];
-                        for (int n = 0; n < reorganizePlayerList.Size(); n++)
+                        for (int j = 0; j < reorganizePlayerList.Size(); j++)
                         {
-                            Player resident = reorganizePlayerList.ElementAt(n);
+                            Player resident = reorganizePlayerList.ElementAt(j);
                             PlayerData data = resident.GetPlayerData();
                             if (data.paramI_[1] == dormitoryUId)
                             {
@@ -942,14 +942,14 @@ namespace game_baseball
                         {
                             Player[] players = new Player[count];
                             int setCount = 0;
-                            for (int p = reorganizePlayerList.Size() - 1; p >= 0; p--)
+                            for (int j = reorganizePlayerList.Size() - 1; j >= 0; j--)
                             {
-                                Player resident = reorganizePlayerList.ElementAt(p);
+                                Player resident = reorganizePlayerList.ElementAt(j);
                                 PlayerData residentData = resident.GetPlayerData();
                                 if (residentData.paramI_[1] == dormitoryUId)
                                 {
                                     players[setCount] = resident;
-                                    reorganizePlayerList.RemoveElementAt(p);
+                                    reorganizePlayerList.RemoveElementAt(j);
                                     if ((++setCount) >= count)
                                     {
                                         break;
@@ -961,10 +961,10 @@ namespace game_baseball
                     }
                     if (reorganizePlayerList.Size() > 0)
                     {
-                        for (int t = reorganizePlayerList.Size() - 1; t >= 0; t--)
+                        for (int i = reorganizePlayerList.Size() - 1; i >= 0; i--)
                         {
-                            Player[] singlePlayers = new Player[] { reorganizePlayerList.ElementAt(t) };
-                            reorganizePlayerList.RemoveElementAt(t);
+                            Player[] singlePlayers = new Player[] { reorganizePlayerList.ElementAt(i) };
+                            reorganizePlayerList.RemoveElementAt(i);
                             this.Set_group(false, singlePlayers);
                         }
                     }
@@ -973,13 +973,13 @@ namespace game_baseball
                 {
                     if (!isOne)
                     {
-                        for (int v = 0; v < reorganizePlayerList.Size(); v++)
+                        for (int i = 0; i < reorganizePlayerList.Size(); i++)
                         {
-                            Player swapPlayer = reorganizePlayerList.ElementAt(v);
+                            Player swapPlayer = reorganizePlayerList.ElementAt(i);
                             int swapIndex = GameUtil.Random(reorganizePlayerList.Size());
-                            if (swapIndex != v)
+                            if (swapIndex != i)
                             {
-                                reorganizePlayerList.SetElementAt(reorganizePlayerList.ElementAt(swapIndex), v);
+                                reorganizePlayerList.SetElementAt(reorganizePlayerList.ElementAt(swapIndex), i);
                                 reorganizePlayerList.SetElementAt(swapPlayer, swapIndex);
                             }
                         }
@@ -991,10 +991,10 @@ namespace game_baseball
                         groupNum = AppData.ClampMax(groupNum, reorganizePlayerList.Size());
                         Player[] groupPlayers = new Player[groupNum];
                         int setNum = 0;
-                        for (int q = reorganizePlayerList.Size() - 1; q >= 0; q--)
+                        for (int i = reorganizePlayerList.Size() - 1; i >= 0; i--)
                         {
-                            groupPlayers[setNum] = reorganizePlayerList.ElementAt(q);
-                            reorganizePlayerList.RemoveElementAt(q);
+                            groupPlayers[setNum] = reorganizePlayerList.ElementAt(i);
+                            reorganizePlayerList.RemoveElementAt(i);
                             if ((++setNum) >= groupNum)
                             {
                                 break;
@@ -1079,26 +1079,26 @@ namespace game_baseball
         public TArea CreateTArea(game.Tenant tenant)
         {
             TenantData tenantData = tenant.GetTenantData();
-            TArea item = new TArea();
-            item.Init();
-            item.Set_tenant(tenant);
-            item.paramI_[0] = TArea.GetTArea_fromUId();
-            item.address_[0] = tenant.address_[0];
-            item.address_[1] = tenant.address_[1];
-            item.paramI_[3] = tenantData.mapchipPattern_ == 4 ? 0 : 1;
+            TArea tArea = new TArea();
+            tArea.Init();
+            tArea.Set_tenant(tenant);
+            tArea.paramI_[0] = TArea.GetTArea_fromUId();
+            tArea.address_[0] = tenant.address_[0];
+            tArea.address_[1] = tenant.address_[1];
+            tArea.paramI_[3] = tenantData.mapchipPattern_ == 4 ? 0 : 1;
             int areaSize = tenantData.mapchipPattern_ == 4 ? 3 : 4;
             Vector3D pos = new Vector3D();
             GameCamera.ConvertAddressToGlobal(tenant.address_, pos);
-            item.connerPos_[2].x_ = (pos.x_ + 50f) + 50f;
-            item.connerPos_[2].z_ = pos.z_;
-            item.connerPos_[0].x_ = item.connerPos_[2].x_ - (100f * areaSize);
-            item.connerPos_[0].z_ = item.connerPos_[2].z_ + (100f * areaSize);
-            item.connerPos_[1].x_ = item.connerPos_[2].x_;
-            item.connerPos_[1].z_ = item.connerPos_[2].z_ + (100f * areaSize);
-            item.connerPos_[3].x_ = item.connerPos_[2].x_ - (100f * areaSize);
-            item.connerPos_[3].z_ = item.connerPos_[2].z_;
-            this.tAreaList_.Add(item);
-            return item;
+            tArea.connerPos_[2].x_ = (pos.x_ + 50f) + 50f;
+            tArea.connerPos_[2].z_ = pos.z_;
+            tArea.connerPos_[0].x_ = tArea.connerPos_[2].x_ - (100f * areaSize);
+            tArea.connerPos_[0].z_ = tArea.connerPos_[2].z_ + (100f * areaSize);
+            tArea.connerPos_[1].x_ = tArea.connerPos_[2].x_;
+            tArea.connerPos_[1].z_ = tArea.connerPos_[2].z_ + (100f * areaSize);
+            tArea.connerPos_[3].x_ = tArea.connerPos_[2].x_ - (100f * areaSize);
+            tArea.connerPos_[3].z_ = tArea.connerPos_[2].z_;
+            this.tAreaList_.Add(tArea);
+            return tArea;
         }
 
         public void Delete_player(Player player)
@@ -1289,16 +1289,16 @@ namespace game_baseball
                     {
                         for (int side = 0; side < 2; side++)
                         {
-                            MapchipMain item = this.apdat_.mapchipMain_[y + 1][(x + 1) + side];
-                            MapMain.greetAddressList_.Add(item.address_);
+                            MapchipMain greetMapchip = this.apdat_.mapchipMain_[y + 1][(x + 1) + side];
+                            MapMain.greetAddressList_.Add(greetMapchip.address_);
                         }
                     }
                     else if (mapchipData.IsSpProc(0x40000))
                     {
                         for (int side = 0; side < 2; side++)
                         {
-                            MapchipMain item = this.apdat_.mapchipMain_[(y + 1) + side][x - 1];
-                            MapMain.greetAddressList_.Add(item.address_);
+                            MapchipMain greetMapchip = this.apdat_.mapchipMain_[(y + 1) + side][x - 1];
+                            MapMain.greetAddressList_.Add(greetMapchip.address_);
                         }
                     }
                 }
@@ -1349,10 +1349,10 @@ namespace game_baseball
                         Vector3D dispPos = this.Get_schoolGate_dispPos(i, side, direct);
                         GameCamera.ConvertGlobalToCamera(dispPos, this.schoolGate_cpos);
                         GameCamera.ConvertGlobalToCamera_staticRender(dispPos, this.schoolGate_cpos_staticRender);
-                        int iCh = 400 + (this.schoolGate_cpos_staticRender[1] - 10);
+                        int depth = 400 + (this.schoolGate_cpos_staticRender[1] - 10);
                         int imgX = (direct == 1) ? 130 : 0xf4;
                         int imgY = (direct == 1) ? 0x3f : 0x5b;
-                        this.apdat_.InsertGameObject(0, 0, iCh, imgX, imgY, 0, this.schoolGate_cpos[0], this.schoolGate_cpos[1], false, 0, this.udat_.Get_timeDayLightAlpha(2));
+                        this.apdat_.InsertGameObject(0, 0, depth, imgX, imgY, 0, this.schoolGate_cpos[0], this.schoolGate_cpos[1], false, 0, this.udat_.Get_timeDayLightAlpha(2));
                     }
                 }
             }
@@ -1417,7 +1417,7 @@ namespace game_baseball
             {
                 game.Tenant tenant = this.tenantList_.ElementAt(i);
                 tenant.param_.ints[12] = BitUtil.Off(tenant.param_.ints[12], 1);
-                bool flag = false;
+                bool isReachable = false;
                 Vector<int[]> addressList = tenant.Get_tenantInAddressList();
                 for (int j = 0; j < addressList.Size(); j++)
                 {
@@ -1425,11 +1425,11 @@ namespace game_baseball
                     MapchipMain mapchip = this.apdat_.mapchipMain_[address[1]][address[0]];
                     if (mapchip.cost_ != 0x7fffffff)
                     {
-                        flag = true;
+                        isReachable = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!isReachable)
                 {
                     tenant.param_.ints[12] = BitUtil.On(tenant.param_.ints[12], 1);
                     if (!this.apdat_.CheckAlreadyEvent(0xa4) && !BitUtil.Check(tenant.GetTenantData().flag_, 0x800))
@@ -1442,61 +1442,61 @@ namespace game_baseball
 
         public void Update_isNotRoute_mapchip(bool isNotTenantIn)
         {
-            for (int i = 0; i < this.apdat_.mapchipMain_.Length; i++)
+            for (int y = 0; y < this.apdat_.mapchipMain_.Length; y++)
             {
-                for (int x = 0; x < this.apdat_.mapchipMain_[i].Length; x++)
+                for (int x = 0; x < this.apdat_.mapchipMain_[y].Length; x++)
                 {
-                    MapchipMain mapchip = this.apdat_.mapchipMain_[i][x];
+                    MapchipMain mapchip = this.apdat_.mapchipMain_[y][x];
                     for (int d = 0; d < mapchip.isNotRoute_.Length; d++)
                     {
                         mapchip.isNotRoute_[d] = false;
                     }
                 }
             }
-            for (int j = 0; j < this.apdat_.mapchipMain_.Length; j++)
+            for (int y = 0; y < this.apdat_.mapchipMain_.Length; y++)
             {
-                for (int k = 0; k < this.apdat_.mapchipMain_[j].Length; k++)
+                for (int x = 0; x < this.apdat_.mapchipMain_[y].Length; x++)
                 {
                     int nextX;
                     int nextY;
-                    MapchipMain mapchip = this.apdat_.mapchipMain_[j][k];
+                    MapchipMain mapchip = this.apdat_.mapchipMain_[y][x];
                     game.Tenant tenant = mapchip.GetTenant();
                     MapchipMainData mapchipMainData = mapchip.GetMapchipMainData();
-                    for (int m = 0; m < GameUtil.DIRECT.Length; m++)
+                    for (int d = 0; d < GameUtil.DIRECT.Length; d++)
                     {
-                        if (!BitUtil.Check(mapchipMainData.flag_, 8 << m))
+                        if (!BitUtil.Check(mapchipMainData.flag_, 8 << d))
                         {
-                            mapchip.isNotRoute_[m] = true;
-                            nextX = k + GameUtil.DIRECT[m][0];
-                            nextY = j + GameUtil.DIRECT[m][1];
+                            mapchip.isNotRoute_[d] = true;
+                            nextX = x + GameUtil.DIRECT[d][0];
+                            nextY = y + GameUtil.DIRECT[d][1];
                             if (MapMain.IsInMap(nextX, nextY))
                             {
                                 MapchipMain nextMapchip = this.apdat_.mapchipMain_[nextY][nextX];
-                                int reverseDirect = ((m == 0) || (m == 2)) ? (2 - m) : (4 - m);
+                                int reverseDirect = ((d == 0) || (d == 2)) ? (2 - d) : (4 - d);
                                 nextMapchip.isNotRoute_[reverseDirect] = true;
                             }
                         }
                         else if (isNotTenantIn && (tenant != null))
                         {
-                            mapchip.isNotRoute_[m] = true;
+                            mapchip.isNotRoute_[d] = true;
                         }
                     }
                 }
             }
-            for (int n = 0; n < this.apdat_.mapchipMain_.Length; n++)
+            for (int y = 0; y < this.apdat_.mapchipMain_.Length; y++)
             {
-                for (int x = 0; x < this.apdat_.mapchipMain_[n].Length; x++)
+                for (int x = 0; x < this.apdat_.mapchipMain_[y].Length; x++)
                 {
                     int nextX;
                     int nextY;
-                    MapchipMain mapchip = this.apdat_.mapchipMain_[n][x];
+                    MapchipMain mapchip = this.apdat_.mapchipMain_[y][x];
                     game.Tenant tenant = mapchip.GetTenant();
                     if ((tenant != null) && !tenant.GetTenantData().IsData_practiceGround())
                     {
                         for (int d = 0; d < 4; d++)
                         {
                             nextX = x + GameUtil.DIRECT[d][0];
-                            nextY = n + GameUtil.DIRECT[d][1];
+                            nextY = y + GameUtil.DIRECT[d][1];
                             if (MapMain.IsInMap(nextX, nextY))
                             {
                                 MapchipMain nextMapchip = this.apdat_.mapchipMain_[nextY][nextX];
@@ -1529,9 +1529,9 @@ namespace game_baseball
                 int index = PARAMI_CHARATYPENUM_PLAYER + i;
                 this.paramI_[index] = 0;
             }
-            for (int j = 0; j < this.playerList_.Size(); j++)
+            for (int i = 0; i < this.playerList_.Size(); i++)
             {
-                Player player = this.playerList_.ElementAt(j);
+                Player player = this.playerList_.ElementAt(i);
                 int paramIndex = -1;
                 switch (player.paramI_[5])
                 {
@@ -1580,36 +1580,36 @@ namespace game_baseball
                     }
                 }
             }
-            for (int j = 0; j < (appearAddressList_.Size() - 1); j++)
+            for (int i = 0; i < (appearAddressList_.Size() - 1); i++)
             {
-                for (int m = appearAddressList_.Size() - 1; m > j; m--)
+                for (int j = appearAddressList_.Size() - 1; j > i; j--)
                 {
-                    int[] addressA = appearAddressList_.ElementAt(j);
-                    int[] addressB = appearAddressList_.ElementAt(m);
+                    int[] addressA = appearAddressList_.ElementAt(i);
+                    int[] addressB = appearAddressList_.ElementAt(j);
                     int distanceA = Math.Abs(greetAddress[0] - addressA[0]) + Math.Abs(greetAddress[1] - addressA[1]);
                     int distanceB = Math.Abs(greetAddress[0] - addressB[0]) + Math.Abs(greetAddress[1] - addressB[1]);
                     if (distanceA > distanceB)
                     {
-                        appearAddressList_.SetElementAt(addressB, j);
-                        appearAddressList_.SetElementAt(addressA, m);
+                        appearAddressList_.SetElementAt(addressB, i);
+                        appearAddressList_.SetElementAt(addressA, j);
                     }
                 }
             }
             int minWeight = 20;
             int maxWeight = 60;
             int totalWeight = 0;
-            for (int n = 0; n < appearAddressList_.Size(); n++)
+            for (int i = 0; i < appearAddressList_.Size(); i++)
             {
-                totalWeight += GameUtil.RateConvert(n, 0, appearAddressList_.Size() - 1, maxWeight, minWeight, true);
+                totalWeight += GameUtil.RateConvert(i, 0, appearAddressList_.Size() - 1, maxWeight, minWeight, true);
             }
             int roll = GameUtil.Random(totalWeight);
             int index = 0;
-            for (int r = 0; r < appearAddressList_.Size(); r++)
+            for (int i = 0; i < appearAddressList_.Size(); i++)
             {
-                int weight = GameUtil.RateConvert(r, 0, appearAddressList_.Size() - 1, maxWeight, minWeight, true);
+                int weight = GameUtil.RateConvert(i, 0, appearAddressList_.Size() - 1, maxWeight, minWeight, true);
                 if (roll < weight)
                 {
-                    index = r;
+                    index = i;
                     break;
                 }
                 roll -= weight;
@@ -1645,38 +1645,38 @@ namespace game_baseball
                         }
                     }
                 }
-                for (int j = 0; j < this.playerList_.Size(); j++)
+                for (int i = 0; i < this.playerList_.Size(); i++)
                 {
-                    Player item = this.playerList_.ElementAt(j);
-                    if (MapMain.IsInMap(item.address_))
+                    Player player = this.playerList_.ElementAt(i);
+                    if (MapMain.IsInMap(player.address_))
                     {
-                        MapchipMain mapchip = this.apdat_.mapchipMain_[item.address_[1]][item.address_[0]];
+                        MapchipMain mapchip = this.apdat_.mapchipMain_[player.address_[1]][player.address_[0]];
                         game.Tenant dormitory = mapchip.GetTenant();
-                        if ((dormitory != null) && (dormitory.GetTenantData().IsData_dormitory() && item.GetPlayerData().IsMyBelongDormitory(dormitory)))
+                        if ((dormitory != null) && (dormitory.GetTenantData().IsData_dormitory() && player.GetPlayerData().IsMyBelongDormitory(dormitory)))
                         {
-                            if (item.script_.Size() == 0)
+                            if (player.script_.Size() == 0)
                             {
-                                bool flag = false;
+                                bool isUsing = false;
                                 foreach (Player usePlayer in dormitory.usePlayerList_)
                                 {
-                                    if (usePlayer.paramI_[3] == item.paramI_[3])
+                                    if (usePlayer.paramI_[3] == player.paramI_[3])
                                     {
-                                        flag = true;
+                                        isUsing = true;
                                         break;
                                     }
                                 }
-                                if (!flag)
+                                if (!isUsing)
                                 {
-                                    dormitory.usePlayerList_.Add(item);
-                                    dormitory.Proc_dormitoryCurtain(item, 0);
+                                    dormitory.usePlayerList_.Add(player);
+                                    dormitory.Proc_dormitoryCurtain(player, 0);
                                 }
                             }
                             continue;
                         }
                     }
-                    if (item.script_.Size() <= 0)
+                    if (player.script_.Size() <= 0)
                     {
-                        item.GoHome();
+                        player.GoHome();
                     }
                 }
             }
@@ -1943,9 +1943,9 @@ namespace game_baseball
                     }
                 }
             }
-            for (int j = 0; j < this.playerList_.Size(); j++)
+            for (int i = 0; i < this.playerList_.Size(); i++)
             {
-                Player player = this.playerList_.ElementAt(j);
+                Player player = this.playerList_.ElementAt(i);
                 if (!player.IsCharaTypeSchoolPlayer())
                 {
                     continue;
