@@ -822,7 +822,7 @@ namespace game_baseball
                 {
                     continue;
                 }
-                if (BitUtil.Check(data.flag_, 2))
+                if (BitUtil.Check(data.flag_, FaceImgData.FLAG_PASSER))
                 {
                     passerImgDataList.Add(data);
                 }
@@ -1082,21 +1082,21 @@ namespace game_baseball
             TArea tArea = new TArea();
             tArea.Init();
             tArea.Set_tenant(tenant);
-            tArea.paramI_[0] = TArea.GetTArea_fromUId();
+            tArea.paramI_[TArea.PARAMI_UID] = TArea.GetTArea_fromUId();
             tArea.address_[0] = tenant.address_[0];
             tArea.address_[1] = tenant.address_[1];
-            tArea.paramI_[3] = tenantData.mapchipPattern_ == 4 ? 0 : 1;
+            tArea.paramI_[TArea.PARAMI_PRACTICE_GROUNDTYPE] = tenantData.mapchipPattern_ == 4 ? TArea.PRACTICEGROUNDTYPE_3_3 : TArea.PRACTICEGROUNDTYPE_4_4;
             int areaSize = tenantData.mapchipPattern_ == 4 ? 3 : 4;
             Vector3D pos = new Vector3D();
             GameCamera.ConvertAddressToGlobal(tenant.address_, pos);
-            tArea.connerPos_[2].x_ = (pos.x_ + 50f) + 50f;
-            tArea.connerPos_[2].z_ = pos.z_;
-            tArea.connerPos_[0].x_ = tArea.connerPos_[2].x_ - (100f * areaSize);
-            tArea.connerPos_[0].z_ = tArea.connerPos_[2].z_ + (100f * areaSize);
-            tArea.connerPos_[1].x_ = tArea.connerPos_[2].x_;
-            tArea.connerPos_[1].z_ = tArea.connerPos_[2].z_ + (100f * areaSize);
-            tArea.connerPos_[3].x_ = tArea.connerPos_[2].x_ - (100f * areaSize);
-            tArea.connerPos_[3].z_ = tArea.connerPos_[2].z_;
+            tArea.connerPos_[TArea.CONNERPOS_RB].x_ = (pos.x_ + 50f) + 50f;
+            tArea.connerPos_[TArea.CONNERPOS_RB].z_ = pos.z_;
+            tArea.connerPos_[TArea.CONNERPOS_LT].x_ = tArea.connerPos_[TArea.CONNERPOS_RB].x_ - (100f * areaSize);
+            tArea.connerPos_[TArea.CONNERPOS_LT].z_ = tArea.connerPos_[TArea.CONNERPOS_RB].z_ + (100f * areaSize);
+            tArea.connerPos_[TArea.CONNERPOS_RT].x_ = tArea.connerPos_[TArea.CONNERPOS_RB].x_;
+            tArea.connerPos_[TArea.CONNERPOS_RT].z_ = tArea.connerPos_[TArea.CONNERPOS_RB].z_ + (100f * areaSize);
+            tArea.connerPos_[TArea.CONNERPOS_LB].x_ = tArea.connerPos_[TArea.CONNERPOS_RB].x_ - (100f * areaSize);
+            tArea.connerPos_[TArea.CONNERPOS_LB].z_ = tArea.connerPos_[TArea.CONNERPOS_RB].z_;
             this.tAreaList_.Add(tArea);
             return tArea;
         }
@@ -1136,7 +1136,7 @@ namespace game_baseball
                 for (int i = 0; i < tArea.playerList_.Size(); i++)
                 {
                     Player player = tArea.playerList_.ElementAt(i);
-                    if ((player.tArea_ != null) && (player.tArea_.paramI_[0] == tArea.paramI_[0]))
+                    if ((player.tArea_ != null) && (player.tArea_.paramI_[TArea.PARAMI_UID] == tArea.paramI_[TArea.PARAMI_UID]))
                     {
                         player.GoHome();
                     }
@@ -1172,7 +1172,7 @@ namespace game_baseball
             for (int i = 0; i < this.tAreaList_.Size(); i++)
             {
                 TArea area = this.tAreaList_.ElementAt(i);
-                if (area.paramI_[0] == tAreaUId)
+                if (area.paramI_[TArea.PARAMI_UID] == tAreaUId)
                 {
                     return area;
                 }
@@ -1935,7 +1935,7 @@ namespace game_baseball
             for (int i = 0; i < this.tAreaList_.Size(); i++)
             {
                 TArea area = this.tAreaList_.ElementAt(i);
-                if (((area.paramI_[1] == 3) || (area.paramI_[1] == 4)) || (area.paramI_[1] == 5))
+                if (((area.paramI_[TArea.PARAMI_STATE] == TArea.STATE_P20_MOVEPOSITION) || (area.paramI_[TArea.PARAMI_STATE] == TArea.STATE_P21_PREPARE)) || (area.paramI_[TArea.PARAMI_STATE] == TArea.STATE_P22_MAIN))
                 {
                     if (area.playerList_.Size() > 0)
                     {
