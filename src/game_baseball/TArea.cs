@@ -154,22 +154,22 @@ public class TArea
 	
 	public void Deserialize( java.io.InputStream var_is )
 	{
-		int num = 0;
+		int count = 0;
 		for( int index = 0; index < paramI_.Length; index++ ) paramI_[index] = StreamUtil.ReadInt( var_is );
-		num = StreamUtil.ReadShort( var_is );
-		deserializeFinal_playerList_schoolId = new int[num];
-		for( int index = 0; index < num; index++ ) deserializeFinal_playerList_schoolId[index] = StreamUtil.ReadInt( var_is );
-		num = StreamUtil.ReadShort( var_is );
-		deserializeFinal_standbyList_schoolId = new int[num];
-		for( int index = 0; index < num; index++ ) deserializeFinal_standbyList_schoolId[index] = StreamUtil.ReadInt( var_is );
+		count = StreamUtil.ReadShort( var_is );
+		deserializeFinal_playerList_schoolId = new int[count];
+		for( int index = 0; index < count; index++ ) deserializeFinal_playerList_schoolId[index] = StreamUtil.ReadInt( var_is );
+		count = StreamUtil.ReadShort( var_is );
+		deserializeFinal_standbyList_schoolId = new int[count];
+		for( int index = 0; index < count; index++ ) deserializeFinal_standbyList_schoolId[index] = StreamUtil.ReadInt( var_is );
 		for( int index = 0; index < address_.Length; index++ ) address_[index] = StreamUtil.ReadInt( var_is );
-		num = StreamUtil.ReadShort( var_is );
-		connerPos_ = new Vector3D[num];
+		count = StreamUtil.ReadShort( var_is );
+		connerPos_ = new Vector3D[count];
 		for( int index = 0; index < connerPos_.Length; index++ ) connerPos_[index] = StreamUtil.ReadVector3D( var_is );
 		
 		if( tAreaGroupList_.Size() > 0 ) tAreaGroupList_.RemoveAllElements();
-		num = StreamUtil.ReadShort( var_is );
-		for( int index = 0; index < num; index++ )
+		count = StreamUtil.ReadShort( var_is );
+		for( int index = 0; index < count; index++ )
 		{
 			TAreaGroup tAreaGroup = new TAreaGroup();
 			tAreaGroup.Deserialize( var_is );
@@ -367,24 +367,24 @@ public class TArea
 	/// </summary>
 	public static int GetTArea_fromUId()
 	{
-		java.util.Vector<TArea> tAreaList_ = SchoolManager.GetInstance().tAreaList_;
-		int uid_ = 0;
+		java.util.Vector<TArea> tAreaList = SchoolManager.GetInstance().tAreaList_;
+		int uid = 0;
 		while( true )
 		{
 			bool isAlreadyUse = true;
-			for( int index = 0; index < tAreaList_.Size(); index++ )
+			for( int index = 0; index < tAreaList.Size(); index++ )
 			{
-				TArea tArea = tAreaList_.ElementAt(index);
-				if( tArea.paramI_[TArea.PARAMI_UID] == uid_ )
+				TArea tArea = tAreaList.ElementAt(index);
+				if( tArea.paramI_[TArea.PARAMI_UID] == uid )
 				{
-					uid_++;
+					uid++;
 					isAlreadyUse = false;
 					break;
 				}
 			}
 			if( isAlreadyUse )
 			{
-				return uid_;
+				return uid;
 			}
 		}
 	}
@@ -766,36 +766,36 @@ public class TArea
 	/// </summary>
 	public int Get_needCreateGroupNum()
 	{
-		int num = 1;
+		int groupNum = 1;
 		if( IsPractice(TArea.PRACTICE_00_SWING) )
 		{
-			num = 1;
+			groupNum = 1;
 		}
 		else if( IsPractice(TArea.PRACTICE_01_CATCHBALL) )
 		{
-			num = playerList_.Size()/2;
+			groupNum = playerList_.Size()/2;
 		}
 		else if( IsPractice(TArea.PRACTICE_02_BATTING) )
 		{
-			num = playerList_.Size();
+			groupNum = playerList_.Size();
 		}
 		else if( IsPractice(TArea.PRACTICE_03_DASH) )
 		{
-			num = playerList_.Size();
+			groupNum = playerList_.Size();
 		}
 		else if( IsPractice(TArea.PRACTICE_04_KNOCK) )
 		{
-			num = 1;
+			groupNum = 1;
 		}
 		else if( IsPractice(TArea.PRACTICE_05_BUNT) )
 		{
-			num = playerList_.Size()/2;
+			groupNum = playerList_.Size()/2;
 		}
 		else if( IsPractice(TArea.PRACTICE_06_SLIDING) )
 		{
-			num = 1;
+			groupNum = 1;
 		}
-		return num;
+		return groupNum;
 	}
 
 	public void Add_playerList( Player player )

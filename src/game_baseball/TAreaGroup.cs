@@ -121,15 +121,15 @@ namespace game_baseball
 			{
 				bririlin.unity.util.StreamUtil.WriteShort(os, (short)this.ballList_.Size());
 				for(int i=0,max=this.ballList_.Size();i<max;i++){
-					Ball obj = this.ballList_.ElementAt(i);
-					obj.Serialize(os);
+					Ball ball = this.ballList_.ElementAt(i);
+					ball.Serialize(os);
 				}
 			}
 			{
 				bririlin.unity.util.StreamUtil.WriteShort(os, (short)this.tAreaObjectList_.Size());
 				for(int i=0,max=this.tAreaObjectList_.Size();i<max;i++){
-					TAreaObject obj = this.tAreaObjectList_.ElementAt(i);
-					obj.Serialize(os);
+					TAreaObject tAreaObject = this.tAreaObjectList_.ElementAt(i);
+					tAreaObject.Serialize(os);
 				}
 			}
 			{
@@ -178,9 +178,9 @@ namespace game_baseball
 				}
 				len = bririlin.unity.util.StreamUtil.ReadShort(var_is);
 				for(int i=0;i<len;i++){
-					Ball obj = new Ball();
-					obj.Deserialize(var_is);
-					this.ballList_.Add(obj);
+					Ball ball = new Ball();
+					ball.Deserialize(var_is);
+					this.ballList_.Add(ball);
 				}
 			}
 			{
@@ -191,18 +191,18 @@ namespace game_baseball
 				}
 				len = bririlin.unity.util.StreamUtil.ReadShort(var_is);
 				for(int i=0;i<len;i++){
-					TAreaObject obj = new TAreaObject();
-					obj.Deserialize(var_is);
-					this.tAreaObjectList_.Add(obj);
+					TAreaObject tAreaObject = new TAreaObject();
+					tAreaObject.Deserialize(var_is);
+					this.tAreaObjectList_.Add(tAreaObject);
 				}
 			}
 			{
 				len = bririlin.unity.util.StreamUtil.ReadShort(var_is);
 				this.deserializeFinal_orderList_schoolId = new int[len][];
 				for(int i=0;i<len;i++){
-					int length1 = bririlin.unity.util.StreamUtil.ReadShort(var_is);
-					this.deserializeFinal_orderList_schoolId[i] = new int[length1];
-					for(int j=0;j<length1;j++){
+					int orderCount = bririlin.unity.util.StreamUtil.ReadShort(var_is);
+					this.deserializeFinal_orderList_schoolId[i] = new int[orderCount];
+					for(int j=0;j<orderCount;j++){
 						this.deserializeFinal_orderList_schoolId[i][j] = bririlin.unity.util.StreamUtil.ReadInt(var_is);
 					}
 				}
@@ -235,12 +235,12 @@ namespace game_baseball
 			}
 
 			for(int i=0;i<this.ballList_.Size();i++){
-				Ball obj = this.ballList_.ElementAt(i);
-				obj.Deserialize_final();
+				Ball ball = this.ballList_.ElementAt(i);
+				ball.Deserialize_final();
 			}
 			for(int i=0;i<this.tAreaObjectList_.Size();i++){
-				TAreaObject obj = this.tAreaObjectList_.ElementAt(i);
-				obj.Deserialize_final();
+				TAreaObject tAreaObject = this.tAreaObjectList_.ElementAt(i);
+				tAreaObject.Deserialize_final();
 			}
 		}//method
 
@@ -252,9 +252,9 @@ namespace game_baseball
 			{ this.playerList_ = null; }
 			this.tArea_ = null;
 			this.connerPos_ = null;
-			for(int i=0;i<this.ballList_.Size();i++){ Ball obj = this.ballList_.ElementAt(i); obj.Dispose(); }
+			for(int i=0;i<this.ballList_.Size();i++){ Ball ball = this.ballList_.ElementAt(i); ball.Dispose(); }
 			this.ballList_ = null;
-			for(int i=0;i<this.tAreaObjectList_.Size();i++){ TAreaObject obj = this.tAreaObjectList_.ElementAt(i); obj.Dispose(); }
+			for(int i=0;i<this.tAreaObjectList_.Size();i++){ TAreaObject tAreaObject = this.tAreaObjectList_.ElementAt(i); tAreaObject.Dispose(); }
 			this.tAreaObjectList_ = null;
 		}//Dispose
 
@@ -262,12 +262,12 @@ namespace game_baseball
 		public void Update()
 		{
 			for(int i=0;i<this.ballList_.Size();i++){
-				Ball obj = this.ballList_.ElementAt(i);
-				obj.Update(false);
+				Ball ball = this.ballList_.ElementAt(i);
+				ball.Update(false);
 			}
 			for(int i=0;i<this.tAreaObjectList_.Size();i++){
-				TAreaObject obj = this.tAreaObjectList_.ElementAt(i);
-				obj.Update();
+				TAreaObject tAreaObject = this.tAreaObjectList_.ElementAt(i);
+				tAreaObject.Update();
 			}
 
 		}//method
@@ -276,12 +276,12 @@ namespace game_baseball
 		public void Draw_insert(bririlin.unity.ui.Graphics g, bool isStaticRender)
 		{
 			for(int i=0;i<this.ballList_.Size();i++){
-				Ball obj = this.ballList_.ElementAt(i);
-				obj.Draw_insert(g, isStaticRender);
+				Ball ball = this.ballList_.ElementAt(i);
+				ball.Draw_insert(g, isStaticRender);
 			}
 			for(int i=0;i<this.tAreaObjectList_.Size();i++){
-				TAreaObject obj = this.tAreaObjectList_.ElementAt(i);
-				obj.Draw_insert(g, isStaticRender);
+				TAreaObject tAreaObject = this.tAreaObjectList_.ElementAt(i);
+				tAreaObject.Draw_insert(g, isStaticRender);
 			}
 		}//method
 

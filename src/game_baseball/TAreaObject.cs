@@ -111,8 +111,8 @@ namespace game_baseball
 
 				game_soccer.GameCamera.ConvertGlobalToCamera(pos_, camera_pos);
 				game_soccer.GameCamera.ConvertGlobalToCamera_staticRender(pos_, camera_pos_shadow_staticRender);
-				int yval = 400 + camera_pos_shadow_staticRender[1] +1;
-				this.apdat_.InsertGameObject(0/*batcher*/, 0/*layerBase*/, yval, 51, 24, 0, camera_pos[0], camera_pos[1], false, 0);
+				int depth = 400 + camera_pos_shadow_staticRender[1] +1;
+				this.apdat_.InsertGameObject(0/*batcher*/, 0/*layerBase*/, depth, 51, 24, 0, camera_pos[0], camera_pos[1], false, 0);
 
 			  }
 
