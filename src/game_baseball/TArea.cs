@@ -1015,7 +1015,7 @@ public class TArea
 		for( int index = 0; index < tAreaGroupList_.Size(); index++ )
 		{
 			TAreaGroup tAreaGroup = tAreaGroupList_.ElementAt(index);
-			if( tAreaGroup.paramI_[0] == tAreaGroupId )
+			if( tAreaGroup.paramI_[TAreaGroup.PARAMI_GROUPID] == tAreaGroupId )
 			{
 				return tAreaGroup;
 			}

@@ -109,7 +109,7 @@ namespace game_baseball
 				}
 			}
 			{
-				bririlin.unity.util.StreamUtil.WriteInt(os, (this.tArea_ != null ? this.tArea_.paramI_[0] : -1));
+				bririlin.unity.util.StreamUtil.WriteInt(os, (this.tArea_ != null ? this.tArea_.paramI_[TArea.PARAMI_UID] : -1));
 			}
 
 			{
@@ -313,7 +313,7 @@ namespace game_baseball
 			  int tAreaGroupUid = player.schoolParamI_[13];
 			  int tAreaGroupIndex = player.schoolParamI_[14];
 
-				  if(this.IsPractice(0)){
+				  if(this.IsPractice(TArea.PRACTICE_00_SWING)){
 					  //spd
 					  int capacity = this.tArea_.Get_practice_capacity();
 					  int capacity2 = capacity/2;
@@ -327,7 +327,7 @@ namespace game_baseball
 
 					  player.goalPos_.Set(posx, 0, posz);
 
-				  }else if(this.IsPractice(1)){
+				  }else if(this.IsPractice(TArea.PRACTICE_01_CATCHBALL)){
 					  //trace
 					  int capacity = this.tArea_.Get_practice_capacity();
 					  int capacity2 = capacity/2;
@@ -340,7 +340,7 @@ namespace game_baseball
 					  posz = game_soccer.GameUtil.RateConvert(tAreaGroupUid,  0,(capacity2-1),  orderMaxX , orderMaxZ  , true);
 					  player.goalPos_.Set(posx, 0, posz);
 
-				  }else if(this.IsPractice(2)){
+				  }else if(this.IsPractice(TArea.PRACTICE_02_BATTING)){
 					  //Zone
 					  float left = 80;
 					  float sabun = 90;
@@ -355,9 +355,9 @@ namespace game_baseball
 					  }
 					  player.goalPos_.Set(posx, 0, posz);
 
-				  }else if(this.IsPractice(3)){
+				  }else if(this.IsPractice(TArea.PRACTICE_03_DASH)){
 					  //Dash
-				  }else if(this.IsPractice(4)){
+				  }else if(this.IsPractice(TArea.PRACTICE_04_KNOCK)){
 					  //Knock
 						{
 							if(tAreaGroupIndex==0){
@@ -368,7 +368,7 @@ namespace game_baseball
 								player.goalPos_.Set(this.Get_practice_knockOrderPos(orderId, orderIndex));
 							}
 						}
-				  }else if(this.IsPractice(5)){
+				  }else if(this.IsPractice(TArea.PRACTICE_05_BUNT)){
 					  //Fly
 					  int capacity = this.tArea_.Get_practice_capacity();
 					  int capacity2 = capacity/2;
@@ -385,7 +385,7 @@ namespace game_baseball
 						  posz += (gazou/2)/(1.414f);
 					  }
 					  player.goalPos_.Set(posx, 0, posz);
-				  }else if(this.IsPractice(6)){
+				  }else if(this.IsPractice(TArea.PRACTICE_06_SLIDING)){
 					  //Sliding
 					  var orderIndex = player.schoolParamI_[14];
 					  player.goalPos_.Set(this.Get_practice_slidingOrderPos(orderIndex));
@@ -394,25 +394,25 @@ namespace game_baseball
 
 		public void Set_connerPos(int groupIndex)
 		{
-			if(this.IsPractice(0)){
+			if(this.IsPractice(TArea.PRACTICE_00_SWING)){
 				for(int i=0,max=this.connerPos_.Length;i<max;i++){
 					var conner = this.connerPos_[i];
 					var connerParent = this.tArea_.connerPos_[i];
 					conner.Set(connerParent);
 				}
-			}else if(this.IsPractice(1)){
+			}else if(this.IsPractice(TArea.PRACTICE_01_CATCHBALL)){
 				for(int i=0,max=this.connerPos_.Length;i<max;i++){
 					var conner = this.connerPos_[i];
 					var connerParent = this.tArea_.connerPos_[i];
 					conner.Set(connerParent);
 				}
-			}else if(this.IsPractice(2)){
+			}else if(this.IsPractice(TArea.PRACTICE_02_BATTING)){
 				for(int i=0,max=this.connerPos_.Length;i<max;i++){
 					var conner = this.connerPos_[i];
 					var connerParent = this.tArea_.connerPos_[i];
 					conner.Set(connerParent);
 				}
-			}else if(this.IsPractice(3)){
+			}else if(this.IsPractice(TArea.PRACTICE_03_DASH)){
 				float wideArea = 50f;  //広さ確保・横範囲
 				float betweenArea = 10f;  //広さ確保・横範囲
 
@@ -429,7 +429,7 @@ namespace game_baseball
 
 					this.connerPos_[i].Set(posx, 0, posz);
 				}
-			}else if(this.IsPractice(4)){
+			}else if(this.IsPractice(TArea.PRACTICE_04_KNOCK)){
 				 //Knock
 				{
 					for(int i=0,max=this.connerPos_.Length;i<max;i++){
@@ -438,14 +438,14 @@ namespace game_baseball
 						conner.Set(connerParent);
 					}
 				}
-			}else if(this.IsPractice(5)){
+			}else if(this.IsPractice(TArea.PRACTICE_05_BUNT)){
 				 //Fly
 				for(int i=0;i<this.connerPos_.Length;i++){
 					var conner = this.connerPos_[i];
 					var connerParent = this.tArea_.connerPos_[i];
 					conner.Set(connerParent);
 				}
-			}else if(this.IsPractice(6)){
+			}else if(this.IsPractice(TArea.PRACTICE_06_SLIDING)){
 				 //Sliding
 				for(int i=0;i<this.connerPos_.Length;i++){
 					var conner = this.connerPos_[i];
@@ -461,15 +461,15 @@ namespace game_baseball
 		}
 
 		public Ball GetBall(){
-		   if(this.IsPractice(1)){  //trace
+		   if(this.IsPractice(TArea.PRACTICE_01_CATCHBALL)){  //trace
 			   return this.ballList_.ElementAt(0);
-		   }else if(this.IsPractice(2)){  //Zone
+		   }else if(this.IsPractice(TArea.PRACTICE_02_BATTING)){  //Zone
 			   return this.ballList_.ElementAt(this.paramI_[TAreaGroup.PARAMI_TARGETBALLINDEX]);
 		   }
-		   else if(this.IsPractice(4)){  //Knock
+		   else if(this.IsPractice(TArea.PRACTICE_04_KNOCK)){  //Knock
 			   return this.ballList_.ElementAt(this.paramI_[TAreaGroup.PARAMI_TARGETBALLINDEX]);
 		   }
-		   else if(this.IsPractice(5)){  //Fly
+		   else if(this.IsPractice(TArea.PRACTICE_05_BUNT)){  //Fly
 			   return this.ballList_.ElementAt(this.paramI_[TAreaGroup.PARAMI_TARGETBALLINDEX]);
 		   }
 		   return null;
@@ -481,24 +481,24 @@ namespace game_baseball
 					this.ballList_.RemoveAllElements();
 				}
 
-			  if(this.IsPractice(1)){  //trace
+			  if(this.IsPractice(TArea.PRACTICE_01_CATCHBALL)){  //trace
 				  //出現するクラス生成を行う。
 				  Ball ballObj = new Ball();
 				  ballObj.tAreaGroup_ = this;
 				  this.ballList_.Add(ballObj);
-			  }else if(this.IsPractice(2)){  //Zone
+			  }else if(this.IsPractice(TArea.PRACTICE_02_BATTING)){  //Zone
 				 for(int i=0;i<4;i++){
 					 Ball ballObj = new Ball();
 					 ballObj.tAreaGroup_ = this;
 					 this.ballList_.Add(ballObj);
 				 }
-			  }else if(this.IsPractice(4)){  //Knock
+			  }else if(this.IsPractice(TArea.PRACTICE_04_KNOCK)){  //Knock
 				 for(int i=0;i<4;i++){
 					 Ball ballObj = new Ball();
 					 ballObj.tAreaGroup_ = this;
 					 this.ballList_.Add(ballObj);
 				 }
-			  }else if(this.IsPractice(5)){  //Fly
+			  }else if(this.IsPractice(TArea.PRACTICE_05_BUNT)){  //Fly
 				 for(int i=0;i<4;i++){
 					 Ball ballObj = new Ball();
 					 ballObj.tAreaGroup_ = this;
@@ -512,14 +512,14 @@ namespace game_baseball
 				if(this.tAreaObjectList_.Size()>0){
 					this.tAreaObjectList_.RemoveAllElements();
 				}
-			  if(this.IsPractice(2)){  //Zone
+			  if(this.IsPractice(TArea.PRACTICE_02_BATTING)){  //Zone
 				  //コーンが出現する。
 				  TAreaObject tAreaObject = new TAreaObject();
 						tAreaObject.Init();
 				  tAreaObject.Set_tAreaGroup(this, TAreaObject.OBJID_CORN);
 				  this.tAreaObjectList_.Add(tAreaObject);
 				  tAreaObject.paramI_[TAreaObject.PARAMI_FLAG] = bririlin.unity.util.BitUtil.On(tAreaObject.paramI_[TAreaObject.PARAMI_FLAG], TAreaObject.FLAG_NOTDISP);
-			  }else if(this.IsPractice(3)){  //Dash
+			  }else if(this.IsPractice(TArea.PRACTICE_03_DASH)){  //Dash
 				  //コーンが出現する。
 				  TAreaObject tAreaObject = new TAreaObject();
 				  tAreaObject.Init();
@@ -532,18 +532,18 @@ namespace game_baseball
 
 		public void Set_orderList()
 		{
-			  if(this.IsPractice(3)){  //*Dash
+			  if(this.IsPractice(TArea.PRACTICE_03_DASH)){  //*Dash
 				  this.orderLists_ = new Vector<Player>[1];
 				  for (var i = 0; i < this.orderLists_.Length; i++) {
 					  this.orderLists_[i] = new Vector<Player>();
 				  }
-			  }else if(this.IsPractice(4)){
+			  }else if(this.IsPractice(TArea.PRACTICE_04_KNOCK)){
 				  //*Knock
 				  this.orderLists_ = new Vector<Player>[1];
 				  for (var i = 0; i < this.orderLists_.Length; i++) {
 					  this.orderLists_[i] = new Vector<Player>();
 				  }
-			  }else if(this.IsPractice(6)){
+			  }else if(this.IsPractice(TArea.PRACTICE_06_SLIDING)){
 				  //*Sliding
 				  //ベースの位置によって2種類(少年/本当)ある。
 				  this.orderLists_ = new Vector<Player>[2];
@@ -684,7 +684,7 @@ namespace game_baseball
 			float posz = 0;
 			baseId %= 4;
 
-			int rate = (this.tArea_.paramI_[3]==0 ? 19 : 22);
+			int rate = (this.tArea_.paramI_[TArea.PARAMI_PRACTICE_GROUNDTYPE]==TArea.PRACTICEGROUNDTYPE_3_3 ? 19 : 22);
 			posx = game_soccer.GameUtil.RateConvert(rate, 0, 100, this.connerPos_[0].x_, this.connerPos_[1].x_, true);
 			posz = game_soccer.GameUtil.RateConvert(100-rate, 0, 100, this.connerPos_[0].z_, this.connerPos_[3].z_ , true);
 

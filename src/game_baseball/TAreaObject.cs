@@ -70,7 +70,7 @@ namespace game_baseball
 			for(int i=0;i<this.paramI_.Length;i++){
 				bririlin.unity.util.StreamUtil.WriteInt(os, this.paramI_[i]);
 			}
-			bririlin.unity.util.StreamUtil.WriteInt(os, (this.tAreaGroup_ != null && this.tAreaGroup_.tArea_ != null ? this.tAreaGroup_.tArea_.paramI_[0] : -1));
+			bririlin.unity.util.StreamUtil.WriteInt(os, (this.tAreaGroup_ != null && this.tAreaGroup_.tArea_ != null ? this.tAreaGroup_.tArea_.paramI_[TArea.PARAMI_UID] : -1));
 			bririlin.unity.util.StreamUtil.WriteInt(os, (this.tAreaGroup_ != null ? this.tAreaGroup_.paramI_[TAreaGroup.PARAMI_GROUPID] : -1));
 		}//method
 		public void Deserialize(InputStream var_is)
@@ -102,7 +102,7 @@ namespace game_baseball
 		{
 			if(bririlin.unity.util.BitUtil.Check(this.paramI_[TAreaObject.PARAMI_FLAG], TAreaObject.FLAG_NOTDISP)){ return; }
 
-			  if(this.tAreaGroup_.tArea_.IsPractice(2)){
+			  if(this.tAreaGroup_.tArea_.IsPractice(TArea.PRACTICE_02_BATTING)){
 				  //zone
 				  return;
 			  }
