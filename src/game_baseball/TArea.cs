@@ -253,7 +253,7 @@ public class TArea
 						Player player = playerList_.ElementAt(index);
 						data.PlayerData playerData = player.GetPlayerData();
 						int param = 1025;
-						apdat_.ExecuteScript( apdat_.eventData_[167].execsScript_, true, (string)null, (int[])null, 0,1, playerData.id_, param );
+						apdat_.ExecuteScript( apdat_.eventData_[167].execsScript_, true, null, null, 0,1, playerData.id_, param );
 						apdat_.eventNum_[167]++;
 						apdat_.ExecEvent( 168, null, null );
 						break;
