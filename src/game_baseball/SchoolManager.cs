@@ -1823,10 +1823,10 @@ namespace game_baseball
                     delay += 15;
                     AppData.AddEffectAnime(0x30, (spos[0] + 30) + offsetX, ((spos[1] + offsetY) + 14) - 4, delay, 0);
                     delay += 20;
-                    for (int k = 0; k < 13; k++)
+                    for (int j = 0; j < 13; j++)
                     {
-                        int bonusType = (k < 5) ? 1 : 2;
-                        int bonusIndex = (k < 5) ? k : (k - 5);
+                        int bonusType = (j < 5) ? 1 : 2;
+                        int bonusIndex = (j < 5) ? j : (j - 5);
                         int dormitoryBonusParam = tenant.Get_dormitoryBonusParam(bonusType, bonusIndex, true);
                         if (dormitoryBonusParam != 0)
                         {
@@ -1837,11 +1837,11 @@ namespace game_baseball
                             else if (bonusType == 2)
                             {
                                 int meterNum = 0;
-                                for (int m = 0; m < form.SubForm.DORMITORY_INFO_METERNUM_PLAYERPARAM.Length; m++)
+                                for (int k = 0; k < form.SubForm.DORMITORY_INFO_METERNUM_PLAYERPARAM.Length; k++)
                                 {
-                                    if ((dormitoryBonusParam < form.SubForm.DORMITORY_INFO_METERNUM_PLAYERPARAM[m]) || (m == (form.SubForm.DORMITORY_INFO_METERNUM_PLAYERPARAM.Length - 1)))
+                                    if ((dormitoryBonusParam < form.SubForm.DORMITORY_INFO_METERNUM_PLAYERPARAM[k]) || (k == (form.SubForm.DORMITORY_INFO_METERNUM_PLAYERPARAM.Length - 1)))
                                     {
-                                        meterNum = m;
+                                        meterNum = k;
                                         break;
                                     }
                                 }
@@ -1849,9 +1849,9 @@ namespace game_baseball
                             }
                             AppData.AddEffectVStop(0x2d, (spos[0] + 30) + offsetX, spos[1] + offsetY, delay, new int[] { bonusType, bonusIndex, dormitoryBonusParam });
                             delay += 8;
-                            for (int n = 0; n < tenant.dormitoryPlayerDatas_.Length; n++)
+                            for (int k = 0; k < tenant.dormitoryPlayerDatas_.Length; k++)
                             {
-                                PlayerData residentData = tenant.dormitoryPlayerDatas_[n];
+                                PlayerData residentData = tenant.dormitoryPlayerDatas_[k];
                                 if (residentData != null)
                                 {
                                     if (bonusType == 1)
