@@ -72,11 +72,11 @@ namespace ext.util {
 		}
 		
 		public sbyte[] GetByteArray () {
-			int num = this.GetInt ();
-			if (num < 0) {
+			int length = this.GetInt ();
+			if (length < 0) {
 				return null;
 			}
-			sbyte[] code = new sbyte[num];
+			sbyte[] code = new sbyte[length];
 			for (int i = 0; i < code.Length; i ++) {
 				code [i] = this.GetByte ();
 			}
@@ -84,11 +84,11 @@ namespace ext.util {
 		}
 		
 		public sbyte[][] GetByteDoubleArray () {
-			int num = this.GetInt ();
-			if (num < 0) {
+			int length = this.GetInt ();
+			if (length < 0) {
 				return null;
 			}
-			sbyte[][] code = new sbyte[num][];
+			sbyte[][] code = new sbyte[length][];
 			for (int i = 0; i < code.Length; i ++) {
 				code [i] = new sbyte[this.GetInt ()];
 				for (int j = 0; j < code [i].Length; j ++) {
@@ -99,11 +99,11 @@ namespace ext.util {
 		}
 		
 		public int[][] GetDoubleArray () {
-			int num = this.GetInt ();
-			if (num < 0) {
+			int length = this.GetInt ();
+			if (length < 0) {
 				return null;
 			}
-			int[][] code = new int[num][];
+			int[][] code = new int[length][];
 			for (int i = 0; i < code.Length; i ++) {
 				code [i] = new int[this.GetInt ()];
 				for (int j = 0; j < code [i].Length; j ++) {
@@ -114,11 +114,11 @@ namespace ext.util {
 		}
 		
 		public int[] GetIntArray () {
-			int num = this.GetInt ();
-			if (num < 0) {
+			int length = this.GetInt ();
+			if (length < 0) {
 				return null;
 			}
-			int[] code = new int[num];
+			int[] code = new int[length];
 			for (int i = 0; i < code.Length; i ++) {
 				code [i] = this.GetInt ();
 			}
@@ -126,11 +126,11 @@ namespace ext.util {
 		}
 		
 		public string[] GetStringArray () {
-			int num = this.GetInt ();
-			if (num < 0) {
+			int length = this.GetInt ();
+			if (length < 0) {
 				return null;
 			}
-			string[] code = new string[num];
+			string[] code = new string[length];
 			for (int i = 0; i < code.Length; i ++) {
 				code [i] = this.GetString ();
 			}
@@ -138,11 +138,11 @@ namespace ext.util {
 		}
 
 		public short[] GetShortArray () {
-			int num = this.GetInt ();
-			if (num < 0) {
+			int length = this.GetInt ();
+			if (length < 0) {
 				return null;
 			}
-			short[] code = new short[num];
+			short[] code = new short[length];
 			for (int i = 0; i < code.Length; i ++) {
 				code [i] = this.GetShort ();
 			}
@@ -150,11 +150,11 @@ namespace ext.util {
 		}
 
 		public short[][] GetShortDoubleArray () {
-			int num = this.GetInt ();
-			if (num < 0) {
+			int length = this.GetInt ();
+			if (length < 0) {
 				return null;
 			}
-			short[][] code = new short[num][];
+			short[][] code = new short[length][];
 			for (int i = 0; i < code.Length; i ++) {
 				code [i] = new short[this.GetInt ()];
 				for (int j = 0; j < code [i].Length; j ++) {
