@@ -35,8 +35,8 @@ public class GameUtil
 	}
 	public static void Deserialize_rows(java.io.InputStream @is, Vector<int[]> rows) {
 		rows.RemoveAllElements();
-		int num = bririlin.unity.util.StreamUtil.ReadShort(@is);
-		for (int i = 0; i < num; i++) rows.Add(Deserialize_ints(@is));
+		int count = bririlin.unity.util.StreamUtil.ReadShort(@is);
+		for (int i = 0; i < count; i++) rows.Add(Deserialize_ints(@is));
 	}
 
 	/// <summary>0 ～ n-1 の乱数 (n が 0 以下なら 0)</summary>
