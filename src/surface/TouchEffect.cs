@@ -48,7 +48,7 @@ namespace surface {
         public object arg_;
         internal long lastFrameTime_;
 
-        private int[] camera_pos=new int[2];
+        private int[] drawPos_=new int[2];
 
         public TouchEffect() {
         }
@@ -78,17 +78,17 @@ namespace surface {
             if (time >= limit) {
                 return true;
             }
-            double vx = vx_;
-            double vy = vy_;
+            double prevVx = vx_;
+            double prevVy = vy_;
             double dt = (java.lang.JSystem.CurrentTimeMillis() - lastFrameTime_) / 1000.0;
             x_ += (float)(vx_ * dt);
             y_ += (float)(vy_ * dt);
             vx_ += (float)(ax_ * dt);
             vy_ += (float)(ay_ * dt);
-            if ((vx >= 0 && vx_ < 0) || (vx_ >= 0 && vx < 0)) {
+            if ((prevVx >= 0 && vx_ < 0) || (vx_ >= 0 && prevVx < 0)) {
                 vx_ = 0;
             }
-            if ((vy >= 0 && vy_ < 0) || (vy_ >= 0 && vy < 0)) {
+            if ((prevVy >= 0 && vy_ < 0) || (vy_ >= 0 && prevVy < 0)) {
                 vy_ = 0;
             }
             lastFrameTime_ = java.lang.JSystem.CurrentTimeMillis();
@@ -99,9 +99,9 @@ namespace surface {
             float ratio = surface_.GetScaleRatio() / 100f;
             int time =(int)(java.lang.JSystem.CurrentTimeMillis() - time_) / 50;
             if (this.id_ == ID_BUTTON) {
-                object[] obj = (object[])this.arg_;
-                Image img = (Image)obj[0];
-                float[] data = (float[])obj[1];
+                object[] args = (object[])this.arg_;
+                Image img = (Image)args[0];
+                float[] data = (float[])args[1];
                 int alpha = 160 - 18 * time;
                 if (alpha <= 0) {
                     return;
@@ -125,8 +125,8 @@ namespace surface {
                     return;
                 }
 
-                camera_pos[0] = player.paramI_[19];
-                camera_pos[1] = player.paramI_[20];
+                drawPos_[0] = player.paramI_[19];
+                drawPos_[1] = player.paramI_[20];
 
                 int alpha = 128 - 15 * time;
                 if (alpha <= 0) {
@@ -140,21 +140,21 @@ namespace surface {
                     viewY = game.UserData.GetInstance().IsMatchForm() ? form.BaseballMatchForm.VIEW_Y : 0;
                 }
                 Matrix old = g.GetMatrix(null);
-                int scale_ = game.UserData.GetInstance().IsMatchForm() ? ad.frmBaseballMatch_.scale_ : ad.frmBaseball_.scale_;
+                int formScale = game.UserData.GetInstance().IsMatchForm() ? ad.frmBaseballMatch_.scale_ : ad.frmBaseball_.scale_;
                 bool isLinearFilter = g.IsLinearFilter();
                 try {
-                    float scale_up = 2 + time * 0.3f;
+                    float scaleUp = 2 + time * 0.3f;
                     
-                    float scale_scaleRatio = (float)scale_ / 100.0f;
+                    float formScaleRatio = (float)formScale / 100.0f;
 
                     Matrix matrix = new Matrix();
 			        matrix.PostScale(ratio, ratio, 0, 0);
                     matrix.PostTranslate(surface_.GetX(), surface_.GetY());
 
-                    matrix.PostScale(scale_up, scale_up, surface_.GetX() + (int)(camera_pos[0] * ratio), surface_.GetY() + (int)((camera_pos[1] + y) * ratio));
+                    matrix.PostScale(scaleUp, scaleUp, surface_.GetX() + (int)(drawPos_[0] * ratio), surface_.GetY() + (int)((drawPos_[1] + y) * ratio));
 
-                        matrix.PostScale(scale_scaleRatio, scale_scaleRatio, surface_.GetX(), surface_.GetY());
-                        matrix.PostTranslate(0, viewY * (1f - scale_scaleRatio)* ratio);
+                        matrix.PostScale(formScaleRatio, formScaleRatio, surface_.GetX(), surface_.GetY());
+                        matrix.PostTranslate(0, viewY * (1f - formScaleRatio)* ratio);
 
                    
                     g.SetMatrix(matrix);
@@ -162,14 +162,14 @@ namespace surface {
                     g.SetRenderMode(1, alpha, 255 - alpha);
                     g.LinearFilter(true);
 
-                    int temp = player.paramI_[10];
+                    int savedFlags = player.paramI_[10];
                     if (player.GetPlayerData().paramI_[26] == 0) {
                         player.OnFlag(4194304);
                     }
                     player.OnFlag(1024);
                     Player.Set_passerParam(player.schoolParamI_[16], player.schoolParamI_[17]);
-                    Player.Draw_subWindow(g, camera_pos[0], camera_pos[1], player.GetCharaAnimeData(), player.GetCharaAnimeFrame(), player.GetPlayerData(), player.paramI_[10]);
-                    player.paramI_[10] = temp;
+                    Player.Draw_subWindow(g, drawPos_[0], drawPos_[1], player.GetCharaAnimeData(), player.GetCharaAnimeFrame(), player.GetPlayerData(), player.paramI_[10]);
+                    player.paramI_[10] = savedFlags;
                     g.SetRenderMode(0, 255, 0);
                 } finally {
                     g.LinearFilter(isLinearFilter);
@@ -309,26 +309,26 @@ namespace surface {
                 float y = arg[IMGTOUCHIDX_DY] * ratio;
                 int w = arg[IMGTOUCHIDX_SW];
                 int h = arg[IMGTOUCHIDX_SH];
-                int str = arg[IMGTOUCHIDX_SELECTSTRID];
+                int selectStrId = arg[IMGTOUCHIDX_SELECTSTRID];
 
 
-                float scale_up = ratio + time * 0.2f;
-                x = x +- (scale_up - ratio) * w / 2;
-                y = y +- (scale_up - ratio) * h / 2;
+                float scaleUp = ratio + time * 0.2f;
+                x = x +- (scaleUp - ratio) * w / 2;
+                y = y +- (scaleUp - ratio) * h / 2;
 
                 int alpha = 180 - 30 * time;
                 if (alpha <= 0) {
                     return;
                 }
 
-                Matrix matrix2 = new Matrix();
-                matrix2.PostScale(scale_up, scale_up, 0, 0);
-                matrix2.PostTranslate(0, 0);
+                Matrix matrix = new Matrix();
+                matrix.PostScale(scaleUp, scaleUp, 0, 0);
+                matrix.PostTranslate(0, 0);
 
-                g.PushMatrix(matrix2);
+                g.PushMatrix(matrix);
 
                 g.SetRenderMode(1, alpha, 255 - alpha);
-                game.UserData.Draw_selectButton_scale(g, (int)x, (int)y, w, form.SubForm.SELECT_STR_DATA[str], true, scale_up);
+                game.UserData.Draw_selectButton_scale(g, (int)x, (int)y, w, form.SubForm.SELECT_STR_DATA[selectStrId], true, scaleUp);
                 g.SetRenderMode(0, 255, 0);
 
                 g.PopMatrix();

@@ -108,11 +108,11 @@ namespace surface {
         public TouchEffect AddEffect(SurfaceBase surface, int id, float x, float y, TouchComponent component, object arg) {
             TouchEffect effect = null;
             for (int i = 0; i < this.effectsBuffer_.Size(); i++) {
-                TouchEffect effect2 = effectsBuffer_.ElementAt(i);
-                if (effects.Contains(effect2)) {
+                TouchEffect buffered = effectsBuffer_.ElementAt(i);
+                if (effects.Contains(buffered)) {
                     continue;
                 }
-                effect = effect2;
+                effect = buffered;
                 break;
             }
 
