@@ -164,9 +164,9 @@ namespace surface {
 
                     int savedFlags = player.paramI_[10];
                     if (player.GetPlayerData().paramI_[26] == 0) {
-                        player.OnFlag(4194304);
+                        player.OnFlag(Player.FLAG_BODYIMG_TYPE_SEIFUKU);
                     }
-                    player.OnFlag(1024);
+                    player.OnFlag(Player.FLAG_DISP_CHARAONLY);
                     Player.Set_passerParam(player.schoolParamI_[16], player.schoolParamI_[17]);
                     Player.Draw_subWindow(g, drawPos_[0], drawPos_[1], player.GetCharaAnimeData(), player.GetCharaAnimeFrame(), player.GetPlayerData(), player.paramI_[10]);
                     player.paramI_[10] = savedFlags;
