@@ -145,7 +145,7 @@ namespace surface {
                 try {
                     float scaleUp = 2 + time * 0.3f;
                     
-                    float formScaleRatio = (float)formScale / 100.0f;
+                    float formScaleRatio = formScale / 100.0f;
 
                     Matrix matrix = new Matrix();
 			        matrix.PostScale(ratio, ratio, 0, 0);
@@ -341,7 +341,7 @@ namespace surface {
                 }
                 AppData app = AppData.GetInstance();
                 UserData data = UserData.GetInstance();
-                float scaleRatio = (float)(app.frmBaseball_.scale_ * ratio) / (float)100;
+                float scaleRatio = app.frmBaseball_.scale_ * ratio / 100f;
                 float dw = 2.5f * time * scaleRatio;
                 float dh = 2.5f * time * scaleRatio;
                 float fw = 34 * scaleRatio;
