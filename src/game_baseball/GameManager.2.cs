@@ -61,7 +61,7 @@ public partial class GameManager
 			Ball ball = GetBall();
 			ball.paramI_[18] = BitUtil.Off(ball.paramI_[18], 16);
 			ball.paramI_[18] = BitUtil.Off(ball.paramI_[18], 32);
-			ball.paramI_[18] = BitUtil.Off(ball.paramI_[18], FLAG_DISP_SCOREBOARD);
+			ball.paramI_[18] = BitUtil.Off(ball.paramI_[18], 64);
 			ChangeStep(4);
 			
 	    // 守備陣形準備中
@@ -113,7 +113,7 @@ public partial class GameManager
 	        
         // キャッチャーがバッターの近くに移動
 		}else if(paramI_[2] == 10){
-	        if(paramI_[3] < PARAMI_PITCHERINFO_STATECNT){
+	        if(paramI_[3] < 30){
 	            Save_battingDispRecord(3);
 	        }
 	        if(paramI_[3] == 1){
@@ -135,7 +135,7 @@ public partial class GameManager
 
 		// フォアボール 打者思考中 かつ 打者ランダンがキャンセルされた
 		}else if(paramI_[2] == 11 || paramI_[2] == 13){
-	        if(paramI_[3] < PARAMI_PITCHERINFO_STATECNT){
+	        if(paramI_[3] < 30){
 	            Save_battingDispRecord(4);
 	        }
 	        if(paramI_[3] == 1){
@@ -155,8 +155,8 @@ public partial class GameManager
 	                batter.Regist_charaFukidashi_player(fukidashi, seb);
 	                
 	                bool isAbsent = GetOffenceTeam().offencePlayerList_.Size() == 4;		//盗塁で誰か抜けた
-	                int decideFukidashi = !GetDeffenceTeam().Is_pinch() ? PARAMI_ASSISTVALUE1 :
-	                                        isAbsent ?  PARAMI_STDM_THROWBALLDATAID : PARAMI_DIGEST_INSTRUCTION_ID;
+	                int decideFukidashi = !GetDeffenceTeam().Is_pinch() ? 34 :
+	                                        isAbsent ?  37 : 36;
 	                GetDeffenceTeam().GetPitcher().Regist_charaFukidashi_player(decideFukidashi);
 	                if(GetOffenceTeam().IsUserTeam()){
 	                    Regist_assistCheer(2, 2);
@@ -202,7 +202,7 @@ public partial class GameManager
 
 		// 走塁中
 		}else if(paramI_[2] == 14){
-	        if(paramI_[3] < PARAMI_PITCHERINFO_STATECNT){
+	        if(paramI_[3] < 30){
 	            Save_battingDispRecord(6);
 	        }
 	        
@@ -258,7 +258,7 @@ public partial class GameManager
 	            Proc_deffenceMainSetUpFinish();
 	        }
 	        if(IsBatterSetUpFinish() && IsDeffenceMainSetUpFinish()){
-	            if(IsDigest_shortCut() || paramI_[3] >= PARAMI_PITCHERINFO_STATECNT){
+	            if(IsDigest_shortCut() || paramI_[3] >= 30){
 	                GetDeffenceTeam().deffencePlayerAry_[1].HaveBall(GetBall());
 	                ChangeStep(18);
 	            }
@@ -563,7 +563,7 @@ public partial class GameManager
 
 	public Vector3D Get_cameraInitPos(){
 	    float ex = 100 + Map.COAT_BASEPOINT[0]*60/2 + Map.COAT_BASEPOINT[1]*60/2;
-	    float ey =  -15 + -Map.COAT_BASEPOINT[0]*PARAMI_PITCHERINFO_STATECNT/2 + Map.COAT_BASEPOINT[1]*PARAMI_PITCHERINFO_STATECNT/2;
+	    float ey =  -15 + -Map.COAT_BASEPOINT[0]*30/2 + Map.COAT_BASEPOINT[1]*30/2;
 		cameraInitPos.Set(ex, ey, 0);
 		
 	    INIT_CAMERA_POS[0] = (int)ex;
@@ -628,8 +628,8 @@ public partial class GameManager
 		}
 		
 		if(IsUnderStep(7, true) ||
-			(IsStep(15) && paramI_[3] >= PARAMI_PITCHERINFO_STATECNT) ||
-			(IsStep(16) && paramI_[3] >= PARAMI_PITCHERINFO_STATECNT) ||
+			(IsStep(15) && paramI_[3] >= 30) ||
+			(IsStep(16) && paramI_[3] >= 30) ||
 	        IsStep(17) ||
 	        IsStep(18)){
 			if(IsCameraMoveAuto()){
@@ -798,7 +798,7 @@ public partial class GameManager
 		int direct8 = 0;
 		int direct4 = 0;
 		for(int i=0 ; i<8 ; i++){
-		    int chValue = (22+PARAMI_ASSISTSEAT_STATE*i);
+		    int chValue = (22+45*i);
 		    if(degree < chValue){
 		        direct8 = i;
 		        break;
@@ -959,16 +959,16 @@ public partial class GameManager
 	    if(refereeCallId == 0 || refereeCallId == 7){	//アウト、アウト3つ
 	        seId = 32;
 	    }else if(refereeCallId == 10){					//花火
-	        seId = PARAMI_PITCHERINFO_STATECNT;
+	        seId = 30;
 	    }else if(refereeCallId == 4){					//3回の表
-	        seId = PARAMI_SCRIPT_INSERTINDEX;
+	        seId = 31;
 	    }else if(refereeCallId == 3 || refereeCallId == 11){   //タイム、ゲームセット
 	    }else if(refereeCallId == 6){					//ヒットエンドラン
-	        seId = PARAMI_PITCHERINFO_STATE;
+	        seId = 29;
 	    }else if(refereeCallId == 5){					//盗塁
-	        seId = PARAMI_ASSISTVALUE1;
+	        seId = 34;
 	    }else if(refereeCallId == 1){					//ファーボール
-	        seId = PARAMI_CUSTOMERNUM2;
+	        seId = 33;
 	    }
 	    if(seId != -1){
 	        apdat_.PlaySe(seId);
@@ -981,15 +981,15 @@ public partial class GameManager
 	    int audioType = 0;
 	    bool exec = player != null && player.paramI_[1] == 1;
 	    if(managerCallId == 0){
-	        fukidashi = PARAMI_GETSCORE_ADDTEAM;
+	        fukidashi = 44;
 	    }else if(managerCallId == 1){
-		    fukidashi = PARAMI_ASSISTSEAT_STATE;
+		    fukidashi = 45;
 		    exec = Get_inningTern() == 1;//ターン交代で反対側に見た目Playerがなっているので、入れ替える
 	    }else if(managerCallId == 2){
-		    fukidashi = PARAMI_ASSISTSEAT_STATECNT;
+		    fukidashi = 46;
 	        exec = GetOffenceTeam().paramI_[0] == 1;
 	    }else if(managerCallId == 3){
-	        fukidashi = PARAMI_ASSISTCHEER_STATE;
+	        fukidashi = 47;
 	        exec = GetOffenceTeam().paramI_[0] == 1;
 	    }
 	    

@@ -31,17 +31,17 @@ namespace game_baseball
 				msg = Player.CF_STR[FONTSIZETYPE_MSG][YOFFSET_MSG];
 				effLastCnt = EFFLASTCNT_MSG;
 				if (COLORTYPE_MSG == 2) {
-					if (FONTSIZETYPE_MSG == PARAMI_GETSCORE_ADDTEAM) {
+					if (FONTSIZETYPE_MSG == 44) {
 						int positionOrder = batterPlayer.paramI_[4] + 1;
 						msg = bririlin.unity.util.Language.LT("<0>番<1> <2>君", positionOrder + "\t" + batterPlayer.GetMyPositionNameKana() + "\t" + batterPlayer.GetPlayerData().GetName1());
 					}
-					else if (FONTSIZETYPE_MSG == PARAMI_ASSISTSEAT_STATE) {
+					else if (FONTSIZETYPE_MSG == 45) {
 						data.TeamData[] matchTeamDatas = udat_.Get_matchTeamDatas();
 						data.TeamData offenceTeamData = matchTeamDatas[Get_inningTern() == 0 ? 0 : 1];
 						msg = bririlin.unity.util.Language.LT("<0>回<1><2>の攻撃", (Get_inning() + 1) + "\t" + (Get_inningTern() == 0 ? bririlin.unity.util.Language.LT("表", string.Empty) : bririlin.unity.util.Language.LT("裏", string.Empty)) + "\t" + offenceTeamData.Get_name2());
 					}
-					else if (FONTSIZETYPE_MSG == PARAMI_ASSISTSEAT_STATECNT
-						|| FONTSIZETYPE_MSG == PARAMI_ASSISTCHEER_STATE)
+					else if (FONTSIZETYPE_MSG == 46
+						|| FONTSIZETYPE_MSG == 47)
 					{
 						msg = bririlin.unity.util.Language.LT("ｽｺｱ <0>-<1> ", GetScoreSum(0) + "\t" + GetScoreSum(1)) + msg;
 					}
@@ -177,7 +177,7 @@ namespace game_baseball
 				DIGESTRESULTMSG_EFFARY[0] = 0;
 			}
 			if (DIGESTRESULTMSG_EFFARY[0] != -1) {
-				DIGESTRESULTMSG_EFFARY[3] = PARAMI_PITCHERINFO_STATECNT;
+				DIGESTRESULTMSG_EFFARY[3] = 30;
 			}
 			if (COLORTYPE_MSG == 0) {
 				DIGESTRESULTMSG_EFFARY[2] = 1;
@@ -735,7 +735,7 @@ namespace game_baseball
 			if (windowInfo_leftBtm_elementId == 0) {
 				return oy;
 			}
-			oy += -apdat_.resBaseball_.img[PARAMI_BATTERINFO_STATE].GetHeight();
+			oy += -apdat_.resBaseball_.img[27].GetHeight();
 			if (windowInfo_leftBtm_elementId == 1) {
 				return oy;
 			}
@@ -749,9 +749,9 @@ namespace game_baseball
 		//追加
 		public int GetWindowInfoBaseRightBtmY(int windowInfo_rightBtm_elementId) {
 			int oy = view_.GetGameHeight();
-			oy += -apdat_.resBaseball_.img[PARAMI_BATTERINFO_STATE].GetHeight();
+			oy += -apdat_.resBaseball_.img[27].GetHeight();
 			// sub
-			int MOVE_Y = PARAMI_ASSISTVALUE1;
+			int MOVE_Y = 34;
 			int offsetY = 0;
 			if (paramI_[PARAMI_PITCHERINFO_STATE] == 0) {
 				offsetY = 0;
@@ -777,15 +777,15 @@ namespace game_baseball
 
 		//追加
 		public void Draw_batterInfo_face(bririlin.unity.ui.Graphics g, int ox, int oy, Player player) {
-			int drawOrder = bririlin.unity.util.BitUtil.Check(player.GetPlayerData().flag_, FLAG_DISP_SCOREBOARD) ? player.paramI_[4] : player.GetPlayerData().Get_order();
+			int drawOrder = bririlin.unity.util.BitUtil.Check(player.GetPlayerData().flag_, data.PlayerData.FLAG_SUBWINDOWCHARA) ? player.paramI_[4] : player.GetPlayerData().Get_order();
 			if (drawOrder == -1) {
 				drawOrder = GetOffenceTeam().paramI_[3];
 			}
-			g.DrawImage(apdat_.resBaseball_.img[PARAMI_BATTERINFO_STATECNT], ox, oy);
+			g.DrawImage(apdat_.resBaseball_.img[28], ox, oy);
 			apdat_.DrawNumImage(g, 17, drawOrder + 1, ox + 2, oy + 5);
 			int offsetX = ox + 10;
 			int offsetY = oy; 
-			g.DrawImage(apdat_.resBaseball_.img[PARAMI_BATTERINFO_STATE], offsetX, offsetY);
+			g.DrawImage(apdat_.resBaseball_.img[27], offsetX, offsetY);
 			int weather = player.GetTeamData().Is_myTeamData() ? bririlin.unity.util.BitUtil.On(0, 512) : 0;
 			
 			g.ClipRect(offsetX + 3, offsetY + 3, 18, 14, true);
@@ -799,7 +799,7 @@ namespace game_baseball
 			string name = player.GetPlayerData().GetFullName();
 			int fontSize = form.SubForm.Get_strFitLen_fontSize(g, name, 12, 61, 7);
 			int offsetY2 = (12 - fontSize) / 2; 
-			form.SubForm.DrawString_colorAndFontSize(g, name, offsetX + PARAMI_DIGEST_INSTRUCTION_STATE, offsetY + 4 + offsetY2, main.AppData.COLOR_WHITE, fontSize, 1);
+			form.SubForm.DrawString_colorAndFontSize(g, name, offsetX + 41, offsetY + 4 + offsetY2, main.AppData.COLOR_WHITE, fontSize, 1);
 		}
 	}
 }

@@ -349,9 +349,9 @@ public static readonly int[] ANIME_GETSCORE_SCOREBOARD = new int[]{10,17,17+(ANI
                         Add_gameManager_effect(0,wait,10,screenX,screenY);
                     }
                     if(IsDigest()){
-                        apdat_.PlaySe(PARAMI_DIGEST_INSTRUCTION_ID);
+                        apdat_.PlaySe(36);
                     }else{
-                        apdat_.PlayJingle(PARAMI_DIGEST_INSTRUCTION_ID);
+                        apdat_.PlayJingle(36);
                     }
                 }
                 if(paramI_[24] >= DISPLOGOTIME[paramI_[25]]){
@@ -411,7 +411,7 @@ public static readonly int[] ANIME_GETSCORE_SCOREBOARD = new int[]{10,17,17+(ANI
                     int playerHope = udat_.Get_teamParam(6);
                     // 選手発言イベントによるボーナス
                     int pilotAssistSum = udat_.Get_sumAssist();
-                    customerCnt = playerHope + pilotAssistSum * 20 / SCORE_INNING_MAX;
+                    customerCnt = playerHope + pilotAssistSum * 20 / 100;
 
                     // 相手の戦力値によるボーナス
                     int warPotential = teams_[1].GetTeamData().Get_warPotential();
@@ -440,13 +440,13 @@ public static readonly int[] ANIME_GETSCORE_SCOREBOARD = new int[]{10,17,17+(ANI
                 }
                 paramI_[32+t] = (int)customerCnt;
                 if(t==1){
-                    int assistValue = teamData.xls_baseAssistValue_ + GameUtil.Random(PARAMI_COACHDIRECT_CONFIRM) - 20;
-                    assistValue = AppData.Clamp(assistValue,0,SCORE_INNING_MAX);
+                    int assistValue = teamData.xls_baseAssistValue_ + GameUtil.Random(40) - 20;
+                    assistValue = AppData.Clamp(assistValue,0,100);
                     paramI_[PARAMI_ASSISTVALUE2] = assistValue;
 
                     
                     if(paramI_[PARAMI_CUSTOMERNUM2] < paramI_[32]){
-                        int plus=AppData.ClampMin(paramI_[PARAMI_CUSTOMERNUM2] * 20/ SCORE_INNING_MAX,20);
+                        int plus=AppData.ClampMin(paramI_[PARAMI_CUSTOMERNUM2] * 20/ 100,20);
                         teamData.paramI_[7] +=  plus;
                     }
 
@@ -548,18 +548,18 @@ public static readonly int[] ANIME_GETSCORE_SCOREBOARD = new int[]{10,17,17+(ANI
                 int relType =(rel > 5)?3:4;
                 int addY = 20;
                 for(int i = 0;i < rel;i++){
-                    int statecnt=PARAMI_BATTERINFO_STATECNT;
+                    int statecnt=28;
                     int varType=0;
                     int posX=view_.GetGameWidth()/2-82+3-4;
                     int posY=204;
-                    SubForm.AddEffectVStop(PARAMI_PITCHERINFO_STATECNT,posX,posY,0,statecnt,varType);
+                    SubForm.AddEffectVStop(30,posX,posY,0,statecnt,varType);
                     udat_.Add_teamParam(1,1);
                 }
                 apdat_.PlaySe(1);
             }
             //BOARD CHEER
             if(tern == 1 && cnt == 1){
-                apdat_.PlaySe(PARAMI_ASSISTCHEER_STATECNT);
+                apdat_.PlaySe(48);
             }
             if(tern == 0){
                 Vector3D pos = Get_stadiumAround_cameraPos(0);
@@ -585,7 +585,7 @@ public static readonly int[] ANIME_GETSCORE_SCOREBOARD = new int[]{10,17,17+(ANI
 
                 //camera
                 GameCamera.camera_pos.Set(Get_cameraInitPos());
-                form.SubForm subform = new  form.SubForm(PARAMI_GETSCORE_STATECNT);
+                form.SubForm subform = new  form.SubForm(43);
                 apdat_.Push(subform);
             }
         }
@@ -601,7 +601,7 @@ public static readonly int[] ANIME_GETSCORE_SCOREBOARD = new int[]{10,17,17+(ANI
             if (paramI_[1] == 1)
             {
                 Call_referee(3, Map.POSITION_BASEPOS[1]);
-            }else if(paramI_[1] >= PARAMI_COACHDIRECT_CONFIRM)
+            }else if(paramI_[1] >= 40)
             {
                 return true;
             }
