@@ -17,10 +17,10 @@ namespace game_baseball
 			int pos = resultMsgAry[1];
 			int base_ = resultMsgAry[2];
 			int scoreNum = resultMsgAry[10];
-			int COLORTYPE_MSG = resultMsgAry[14];
-			int FONTSIZETYPE_MSG = resultMsgAry[15];
-			int YOFFSET_MSG = resultMsgAry[16];
-			int EFFLASTCNT_MSG = resultMsgAry[17];
+			int speaker = resultMsgAry[14];
+			int fukidashi = resultMsgAry[15];
+			int dialog = resultMsgAry[16];
+			int voice = resultMsgAry[17];
 			Player batterPlayer = GetPlayer(resultMsgAry[11], resultMsgAry[12]);
 
 			string msg = string.Empty;
@@ -28,20 +28,20 @@ namespace game_baseball
 			int digestEffSpeed = 0;
 			int charaImageEvalSumType = 0;
 			if (type == 25) {
-				msg = Player.CF_STR[FONTSIZETYPE_MSG][YOFFSET_MSG];
-				effLastCnt = EFFLASTCNT_MSG;
-				if (COLORTYPE_MSG == 2) {
-					if (FONTSIZETYPE_MSG == 44) {
+				msg = Player.CF_STR[fukidashi][dialog];
+				effLastCnt = voice;
+				if (speaker == 2) {
+					if (fukidashi == 44) {
 						int positionOrder = batterPlayer.paramI_[4] + 1;
 						msg = bririlin.unity.util.Language.LT("<0>番<1> <2>君", positionOrder + "\t" + batterPlayer.GetMyPositionNameKana() + "\t" + batterPlayer.GetPlayerData().GetName1());
 					}
-					else if (FONTSIZETYPE_MSG == 45) {
+					else if (fukidashi == 45) {
 						data.TeamData[] matchTeamDatas = udat_.Get_matchTeamDatas();
 						data.TeamData offenceTeamData = matchTeamDatas[Get_inningTern() == 0 ? 0 : 1];
 						msg = bririlin.unity.util.Language.LT("<0>回<1><2>の攻撃", (Get_inning() + 1) + "\t" + (Get_inningTern() == 0 ? bririlin.unity.util.Language.LT("表", string.Empty) : bririlin.unity.util.Language.LT("裏", string.Empty)) + "\t" + offenceTeamData.Get_name2());
 					}
-					else if (FONTSIZETYPE_MSG == 46
-						|| FONTSIZETYPE_MSG == 47)
+					else if (fukidashi == 46
+						|| fukidashi == 47)
 					{
 						msg = bririlin.unity.util.Language.LT("ｽｺｱ <0>-<1> ", GetScoreSum(0) + "\t" + GetScoreSum(1)) + msg;
 					}
@@ -136,7 +136,7 @@ namespace game_baseball
 			digetResultObj[1] = effLastCnt;
 			digetResultObj[2] = charaImageEvalSumType;
 			digetResultObj[3] = digestEffSpeed;
-			digetResultObj[4] = COLORTYPE_MSG;
+			digetResultObj[4] = speaker;
 			return digetResultObj;
 		}
 
@@ -144,7 +144,7 @@ namespace game_baseball
 		public int[] Get_digestResultMsg_effInfo(int[] resultMsgAry) {
 			int type = resultMsgAry[0];
 			int scoreNum = resultMsgAry[10];
-			int COLORTYPE_MSG = resultMsgAry[14];
+			int speaker = resultMsgAry[14];
 			DIGESTRESULTMSG_EFFARY[0] = -1;
 			DIGESTRESULTMSG_EFFARY[1] = scoreNum;
 			DIGESTRESULTMSG_EFFARY[2] = 0;
@@ -179,7 +179,7 @@ namespace game_baseball
 			if (DIGESTRESULTMSG_EFFARY[0] != -1) {
 				DIGESTRESULTMSG_EFFARY[3] = 30;
 			}
-			if (COLORTYPE_MSG == 0) {
+			if (speaker == 0) {
 				DIGESTRESULTMSG_EFFARY[2] = 1;
 			}
 			return DIGESTRESULTMSG_EFFARY;
