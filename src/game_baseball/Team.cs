@@ -349,12 +349,12 @@ namespace game_baseball
 		public void SetDeffencePosition(Player player, int positionId){
 			if(positionId < 0 || positionId >= deffencePlayerAry_.Length){return;}
 			if(deffencePlayerAry_[positionId] != null){
-				deffencePlayerAry_[positionId].paramI_[Team.PARAMI_MATCH_CONTINUEHITNUM] = -1;
+				deffencePlayerAry_[positionId].paramI_[12] = -1;
 				deffencePlayerAry_[positionId] = null;
 			}
 			if(player == null){return;}
 			deffencePlayerAry_[positionId] = player;
-			player.paramI_[Team.PARAMI_MATCH_CONTINUEHITNUM] = positionId;
+			player.paramI_[12] = positionId;
 		}
 		
 		public void Test_setPositionPos(){
@@ -472,7 +472,7 @@ namespace game_baseball
 					sebNo = INSTRUCTION_BALLHOLDER_DECIDE;
 				}else if(IsDeffenceTern()){
 					//投手 捕手の送球判定の前フレームでボールを持っていない、持ってる選手が二人以上になる。
-					if(ball.havePlayer_ == null && ball.paramI_[2] == paramI_[Team.PARAMI_TEAMID] && ball.paramI_[5] == player.paramI_[Team.PARAMI_MATCH_CONTINUEHITNUM]){
+					if(ball.havePlayer_ == null && ball.paramI_[2] == paramI_[Team.PARAMI_TEAMID] && ball.paramI_[5] == player.paramI_[12]){
 						//現在保持者の投手指示にあわせて補球できる行動をする。
 						if(gameManager_.paramI_[GameManager.PARAMI_02_MATCHSTEP] == GameManager.MATCHSTEP_08_FLYCATCH_PITCHERTHROW){
 							sebNo = INSTRUCTION_BALL_CATCH_PITCHERTHROW;
@@ -515,7 +515,7 @@ namespace game_baseball
 			if(isFlyToGrounder == false && gameManager_.IsDeffenceStep(GameManager.READY_01_BATTERINVIEW)){
 				//飛球守備待ち
 				mode = TEAMDEFFENCEROLE_FLY;
-			}else if(isFlyToGrounder || gameManager_.IsDeffenceStep(GameManager.READY_02_FLYCATCHWAITING) || gameManager_.IsDeffenceStep(GameManager.READY_03_GROUNDERCATCHWAITING) || (gameManager_.IsDeffenceStep(GameManager.READY_04_FLYTHROWWAITING) && BitUtil.Check(ball.paramI_[18], DEFFENCEROLEFLAG_MAIN))){
+			}else if(isFlyToGrounder || gameManager_.IsDeffenceStep(GameManager.READY_02_FLYCATCHWAITING) || gameManager_.IsDeffenceStep(GameManager.READY_03_GROUNDERCATCHWAITING) || (gameManager_.IsDeffenceStep(GameManager.READY_04_FLYTHROWWAITING) && BitUtil.Check(ball.paramI_[18], 1))){
 				//フライ捕球待ち　グラウンダー捕球待ち
 				mode = TEAMDEFFENCEROLE_GROUNDER;
 			}else if(gameManager_.IsDeffenceStep(GameManager.READY_04_FLYTHROWWAITING)){
@@ -740,8 +740,8 @@ namespace game_baseball
 					}else{
 						bool isRun = false;
 						//走る側の値
-						int myToPosTime = player.runP_[PARAMI_MAX + goalBase];
-						int myStartPosTime = player.runP_[PARAMI_MAX + startBase];
+						int myToPosTime = player.runP_[17 + goalBase];
+						int myStartPosTime = player.runP_[17 + startBase];
 						if(myToPosTime == -1){myToPosTime = player.GetMoveArriveTime(GameUtil.GetLenFrom2Pos(player.pos_, Map.POSITION_BASEPOS[GameManager.BASE_TO_POSITION_ID[goalBase]]));}
 						if(myStartPosTime == -1){myStartPosTime = player.GetMoveArriveTime(GameUtil.GetLenFrom2Pos(player.pos_, Map.POSITION_BASEPOS[GameManager.BASE_TO_POSITION_ID[startBase]]));}
 						//守る側の値
@@ -1142,7 +1142,7 @@ namespace game_baseball
 			int batterResult = -1;
 			int countType = outType == OUTYPE_BUNT_FAILE ? 3 : 2;
 			gameManager_.Proc_count(countType);
-			ball.paramI_[18] = BitUtil.Off(ball.paramI_[18], DEFFENCEROLEFLAG_SUPORT);
+			ball.paramI_[18] = BitUtil.Off(ball.paramI_[18], 32);
 			if(outType == OUTYPE_FLYOUT){
 				paramI_[PARAMI_FLYOUTGET] = 1;
 				int outNum = 0;
@@ -1157,7 +1157,7 @@ namespace game_baseball
 						outNum++;
 						gameManager_.Call_referee(0, ball.pos_);
 						if(player != null){
-							int positionId = player.paramI_[PARAMI_MATCH_CONTINUEHITNUM];
+							int positionId = player.paramI_[12];
 							int nearBase = GetNearBase(player.pos_);
 							gameManager_.Regist_digestResultMsg(ball.IsLinerMove() ? 2 : 1, positionId, nearBase, outPlayer);
 							if(positionId == 6 || positionId == 7 || positionId == 8){
@@ -1184,7 +1184,7 @@ namespace game_baseball
 							if(type == OUTYPE_FORCEOUT_BASE_GROUNDER){
 								if(ball.releasePlayer_ != null || ball.havePlayer_ != null){
 									Player throwPlayer = ball.releasePlayer_ != null ? ball.releasePlayer_ : ball.havePlayer_;
-									int positionId = throwPlayer.paramI_[PARAMI_MATCH_CONTINUEHITNUM];
+									int positionId = throwPlayer.paramI_[12];
 									int nearBase = GetNearBase(throwPlayer.pos_);
 									if(gameManager_.batterResultP_[12] == 2){
 										gameManager_.Regist_digestResultMsg(11, 0, 0, outPlayer);
@@ -1193,7 +1193,7 @@ namespace game_baseball
 									}
 								}
 							}else if(type == OUTYPE_FORCEOUT_BASE_FLY && ball.havePlayer_ != null){
-								int positionId = ball.havePlayer_.paramI_[PARAMI_MATCH_CONTINUEHITNUM];
+								int positionId = ball.havePlayer_.paramI_[12];
 								int nearBase = GetNearBase(ball.havePlayer_.pos_);
 								gameManager_.Regist_digestResultMsg(4, positionId, nearBase, outPlayer);
 							}
@@ -1205,7 +1205,7 @@ namespace game_baseball
 				Proc_outPlayer(player);
 				gameManager_.Call_referee(0, gameManager_.GetBall().pos_);
 				if(ball.havePlayer_ != null){
-					int positionId = ball.havePlayer_.paramI_[PARAMI_MATCH_CONTINUEHITNUM];
+					int positionId = ball.havePlayer_.paramI_[12];
 					int nearBase = GetNearBase(ball.havePlayer_.pos_);
 					int msgType = 0;
 					if(gameManager_.IsBuntOut(player)){
@@ -1671,7 +1671,7 @@ namespace game_baseball
 				if(playerList.Size() > 1){
 					relayPlayer = playerList.ElementAt(1);
 				}
-				int roleFlag = catchPlayer.paramI_[Team.PARAMI_MATCH_CONTINUEHITNUM];
+				int roleFlag = catchPlayer.paramI_[12];
 				OnDeffenceRoleFlag(roleFlag, DEFFENCEROLEFLAG_MAIN);
 				if(roleFlag == Map.POSITION_00_P){
 					//捕球者が投手
@@ -1739,7 +1739,7 @@ namespace game_baseball
 				}
 				if(relayPlayer != null){
 					//二番目に近い選手は捕球支援役
-					int relayPos = relayPlayer.paramI_[Team.PARAMI_MATCH_CONTINUEHITNUM];
+					int relayPos = relayPlayer.paramI_[12];
 					OnDeffenceRoleFlag(relayPos, DEFFENCEROLEFLAG_SUPORT);
 					//他の外野手は交代候補の支援役にする。
 					for(int j=0;j < 3;j++){
@@ -1764,7 +1764,7 @@ namespace game_baseball
 					}
 				}
 				
-				int roleFlag = catchPlayer.paramI_[Team.PARAMI_MATCH_CONTINUEHITNUM];
+				int roleFlag = catchPlayer.paramI_[12];
 				OnDeffenceRoleFlag(roleFlag, Team.DEFFENCEROLEFLAG_MAIN);
 				if(catchPlayer.IsInFieldPlayer()){
 					if(roleFlag == Map.POSITION_00_P){
@@ -1822,7 +1822,7 @@ namespace game_baseball
 					
 					if(relayPlayer != null){
 						//二番目に近い選手は交代候補
-						int relayPos = relayPlayer.paramI_[Team.PARAMI_MATCH_CONTINUEHITNUM];
+						int relayPos = relayPlayer.paramI_[12];
 						OnDeffenceRoleFlag(relayPos, DEFFENCEROLEFLAG_MAINSUB);
 						//他の外野手は交代候補の支援役にする。
 						for(int j=0;j < 3;j++){
@@ -1882,12 +1882,12 @@ namespace game_baseball
 					for(int j=0;j < playerList.Size();j++){
 						Player baseCovercatchPlayerTemp = playerList.ElementAt(j);
 						//既にベースカバーになった人はカバー対象から外す。
-						if(BitUtil.Check(masterId, 1 << baseCovercatchPlayerTemp.paramI_[Team.PARAMI_MATCH_CONTINUEHITNUM])){continue;}
+						if(BitUtil.Check(masterId, 1 << baseCovercatchPlayerTemp.paramI_[12])){continue;}
 						baseCovercatchPlayer = baseCovercatchPlayerTemp;
-						masterId = BitUtil.On(masterId, 1 << baseCovercatchPlayerTemp.paramI_[Team.PARAMI_MATCH_CONTINUEHITNUM]);
+						masterId = BitUtil.On(masterId, 1 << baseCovercatchPlayerTemp.paramI_[12]);
 						break;
 					}
-					int p = baseCovercatchPlayer.paramI_[Team.PARAMI_MATCH_CONTINUEHITNUM];
+					int p = baseCovercatchPlayer.paramI_[12];
 					OnDeffenceRoleFlag(p, roleFlagLm);
 					//--
 				}
@@ -1921,7 +1921,7 @@ namespace game_baseball
 				Player player = offencePlayerList_.ElementAt(i);
 				//初期化
 				for(int j=0;j < 4;j++){
-					player.runP_[PARAMI_MAX + j] = -1;
+					player.runP_[17 + j] = -1;
 				}
 				//走者のみ
 				if(player.runP_[GameManager.RUNPARAMI_00_ATSTATE] != 1){continue;}
@@ -1943,7 +1943,7 @@ namespace game_baseball
 					//塁到着時刻算出
 					float lenBaseComm = GameUtil.GetLenFrom2Pos(player.pos_, Map.POSITION_BASEPOS[GameManager.BASE_TO_POSITION_ID[j]]);
 					int needTime = player.GetMoveArriveTime(lenBaseComm);
-					player.runP_[PARAMI_MAX + j] = needTime;
+					player.runP_[17 + j] = needTime;
 				}
 			}
 		}
