@@ -616,8 +616,8 @@ public partial class GameManager
 		Clear_stockScoreList();
 	    paramI_[PARAMI_RESERVE_INSTRUCTION] = 0;	    //ターン交代ごとにリセット
 		if(MyConfig.DEBUG_CMD){
-			Log.Info("■GameManager.cs ChangeInningTern() 盗塁数のログアウト, team1 = "+teams_[0].paramI_[15]+"-"+teams_[0].paramI_[16]
-														+", team2 = "+teams_[1].paramI_[15]+"-"+teams_[1].paramI_[16]);
+			Log.Info("■GameManager.cs ChangeInningTern() 盗塁数のログアウト, team1 = "+teams_[0].paramI_[Team.PARAMI_STEALBASE_SUCCESS_NUM]+"-"+teams_[0].paramI_[Team.PARAMI_STEALBASE_FAIL_NUM]
+														+", team2 = "+teams_[1].paramI_[Team.PARAMI_STEALBASE_SUCCESS_NUM]+"-"+teams_[1].paramI_[Team.PARAMI_STEALBASE_FAIL_NUM]);
 		}
 	}
 
@@ -987,10 +987,10 @@ public partial class GameManager
 		    exec = Get_inningTern() == 1;//ターン交代で反対側に見た目Playerがなっているので、入れ替える
 	    }else if(managerCallId == 2){
 		    fukidashi = 46;
-	        exec = GetOffenceTeam().paramI_[0] == 1;
+	        exec = GetOffenceTeam().paramI_[Team.PARAMI_TEAMID] == 1;
 	    }else if(managerCallId == 3){
 	        fukidashi = 47;
-	        exec = GetOffenceTeam().paramI_[0] == 1;
+	        exec = GetOffenceTeam().paramI_[Team.PARAMI_TEAMID] == 1;
 	    }
 	    
 	    if(managerCallId == 2 || managerCallId == 3){//ダイジェスト以外ではユーザのでしか表示しない

@@ -370,10 +370,10 @@ namespace game_baseball
 					} else if (result == 8 || result == 9 || result == 13) {
 						//継続
 					} else {
-						GetOffenceTeam().paramI_[12] = 0;
+						GetOffenceTeam().paramI_[Team.PARAMI_MATCH_CONTINUEHITNUM] = 0;
 					}
 				} else {
-					GetOffenceTeam().paramI_[12] = 0;
+					GetOffenceTeam().paramI_[Team.PARAMI_MATCH_CONTINUEHITNUM] = 0;
 				}
 				
 				Player batterPlayer = GetOffenceTeam().GetBatter();
@@ -483,7 +483,7 @@ namespace game_baseball
                 return false;
             }
 			Team offenceTeam = GetOffenceTeam();
-			if (offenceTeam.paramI_[1] != 0) { //プレイヤーのチーム
+			if (offenceTeam.paramI_[Team.PARAMI_DATAID] != 0) { //プレイヤーのチーム
 				return false;
 			}
 			bool isRunner = false;
@@ -523,7 +523,7 @@ namespace game_baseball
                 return false;
             }
             Team offenceTeam = GetOffenceTeam();
-			if (offenceTeam.paramI_[1] == 0) { //プレイヤーのチーム
+			if (offenceTeam.paramI_[Team.PARAMI_DATAID] == 0) { //プレイヤーのチーム
 				return false;
 			}
 			bool isRunner = false;
@@ -650,8 +650,8 @@ namespace game_baseball
 				}
 			}
 			for (int i = 0; i < teams_.Length; i++) {
-				teams_[i].paramI_[10] = teams_[i].paramI_[8]; 
-				teams_[i].paramI_[11] = teams_[i].paramI_[9];
+				teams_[i].paramI_[Team.PARAMI_MATCH_HITNUM_DISP] = teams_[i].paramI_[Team.PARAMI_MATCH_HITNUM]; 
+				teams_[i].paramI_[Team.PARAMI_MATCH_ERRORNUM_DISP] = teams_[i].paramI_[Team.PARAMI_MATCH_ERRORNUM];
 			}
 		}
 
@@ -779,7 +779,7 @@ namespace game_baseball
 		public void Draw_batterInfo_face(bririlin.unity.ui.Graphics g, int ox, int oy, Player player) {
 			int drawOrder = bririlin.unity.util.BitUtil.Check(player.GetPlayerData().flag_, data.PlayerData.FLAG_SUBWINDOWCHARA) ? player.paramI_[4] : player.GetPlayerData().Get_order();
 			if (drawOrder == -1) {
-				drawOrder = GetOffenceTeam().paramI_[3];
+				drawOrder = GetOffenceTeam().paramI_[Team.PARAMI_BATTERCALL_INDEX];
 			}
 			g.DrawImage(apdat_.resBaseball_.img[28], ox, oy);
 			apdat_.DrawNumImage(g, 17, drawOrder + 1, ox + 2, oy + 5);
