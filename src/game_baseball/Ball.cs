@@ -344,11 +344,11 @@ namespace game_baseball
 		public static bool IsFairPos(float x, float z)
 		{
 			Vector3D home = game.Map.POSITION_BASEPOS[1];
-			Vector3D b1 = game.Map.POSITION_BASEPOS[2];
-			Vector3D b3 = game.Map.POSITION_BASEPOS[4];
+			Vector3D firstBase = game.Map.POSITION_BASEPOS[2];
+			Vector3D thirdBase = game.Map.POSITION_BASEPOS[4];
 			float dx = x - home.x_;
 			float dz = z - home.z_;
-			return dx * (b1.x_ - home.x_) + dz * (b1.z_ - home.z_) >= 0f && dx * (b3.x_ - home.x_) + dz * (b3.z_ - home.z_) >= 0f;
+			return dx * (firstBase.x_ - home.x_) + dz * (firstBase.z_ - home.z_) >= 0f && dx * (thirdBase.x_ - home.x_) + dz * (thirdBase.z_ - home.z_) >= 0f;
 		}
 
 		//その位置のグラウンド 0:グラウンド 1:フェンス 2:マップの外

@@ -382,8 +382,8 @@ public static readonly int[] ANIME_GETSCORE_SCOREBOARD = new int[]{10,17,17+(ANI
             GameCamera.camera_pos.Set(Get_cameraInitPos());
             for(int t = 0;t < score_.Length;t++){
                 for(int i = 0;i < score_[t].Length;i++){
-                    for(int i2 = 0;i2 < score_[t][i].Length;i2++){
-                        score_[t][i][i2] = 0;
+                    for(int teamIndex = 0;teamIndex < score_[t][i].Length;teamIndex++){
+                        score_[t][i][teamIndex] = 0;
                     }
                 }
             }

@@ -21,10 +21,10 @@ namespace game_baseball
 			return groupUIdCnt_++;
 		}
 
-		public void Init(int num)
+		public void Init(int memberCount)
 		{
-			sub_ = new Player[num];
-			saveLeaderPosAry_ = new Vector3D[num * SAVELEADERPOS_STEP];
+			sub_ = new Player[memberCount];
+			saveLeaderPosAry_ = new Vector3D[memberCount * SAVELEADERPOS_STEP];
 			for (int i = 0; i < saveLeaderPosAry_.Length; i++)
 			{
 				saveLeaderPosAry_[i] = new Vector3D();

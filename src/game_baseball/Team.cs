@@ -1651,8 +1651,8 @@ namespace game_baseball
 				}
 			}
 			for(int i=0;i < baseNearList_objList.Size();i++){
-				object[] obj = baseNearList_objList.ElementAt(i);
-				Player player = (Player)obj[1];
+				object[] entry = baseNearList_objList.ElementAt(i);
+				Player player = (Player)entry[1];
 				baseNearList.Add(player);
 			}
 			return baseNearList;
@@ -1671,46 +1671,46 @@ namespace game_baseball
 				if(playerList.Size() > 1){
 					relayPlayer = playerList.ElementAt(1);
 				}
-				int roleFlag = catchPlayer.paramI_[12];
-				OnDeffenceRoleFlag(roleFlag, DEFFENCEROLEFLAG_MAIN);
-				if(roleFlag == Map.POSITION_00_P){
+				int catchPositionId = catchPlayer.paramI_[12];
+				OnDeffenceRoleFlag(catchPositionId, DEFFENCEROLEFLAG_MAIN);
+				if(catchPositionId == Map.POSITION_00_P){
 					//捕球者が投手
 					int runBase1 = GetNearPositionFrom2Pos(ball.fallPos_, Map.POSITION_03_2B, Map.POSITION_05_3B);
 					OnDeffenceRoleFlag(Map.POSITION_02_1B, DEFFENCEROLEFLAG_BASECOVER_1);
 					OnDeffenceRoleFlag(runBase1, DEFFENCEROLEFLAG_BASECOVER_2);
 					OnDeffenceRoleFlag(Map.POSITION_04_SS, DEFFENCEROLEFLAG_BASECOVER_3);
 					OnDeffenceRoleFlag(Map.POSITION_01_C, DEFFENCEROLEFLAG_BASECOVER_H);
-				}else if(roleFlag == Map.POSITION_01_C){
+				}else if(catchPositionId == Map.POSITION_01_C){
 					//捕球者が捕手で、ホームから離れたら投手がベースカバー
 					int roleFlag1 = IsFlyCatchAndBaseCover(ball.fallPos_, Map.POSITION_01_C) ? Map.POSITION_01_C : Map.POSITION_00_P;
 					OnDeffenceRoleFlag(Map.POSITION_02_1B, DEFFENCEROLEFLAG_BASECOVER_1);
 					OnDeffenceRoleFlag(Map.POSITION_03_2B, DEFFENCEROLEFLAG_BASECOVER_2);
 					OnDeffenceRoleFlag(Map.POSITION_04_SS, DEFFENCEROLEFLAG_BASECOVER_3);
 					OnDeffenceRoleFlag(roleFlag1, DEFFENCEROLEFLAG_BASECOVER_H);
-				}else if(roleFlag == Map.POSITION_02_1B){
+				}else if(catchPositionId == Map.POSITION_02_1B){
 					//一塁手が一塁から離れたら二塁手が一塁ベースカバー
 					int roleFlag1 = IsFlyCatchAndBaseCover(ball.fallPos_, Map.POSITION_02_1B) ? Map.POSITION_02_1B : Map.POSITION_03_2B;
 					OnDeffenceRoleFlag(roleFlag1, DEFFENCEROLEFLAG_BASECOVER_1);
 					OnDeffenceRoleFlag(Map.POSITION_05_3B, DEFFENCEROLEFLAG_BASECOVER_2);
 					OnDeffenceRoleFlag(Map.POSITION_04_SS, DEFFENCEROLEFLAG_BASECOVER_3);
 					OnDeffenceRoleFlag(Map.POSITION_01_C, DEFFENCEROLEFLAG_BASECOVER_H);
-				}else if(roleFlag == Map.POSITION_03_2B){
+				}else if(catchPositionId == Map.POSITION_03_2B){
 					OnDeffenceRoleFlag(Map.POSITION_02_1B, DEFFENCEROLEFLAG_BASECOVER_1);
 					OnDeffenceRoleFlag(Map.POSITION_05_3B, DEFFENCEROLEFLAG_BASECOVER_2);
 					OnDeffenceRoleFlag(Map.POSITION_04_SS, DEFFENCEROLEFLAG_BASECOVER_3);
 					OnDeffenceRoleFlag(Map.POSITION_01_C, DEFFENCEROLEFLAG_BASECOVER_H);
-				}else if(roleFlag == Map.POSITION_05_3B){
+				}else if(catchPositionId == Map.POSITION_05_3B){
 					OnDeffenceRoleFlag(Map.POSITION_02_1B, DEFFENCEROLEFLAG_BASECOVER_1);
 					OnDeffenceRoleFlag(Map.POSITION_03_2B, DEFFENCEROLEFLAG_BASECOVER_2);
 					OnDeffenceRoleFlag(Map.POSITION_04_SS, DEFFENCEROLEFLAG_BASECOVER_3);
 					OnDeffenceRoleFlag(Map.POSITION_01_C, DEFFENCEROLEFLAG_BASECOVER_H);
-				}else if(roleFlag == Map.POSITION_04_SS){
+				}else if(catchPositionId == Map.POSITION_04_SS){
 					int runBase1 = IsFlyCatchAndBaseCover(ball.fallPos_, Map.POSITION_04_SS) ? Map.POSITION_04_SS : Map.POSITION_05_3B;
 					OnDeffenceRoleFlag(Map.POSITION_02_1B, DEFFENCEROLEFLAG_BASECOVER_1);
 					OnDeffenceRoleFlag(Map.POSITION_03_2B, DEFFENCEROLEFLAG_BASECOVER_2);
 					OnDeffenceRoleFlag(runBase1, DEFFENCEROLEFLAG_BASECOVER_3);
 					OnDeffenceRoleFlag(Map.POSITION_01_C, DEFFENCEROLEFLAG_BASECOVER_H);
-				}else if(roleFlag == Map.POSITION_06_LF){
+				}else if(catchPositionId == Map.POSITION_06_LF){
 					OnDeffenceRoleFlag(Map.POSITION_02_1B, DEFFENCEROLEFLAG_BASECOVER_1);
 					OnDeffenceRoleFlag(Map.POSITION_03_2B, DEFFENCEROLEFLAG_BASECOVER_2);
 					OnDeffenceRoleFlag(Map.POSITION_04_SS, DEFFENCEROLEFLAG_BASECOVER_3);
@@ -1718,7 +1718,7 @@ namespace game_baseball
 					OnDeffenceRoleFlag(Map.POSITION_07_CF, DEFFENCEROLEFLAG_SUPORT);
 					OnDeffenceRoleFlag(Map.POSITION_08_RF, DEFFENCEROLEFLAG_SUPORT);
 					OnDeffenceRoleFlag(Map.POSITION_05_3B, DEFFENCEROLEFLAG_RELAY);
-				}else if(roleFlag == Map.POSITION_07_CF){
+				}else if(catchPositionId == Map.POSITION_07_CF){
 					int runBase1 = GetNearPositionFrom2Pos(ball.fallPos_, Map.POSITION_03_2B, Map.POSITION_05_3B);
 					int retnPos = (runBase1 == Map.POSITION_03_2B) ? Map.POSITION_05_3B : Map.POSITION_03_2B;
 					OnDeffenceRoleFlag(Map.POSITION_02_1B, DEFFENCEROLEFLAG_BASECOVER_1);
@@ -1728,7 +1728,7 @@ namespace game_baseball
 					OnDeffenceRoleFlag(Map.POSITION_06_LF, DEFFENCEROLEFLAG_SUPORT);
 					OnDeffenceRoleFlag(Map.POSITION_08_RF, DEFFENCEROLEFLAG_SUPORT);
 					OnDeffenceRoleFlag(retnPos, DEFFENCEROLEFLAG_RELAY);
-				}else if(roleFlag == Map.POSITION_08_RF){
+				}else if(catchPositionId == Map.POSITION_08_RF){
 					OnDeffenceRoleFlag(Map.POSITION_02_1B, DEFFENCEROLEFLAG_BASECOVER_1);
 					OnDeffenceRoleFlag(Map.POSITION_05_3B, DEFFENCEROLEFLAG_BASECOVER_2);
 					OnDeffenceRoleFlag(Map.POSITION_04_SS, DEFFENCEROLEFLAG_BASECOVER_3);
@@ -1764,10 +1764,10 @@ namespace game_baseball
 					}
 				}
 				
-				int roleFlag = catchPlayer.paramI_[12];
-				OnDeffenceRoleFlag(roleFlag, Team.DEFFENCEROLEFLAG_MAIN);
+				int catchPositionId = catchPlayer.paramI_[12];
+				OnDeffenceRoleFlag(catchPositionId, Team.DEFFENCEROLEFLAG_MAIN);
 				if(catchPlayer.IsInFieldPlayer()){
-					if(roleFlag == Map.POSITION_00_P){
+					if(catchPositionId == Map.POSITION_00_P){
 						//捕球者が投手だったら
 						int runBase1 = GetNearPositionFrom2Pos(catchPlayer.pos_, Map.POSITION_03_2B, Map.POSITION_05_3B);
 						int retnPos = (runBase1 == Map.POSITION_03_2B) ? Map.POSITION_05_3B : Map.POSITION_03_2B;
@@ -1776,7 +1776,7 @@ namespace game_baseball
 						OnDeffenceRoleFlag(Map.POSITION_04_SS, DEFFENCEROLEFLAG_BASECOVER_3);
 						OnDeffenceRoleFlag(Map.POSITION_01_C, DEFFENCEROLEFLAG_BASECOVER_H);
 						OnDeffenceRoleFlag(runBase1, DEFFENCEROLEFLAG_SUPORT);
-					}else if(roleFlag == Map.POSITION_01_C){
+					}else if(catchPositionId == Map.POSITION_01_C){
 						//捕球者が捕手で、ホームから離れたら投手がベースカバー
 						int runBase1 = GetFarPositionFrom2Pos(catchPlayer.pos_, Map.POSITION_03_2B, Map.POSITION_05_3B);
 						int roleFlag1 = IsGrounderCatchAndBaseCover(catchPlayerIsHave ? catchPlayer.pos_ : catchPlayer.grounderCatchPos_, Map.POSITION_01_C) ? Map.POSITION_01_C : Map.POSITION_00_P;
@@ -1784,7 +1784,7 @@ namespace game_baseball
 						OnDeffenceRoleFlag(runBase1, DEFFENCEROLEFLAG_BASECOVER_2);
 						OnDeffenceRoleFlag(Map.POSITION_04_SS, DEFFENCEROLEFLAG_BASECOVER_3);
 						OnDeffenceRoleFlag(roleFlag1, DEFFENCEROLEFLAG_BASECOVER_H);
-					}else if(roleFlag == Map.POSITION_02_1B){
+					}else if(catchPositionId == Map.POSITION_02_1B){
 						//一塁手が一塁から離れたら投手が一塁ベースカバー
 						int roleHome = 0;
 						if(catchPlayerIsHave){
@@ -1797,17 +1797,17 @@ namespace game_baseball
 						OnDeffenceRoleFlag(Map.POSITION_04_SS, DEFFENCEROLEFLAG_BASECOVER_3);
 						OnDeffenceRoleFlag(Map.POSITION_01_C, DEFFENCEROLEFLAG_BASECOVER_H);
 						OnDeffenceRoleFlag(Map.POSITION_03_2B, DEFFENCEROLEFLAG_SUPORT);
-					}else if(roleFlag == Map.POSITION_03_2B){
+					}else if(catchPositionId == Map.POSITION_03_2B){
 						OnDeffenceRoleFlag(Map.POSITION_02_1B, DEFFENCEROLEFLAG_BASECOVER_1);
 						OnDeffenceRoleFlag(Map.POSITION_05_3B, DEFFENCEROLEFLAG_BASECOVER_2);
 						OnDeffenceRoleFlag(Map.POSITION_04_SS, DEFFENCEROLEFLAG_BASECOVER_3);
 						OnDeffenceRoleFlag(Map.POSITION_01_C, DEFFENCEROLEFLAG_BASECOVER_H);
-					}else if(roleFlag == Map.POSITION_05_3B){
+					}else if(catchPositionId == Map.POSITION_05_3B){
 						OnDeffenceRoleFlag(Map.POSITION_02_1B, DEFFENCEROLEFLAG_BASECOVER_1);
 						OnDeffenceRoleFlag(Map.POSITION_03_2B, DEFFENCEROLEFLAG_BASECOVER_2);
 						OnDeffenceRoleFlag(Map.POSITION_04_SS, DEFFENCEROLEFLAG_BASECOVER_3);
 						OnDeffenceRoleFlag(Map.POSITION_01_C, DEFFENCEROLEFLAG_BASECOVER_H);
-					}else if(roleFlag == Map.POSITION_04_SS){
+					}else if(catchPositionId == Map.POSITION_04_SS){
 						int runBase1 = 0;
 						if(catchPlayerIsHave){
 							runBase1 = IsGrounderCatchAndBaseCover(catchPlayer.pos_, Map.POSITION_04_SS) ? Map.POSITION_04_SS : Map.POSITION_00_P;
@@ -1831,7 +1831,7 @@ namespace game_baseball
 							OnDeffenceRoleFlag(tp, DEFFENCEROLEFLAG_MAINSUB_SUPORT);
 						}
 					}
-				}else if(roleFlag == Map.POSITION_06_LF){
+				}else if(catchPositionId == Map.POSITION_06_LF){
 					OnDeffenceRoleFlag(Map.POSITION_02_1B, DEFFENCEROLEFLAG_BASECOVER_1);
 					OnDeffenceRoleFlag(Map.POSITION_03_2B, DEFFENCEROLEFLAG_BASECOVER_2);
 					OnDeffenceRoleFlag(Map.POSITION_04_SS, DEFFENCEROLEFLAG_BASECOVER_3);
@@ -1839,7 +1839,7 @@ namespace game_baseball
 					OnDeffenceRoleFlag(Map.POSITION_07_CF, DEFFENCEROLEFLAG_SUPORT);
 					OnDeffenceRoleFlag(Map.POSITION_08_RF, DEFFENCEROLEFLAG_SUPORT);
 					OnDeffenceRoleFlag(Map.POSITION_05_3B, DEFFENCEROLEFLAG_RELAY);
-				}else if(roleFlag == Map.POSITION_07_CF){
+				}else if(catchPositionId == Map.POSITION_07_CF){
 					int runBase1 = GetNearPositionFrom2Pos(catchPlayer.grounderCatchPos_, Map.POSITION_03_2B, Map.POSITION_05_3B);
 					int retnPos = (runBase1 == Map.POSITION_03_2B) ? Map.POSITION_05_3B : Map.POSITION_03_2B;
 					OnDeffenceRoleFlag(Map.POSITION_02_1B, DEFFENCEROLEFLAG_BASECOVER_1);
@@ -1849,7 +1849,7 @@ namespace game_baseball
 					OnDeffenceRoleFlag(Map.POSITION_06_LF, DEFFENCEROLEFLAG_SUPORT);
 					OnDeffenceRoleFlag(Map.POSITION_08_RF, DEFFENCEROLEFLAG_SUPORT);
 					OnDeffenceRoleFlag(retnPos, DEFFENCEROLEFLAG_RELAY);
-				}else if(roleFlag == Map.POSITION_08_RF){
+				}else if(catchPositionId == Map.POSITION_08_RF){
 					OnDeffenceRoleFlag(Map.POSITION_02_1B, DEFFENCEROLEFLAG_BASECOVER_1);
 					OnDeffenceRoleFlag(Map.POSITION_05_3B, DEFFENCEROLEFLAG_BASECOVER_2);
 					OnDeffenceRoleFlag(Map.POSITION_04_SS, DEFFENCEROLEFLAG_BASECOVER_3);
@@ -1887,8 +1887,8 @@ namespace game_baseball
 						masterId = BitUtil.On(masterId, 1 << baseCovercatchPlayerTemp.paramI_[12]);
 						break;
 					}
-					int p = baseCovercatchPlayer.paramI_[12];
-					OnDeffenceRoleFlag(p, roleFlagLm);
+					int positionId = baseCovercatchPlayer.paramI_[12];
+					OnDeffenceRoleFlag(positionId, roleFlagLm);
 					//--
 				}
 				if(gameManager_.IsOutField(ball.pos_)){
@@ -2183,49 +2183,49 @@ namespace game_baseball
 		}
 		
 		//試合データ読み込み
-		public void DeserializeMatchData(InputStream var_is){
+		public void DeserializeMatchData(InputStream @is){
 			int size = 0;
 			
 			for(int i=0;i < playerList_.Size();i++){
 				Player player = playerList_.ElementAt(i);
-				player.DeserializeMatchData(var_is);
+				player.DeserializeMatchData(@is);
 			}
 			
 			if(offencePlayerList_.Size() > 0){offencePlayerList_.RemoveAllElements();}
-			size = StreamUtil.ReadInt(var_is);
+			size = StreamUtil.ReadInt(@is);
 			for(int i=0;i < size;i++){
-				int playerId = StreamUtil.ReadInt(var_is);
+				int playerId = StreamUtil.ReadInt(@is);
 				offencePlayerList_.Add(GetPlayerFormPlayerId(playerId));
 			}
 			
 			if(offencePlayerList_save_.Size() > 0){offencePlayerList_save_.RemoveAllElements();}
-			size = StreamUtil.ReadInt(var_is);
+			size = StreamUtil.ReadInt(@is);
 			for(int i=0;i < size;i++){
-				int playerId = StreamUtil.ReadInt(var_is);
+				int playerId = StreamUtil.ReadInt(@is);
 				offencePlayerList_save_.Add(GetPlayerFormPlayerId(playerId));
 			}
 			
 			for(int i=0;i < paramI_.Length;i++){
-				paramI_[i] = StreamUtil.ReadInt(var_is);
+				paramI_[i] = StreamUtil.ReadInt(@is);
 			}
 			for(int i=0;i < deffenceRoleFlag_.Length;i++){
-				deffenceRoleFlag_[i] = StreamUtil.ReadInt(var_is);
+				deffenceRoleFlag_[i] = StreamUtil.ReadInt(@is);
 			}
 			if(outInfoList_.Size() > 0){outInfoList_.RemoveAllElements();}
-			size = StreamUtil.ReadInt(var_is);
+			size = StreamUtil.ReadInt(@is);
 			for(int i=0;i < size;i++){
-				int intarysize = StreamUtil.ReadInt(var_is);
+				int intarysize = StreamUtil.ReadInt(@is);
 				int[] intary = new int[intarysize];
 				for(int j=0;j < intary.Length;j++){
-					intary[j] = StreamUtil.ReadInt(var_is);
+					intary[j] = StreamUtil.ReadInt(@is);
 				}
-				int playerId = StreamUtil.ReadInt(var_is);
+				int playerId = StreamUtil.ReadInt(@is);
 				outInfoList_.Add(new object[]{intary, GetPlayerFormPlayerId(playerId)});
 			}
 			if(digestBatterList_.Size() > 0){digestBatterList_.RemoveAllElements();}
-			size = StreamUtil.ReadInt(var_is);
+			size = StreamUtil.ReadInt(@is);
 			for(int i=0;i < size;i++){
-				int playerId = StreamUtil.ReadInt(var_is);
+				int playerId = StreamUtil.ReadInt(@is);
 				digestBatterList_.Add(GetPlayerFormPlayerId(playerId));
 			}
 		}
