@@ -132,7 +132,7 @@ namespace game_baseball
 			game_soccer.GameCamera.ConvertGlobalToCamera(this.posShadow_, camera_pos_shadow);
 			game_soccer.GameCamera.ConvertGlobalToCamera_staticRender(this.posShadow_, screen_pos);
 			int depth = 400 + screen_pos[1] + 1;
-			apdat.InsertGameObject(0, 0, depth - 1, 240, Player.BALLHOLDER_EVA_THROW_RUN_BASE, 0, camera_pos_shadow[0], camera_pos_shadow[1], false, 0);
+			apdat.InsertGameObject(0, 0, depth - 1, 240, 90, 0, camera_pos_shadow[0], camera_pos_shadow[1], false, 0);
 			apdat.InsertGameObject(0, 0, depth + 1, 51, 24, 1, camera_pos[0], camera_pos[1], false, 0);
 		}
 
@@ -594,7 +594,7 @@ namespace game_baseball
 			for(int i=0;i<this.paramI_.Length;i++){
 				bririlin.unity.util.StreamUtil.WriteInt(os, this.paramI_[i]);
 			}
-			bririlin.unity.util.StreamUtil.WriteInt(os, (this.tAreaGroup_ != null && this.tAreaGroup_.tArea_ != null ? this.tAreaGroup_.tArea_.paramI_[0] : -1));
+			bririlin.unity.util.StreamUtil.WriteInt(os, (this.tAreaGroup_ != null && this.tAreaGroup_.tArea_ != null ? this.tAreaGroup_.tArea_.paramI_[TArea.PARAMI_UID] : -1));
 			bririlin.unity.util.StreamUtil.WriteInt(os, (this.tAreaGroup_ != null ? this.tAreaGroup_.paramI_[TAreaGroup.PARAMI_GROUPID] : -1));
 			game_soccer.GameUtil.Serialize_rows(os, this.script_);
 		}//method
