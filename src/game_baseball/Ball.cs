@@ -599,17 +599,17 @@ namespace game_baseball
 			game_soccer.GameUtil.Serialize_rows(os, this.script_);
 		}//method
 
-		public void Deserialize(InputStream var_is)
+		public void Deserialize(InputStream @is)
 		{
-			this.pos_ = bririlin.unity.util.StreamUtil.ReadVector3D(var_is);
-			this.v_ = bririlin.unity.util.StreamUtil.ReadVector3D(var_is);
-			this.a_ = bririlin.unity.util.StreamUtil.ReadVector3D(var_is);
+			this.pos_ = bririlin.unity.util.StreamUtil.ReadVector3D(@is);
+			this.v_ = bririlin.unity.util.StreamUtil.ReadVector3D(@is);
+			this.a_ = bririlin.unity.util.StreamUtil.ReadVector3D(@is);
 			for(int i=0;i<this.paramI_.Length;i++){
-				this.paramI_[i] = bririlin.unity.util.StreamUtil.ReadInt(var_is);
+				this.paramI_[i] = bririlin.unity.util.StreamUtil.ReadInt(@is);
 			}
-			this.deserializeFinal_tArea_uid = bririlin.unity.util.StreamUtil.ReadInt(var_is);
-			this.deserializeFinal_tAreaGroup_id = bririlin.unity.util.StreamUtil.ReadInt(var_is);
-			game_soccer.GameUtil.Deserialize_rows(var_is, this.script_);
+			this.deserializeFinal_tArea_uid = bririlin.unity.util.StreamUtil.ReadInt(@is);
+			this.deserializeFinal_tAreaGroup_id = bririlin.unity.util.StreamUtil.ReadInt(@is);
+			game_soccer.GameUtil.Deserialize_rows(@is, this.script_);
 		}//method
 
 		public void Deserialize_final()
