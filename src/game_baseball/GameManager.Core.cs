@@ -569,7 +569,7 @@ namespace game_baseball {
 		public bool Is_matchScene_moveInstructionWindow(){
 			return Is_matchScene_dispTouchButton() && bririlin.unity.form.FormManager.GetInstance().GetTopForm() == apdat_.frmBaseballMatch_;
 		}
-		//監督指示の画面の SubForm id はコードにない(予約 PARAMI_RESERVE_INSTRUCTION を立てるところもない)
+		//監督指示の画面へは移らない(例外を投げる)
 		public void Proc_matchScene_moveInstructionWindow(){
 			throw new NotImplementedException();
 		}
@@ -586,7 +586,7 @@ namespace game_baseball {
 				ChangeDigestState(1);
 				apdat_.frmBaseballMatch_.ChangeState(23);
 			}else{
-				//選手情報・試合中メニュー・監督指示の画面はコードにない
+				//選手情報・試合中メニュー・監督指示の画面へは移らない(例外を投げる)
 				throw new NotImplementedException();
 			}
 		}
