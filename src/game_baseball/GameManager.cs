@@ -288,22 +288,22 @@ public static readonly int[] ANIME_GETSCORE_SCOREBOARD = new int[]{10,17,17+(ANI
                         teams_[i].Draw(g);
                     }
                     for(int i = 0;i < ballList_.Size();i++){
-                        Ball tBall = (Ball)ballList_.ElementAt(i);
+                        Ball tBall = ballList_.ElementAt(i);
                         tBall.Draw_insert(g, false);
                     }
                     for(int i = 0;i < refereeList_.Size();i++){
-                        Player referee = (Player)refereeList_.ElementAt(i);
+                        Player referee = refereeList_.ElementAt(i);
                         referee.Draw_referee_insert(g);
                     }
                 }
             }else if(paramI_[0] == 8){
                 for(int i = 0;i < carList_.Size();i++){
-                    Player tCar = (Player)carList_.ElementAt(i);
+                    Player tCar = carList_.ElementAt(i);
                     tCar.Draw_car_insert(g);
                 }
             }else if(paramI_[0] == 10){
                 for(int i = 0;i < carList_.Size();i++){
-                    Player tPlayer = (Player)carList_.ElementAt(i);
+                    Player tPlayer = carList_.ElementAt(i);
                     tPlayer.Draw_insert(g, false,true);
                 }
             }
@@ -359,11 +359,11 @@ public static readonly int[] ANIME_GETSCORE_SCOREBOARD = new int[]{10,17,17+(ANI
                 }
             }
             for(int i = 0;i < ballList_.Size();i++){
-                Ball tBall =(Ball) ballList_.ElementAt(i);
+                Ball tBall = ballList_.ElementAt(i);
                 tBall.Update(true);
             }
             for(int i = 0;i < refereeList_.Size();i++){
-                Player referee = (Player)refereeList_.ElementAt(i);
+                Player referee = refereeList_.ElementAt(i);
                 referee.Update_referee();
             }
             Update_playerInfo();
@@ -403,7 +403,7 @@ public static readonly int[] ANIME_GETSCORE_SCOREBOARD = new int[]{10,17,17+(ANI
 
             //カスタマー構築式
             for(int t = 0;t < 2;t++){
-                TeamData teamData =(TeamData) teamDatas[t];
+                TeamData teamData = teamDatas[t];
                 paramI_[32+t] = 0;
                 int customerCnt = 0;
                 if(t==0){
@@ -438,7 +438,7 @@ public static readonly int[] ANIME_GETSCORE_SCOREBOARD = new int[]{10,17,17+(ANI
                         customerCnt = MyConfig.DEBUG_CHMODE_MATCH_CUSTOMER2;
                     }
                 }
-                paramI_[32+t] = (int)customerCnt;
+                paramI_[32+t] = customerCnt;
                 if(t==1){
                     int assistValue = teamData.xls_baseAssistValue_ + GameUtil.Random(40) - 20;
                     assistValue = AppData.Clamp(assistValue,0,100);

@@ -1425,7 +1425,7 @@ namespace game_baseball
 						}
 					}
 					if (fieldPositionId != -1) {
-						((Player)deffencePlayerAry_[fieldPositionId]).grounderCatchPos_.Set(move_pos);
+						deffencePlayerAry_[fieldPositionId].grounderCatchPos_.Set(move_pos);
 						nearPlayerList.Add(deffencePlayerAry_[fieldPositionId]);
 						if(fieldPositionId == 6 || fieldPositionId == 7 || fieldPositionId == 8){
 							isInField = true;
