@@ -343,8 +343,7 @@ public partial class GameManager
 		}
 
 	    for(int i=0; i<teams_.Length; i++){
-	        Team dTeam = teams_[i];
-	        dTeam.Update();
+	        teams_[i].Update();
 	    }
 		
 		Update_camera();

@@ -1309,8 +1309,7 @@ namespace game_baseball
 		//打順から呼ばれる選手を取る
 		public Player Get_batterCallPlayer(){
 			AppData.LogOut("■Team.cs Get_batterCallPlayer() ★★★★★ バッターコールの選手を取得します index = " + paramI_[PARAMI_BATTERCALL_INDEX]);
-			Player player = battingOrderPlayerAry_[paramI_[PARAMI_BATTERCALL_INDEX]];
-			return player;
+			return battingOrderPlayerAry_[paramI_[PARAMI_BATTERCALL_INDEX]];
 		}
 		
 		//守備役の選手を取る
