@@ -164,7 +164,7 @@ namespace game_baseball
 			bool instructionGet_deffence = IsDeffenceTern();
 			
 			//試合終了ステップでの得点時は守備側だけ更新する
-			if(IsOffenceTern() && gameManager_.IsStep(GameManager.PROCSTEP_20_GAMEEND_ACTSELECT) && gameManager_.paramI_[4] == 1){
+			if(IsOffenceTern() && gameManager_.IsStep(20) && gameManager_.paramI_[4] == 1){
 				instructionGet_offence = false;
 				instructionGet_deffence = true;
 			}
@@ -449,15 +449,15 @@ namespace game_baseball
 			int sebNo = 0;
 			Ball ball = gameManager_.GetBall();
 			if(gameManager_.paramI_[0] == GameManager.GAMESTEP_06_MAIN){
-				if(gameManager_.IsStep(GameManager.PROCSTEP_20_GAMEEND_ACTSELECT)){
+				if(gameManager_.IsStep(20)){
 					//終了ステップ
 					return INSTRUCTION_TERNCAHNGE;
-				}else if(IsDeffenceTern() && gameManager_.IsStep(GameManager.PROCSTEP_15_STEALBASE)){
+				}else if(IsDeffenceTern() && gameManager_.IsStep(15)){
 					//盗塁成功ステップ中は動かないでいいです。
 					return INSTRUCTION_DEFFENCE;
 				}else if(IsDeffenceTern() && (gameManager_.IsStep(12) || gameManager_.IsStep(13))){
 					return INSTRUCTION_NONE;
-				}else if(IsDeffenceTern() && gameManager_.IsStep(GameManager.PROCSTEP_16_ANLYSIS)){
+				}else if(IsDeffenceTern() && gameManager_.IsStep(16)){
 					//盗塁パターン分析中
 					if(gameManager_.paramI_[GameManager.PARAMI_03_STEPCOUNTER] >= 30){
 						return INSTRUCTION_DEFFENCE;
@@ -500,7 +500,7 @@ namespace game_baseball
 		
 		//守備陣形を更新する処理
 		public void Update_deffenceRole(){
-			if(gameManager_.IsStep(GameManager.PROCSTEP_16_ANLYSIS) && gameManager_.paramI_[GameManager.PARAMI_03_STEPCOUNTER] >= 60){
+			if(gameManager_.IsStep(16) && gameManager_.paramI_[GameManager.PARAMI_03_STEPCOUNTER] >= 60){
 				//連続するより本来のものを維持したいんだ
 				return;
 			}
@@ -673,14 +673,14 @@ namespace game_baseball
 				flyArriveTime = AppData.ClampMin(flyArriveTime, 80);
 				
 				//ここから条件分岐
-				if(gameManager_.IsUnderStep(GameManager.PROCSTEP_07_FORCE_MOVE, true)){
+				if(gameManager_.IsUnderStep(7, true)){
 					//フォースプレイ移動中
 					int SUCCESS_BEHINDULT = 15;
 					if(player.Is_stealBaseAct()){
 						SUCCESS_BEHINDULT = goalBase == GameManager.BASEID_03_3BASE ? 20 : 15;
 					}
 					player.SetRunningNextBase(goalBase, startBase, SUCCESS_BEHINDULT);
-				}else if(gameManager_.IsStep(GameManager.PROCSTEP_08_HOMEIN)){
+				}else if(gameManager_.IsStep(8)){
 					//ホームイン
 					if(player.Is_stealBaseAct()){
 						int FORCEOUT_WAIT = player.runP_[GameManager.RUNPARAMI_27_CLASHINGBEHIND];
@@ -691,7 +691,7 @@ namespace game_baseball
 							}
 						}
 					}
-				}else if(gameManager_.IsUnderStep(14, false) || gameManager_.IsStep(GameManager.PROCSTEP_18_MATCHEND)){
+				}else if(gameManager_.IsUnderStep(14, false) || gameManager_.IsStep(18)){
 					//打者結果発表中とかはバックさせないようにしておく。
 					if(player.Is_stealBaseAct()){
 						player.SetRunningNextBase(goalBase, startBase, 100);
@@ -1135,7 +1135,7 @@ namespace game_baseball
 		
 		//アウトの処理
 		public void Proc_out(int outType, int baseId, Player player){
-			if(gameManager_.IsUnderStep(GameManager.PROCSTEP_07_FORCE_MOVE, true)){
+			if(gameManager_.IsUnderStep(7, true)){
 				return;
 			}
 			Ball ball = gameManager_.GetBall();
@@ -1949,7 +1949,7 @@ namespace game_baseball
 		
 		//各塁情報の更新
 		public void Update_baseArriveTime(){
-			if(gameManager_.IsStep(GameManager.PROCSTEP_16_ANLYSIS) && gameManager_.paramI_[GameManager.PARAMI_03_STEPCOUNTER] >= 60){
+			if(gameManager_.IsStep(16) && gameManager_.paramI_[GameManager.PARAMI_03_STEPCOUNTER] >= 60){
 				//連続するより本来のものを維持したいんだ
 				return;
 			}
