@@ -665,9 +665,9 @@ namespace game_baseball
 				
 				int flyArriveTime = 400;
 				if(i < offencePlayerList_.Size() - 1){
-					Player rfp = offencePlayerList_.ElementAt(i + 1);
+					Player nextRunner = offencePlayerList_.ElementAt(i + 1);
 					//次の次にいる人よりちょっとだけ遅く遷移開始する。
-					flyArriveTime = rfp.runP_[GameManager.RUNPARAMI_06_BATPROCESSVALUE] - 20;
+					flyArriveTime = nextRunner.runP_[GameManager.RUNPARAMI_06_BATPROCESSVALUE] - 20;
 				}
 				//0になると、やめちゃいそうだから80以上にしておく
 				flyArriveTime = AppData.ClampMin(flyArriveTime, 80);
