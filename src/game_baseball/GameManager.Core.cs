@@ -249,7 +249,7 @@ namespace game_baseball {
 		//この投球の打者がまだ打席にいる
 		private bool Is_batterContinue(){
 			Player batter = GetPlayer(batterResultP_[1], batterResultP_[0]);
-			return batter != null && batter.runP_[0] == 0 && !batter.CheckFlag(Team.DEFFENCEROLEFLAG_WAITING)
+			return batter != null && batter.runP_[0] == 0 && !batter.CheckFlag(Player.FLAG_RUNNER_OUT)
 				&& GetOffenceTeam().offencePlayerList_.IndexOf(batter) != -1;
 		}
 

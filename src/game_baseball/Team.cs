@@ -200,7 +200,7 @@ namespace game_baseball
 						}
 					}
 					if(isInOffenceList == false){
-						player.OnFlag(Team.DEFFENCEROLEFLAG_CHEER);
+						player.OnFlag(Player.FLAG_NOTDISP_GLOVE);
 						if(player.IsSeb(Player.SEB_02_GENTLEMOVE) == false){
 							player.ChangeSeb(Player.SEB_02_GENTLEMOVE);
 						}
@@ -1050,7 +1050,7 @@ namespace game_baseball
 		public bool IsExistStartBaseRunner(int startBase){
 			for(int i=0;i < offencePlayerList_.Size();i++){
 				Player player = offencePlayerList_.ElementAt(i);
-				if(player.CheckFlag(Team.DEFFENCEROLEFLAG_WAITING)){continue;}
+				if(player.CheckFlag(Player.FLAG_RUNNER_OUT)){continue;}
 				if(player.runP_[GameManager.RUNPARAMI_00_ATSTATE] != 1){continue;}
 				if(player.runP_[GameManager.RUNPARAMI_03_BASERESULT] == startBase){
 					return true;
@@ -1240,12 +1240,12 @@ namespace game_baseball
 		//選手をアウトにする
 		public void Proc_outPlayer(Player player){
 			player.AddScript_changeRunPState(2);
-			player.OnFlag(DEFFENCEROLEFLAG_WAITING);
+			player.OnFlag(Player.FLAG_RUNNER_OUT);
 		}
 		
 		//ホームインの処理
 		public void Proc_homeIn(Player player){
-			if(player.runP_[GameManager.RUNPARAMI_00_ATSTATE] == 1 && player.CheckFlag(DEFFENCEROLEFLAG_WAITING) == false){
+			if(player.runP_[GameManager.RUNPARAMI_00_ATSTATE] == 1 && player.CheckFlag(Player.FLAG_RUNNER_OUT) == false){
 				gameManager_.Stock_score(1);
 				if(gameManager_.Is_addScoreAble()){
 					player.Regist_charaFukidashi_player(27);
@@ -1287,7 +1287,7 @@ namespace game_baseball
 				batter.AddScript_waitStop(10);
 			}
 			batter.AddScript_setUpBatting();
-			batter.OffFlag(DEFFENCEROLEFLAG_WAITING);
+			batter.OffFlag(Player.FLAG_RUNNER_OUT);
 			batter.OffFlag(65536);
 			if(batter.GetPlayerData().IsBuntAtBat(batter.paramI_[4])){
 				batter.OnFlag(65536);
