@@ -446,7 +446,7 @@ namespace game_baseball
 		
 		//チーム指示
 		public int GetTeamInstruction(Player player){
-			int sebNo = 0;
+			int instruction = 0;
 			Ball ball = gameManager_.GetBall();
 			if(gameManager_.paramI_[0] == GameManager.GAMESTEP_06_MAIN){
 				if(gameManager_.IsStep(20)){
@@ -469,33 +469,33 @@ namespace game_baseball
 				}
 				
 				if(ball.havePlayer_ != null && ball.havePlayer_.paramI_[1] == player.paramI_[1] && ball.havePlayer_.paramI_[2] == player.paramI_[2]){
-					sebNo = INSTRUCTION_BALLHOLDER_DECIDE;
+					instruction = INSTRUCTION_BALLHOLDER_DECIDE;
 				}else if(IsDeffenceTern()){
 					//投手 捕手の送球判定の前フレームでボールを持っていない、持ってる選手が二人以上になる。
 					if(ball.havePlayer_ == null && ball.paramI_[2] == paramI_[Team.PARAMI_TEAMID] && ball.paramI_[5] == player.paramI_[12]){
 						//現在保持者の投手指示にあわせて補球できる行動をする。
 						if(gameManager_.paramI_[GameManager.PARAMI_02_MATCHSTEP] == GameManager.MATCHSTEP_08_FLYCATCH_PITCHERTHROW){
-							sebNo = INSTRUCTION_BALL_CATCH_PITCHERTHROW;
+							instruction = INSTRUCTION_BALL_CATCH_PITCHERTHROW;
 						}else{
-							sebNo = INSTRUCTION_BALL_CATCH;
+							instruction = INSTRUCTION_BALL_CATCH;
 						}
 					}else{											
-						sebNo = INSTRUCTION_DEFFENCE;
+						instruction = INSTRUCTION_DEFFENCE;
 					}
 				}else if(IsOffenceTern()){
 					//走者もしくは打者
 					if(player.runP_[GameManager.RUNPARAMI_00_ATSTATE] == 0){
-						sebNo = INSTRUCTION_BATTER;
+						instruction = INSTRUCTION_BATTER;
 					}else if(player.runP_[GameManager.RUNPARAMI_00_ATSTATE] == 1){
-						sebNo = INSTRUCTION_RUNNER;
+						instruction = INSTRUCTION_RUNNER;
 					}else if(player.runP_[GameManager.RUNPARAMI_00_ATSTATE] == 2){
-						sebNo = INSTRUCTION_OUT;
+						instruction = INSTRUCTION_OUT;
 					}else if(player.runP_[GameManager.RUNPARAMI_00_ATSTATE] == 3){
-						sebNo = INSTRUCTION_HOMEIN;
+						instruction = INSTRUCTION_HOMEIN;
 					}
 				}
 			}
-			return sebNo;
+			return instruction;
 		}
 		
 		//守備陣形を更新する処理
