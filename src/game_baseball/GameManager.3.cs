@@ -289,22 +289,22 @@ namespace game_baseball
 					result = 9;
 					sh = true;
 				} else {
-					int positionCnt = -1;
+					int reachedBase = -1;
 					for (int i = 0; i < offenceTeam.offencePlayerList_.Size(); i++) {
 						Player p = offenceTeam.offencePlayerList_.ElementAt(i);
 						if (p.paramI_[2] != batterResultP_[0]) {
 							continue;
 						}
-						positionCnt = p.runP_[4];
+						reachedBase = p.runP_[4];
 					}
 
-					if (positionCnt == 1) {
+					if (reachedBase == 1) {
 						result = 0;
-					} else if (positionCnt == 2) {
+					} else if (reachedBase == 2) {
 						result = 1;
-					} else if (positionCnt == 3) {
+					} else if (reachedBase == 3) {
 						result = 2;
-					} else if (positionCnt == 0) {
+					} else if (reachedBase == 0) {
                         if (batterResultP_[10] == 1) {
                             result = 4;
                         } else if (batterResultP_[10] == 2) {
