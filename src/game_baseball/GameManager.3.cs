@@ -213,11 +213,11 @@ namespace game_baseball
 			//記録
 			for (int i = 0; i < offenceTeam.offencePlayerList_.Size(); i++) {
 				Player p = offenceTeam.offencePlayerList_.ElementAt(i);
-				if (p.runP_[3] == 1) {
+				if (p.runP_[RUNPARAMI_03_BASERESULT] == 1) {
 					batterResultP_[7] = 1;
-				} else if (p.runP_[3] == 2) {
+				} else if (p.runP_[RUNPARAMI_03_BASERESULT] == 2) {
 					batterResultP_[8] = 1;
-				} else if (p.runP_[3] == 3) {
+				} else if (p.runP_[RUNPARAMI_03_BASERESULT] == 3) {
 					batterResultP_[9] = 1;
 				}
 			}
@@ -295,7 +295,7 @@ namespace game_baseball
 						if (p.paramI_[2] != batterResultP_[0]) {
 							continue;
 						}
-						reachedBase = p.runP_[4];
+						reachedBase = p.runP_[RUNPARAMI_04_BASE];
 					}
 
 					if (reachedBase == 1) {
@@ -435,14 +435,14 @@ namespace game_baseball
 				//盗塁成功
 				for (int i = 0; i < GetOffenceTeam().offencePlayerList_.Size(); i++) {
 					Player offencePlayer = GetOffenceTeam().offencePlayerList_.ElementAt(i);
-					if (offencePlayer.runP_[0] != 1) {
+					if (offencePlayer.runP_[RUNPARAMI_00_ATSTATE] != 1) {
 						continue;
 					}
 					if (!(offencePlayer.Is_stealBaseAct() )) {
 						continue;
 					}
-					if (offencePlayer.runP_[3] != offencePlayer.runP_[4]) {
-						Regist_digestResultMsg(8, 0, offencePlayer.runP_[4], offencePlayer);
+					if (offencePlayer.runP_[RUNPARAMI_03_BASERESULT] != offencePlayer.runP_[RUNPARAMI_04_BASE]) {
+						Regist_digestResultMsg(8, 0, offencePlayer.runP_[RUNPARAMI_04_BASE], offencePlayer);
 					}
 				}
 			} else if (batterResultPIndex == 5) {
@@ -489,10 +489,10 @@ namespace game_baseball
 			bool isRunner = false;
 			for (int i = 0; i < offenceTeam.offencePlayerList_.Size(); i++) {
 				Player attackTeamPlayer = offenceTeam.offencePlayerList_.ElementAt(i);
-				if (attackTeamPlayer.runP_[0] != 1) {
+				if (attackTeamPlayer.runP_[RUNPARAMI_00_ATSTATE] != 1) {
 					continue;
 				}
-				if (attackTeamPlayer.runP_[3] == 2 || attackTeamPlayer.runP_[3] == 3) {
+				if (attackTeamPlayer.runP_[RUNPARAMI_03_BASERESULT] == 2 || attackTeamPlayer.runP_[RUNPARAMI_03_BASERESULT] == 3) {
 					isRunner = true;
 					break;
 				}
@@ -529,10 +529,10 @@ namespace game_baseball
 			bool isRunner = false;
 			for (int i = 0; i < offenceTeam.offencePlayerList_.Size(); i++) {
 				Player attackTeamPlayer = offenceTeam.offencePlayerList_.ElementAt(i);
-				if (attackTeamPlayer.runP_[0] != 1) {
+				if (attackTeamPlayer.runP_[RUNPARAMI_00_ATSTATE] != 1) {
 					continue;
 				}
-				if (attackTeamPlayer.runP_[3] == 2 || attackTeamPlayer.runP_[3] == 3) {
+				if (attackTeamPlayer.runP_[RUNPARAMI_03_BASERESULT] == 2 || attackTeamPlayer.runP_[RUNPARAMI_03_BASERESULT] == 3) {
 					isRunner = true;
 					break;
 				}
@@ -548,7 +548,7 @@ namespace game_baseball
 			if (batterPlayer.runP_[11] != 1) {
 				return false;
 			}
-			if (batterPlayer.runP_[3] != -1) {
+			if (batterPlayer.runP_[RUNPARAMI_03_BASERESULT] != -1) {
 				return false;
 			}
 			if (!batterPlayer.IsBuntSwing()) {
@@ -560,8 +560,8 @@ namespace game_baseball
 			Team offenceTeam = GetOffenceTeam();
 			for (int i = 0; i < offenceTeam.offencePlayerList_save_.Size(); i++) {
 				Player offencePlayer = offenceTeam.offencePlayerList_save_.ElementAt(i);
-				if (offencePlayer.runP_[3] == 0 || 
-					offencePlayer.runP_[3] == -1) {
+				if (offencePlayer.runP_[RUNPARAMI_03_BASERESULT] == 0 || 
+					offencePlayer.runP_[RUNPARAMI_03_BASERESULT] == -1) {
 					continue;
 				}
 				isRunner = true;

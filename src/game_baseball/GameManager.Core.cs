@@ -249,7 +249,7 @@ namespace game_baseball {
 		//この投球の打者がまだ打席にいる
 		private bool Is_batterContinue(){
 			Player batter = GetPlayer(batterResultP_[1], batterResultP_[0]);
-			return batter != null && batter.runP_[0] == 0 && !batter.CheckFlag(Player.FLAG_RUNNER_OUT)
+			return batter != null && batter.runP_[RUNPARAMI_00_ATSTATE] == 0 && !batter.CheckFlag(Player.FLAG_RUNNER_OUT)
 				&& GetOffenceTeam().offencePlayerList_.IndexOf(batter) != -1;
 		}
 
@@ -257,7 +257,7 @@ namespace game_baseball {
 		public bool Is_deffence_from_stealBase(){
 			Team offence = GetOffenceTeam();
 			Player batter = offence.GetBatter();
-			return offence.IsExist_stealBaseRunner() && batter != null && batter.runP_[0] == 0;
+			return offence.IsExist_stealBaseRunner() && batter != null && batter.runP_[RUNPARAMI_00_ATSTATE] == 0;
 		}
 
 		//3アウトチェンジ
