@@ -1859,35 +1859,35 @@ namespace game_baseball
 				}
 			}else if(SetTeamDeffecneRoleType == TEAMDEFFENCEROLE_CATCH){
 				//--
-				int masterId = 0;
+				int assignedPositionBits = 0;
 				for(int i=0;i < 4;i++){
 					int baseId = 0;//カバーする塁（ホーム、三塁、二塁、一塁の順）
-					int roleFlagLm = 0;
+					int coverRoleFlag = 0;
 					if(i == 0){
 						baseId = GameManager.BASEID_00_HOME;
-						roleFlagLm = DEFFENCEROLEFLAG_BASECOVER_H;
+						coverRoleFlag = DEFFENCEROLEFLAG_BASECOVER_H;
 					}else if(i == 1){
 						baseId = GameManager.BASEID_03_3BASE;
-						roleFlagLm = DEFFENCEROLEFLAG_BASECOVER_3;
+						coverRoleFlag = DEFFENCEROLEFLAG_BASECOVER_3;
 					}else if(i == 2){
 						baseId = GameManager.BASEID_02_2BASE;
-						roleFlagLm = DEFFENCEROLEFLAG_BASECOVER_2;
+						coverRoleFlag = DEFFENCEROLEFLAG_BASECOVER_2;
 					}else if(i == 3){
 						baseId = GameManager.BASEID_01_1BASE;
-						roleFlagLm = DEFFENCEROLEFLAG_BASECOVER_1;
+						coverRoleFlag = DEFFENCEROLEFLAG_BASECOVER_1;
 					}
 					Vector<Player> playerList = GetBaseNearList(baseId);
 					Player baseCovercatchPlayer = null;
 					for(int j=0;j < playerList.Size();j++){
 						Player baseCovercatchPlayerTemp = playerList.ElementAt(j);
 						//既にベースカバーになった人はカバー対象から外す。
-						if(BitUtil.Check(masterId, 1 << baseCovercatchPlayerTemp.paramI_[12])){continue;}
+						if(BitUtil.Check(assignedPositionBits, 1 << baseCovercatchPlayerTemp.paramI_[12])){continue;}
 						baseCovercatchPlayer = baseCovercatchPlayerTemp;
-						masterId = BitUtil.On(masterId, 1 << baseCovercatchPlayerTemp.paramI_[12]);
+						assignedPositionBits = BitUtil.On(assignedPositionBits, 1 << baseCovercatchPlayerTemp.paramI_[12]);
 						break;
 					}
 					int positionId = baseCovercatchPlayer.paramI_[12];
-					OnDeffenceRoleFlag(positionId, roleFlagLm);
+					OnDeffenceRoleFlag(positionId, coverRoleFlag);
 					//--
 				}
 				if(gameManager_.IsOutField(ball.pos_)){
@@ -2252,7 +2252,7 @@ namespace game_baseball
 		//攻撃側の盗塁時に実行する処理。次の塁さえ空いていれば走者は盗塁をしようとする。
 		public void Update_stealBaseAct(){
 			//走者のいる塁
-			int goalRole = 0;
+			int occupiedBaseBits = 0;
 			for(int i=offencePlayerList_.Size() - 1;i >= 0;i--){
 				Player player = offencePlayerList_.ElementAt(i);
 				player.runP_[GameManager.RUNPARAMI_26_ACT_STEALBASE] = 0;
@@ -2262,7 +2262,7 @@ namespace game_baseball
 				if(now_baseId == -1){
 					now_baseId = GameManager.BASEID_00_HOME;
 				}
-				goalRole = BitUtil.On(goalRole, 1 << now_baseId);
+				occupiedBaseBits = BitUtil.On(occupiedBaseBits, 1 << now_baseId);
 			}
 			bool isActsteal = false;
 			for(int i=offencePlayerList_.Size() - 1;i >= 0;i--){
@@ -2279,7 +2279,7 @@ namespace game_baseball
 				}
 				int next_baseId = (self_baseId + 1) % 4;
 				//次の塁が埋まっているか否か
-				if(BitUtil.Check(goalRole, 1 << next_baseId)){
+				if(BitUtil.Check(occupiedBaseBits, 1 << next_baseId)){
 					continue;
 				}
 				//盗塁するかの判定
@@ -2294,8 +2294,8 @@ namespace game_baseball
 					player.runP_[GameManager.RUNPARAMI_27_CLASHINGBEHIND] = MyConfig.DEBUG_CHMODE_MATCH_STEALBASE_STARTWAIT;
 				}
 				//塁の埋まり情報を更新
-				goalRole = BitUtil.On(goalRole, 1 << next_baseId);
-				goalRole = BitUtil.Off(goalRole, 1 << self_baseId);
+				occupiedBaseBits = BitUtil.On(occupiedBaseBits, 1 << next_baseId);
+				occupiedBaseBits = BitUtil.Off(occupiedBaseBits, 1 << self_baseId);
 				isActsteal = true;
 			}
 			
