@@ -20,145 +20,145 @@ namespace game_baseball
 			{
 				return;
 			}
-			int num = 0;
-			int num2 = 0;
-			int num5 = schoolParamI_[24];
-			int num6 = schoolParamI_[25];
+			int x = 0;
+			int y = 0;
+			int lvUpTime = schoolParamI_[24];
+			int lvParamIndex = schoolParamI_[25];
 			PlayerData playerData = GetPlayerData();
 			int lv = schoolParamI_[22];
-			int num7 = schoolParamI_[23];
-			int num8 = 20 + AppData.GetFig(lv) * 5;
+			int exp = schoolParamI_[23];
+			int plusWidth = 20 + AppData.GetFig(lv) * 5;
 			Image image = apdat_.resBaseball_.img[241];
 			for (int i = 0; i < 4; i++)
 			{
 				if (i == 0)
 				{
-					num = ox - image.GetWidth() / 2;
-					num2 = oy - 21 - image.GetHeight();
+					x = ox - image.GetWidth() / 2;
+					y = oy - 21 - image.GetHeight();
 				}
 				else if (i == 1)
 				{
-					num = ox - image.GetWidth() / 2 + 2;
-					num2 = oy - 21 - image.GetHeight() + 6;
+					x = ox - image.GetWidth() / 2 + 2;
+					y = oy - 21 - image.GetHeight() + 6;
 				}
 				else if (i == 2)
 				{
-					num = ox;
-					num2 = oy - 21 - image.GetHeight() + 12;
+					x = ox;
+					y = oy - 21 - image.GetHeight() + 12;
 				}
 				else if (i == 3)
 				{
-					if (num5 == 0)
+					if (lvUpTime == 0)
 					{
 						continue;
 					}
-					num = ox;
-					num2 = oy - 21 - 22;
+					x = ox;
+					y = oy - 21 - 22;
 				}
 				if (i == 0)
 				{
-					g.DrawImage(image, (float)num, (float)num2);
+					g.DrawImage(image, (float)x, (float)y);
 				}
 				else if (i == 1)
 				{
-					int i2 = GameUtil.RateConvert(playerData.Get_exp(num6), 0, PlayerData.Get_nextLvUpExp(playerData.Get_lv(num6)), 0, 100, true);
-					if (playerData.Get_lv(num6) == 99)
+					int expRate = GameUtil.RateConvert(playerData.Get_exp(lvParamIndex), 0, PlayerData.Get_nextLvUpExp(playerData.Get_lv(lvParamIndex)), 0, 100, true);
+					if (playerData.Get_lv(lvParamIndex) == 99)
 					{
-						i2 = 100;
+						expRate = 100;
 					}
-					int num10 = 0;
-					if (num6 == 0)
+					int meterLevel = 0;
+					if (lvParamIndex == 0)
 					{
-						num10 = 0;
+						meterLevel = 0;
 					}
-					else if (num6 == 1)
+					else if (lvParamIndex == 1)
 					{
-						num10 = 3;
+						meterLevel = 3;
 					}
-					else if (num6 == 2)
+					else if (lvParamIndex == 2)
 					{
-						num10 = 4;
+						meterLevel = 4;
 					}
-					else if (num6 == 3)
+					else if (lvParamIndex == 3)
 					{
-						num10 = 2;
+						meterLevel = 2;
 					}
-					else if (num6 == 4)
+					else if (lvParamIndex == 4)
 					{
-						num10 = 1;
+						meterLevel = 1;
 					}
-					UserData.Draw_meter(g, num, num2, 23, new int[]
+					UserData.Draw_meter(g, x, y, 23, new int[]
 					{
-						i2,
-						num10
+						expRate,
+						meterLevel
 					});
 				}
 				else if (i == 2)
 				{
-					g.DrawImage(apdat_.resBaseball_.img[174], (float)(num - num8 / 2), (float)num2);
-					apdat_.Draw_plusValue(g, num + num8 / 2, num2, (long)num7, 14, 4, 10, 0);
-					PlayerData.Draw_lvParamStr(g, num - 11, num2 - 17, num6);
+					g.DrawImage(apdat_.resBaseball_.img[174], (float)(x - plusWidth / 2), (float)y);
+					apdat_.Draw_plusValue(g, x + plusWidth / 2, y, (long)exp, 14, 4, 10, 0);
+					PlayerData.Draw_lvParamStr(g, x - 11, y - 17, lvParamIndex);
 				}
 				else if (i == 3)
 				{
-					int num11 = 0;
-					int num12 = Player.GETEXP_LVUP_TIME[Player.GETEXP_LVUP_TIME.Length - 1] - num5;
+					int frame = 0;
+					int elapsed = Player.GETEXP_LVUP_TIME[Player.GETEXP_LVUP_TIME.Length - 1] - lvUpTime;
 					for (int j = 0; j < Player.GETEXP_LVUP_TIME.Length; j++)
 					{
-						if (num12 < Player.GETEXP_LVUP_TIME[j] || j == Player.GETEXP_LVUP_TIME.Length - 1)
+						if (elapsed < Player.GETEXP_LVUP_TIME[j] || j == Player.GETEXP_LVUP_TIME.Length - 1)
 						{
-							num11 = j % 2;
+							frame = j % 2;
 							break;
 						}
 					}
-					apdat_.DrawSeb(g, num - 11, num2 + 4, apdat_.resBaseball_.seb[88], apdat_.resBaseball_.img[234], num11);
+					apdat_.DrawSeb(g, x - 11, y + 4, apdat_.resBaseball_.seb[88], apdat_.resBaseball_.img[234], frame);
 				}
 			}
 		}
 
 		public void Init_schoolStudy()
 		{
-			int num = Player.SCHOOLSTUDY_STUDY_NORMALRATE;
-			int num2 = 0;
+			int normalRate = Player.SCHOOLSTUDY_STUDY_NORMALRATE;
+			int studyScore = 0;
 			Change_schoolStudyState(1);
 			for (int i = 0; i < 3; i++)
 			{
-				int num3 = (GameUtil.Random(100) < num) ? 0 : 1;
-				schoolParamI_[31 + i] = num3;
-				num2 += ((num3 == 0) ? 33 : 0);
+				int studyType = (GameUtil.Random(100) < normalRate) ? 0 : 1;
+				schoolParamI_[31 + i] = studyType;
+				studyScore += ((studyType == 0) ? 33 : 0);
 			}
 			for (int j = 0; j < Player.SCHOOLSTUDY_RESULT_ARY.Length; j++)
 			{
-				Player.SCHOOLSTUDY_RESULT_ARY[j] = GameUtil.RateConvert(num2, 0, 100, Player.SCHOOLSTUDY_RESULT_DATA[0][j], Player.SCHOOLSTUDY_RESULT_DATA[1][j], true);
+				Player.SCHOOLSTUDY_RESULT_ARY[j] = GameUtil.RateConvert(studyScore, 0, 100, Player.SCHOOLSTUDY_RESULT_DATA[0][j], Player.SCHOOLSTUDY_RESULT_DATA[1][j], true);
 			}
 			schoolParamI_[34] = GameUtil.GetAryRateIndex2(Player.SCHOOLSTUDY_RESULT_ARY);
 			if (GetPlayerData().Is_haveHomework())
 			{
 				schoolParamI_[34] = 2;
 			}
-			int num4 = udat_.Get_practice_amountLv();
-			int num5 = 0;
+			int amountLv = udat_.Get_practice_amountLv();
+			int paramUp = 0;
 			if (schoolParamI_[34] == 1)
 			{
-				num5 = GameUtil.RateConvert(num4, 0, UserData.PRACTICE_AMOUNTLV_NAME.Length - 1, 3, 1, true);
+				paramUp = GameUtil.RateConvert(amountLv, 0, UserData.PRACTICE_AMOUNTLV_NAME.Length - 1, 3, 1, true);
 			}
 			else if (schoolParamI_[34] == 0)
 			{
-				num5 = GameUtil.RateConvert(num4, 0, UserData.PRACTICE_AMOUNTLV_NAME.Length - 1, 5, 2, true);
+				paramUp = GameUtil.RateConvert(amountLv, 0, UserData.PRACTICE_AMOUNTLV_NAME.Length - 1, 5, 2, true);
 			}
 			else if (schoolParamI_[34] == 2)
 			{
-				num5 = GameUtil.RateConvert(num4, 0, UserData.PRACTICE_AMOUNTLV_NAME.Length - 1, 7, 3, true);
+				paramUp = GameUtil.RateConvert(amountLv, 0, UserData.PRACTICE_AMOUNTLV_NAME.Length - 1, 7, 3, true);
 			}
 			if (GetPlayerData().Is_haveHomework())
 			{
-				num5 *= 2;
+				paramUp *= 2;
 			}
 			if (GameUtil.Random(100) < 50)
 			{
-				num5 = AppData.Clamp(num5 + GameUtil.Random(3) - 1, 0, 20);
+				paramUp = AppData.Clamp(paramUp + GameUtil.Random(3) - 1, 0, 20);
 			}
-			schoolParamI_[35] = num5;
+			schoolParamI_[35] = paramUp;
 		}
 
 		public bool Update_schoolStudy()
@@ -168,69 +168,69 @@ namespace game_baseball
 				return false;
 			}
 			schoolParamI_[30]++;
-			int num = Player.SCHOOLSTUDY_ANIME_TIME[schoolParamI_[29]];
+			int stateTime = Player.SCHOOLSTUDY_ANIME_TIME[schoolParamI_[29]];
 			if (schoolParamI_[29] == 2)
 			{
-				num = Player.SCHOOLSTUDY_STUDYTYPE_TIME[schoolParamI_[31]];
+				stateTime = Player.SCHOOLSTUDY_STUDYTYPE_TIME[schoolParamI_[31]];
 			}
 			else if (schoolParamI_[29] == 3)
 			{
-				num = Player.SCHOOLSTUDY_STUDYTYPE_TIME[schoolParamI_[32]];
+				stateTime = Player.SCHOOLSTUDY_STUDYTYPE_TIME[schoolParamI_[32]];
 			}
 			else if (schoolParamI_[29] == 4)
 			{
-				num = Player.SCHOOLSTUDY_STUDYTYPE_TIME[schoolParamI_[33]];
+				stateTime = Player.SCHOOLSTUDY_STUDYTYPE_TIME[schoolParamI_[33]];
 			}
 			if (GetPlayerData().Is_haveHomework() && (schoolParamI_[29] == 2 || schoolParamI_[29] == 3 || schoolParamI_[29] == 4))
 			{
-				int num2 = 0;
+				int studyType = 0;
 				if (schoolParamI_[29] == 2)
 				{
-					num2 = schoolParamI_[31];
+					studyType = schoolParamI_[31];
 				}
 				else if (schoolParamI_[29] == 3)
 				{
-					num2 = schoolParamI_[32];
+					studyType = schoolParamI_[32];
 				}
 				else if (schoolParamI_[29] == 4)
 				{
-					num2 = schoolParamI_[33];
+					studyType = schoolParamI_[33];
 				}
-				int num3 = Player.SCHOOLSTUDY_STUDYTYPE_HOMEWORK_TERM[num2];
-				int num4 = (num2 == 0) ? 5 : 2;
-				bool flag = GameUtil.Random(1000) < num4;
-				bool flag2 = schoolParamI_[30] % num3 == 1 || flag;
-				if (flag2)
+				int homeworkTerm = Player.SCHOOLSTUDY_STUDYTYPE_HOMEWORK_TERM[studyType];
+				int luckyRate = (studyType == 0) ? 5 : 2;
+				bool lucky = GameUtil.Random(1000) < luckyRate;
+				bool homeworkDone = schoolParamI_[30] % homeworkTerm == 1 || lucky;
+				if (homeworkDone)
 				{
 					GetPlayerData().paramI_[48] = AppData.ClampMin(GetPlayerData().paramI_[48] - 1, 0);
 					if (GetPlayerData().paramI_[48] == 0)
 					{
 						schoolParamI_[29] = 4;
-						schoolParamI_[30] = num;
+						schoolParamI_[30] = stateTime;
 					}
 				}
 			}
-			if (schoolParamI_[30] >= num)
+			if (schoolParamI_[30] >= stateTime)
 			{
-				int num5 = (schoolParamI_[29] < Player.SCHOOLSTUDY_ANIME_TIME.Length - 1) ? (schoolParamI_[29] + 1) : 0;
+				int nextState = (schoolParamI_[29] < Player.SCHOOLSTUDY_ANIME_TIME.Length - 1) ? (schoolParamI_[29] + 1) : 0;
 				if (GetPlayerData().Is_haveHomework() && (schoolParamI_[29] == 2 || schoolParamI_[29] == 3 || schoolParamI_[29] == 4))
 				{
 					if (!apdat_.frmBaseball_.Is_timeJudge(0))
 					{
-						num5 = 0;
+						nextState = 0;
 					}
-					if (num5 == 5)
+					if (nextState == 5)
 					{
-						num5 = 2;
+						nextState = 2;
 						for (int i = 0; i < 3; i++)
 						{
-							int num6 = (GameUtil.Random(100) < Player.SCHOOLSTUDY_STUDY_NORMALRATE) ? 0 : 1;
-							schoolParamI_[31 + i] = num6;
+							int studyType = (GameUtil.Random(100) < Player.SCHOOLSTUDY_STUDY_NORMALRATE) ? 0 : 1;
+							schoolParamI_[31 + i] = studyType;
 						}
 					}
 				}
-				Change_schoolStudyState(num5);
-				if (num5 == 0)
+				Change_schoolStudyState(nextState);
+				if (nextState == 0)
 				{
 					PlayerData playerData = GetPlayerData();
 					playerData.Add_paramStatus(7, schoolParamI_[35]);
@@ -256,258 +256,258 @@ namespace game_baseball
 			{
 				return;
 			}
-			int num = 0;
-			int num2 = 0;
+			int x = 0;
+			int y = 0;
 			PlayerData playerData = GetPlayerData();
 			if (playerData.IsPasserData())
 			{
 				Set_passerParam(schoolParamI_[16], schoolParamI_[17]);
 			}
-			bool flag = IsCharaTypeSchoolTeacher();
-			bool flag2 = apdat_.GetSeason() == 1;
-			int num3 = (!playerData.IsPasserData()) ? playerData.GetGender() : schoolParamI_[18];
-			int num4 = 227 + ((num3 == 1) ? 2 : 0) + ((!flag2) ? 0 : -1);
-			int num5 = 0;
-			int num6 = BitUtil.On(0, 2560);
-			int num7 = 0;
-			int num8 = CharaAnimeData.Get_charaAnimeData(0).id_ + 1;
-			int num9 = 0;
-			int num10 = 0;
-			int num11 = 0;
-			int num12 = 0;
-			int num13 = 0;
-			int num14 = schoolParamI_[29];
-			int num15 = schoolParamI_[30];
-			if (num14 == 1)
+			bool isTeacher = IsCharaTypeSchoolTeacher();
+			bool isSummer = apdat_.GetSeason() == 1;
+			int gender = (!playerData.IsPasserData()) ? playerData.GetGender() : schoolParamI_[18];
+			int studentImg = 227 + ((gender == 1) ? 2 : 0) + ((!isSummer) ? 0 : -1);
+			int studentFrame = 0;
+			int charaFlag = BitUtil.On(0, 2560);
+			int charaDy = 0;
+			int animeId = CharaAnimeData.Get_charaAnimeData(0).id_ + 1;
+			int bookFrame = 0;
+			int meterRate = 0;
+			int teacherSeb = 0;
+			int teacherFrame = 0;
+			int teacherFlag = 0;
+			int state = schoolParamI_[29];
+			int stateCnt = schoolParamI_[30];
+			if (state == 1)
 			{
-				num5 = 4;
+				studentFrame = 4;
 			}
-			else if (num14 == 2 || num14 == 3 || num14 == 4)
+			else if (state == 2 || state == 3 || state == 4)
 			{
 				for (int i = 0; i < 3; i++)
 				{
-					if (num14 == 2 + i)
+					if (state == 2 + i)
 					{
-						num11 = 38;
+						teacherSeb = 38;
 						if (schoolParamI_[31 + i] == 0)
 						{
-							num5 = num15 % 8 / 4;
-							num9 = num15 % 12 / 4;
-							num12 = num15 % 12 / 6;
+							studentFrame = stateCnt % 8 / 4;
+							bookFrame = stateCnt % 12 / 4;
+							teacherFrame = stateCnt % 12 / 6;
 						}
 						else if (schoolParamI_[31 + i] == 1)
 						{
-							num5 = ((num15 % 24 / 12 == 0) ? 2 : 3);
-							num6 = BitUtil.On(num6, FLAG_FACE_BOW);
-							num7 = ((num15 % 24 / 12 == 0) ? 1 : 2);
-							num12 = num15 % 20 / 10;
+							studentFrame = ((stateCnt % 24 / 12 == 0) ? 2 : 3);
+							charaFlag = BitUtil.On(charaFlag, FLAG_FACE_BOW);
+							charaDy = ((stateCnt % 24 / 12 == 0) ? 1 : 2);
+							teacherFrame = stateCnt % 20 / 10;
 						}
-						int num16 = Player.SCHOOLSTUDY_STUDYTYPE_TIME[schoolParamI_[31 + i]];
-						int num17 = 0 + 33 * i;
-						int num18 = 33 + 33 * i + ((i == 2) ? 1 : 0);
-						num10 = GameUtil.RateConvert(num15, 0, num16, num17, num18, true);
+						int studyTime = Player.SCHOOLSTUDY_STUDYTYPE_TIME[schoolParamI_[31 + i]];
+						int rateFrom = 0 + 33 * i;
+						int rateTo = 33 + 33 * i + ((i == 2) ? 1 : 0);
+						meterRate = GameUtil.RateConvert(stateCnt, 0, studyTime, rateFrom, rateTo, true);
 						break;
 					}
 				}
 			}
-			else if (num14 == 5)
+			else if (state == 5)
 			{
-				num5 = 4;
-				num10 = 100;
+				studentFrame = 4;
+				meterRate = 100;
 			}
-			else if (num14 == 6)
+			else if (state == 6)
 			{
 				if (schoolParamI_[34] == 0)
 				{
-					num5 = 4;
+					studentFrame = 4;
 				}
 				else if (schoolParamI_[34] == 1)
 				{
-					num5 = 6;
-					num6 = BitUtil.On(num6, FLAG_FACE_BOW);
+					studentFrame = 6;
+					charaFlag = BitUtil.On(charaFlag, FLAG_FACE_BOW);
 				}
 				else if (schoolParamI_[34] == 2)
 				{
-					num5 = 5;
-					num11 = 9;
-					num12 = 1;
-					num13 = BitUtil.On(num13, 8192);
+					studentFrame = 5;
+					teacherSeb = 9;
+					teacherFrame = 1;
+					teacherFlag = BitUtil.On(teacherFlag, 8192);
 				}
-				num10 = 100;
+				meterRate = 100;
 			}
 			for (int j = 0; j < 6; j++)
 			{
-				int num19 = j;
-				if (num14 >= 6)
+				int part = j;
+				if (state >= 6)
 				{
 					if (j == 1)
 					{
-						num19 = 2;
+						part = 2;
 					}
 					else if (j == 2)
 					{
-						num19 = 1;
+						part = 1;
 					}
 				}
-				if (num19 == 0)
+				if (part == 0)
 				{
-					num = ox;
-					num2 = oy;
+					x = ox;
+					y = oy;
 				}
-				else if (num19 == 1)
+				else if (part == 1)
 				{
-					if (flag)
+					if (isTeacher)
 					{
 						continue;
 					}
-					num = ox + 4;
-					num2 = oy - 2;
+					x = ox + 4;
+					y = oy - 2;
 				}
-				else if (num19 == 2)
+				else if (part == 2)
 				{
-					num = ox + 21;
-					num2 = oy + 17 + num7;
-					if (flag)
+					x = ox + 21;
+					y = oy + 17 + charaDy;
+					if (isTeacher)
 					{
-						num2 = oy + 17;
+						y = oy + 17;
 					}
 				}
-				else if (num19 == 3)
+				else if (part == 3)
 				{
-					if (flag)
+					if (isTeacher)
 					{
 						continue;
 					}
-					if (num14 >= 6)
+					if (state >= 6)
 					{
 						continue;
 					}
-					num = ox - 2;
-					num2 = oy - 8;
+					x = ox - 2;
+					y = oy - 8;
 				}
-				else if (num19 == 4)
+				else if (part == 4)
 				{
-					if (num14 >= 6)
+					if (state >= 6)
 					{
 						continue;
 					}
-					num = ox + 2;
-					num2 = oy + 23;
+					x = ox + 2;
+					y = oy + 23;
 				}
-				else if (num19 == 5)
+				else if (part == 5)
 				{
-					if (num14 < 6)
+					if (state < 6)
 					{
 						continue;
 					}
-					num = ox - 2;
-					num2 = oy + 16;
+					x = ox - 2;
+					y = oy + 16;
 				}
-				if (num19 == 0)
+				if (part == 0)
 				{
-					int rn = (!flag) ? 225 : 275;
-					g.DrawImage(apdat_.resBaseball_.img[rn], (float)num, (float)num2);
+					int rn = (!isTeacher) ? 225 : 275;
+					g.DrawImage(apdat_.resBaseball_.img[rn], (float)x, (float)y);
 				}
-				else if (num19 == 1)
+				else if (part == 1)
 				{
-					apdat_.DrawSeb(g, num, num2, apdat_.resBaseball_.seb[85], apdat_.resBaseball_.img[num4], num5);
+					apdat_.DrawSeb(g, x, y, apdat_.resBaseball_.seb[85], apdat_.resBaseball_.img[studentImg], studentFrame);
 				}
-				else if (num19 == 2)
+				else if (part == 2)
 				{
-					if (flag)
+					if (isTeacher)
 					{
-						SubForm.Draw_windowChara_sebF(g, 0, num11, 0, num12, num - 3 - 5, num2 + 2, num13);
+						SubForm.Draw_windowChara_sebF(g, 0, teacherSeb, 0, teacherFrame, x - 3 - 5, y + 2, teacherFlag);
 					}
 					else
 					{
-						Draw_subWindow(g, num, num2, apdat_.charaAnimeData_[num8], 0, playerData, num6);
+						Draw_subWindow(g, x, y, apdat_.charaAnimeData_[animeId], 0, playerData, charaFlag);
 					}
 				}
-				else if (num19 == 3)
+				else if (part == 3)
 				{
-					int num20 = playerData.paramI_[48];
-					int num21 = playerData.paramI_[49];
-					if (playerData.Is_haveHomework() || num21 > 0)
+					int homeworkLeft = playerData.paramI_[48];
+					int homeworkTotal = playerData.paramI_[49];
+					if (playerData.Is_haveHomework() || homeworkTotal > 0)
 					{
-						num10 = GameUtil.RateConvert(num20, num21, 0, 0, 100, true);
-						int num22 = 2 - AppData.Clamp(num20 * 100 / num21 / 33, 0, 2);
-						if (num20 > 0)
+						meterRate = GameUtil.RateConvert(homeworkLeft, homeworkTotal, 0, 0, 100, true);
+						int homeworkFrame = 2 - AppData.Clamp(homeworkLeft * 100 / homeworkTotal / 33, 0, 2);
+						if (homeworkLeft > 0)
 						{
-							apdat_.DrawSeb(g, num + 1, num2, apdat_.resBaseball_.seb[124], apdat_.resBaseball_.img[334], num22);
+							apdat_.DrawSeb(g, x + 1, y, apdat_.resBaseball_.seb[124], apdat_.resBaseball_.img[334], homeworkFrame);
 						}
-						apdat_.DrawNumImage(g, 14, (long)num20, num + 10, num2 + 12, 0, 4);
+						apdat_.DrawNumImage(g, 14, (long)homeworkLeft, x + 10, y + 12, 0, 4);
 					}
 					else
 					{
-						apdat_.DrawSeb(g, num, num2, apdat_.resBaseball_.seb[86], apdat_.resBaseball_.img[231], num9);
+						apdat_.DrawSeb(g, x, y, apdat_.resBaseball_.seb[86], apdat_.resBaseball_.img[231], bookFrame);
 					}
 				}
-				else if (num19 == 4)
+				else if (part == 4)
 				{
-					int num23 = playerData.paramI_[48];
-					int num24 = playerData.paramI_[49];
-					if (playerData.Is_haveHomework() || num24 > 0)
+					int homeworkLeft = playerData.paramI_[48];
+					int homeworkTotal = playerData.paramI_[49];
+					if (playerData.Is_haveHomework() || homeworkTotal > 0)
 					{
-						num10 = GameUtil.RateConvert(num23, num24, 0, 0, 100, true);
-						UserData.Draw_meter(g, num, num2, 21, new int[]
+						meterRate = GameUtil.RateConvert(homeworkLeft, homeworkTotal, 0, 0, 100, true);
+						UserData.Draw_meter(g, x, y, 21, new int[]
 						{
-							num10
+							meterRate
 						});
 					}
 					else
 					{
-						UserData.Draw_meter(g, num, num2, 20, new int[]
+						UserData.Draw_meter(g, x, y, 20, new int[]
 						{
-							num10
+							meterRate
 						});
 					}
 				}
-				else if (num19 == 5)
+				else if (part == 5)
 				{
-					PlayerData.Draw_paramStatusIcon(g, num, num2, 7);
-					int num25 = 0;
-					int num26 = schoolParamI_[35];
-					if (num26 > 0)
+					PlayerData.Draw_paramStatusIcon(g, x, y, 7);
+					int jumpY = 0;
+					int paramUp = schoolParamI_[35];
+					if (paramUp > 0)
 					{
-						num25 = -(int)GameUtil.GetParabolaValue(3f, 4, num15);
+						jumpY = -(int)GameUtil.GetParabolaValue(3f, 4, stateCnt);
 					}
-					apdat_.Draw_plusValue(g, num + 33, num2 + 4 + num25, (long)num26, 4, 4);
+					apdat_.Draw_plusValue(g, x + 33, y + 4 + jumpY, (long)paramUp, 4, 4);
 				}
 			}
 		}
 
 		public static void Draw_schoolStudy2(Graphics g, int ox, int oy, int updateCnt, PlayerData playerData)
 		{
-			int num = 0;
-			int num2 = 0;
-			bool flag = apdat_.GetSeason() == 1;
-			int num3 = playerData.GetGender();
-			int num4 = 227 + ((num3 == 1) ? 2 : 0) + ((!flag) ? 0 : -1);
-			int num5 = 0;
-			int num6 = BitUtil.On(0, 2560);
-			int num7 = 0;
-			int num8 = CharaAnimeData.Get_charaAnimeData(0).id_ + 1;
-			num5 = (updateCnt % 8 / 4);
+			int x = 0;
+			int y = 0;
+			bool isSummer = apdat_.GetSeason() == 1;
+			int gender = playerData.GetGender();
+			int studentImg = 227 + ((gender == 1) ? 2 : 0) + ((!isSummer) ? 0 : -1);
+			int studentFrame = 0;
+			int charaFlag = BitUtil.On(0, 2560);
+			int charaDy = 0;
+			int animeId = CharaAnimeData.Get_charaAnimeData(0).id_ + 1;
+			studentFrame = (updateCnt % 8 / 4);
 			for (int i = 0; i < 6; i++)
 			{
-				int num11 = i;
-				if (num11 == 1)
+				int part = i;
+				if (part == 1)
 				{
-					num = ox + 4;
-					num2 = oy - 2;
+					x = ox + 4;
+					y = oy - 2;
 				}
-				else if (num11 == 2)
+				else if (part == 2)
 				{
-					num = ox + 21;
-					num2 = oy + 17 + num7;
+					x = ox + 21;
+					y = oy + 17 + charaDy;
 				}
-				if (num11 == 1)
+				if (part == 1)
 				{
-					apdat_.DrawSeb(g, num, num2, apdat_.resBaseball_.seb[85], apdat_.resBaseball_.img[num4], num5);
+					apdat_.DrawSeb(g, x, y, apdat_.resBaseball_.seb[85], apdat_.resBaseball_.img[studentImg], studentFrame);
 				}
-				else if (num11 == 2)
+				else if (part == 2)
 				{
-					Draw_subWindow(g, num, num2, apdat_.charaAnimeData_[num8], 0, playerData, num6);
+					Draw_subWindow(g, x, y, apdat_.charaAnimeData_[animeId], 0, playerData, charaFlag);
 				}
 			}
 		}
@@ -556,10 +556,10 @@ namespace game_baseball
 			balloon_.SetSpace(0, 0, 0, 0, delegate(Graphics gra, float y, RectangleF left, RectangleF right)
 			{
 				gra.ClearClip();
-				int num = ox + (int)left.right - len / 2;
-				int num2 = oy + (int)left.top - 45;
-				apdat_.Draw_extendImg_yoko(gra, img_back, num, num2, len, 19, 0, 0, 5, 19, 5, 0, 86, 19, 90, 0, 6, 19);
-				gra.DrawImage(apdat_.resBaseball_.img[251], (float)(num + len / 2 - 3 + 1), (float)(num2 + 30 - 12));
+				int boxX = ox + (int)left.right - len / 2;
+				int boxY = oy + (int)left.top - 45;
+				apdat_.Draw_extendImg_yoko(gra, img_back, boxX, boxY, len, 19, 0, 0, 5, 19, 5, 0, 86, 19, 90, 0, 6, 19);
+				gra.DrawImage(apdat_.resBaseball_.img[251], (float)(boxX + len / 2 - 3 + 1), (float)(boxY + 30 - 12));
 				for (int j = 0; j < 3; j++)
 				{
 					if (j == 0)
@@ -568,20 +568,20 @@ namespace game_baseball
 						{
 							continue;
 						}
-						dx = num + 3;
-						dy = num2 + 3;
+						dx = boxX + 3;
+						dy = boxY + 3;
 					}
 					else if (j == 1)
 					{
 						if (isPasser)
 						{
-							dx = num + 3 + 4;
-							dy = num2 + 3 + 1;
+							dx = boxX + 3 + 4;
+							dy = boxY + 3 + 1;
 						}
 						else
 						{
-							dx = num + 3 + 21;
-							dy = num2 + 3 + 1;
+							dx = boxX + 3 + 21;
+							dy = boxY + 3 + 1;
 						}
 					}
 					else if (j == 2)
@@ -590,8 +590,8 @@ namespace game_baseball
 						{
 							continue;
 						}
-						dx = num + len - 13;
-						dy = num2 + 2;
+						dx = boxX + len - 13;
+						dy = boxY + 2;
 					}
 					if (j == 0)
 					{
@@ -603,11 +603,11 @@ namespace game_baseball
 					}
 					else if (j == 2 && IsCharaTypeSchoolPlayer())
 					{
-						PlayerData playerData2 = GetPlayerData();
-						int num3 = playerData2.Get_physicalRate(false);
+						PlayerData playerData = GetPlayerData();
+						int physicalRate = playerData.Get_physicalRate(false);
 						UserData.Draw_meter(gra, dx, dy, 4, new int[]
 						{
-							num3
+							physicalRate
 						});
 					}
 				}
@@ -621,12 +621,12 @@ namespace game_baseball
 			{
 				return;
 			}
-			bool flag = false;
+			bool isTarget = false;
 			if (apdat_.camera.subPlayer_ != null && apdat_.camera.subPlayer_.paramI_[2] == paramI_[2])
 			{
 				if (apdat_.camera.Is_drawAbleCursor())
 				{
-					flag = true;
+					isTarget = true;
 				}
 			}
 			else if (gameManager_.paramI_[16] > 0)
@@ -638,7 +638,7 @@ namespace game_baseball
 						Player player = team_.offencePlayerList_.ElementAt(i);
 						if (paramI_[2] == player.paramI_[2])
 						{
-							flag = true;
+							isTarget = true;
 							break;
 						}
 					}
@@ -647,20 +647,20 @@ namespace game_baseball
 				{
 					for (int j = 0; j < team_.deffencePlayerAry_.Length; j++)
 					{
-						Player player2 = team_.deffencePlayerAry_[j];
-						if (paramI_[2] == player2.paramI_[2])
+						Player player = team_.deffencePlayerAry_[j];
+						if (paramI_[2] == player.paramI_[2])
 						{
-							flag = true;
+							isTarget = true;
 							break;
 						}
 					}
 				}
 			}
-			if (!flag)
+			if (!isTarget)
 			{
 				return;
 			}
-			bool flag2 = team_.IsOffenceTern();
+			bool isOffence = team_.IsOffenceTern();
 			PlayerData playerData = GetPlayerData();
 			if (playerData.Is_cpuData())
 			{
@@ -668,15 +668,15 @@ namespace game_baseball
 			}
 			Image image = apdat_.resBaseball_.img[250];
 			string name = playerData.GetName1();
-			int i2 = paramI_[4] + 1;
-			int lvParam_indexId = (!flag2) ? playerData.Get_lvParam_indexId() : 0;
-			int num = playerData.Get_lv(lvParam_indexId);
-			bool flag3 = true;
+			int battingOrder = paramI_[4] + 1;
+			int lvParam_indexId = (!isOffence) ? playerData.Get_lvParam_indexId() : 0;
+			int lv = playerData.Get_lv(lvParam_indexId);
+			bool showPhysical = true;
 			Font font = g.GetFont(null);
-			int num2 = 11;
-			int val = AppData.ClampMin(SubForm.Get_strLen(g, name, num2), num2 * 2);
-			int len = (!flag2) ? (38 + val + 5) : (29 + val + 5);
-			if (flag3)
+			int fontSize = 11;
+			int nameLen = AppData.ClampMin(SubForm.Get_strLen(g, name, fontSize), fontSize * 2);
+			int len = (!isOffence) ? (38 + nameLen + 5) : (29 + nameLen + 5);
+			if (showPhysical)
 			{
 				len += 10;
 			}
@@ -684,60 +684,60 @@ namespace game_baseball
 			int dy = 0;
 			int ox2 = 0;
 			int oy2 = 0;
-			int num3 = ox + ox2 - len / 2;
-			int num4 = oy + oy2 - 58;
-			apdat_.Draw_extendImg_yoko(g, image, num3, num4, len, 31, 0, 0, 5, 31, 5, 0, 95, 31, 100, 0, 5, 31);
-			g.DrawImage(apdat_.resBaseball_.img[251], (float)(num3 + len / 2 - 3 + 1), (float)(num4 + 31 - 1));
+			int boxX = ox + ox2 - len / 2;
+			int boxY = oy + oy2 - 58;
+			apdat_.Draw_extendImg_yoko(g, image, boxX, boxY, len, 31, 0, 0, 5, 31, 5, 0, 95, 31, 100, 0, 5, 31);
+			g.DrawImage(apdat_.resBaseball_.img[251], (float)(boxX + len / 2 - 3 + 1), (float)(boxY + 31 - 1));
 			for (int j = 0; j < 3; j++)
 			{
 				if (j == 0)
 				{
-					if (flag2)
+					if (isOffence)
 					{
-						dx = num3 + 2;
-						dy = num4 + 3;
+						dx = boxX + 2;
+						dy = boxY + 3;
 					}
 					else
 					{
-						dx = num3 + 2;
-						dy = num4 + 2;
+						dx = boxX + 2;
+						dy = boxY + 2;
 					}
 				}
 				else if (j == 1)
 				{
-					if (flag2)
+					if (isOffence)
 					{
-						dx = num3 + 26 + (val + 8) / 2;
-						dy = num4 + 4;
+						dx = boxX + 26 + (nameLen + 8) / 2;
+						dy = boxY + 4;
 					}
 					else
 					{
-						dx = num3 + 35 + (val + 8) / 2;
-						dy = num4 + 4;
+						dx = boxX + 35 + (nameLen + 8) / 2;
+						dy = boxY + 4;
 					}
 				}
 				else if (j == 2)
 				{
-					if (!flag3)
+					if (!showPhysical)
 					{
 						continue;
 					}
-					if (flag2)
+					if (isOffence)
 					{
-						dx = num3 + len - 10;
-						dy = num4 + 4;
+						dx = boxX + len - 10;
+						dy = boxY + 4;
 					}
 					else
 					{
-						dx = num3 + len - 10;
-						dy = num4 + 4;
+						dx = boxX + len - 10;
+						dy = boxY + 4;
 					}
 				}
 				if (j == 0)
 				{
-					if (flag2)
+					if (isOffence)
 					{
-						SubForm.Draw_battingOrder(g, dx, dy, i2);
+						SubForm.Draw_battingOrder(g, dx, dy, battingOrder);
 					}
 					else
 					{
@@ -746,35 +746,35 @@ namespace game_baseball
 				}
 				else if (j == 1)
 				{
-					SubForm.DrawString2_shadow(g, name, dx, dy, AppData.COLOR_WHITE, Graphics.GetColorOfRGB(11, 105, 179), num2, 2);
+					SubForm.DrawString2_shadow(g, name, dx, dy, AppData.COLOR_WHITE, Graphics.GetColorOfRGB(11, 105, 179), fontSize, 2);
 				}
 				else if (j == 2)
 				{
-					int num5 = playerData.Get_physicalRate(true);
+					int physicalRate = playerData.Get_physicalRate(true);
 					UserData.Draw_meter(g, dx - 2, dy - 2, 4, new int[]
 					{
-						num5
+						physicalRate
 					});
 				}
 			}
-			int val2 = 0;
-			if (flag2)
+			int lvWidth = 0;
+			if (isOffence)
 			{
-				val2 = 36 + AppData.GetFig(num) * 7;
+				lvWidth = 36 + AppData.GetFig(lv) * 7;
 			}
 			else
 			{
-				val2 = 44 + AppData.GetFig(num) * 7;
+				lvWidth = 44 + AppData.GetFig(lv) * 7;
 			}
-			dx = ox + ox2 - val2 / 2;
-			dy = num4 + 18;
+			dx = ox + ox2 - lvWidth / 2;
+			dy = boxY + 18;
 			PlayerData.Draw_lvParamStr(g, dx, dy, lvParam_indexId);
-			if (!flag2)
+			if (!isOffence)
 			{
 				SubForm.Draw_icon(g, dx + 23, dy, 33, playerData.Get_deffence_specialInfo(lvParam_indexId), new int[0]);
 			}
-			apdat_.DrawSeb(g, dx + val2 - (10 + AppData.GetFig(num) * 7), dy + 1 + 2, apdat_.resBaseballCom_.seb[14], apdat_.resBaseballCom_.img[15], 13);
-			apdat_.DrawNumImage(g, 12, (long)num, dx + val2, dy + 1 + 2 - 2, 0, 4);
+			apdat_.DrawSeb(g, dx + lvWidth - (10 + AppData.GetFig(lv) * 7), dy + 1 + 2, apdat_.resBaseballCom_.seb[14], apdat_.resBaseballCom_.img[15], 13);
+			apdat_.DrawNumImage(g, 12, (long)lv, dx + lvWidth, dy + 1 + 2 - 2, 0, 4);
 		}
 
 		public void Proc_setMoveDirect_inSchool()
@@ -796,16 +796,16 @@ namespace game_baseball
 			{
 				return;
 			}
-			int num = (auraId != 1) ? 318 : 253;
-			int num2 = (auraId != 1) ? 113 : 94;
+			int imgId = (auraId != 1) ? 318 : 253;
+			int sebId = (auraId != 1) ? 113 : 94;
 			if (insert)
 			{
 				int depth = ary[0];
-				apdat_.InsertGameObject(0, 0, depth - 2, num, num2, updateCnt % 8 / 4, ox, oy, false, 0);
+				apdat_.InsertGameObject(0, 0, depth - 2, imgId, sebId, updateCnt % 8 / 4, ox, oy, false, 0);
 			}
 			else
 			{
-				apdat_.DrawSeb(g, ox, oy, apdat_.resBaseball_.seb[num2], apdat_.resBaseball_.img[num], updateCnt % 8 / 4);
+				apdat_.DrawSeb(g, ox, oy, apdat_.resBaseball_.seb[sebId], apdat_.resBaseball_.img[imgId], updateCnt % 8 / 4);
 			}
 		}
 		
@@ -838,8 +838,8 @@ namespace game_baseball
 		{
 			for (int i = 0; i < script_.Size(); i++)
 			{
-				int[] array = script_.ElementAt(i);
-				if (array[0] == 0 || array[0] == 1)
+				int[] script = script_.ElementAt(i);
+				if (script[0] == 0 || script[0] == 1)
 				{
 					script_.RemoveElementAt(i);
 					return;
@@ -854,24 +854,24 @@ namespace game_baseball
 		public static int Get_appear_goType(int charaType)
 		{
 			SchoolManager schoolManager = SchoolManager.GetInstance();
-			int num = schoolManager.Get_eva_appearNum(udat_.Get_teamParam(6, new int[0]));
-			int num2 = GameUtil.RateConvert(num, 0, 1000, 50, 10, true);
-			if (GameUtil.Random(100) < num2)
+			int appearNum = schoolManager.Get_eva_appearNum(udat_.Get_teamParam(6, new int[0]));
+			int schoolRate = GameUtil.RateConvert(appearNum, 0, 1000, 50, 10, true);
+			if (GameUtil.Random(100) < schoolRate)
 			{
 				return 1;
 			}
 			int result = 0;
-			int num3 = udat_.Get_practice_amountLv();
-			bool flag = schoolManager.IsExist_practiceGround();
+			int amountLv = udat_.Get_practice_amountLv();
+			bool hasPracticeGround = schoolManager.IsExist_practiceGround();
 			if (charaType == 4)
 			{
-				int num4 = UserData.PRACTICE_AMOUNTLV_PRACTICEGROUND_MULTI_SELECTRATE_APPEAR[num3];
-				result = ((GameUtil.Random(100) < num4 && flag) ? 4 : 0);
+				int practiceGroundRate = UserData.PRACTICE_AMOUNTLV_PRACTICEGROUND_MULTI_SELECTRATE_APPEAR[amountLv];
+				result = ((GameUtil.Random(100) < practiceGroundRate && hasPracticeGround) ? 4 : 0);
 			}
 			else
 			{
-				int num5 = UserData.PRACTICE_AMOUNTLV_PRACTICEGROUND_MULTI_SELECTRATE_APPEAR[num3] * 100 / 100;
-				result = ((GameUtil.Random(100) < num5 && flag) ? 5 : 0);
+				int practiceGroundRate = UserData.PRACTICE_AMOUNTLV_PRACTICEGROUND_MULTI_SELECTRATE_APPEAR[amountLv] * 100 / 100;
+				result = ((GameUtil.Random(100) < practiceGroundRate && hasPracticeGround) ? 5 : 0);
 			}
 			if (apdat_.save_.ints[1] + 1 == 1 && apdat_.save_.ints[2] + 1 == 4 && (result == 4 || result == 5))
 			{
@@ -938,48 +938,48 @@ namespace game_baseball
 			{
 				return null;
 			}
-			int id_ = tenantData.useGetPointType_;
+			int pointType = tenantData.useGetPointType_;
 			Vector<Tenant> vector = new Vector<Tenant>();
 			for (int i = 0; i < 25; i++)
 			{
-				int num = address_[0] + i % 5 - 2;
-				int num2 = address_[1] + i / 5 - 2;
-				if (MapMain.IsInMap(num, num2))
+				int x = address_[0] + i % 5 - 2;
+				int y = address_[1] + i / 5 - 2;
+				if (MapMain.IsInMap(x, y))
 				{
-					MapchipMain mapchipMain = apdat_.mapchipMain_[num2][num];
+					MapchipMain mapchipMain = apdat_.mapchipMain_[y][x];
 					Tenant tenant = mapchipMain.GetTenant();
 					if (tenant != null && !tenant.Is_sameTenant(now_useTenant))
 					{
-						TenantData tenantData2 = tenant.GetTenantData();
-						if (!BitUtil.Check(tenantData2.flag_, 32) && !tenantData2.IsData_dormitory() && !tenantData2.IsData_practiceGround() && !tenantData2.IsData_school())
+						TenantData otherData = tenant.GetTenantData();
+						if (!BitUtil.Check(otherData.flag_, 32) && !otherData.IsData_dormitory() && !otherData.IsData_practiceGround() && !otherData.IsData_school())
 						{
 							if (!BitUtil.Check(tenant.param_.ints[12], 1))
 							{
-								if (id_ == tenantData2.useGetPointType_)
+								if (pointType == otherData.useGetPointType_)
 								{
-									bool flag = false;
-									foreach (Tenant tenant2 in vector)
+									bool listed = false;
+									foreach (Tenant listedTenant in vector)
 									{
-										if (tenant2.Is_sameTenant(tenant))
+										if (listedTenant.Is_sameTenant(tenant))
 										{
-											flag = true;
+											listed = true;
 											break;
 										}
 									}
-									if (!flag)
+									if (!listed)
 									{
-										foreach (int[] array in useTenantParamList_)
+										foreach (int[] param in useTenantParamList_)
 										{
-											if (array[2] != 1)
+											if (param[2] != 1)
 											{
-												if (array[0] == tenant.address_[0] && array[1] == tenant.address_[1] && array[3] == tenant.GetTenantData().id_)
+												if (param[0] == tenant.address_[0] && param[1] == tenant.address_[1] && param[3] == tenant.GetTenantData().id_)
 												{
-													flag = true;
+													listed = true;
 													break;
 												}
 											}
 										}
-										if (!flag)
+										if (!listed)
 										{
 											vector.Add(tenant);
 										}
@@ -1006,15 +1006,15 @@ namespace game_baseball
 				return;
 			}
 			TenantData tenantData = fromAddress.GetTenantData();
-			int num = 0;
+			int waitBase = 0;
 			if (CheckFlag(134217728))
 			{
-				int num2 = tenantData.useGetPointType_;
-				if (num2 >= 2 && num2 <= 5)
+				int pointType = tenantData.useGetPointType_;
+				if (pointType >= 2 && pointType <= 5)
 				{
-					int id_ = Player.FUKIDASHI_SCHOOL_USETENANTCOMBO_RP00 + (num2 - 2);
-					Regist_charaFukidashi_player(id_);
-					num += 30;
+					int fukidashiId = Player.FUKIDASHI_SCHOOL_USETENANTCOMBO_RP00 + (pointType - 2);
+					Regist_charaFukidashi_player(fukidashiId);
+					waitBase += 30;
 				}
 			}
 			else
@@ -1022,22 +1022,22 @@ namespace game_baseball
 				if (tenantData.tenantUseFukidashi_.Length > 0 && GameUtil.Random(100) < 40)
 				{
 					this.AddEffectFukidashiStr(tenantData.id_, GameUtil.Random(tenantData.tenantUseFukidashi_.Length), 0);
-					num += 30;
+					waitBase += 30;
 				}
 			}
 			if (tenantData.useParamUp_paramStatusId_.Length > 0 && IsCharaTypeSchoolPlayer())
 			{
-				int num3 = tenantData.useParamUp_paramStatusId_[GameUtil.Random(tenantData.useParamUp_paramStatusId_.Length)];
-				int num4 = GameUtil.GetAryRateIndex2(game.Tenant.USEGETPOINTYPE_RATE_ARY);
-				if (num4 > 0)
+				int paramStatusId = tenantData.useParamUp_paramStatusId_[GameUtil.Random(tenantData.useParamUp_paramStatusId_.Length)];
+				int upCount = GameUtil.GetAryRateIndex2(game.Tenant.USEGETPOINTYPE_RATE_ARY);
+				if (upCount > 0)
 				{
-					int num5 = Player.PRACTICEGROUNDCHEER_CHEER_UPNUM_WAIT[AppData.Clamp(num4, 0, Player.PRACTICEGROUNDCHEER_CHEER_UPNUM_WAIT.Length - 1)];
-					for (int i = 0; i < num4; i++)
+					int upInterval = Player.PRACTICEGROUNDCHEER_CHEER_UPNUM_WAIT[AppData.Clamp(upCount, 0, Player.PRACTICEGROUNDCHEER_CHEER_UPNUM_WAIT.Length - 1)];
+					for (int i = 0; i < upCount; i++)
 					{
-						int wait = num + num5 * i;
+						int wait = waitBase + upInterval * i;
 						Add_effect(0, wait, new int[]
 						{
-							num3
+							paramStatusId
 						});
 					}
 				}
