@@ -19,55 +19,55 @@ namespace game_baseball
                 GoHome();
                 return false;
             }
-            int a = game.Tenant.Get_practiceGround_cheerDirect(schoolManager_.GetTenant_fromUId(schoolParamI_[9]), address_);
-            if (a == -1)
+            int cheerDirect = game.Tenant.Get_practiceGround_cheerDirect(schoolManager_.GetTenant_fromUId(schoolParamI_[9]), address_);
+            if (cheerDirect == -1)
             {
                 GoHome();
                 return false;
             }
-            float b = 0f;
-            float c = 0f;
-            float d = 0f;
-            float e = 0f;
-            int f = 0x19;
-            int g = 0x20;
-            int h = 0x2d - f;
-            int i = 0x2d - g;
-            if ((a == 2) || (a == 1))
+            float xFrom = 0f;
+            float xTo = 0f;
+            float zFrom = 0f;
+            float zTo = 0f;
+            int marginX = 0x19;
+            int marginZ = 0x20;
+            int rangeX = 0x2d - marginX;
+            int rangeZ = 0x2d - marginZ;
+            if ((cheerDirect == 2) || (cheerDirect == 1))
             {
-                b = 100f * address_[0];
-                c = 100f * (address_[0] + 1);
+                xFrom = 100f * address_[0];
+                xTo = 100f * (address_[0] + 1);
             }
-            else if (a == 3)
+            else if (cheerDirect == 3)
             {
-                b = (100f * address_[0]) + (((100f * f) / 100f));
-                c = b + (((100f * h) / 100f));
+                xFrom = (100f * address_[0]) + (((100f * marginX) / 100f));
+                xTo = xFrom + (((100f * rangeX) / 100f));
             }
-            else if (a == 0)
+            else if (cheerDirect == 0)
             {
-                b = (100f * (address_[0] + 1)) - (((100f * f) / 100f));
-                c = b - (((100f * h) / 100f));
+                xFrom = (100f * (address_[0] + 1)) - (((100f * marginX) / 100f));
+                xTo = xFrom - (((100f * rangeX) / 100f));
             }
-            if ((a == 3) || (a == 0))
+            if ((cheerDirect == 3) || (cheerDirect == 0))
             {
-                d = 100f * address_[1];
-                e = 100f * (address_[1] + 1);
+                zFrom = 100f * address_[1];
+                zTo = 100f * (address_[1] + 1);
             }
-            else if (a == 2)
+            else if (cheerDirect == 2)
             {
-                d = (100f * (address_[1] + 1)) - (((100f * g) / 100f));
-                e = d - (((100f * i) / 100f));
+                zFrom = (100f * (address_[1] + 1)) - (((100f * marginZ) / 100f));
+                zTo = zFrom - (((100f * rangeZ) / 100f));
             }
-            else if (a == 1)
+            else if (cheerDirect == 1)
             {
-                d = (100f * address_[1]) + (((100f * g) / 100f));
-                e = d + (((100f * i) / 100f));
+                zFrom = (100f * address_[1]) + (((100f * marginZ) / 100f));
+                zTo = zFrom + (((100f * rangeZ) / 100f));
             }
-            int j = (int) GameUtil.RateConvert(GameUtil.Random(100), 0f, 99f, b, c, true);
-            int k = (int) GameUtil.RateConvert(GameUtil.Random(100), 0f, 99f, d, e, true);
+            int x = (int) GameUtil.RateConvert(GameUtil.Random(100), 0f, 99f, xFrom, xTo, true);
+            int z = (int) GameUtil.RateConvert(GameUtil.Random(100), 0f, 99f, zFrom, zTo, true);
             schoolParamI_[0x13] = 0;
-            this.AddScript_moveGoalPos(j, k, true, 1f);
-            this.AddScript_changeDirect4(a);
+            this.AddScript_moveGoalPos(x, z, true, 1f);
+            this.AddScript_changeDirect4(cheerDirect);
             this.AddScript_waitStop(0x1e);
             this.AddScript_practiceGroundCheer_wait();
             return true;
@@ -88,46 +88,46 @@ namespace game_baseball
                 this.Set_nextGoPlace(this.schoolParamI_[1], false);
                 return true;
             }
-            bool flag = false;
+            bool cheerTime = false;
             if ((script[1] % 10) == 0)
             {
-                game.Tenant tenant_fromUId = this.schoolManager_.GetTenant_fromUId(this.schoolParamI_[9]);
-                if ((tenant_fromUId != null) && tenant_fromUId.GetTenantData().IsData_practiceGround() && (tenant_fromUId.tArea_ != null))
+                game.Tenant tenant = this.schoolManager_.GetTenant_fromUId(this.schoolParamI_[9]);
+                if ((tenant != null) && tenant.GetTenantData().IsData_practiceGround() && (tenant.tArea_ != null))
                 {
-                    if ((tenant_fromUId.tArea_.playerList_.Size() > 0) || (tenant_fromUId.tArea_.standbyList_.Size() > 0))
+                    if ((tenant.tArea_.playerList_.Size() > 0) || (tenant.tArea_.standbyList_.Size() > 0))
                     {
-                        if (tenant_fromUId.tArea_.IsState(5))
+                        if (tenant.tArea_.IsState(5))
                         {
-                            flag = true;
+                            cheerTime = true;
                         }
                     }
-                    else if (tenant_fromUId.tArea_.IsState(1) && !apdat_.frmBaseball_.Is_timeJudge(2))
+                    else if (tenant.tArea_.IsState(1) && !apdat_.frmBaseball_.Is_timeJudge(2))
                     {
                         this.Set_nextGoPlace(this.schoolParamI_[1], false);
                         return true;
                     }
                 }
-                if ((tenant_fromUId == null) || !tenant_fromUId.GetTenantData().IsData_practiceGround())
+                if ((tenant == null) || !tenant.GetTenantData().IsData_practiceGround())
                 {
                     this.Set_nextGoPlace(this.schoolParamI_[1], false);
                     return true;
                 }
             }
-            if (flag)
+            if (cheerTime)
             {
-                int num2 = (this.IsCharaTypeSchoolManager() ? 0x46 : 0x23) & ((int) 255);
-                bool flag2 = GameUtil.Random(100) < num2;
-                int num3 = (this.IsCharaTypeSchoolManager() || this.IsCharaTypeSchoolTeacher()) ? 0x33 : 0x32;
-                if (flag2)
+                int cheerRate = (this.IsCharaTypeSchoolManager() ? 0x46 : 0x23) & ((int) 255);
+                bool doCheer = GameUtil.Random(100) < cheerRate;
+                int fukidashiId = (this.IsCharaTypeSchoolManager() || this.IsCharaTypeSchoolTeacher()) ? 0x33 : 0x32;
+                if (doCheer)
                 {
-                    game.Tenant tenant2 = this.schoolManager_.GetTenant_fromUId(this.schoolParamI_[9]);
+                    game.Tenant tenant = this.schoolManager_.GetTenant_fromUId(this.schoolParamI_[9]);
                     int playerSchoolId = -1;
-                    if (tenant2 != null)
+                    if (tenant != null)
                     {
-                        playerSchoolId = tenant2.Get_practiceCheer_playerSchoolId();
+                        playerSchoolId = tenant.Get_practiceCheer_playerSchoolId();
                     }
                     this.AddScript_waitStop(PRACTICEGROUNDCHEER_CHEER_WAITDATA[0]);
-                    this.AddScript_fukidashi(num3, 0);
+                    this.AddScript_fukidashi(fukidashiId, 0);
                     this.AddScript_cheer_jump();
                     this.AddScript_cheer_jump();
                     this.AddScript_waitStop(PRACTICEGROUNDCHEER_CHEER_WAITDATA[1] - 0x18);
@@ -135,30 +135,30 @@ namespace game_baseball
                     this.AddScript_cheer_jump();
                     if (playerSchoolId != -1)
                     {
-                        int aryRateIndex2 = GameUtil.GetAryRateIndex2(PRACTICEGROUNDCHEER_CHEER_UPNUM);
-                        int num5 = PRACTICEGROUNDCHEER_CHEER_UPNUM_WAIT[aryRateIndex2];
-                        bool flag3 = GameUtil.Random(100) < (0x17 & ((int) 255));
+                        int upCount = GameUtil.GetAryRateIndex2(PRACTICEGROUNDCHEER_CHEER_UPNUM);
+                        int upInterval = PRACTICEGROUNDCHEER_CHEER_UPNUM_WAIT[upCount];
+                        bool teamParamUp = GameUtil.Random(100) < (0x17 & ((int) 255));
                         int index = 0;
-                        while (index < aryRateIndex2)
+                        while (index < upCount)
                         {
-                            int wait = 0 + (num5 * index);
-                            if (flag3)
+                            int wait = 0 + (upInterval * index);
+                            if (teamParamUp)
                             {
                                 this.AddScript_effect(2, wait);
                                 udat_.Add_teamParam(1, 1, new int[0]);
                             }
                             else
                             {
-                                int num9 = 0;
-                                if (tenant2.tArea_ != null)
+                                int paramUpId = 0;
+                                if (tenant.tArea_ != null)
                                 {
-                                    num9 = GameUtil.GetAryRateIndex2(game.UserData.PRACTICE_POLICY_STATUSRATE[tenant2.tArea_.Get_practicePolicy_policy()]);
+                                    paramUpId = GameUtil.GetAryRateIndex2(game.UserData.PRACTICE_POLICY_STATUSRATE[tenant.tArea_.Get_practicePolicy_policy()]);
                                 }
                                 else
                                 {
-                                    num9 = GameUtil.Random(8);
+                                    paramUpId = GameUtil.Random(8);
                                 }
-                                this.AddScript_practiceGroundCheer_paramUp(this.schoolParamI_[9], playerSchoolId, num9, wait);
+                                this.AddScript_practiceGroundCheer_paramUp(this.schoolParamI_[9], playerSchoolId, paramUpId, wait);
                             }
                             index++;
                         }
@@ -167,16 +167,16 @@ namespace game_baseball
                 }
                 else
                 {
-                    int num6 = 0;
+                    int waitTotal = 0;
                     for (int i = 0; i < PRACTICEGROUNDCHEER_CHEER_WAITDATA.Length; i++)
                     {
-                        num6 += PRACTICEGROUNDCHEER_CHEER_WAITDATA[i];
+                        waitTotal += PRACTICEGROUNDCHEER_CHEER_WAITDATA[i];
                     }
-                    this.AddScript_waitStop(num6);
+                    this.AddScript_waitStop(waitTotal);
                 }
-                int num7 = PRACTICEGROUNDCHEER_ROOPRATE[AppData.Clamp(this.schoolParamI_[0x13], 0, PRACTICEGROUNDCHEER_ROOPRATE.Length - 1)];
-                bool flag4 = GameUtil.Random(100) < num7;
-                if (flag4)
+                int loopRate = PRACTICEGROUNDCHEER_ROOPRATE[AppData.Clamp(this.schoolParamI_[0x13], 0, PRACTICEGROUNDCHEER_ROOPRATE.Length - 1)];
+                bool loopAgain = GameUtil.Random(100) < loopRate;
+                if (loopAgain)
                 {
                     this.AddScript_practiceGroundCheer_wait();
                     this.schoolParamI_[0x13]++;
@@ -198,12 +198,12 @@ namespace game_baseball
 
         public bool ProcScript_practiceGroundCheer_paramUp(int[] script)
         {
-            game.Tenant tenant_fromUId = this.schoolManager_.GetTenant_fromUId(script[1]);
-            if ((tenant_fromUId != null) && (tenant_fromUId.tArea_ != null))
+            game.Tenant tenant = this.schoolManager_.GetTenant_fromUId(script[1]);
+            if ((tenant != null) && (tenant.tArea_ != null))
             {
-                for (int i = 0; i < tenant_fromUId.tArea_.playerList_.Size(); i++)
+                for (int i = 0; i < tenant.tArea_.playerList_.Size(); i++)
                 {
-                    Player player = tenant_fromUId.tArea_.playerList_.ElementAt(i);
+                    Player player = tenant.tArea_.playerList_.ElementAt(i);
                     if (player.paramI_[3] == script[2])
                     {
                         int[] expressionParam = new int[] { script[3] };
@@ -259,24 +259,24 @@ namespace game_baseball
 
         public bool ProcScript_cheer_jump(int[] script)
         {
-            int[] numArray = new int[] { 4, 6 };
-            int num = 0;
-            int num2 = 0;
-            if (script[1] < numArray[0])
+            int[] phaseEnd = new int[] { 4, 6 };
+            int phase = 0;
+            int phaseCnt = 0;
+            if (script[1] < phaseEnd[0])
             {
-                num = 0;
-                num2 = script[1];
+                phase = 0;
+                phaseCnt = script[1];
             }
             else
             {
-                num = 1;
-                num2 = script[1] - numArray[0];
+                phase = 1;
+                phaseCnt = script[1] - phaseEnd[0];
             }
             this.ChangeSeb(9);
             this.SetSebF(1);
-            if (num == 0)
+            if (phase == 0)
             {
-                this.pos_.y_ = GameUtil.GetParabolaValue(2f, numArray[0], num2);
+                this.pos_.y_ = GameUtil.GetParabolaValue(2f, phaseEnd[0], phaseCnt);
             }
             else
             {
@@ -284,7 +284,7 @@ namespace game_baseball
             }
             this.OnFlag(0x2000);
             script[1]++;
-            if (script[1] >= numArray[numArray.Length - 1])
+            if (script[1] >= phaseEnd[phaseEnd.Length - 1])
             {
                 this.ChangeSeb(0);
                 return true;
@@ -343,82 +343,82 @@ namespace game_baseball
 
         public int[] GetThrowBallInfo()
         {
-            int num = 0;
-            int num2 = 0;
-            int num3 = 0;
+            int targetIndex = 0;
+            int targetPosition = 0;
+            int targetType = 0;
             if (this.IsPitcher() && (this.gameManager_.IsStep(7) || this.gameManager_.IsStep(8)))
             {
-                num = 1;
-                num2 = 1;
-                num3 = 1;
+                targetIndex = 1;
+                targetPosition = 1;
+                targetType = 1;
             }
             else if (this.gameManager_.IsStep(0x12))
             {
-                num = 0;
-                num2 = 0;
-                num3 = 3;
+                targetIndex = 0;
+                targetPosition = 0;
+                targetType = 3;
             }
             else if (this.ballHolderP_[0] == 1)
             {
-                num = this.ballHolderP_[2];
-                num2 = this.ballHolderP_[3];
-                num3 = this.ballHolderP_[4];
+                targetIndex = this.ballHolderP_[2];
+                targetPosition = this.ballHolderP_[3];
+                targetType = this.ballHolderP_[4];
             }
             else
             {
-                object[] objArray = this.team_.GetThrowOutTarget_outInfo();
-                if (objArray != null)
+                object[] outInfo = this.team_.GetThrowOutTarget_outInfo();
+                if (outInfo != null)
                 {
-                    int[] numArray = (int[]) objArray[0];
-                    int num4 = numArray[1];
-                    Player player = this.team_.GetBaseCoverPlayer(num4);
+                    int[] outTarget = (int[]) outInfo[0];
+                    int baseId = outTarget[1];
+                    Player player = this.team_.GetBaseCoverPlayer(baseId);
                     if (player != null)
                     {
-                        num = player.paramI_[12];
-                        num2 = GameManager.BASE_TO_POSITION_ID[num4];
-                        num3 = 2;
+                        targetIndex = player.paramI_[12];
+                        targetPosition = GameManager.BASE_TO_POSITION_ID[baseId];
+                        targetType = 2;
                     }
                 }
                 else if (this.gameManager_.IsDeffenceStep(4) && (this.IsLeft() || this.IsCenter() || this.IsRight()))
                 {
-                    num = this.team_.GetNearCharaPosFrom2Pos(this.pos_, 3, 5);
-                    num2 = 3;
-                    Player player2 = this.team_.deffencePlayerAry_[num];
-                    num3 = player2.IsOnBase(2) ? 2 : 3;
+                    targetIndex = this.team_.GetNearCharaPosFrom2Pos(this.pos_, 3, 5);
+                    targetPosition = 3;
+                    Player player = this.team_.deffencePlayerAry_[targetIndex];
+                    targetType = player.IsOnBase(2) ? 2 : 3;
                 }
                 else if (this.gameManager_.IsDeffenceStep(4) && (this.IsFirst() || this.IsSecond() || this.IsThird() || this.IsShort() || this.IsCatcher()))
                 {
-                    num = 0;
-                    num2 = 0;
-                    num3 = 3;
+                    targetIndex = 0;
+                    targetPosition = 0;
+                    targetType = 3;
                 }
                 else
                 {
-                    num3 = 2;
+                    targetType = 2;
                     if (this.paramI_[12] == 4)
                     {
-                        num = 2;
-                        num2 = 2;
+                        targetIndex = 2;
+                        targetPosition = 2;
                     }
                     else
                     {
-                        num = 4;
-                        num2 = 4;
+                        targetIndex = 4;
+                        targetPosition = 4;
                     }
                 }
             }
-            throwBallParam[0] = num;
-            throwBallParam[1] = num2;
-            throwBallParam[2] = num3;
+            throwBallParam[0] = targetIndex;
+            throwBallParam[1] = targetPosition;
+            throwBallParam[2] = targetType;
             return throwBallParam;
         }
 
         public Vector3D GetGoalPosFromThrowBallInfo(int[] throwBallInfo, bool isDeadBall)
         {
             int index = throwBallInfo[0];
-            int num2 = throwBallInfo[1];
-            int num3 = throwBallInfo[2];
-            if (num3 == 1)
+            int positionId = throwBallInfo[1];
+            int targetType = throwBallInfo[2];
+            if (targetType == 1)
             {
                 if (isDeadBall)
                 {
@@ -427,14 +427,14 @@ namespace game_baseball
                 }
                 else
                 {
-                    temp_goalPos.Set(game.Map.POSITION_POS[num2]);
+                    temp_goalPos.Set(game.Map.POSITION_POS[positionId]);
                 }
             }
-            else if (num3 == 2)
+            else if (targetType == 2)
             {
-                temp_goalPos.Set(game.Map.POSITION_BASEPOS[num2]);
+                temp_goalPos.Set(game.Map.POSITION_BASEPOS[positionId]);
             }
-            else if (num3 == 3)
+            else if (targetType == 3)
             {
                 Player playerTemp = this.team_.deffencePlayerAry_.ElementAt(index);
                 temp_goalPos.Set(playerTemp.pos_);
@@ -445,21 +445,21 @@ namespace game_baseball
         public void Move()
         {
             this.old_pos_.Set(this.pos_);
-            float num = 0f;
-            float num2 = 0f;
+            float rateX = 0f;
+            float rateZ = 0f;
             if (this.CheckFlag(0x20))
             {
-                num = 0.91f;
-                num2 = 0.91f;
+                rateX = 0.91f;
+                rateZ = 0.91f;
             }
             else
             {
-                num = MOVE_A_RATE.x_;
-                num2 = MOVE_A_RATE.z_;
+                rateX = MOVE_A_RATE.x_;
+                rateZ = MOVE_A_RATE.z_;
             }
-            this.v_.x_ *= num;
+            this.v_.x_ *= rateX;
             this.v_.y_ += this.a_.y_;
-            this.v_.z_ *= num2;
+            this.v_.z_ *= rateZ;
             this.pos_.x_ += this.v_.x_;
             this.pos_.y_ += this.v_.y_;
             this.pos_.z_ += this.v_.z_;
@@ -490,8 +490,8 @@ namespace game_baseball
             if (((this.team_ != null) && this.team_.IsOffenceTern()) && (!this.gameManager_.IsStep(20) && (this.runP_[0] == 1)))
             {
                 this.Update_baseProcess();
-                bool flag = this.IsExistNearRunner(20);
-                if (flag)
+                bool nearRunner = this.IsExistNearRunner(20);
+                if (nearRunner)
                 {
                     this.pos_.Set(this.old_pos_);
                     this.v_.Set(0f, 0f, 0f);
@@ -517,63 +517,63 @@ namespace game_baseball
         public bool SetMoveParam(Vector3D goalPos, float multiSpeed, bool goalStop)
         {
             PlayerData dat = this.GetPlayerData();
-            int num = dat.GetEva_speed();
+            int speedEva = dat.GetEva_speed();
             if (this.gameManager_.Is_playerOffence(this))
             {
                 if (this.Is_stealBaseAct() && dat.Is_equipSkill(50))
                 {
-                    num += 50;
+                    speedEva += 50;
                 }
             }
             else if (this.gameManager_.Is_playerDeffence(this))
             {
                 if (dat.Is_equipSkill(0x1f))
                 {
-                    num += 100;
+                    speedEva += 100;
                 }
                 if (dat.Is_equipSkill(0x20))
                 {
-                    num += 50;
+                    speedEva += 50;
                 }
             }
             if (dat.Is_equipSkill(220))
             {
-                num = (num * data.SkillData.Get_skillValue(new int[] { 220 })) / 100;
+                speedEva = (speedEva * data.SkillData.Get_skillValue(new int[] { 220 })) / 100;
             }
-            return this.SetMoveParam(goalPos, multiSpeed, goalStop, num);
+            return this.SetMoveParam(goalPos, multiSpeed, goalStop, speedEva);
         }
 
         public bool SetMoveParam(Vector3D goalPos, float multiSpeed, bool goalStop, int speedEva)
         {
-            float num = 0f;
-            float num2 = 0f;
-            bool flag = this.Is_gateClose_speedUpReturnMode();
-            bool flag2 = this.Is_move_schoolOut();
-            if (flag || flag2)
+            float speed = 0f;
+            float speedMax = 0f;
+            bool gateClose = this.Is_gateClose_speedUpReturnMode();
+            bool schoolOut = this.Is_move_schoolOut();
+            if (gateClose || schoolOut)
             {
                 multiSpeed *= SPEED_SPEEDUP_RATE;
             }
             if (this.IsCharaTypeSchoolPasser() || (this.IsCharaTypeSchoolPlayer() && (this.tArea_ == null)))
             {
-                num = this.GetMoveSpeed_school() * multiSpeed;
-                num2 = this.GetMoveSpeedMax_school() * multiSpeed;
+                speed = this.GetMoveSpeed_school() * multiSpeed;
+                speedMax = this.GetMoveSpeedMax_school() * multiSpeed;
             }
             else
             {
-                num = this.GetMoveSpeed(speedEva) * multiSpeed;
-                num2 = this.GetMoveSpeedMax(speedEva) * multiSpeed;
+                speed = this.GetMoveSpeed(speedEva) * multiSpeed;
+                speedMax = this.GetMoveSpeedMax(speedEva) * multiSpeed;
             }
-            float num3 = goalPos.x_ - this.pos_.x_;
-            float num4 = goalPos.z_ - this.pos_.z_;
-            float num5 = (float) JMath.Sqrt(((double) (num3 * num3)) + ((double) (num4 * num4)));
+            float dx = goalPos.x_ - this.pos_.x_;
+            float dz = goalPos.z_ - this.pos_.z_;
+            float dis = (float) JMath.Sqrt(((double) (dx * dx)) + ((double) (dz * dz)));
             if (this.paramI_[6] != 2)
             {
-                if ((flag && this.IsCharaTypeSchoolPlayer()) || (!this.IsCharaTypeSchoolPlayer() && !this.IsCharaTypeSchoolPasser()))
+                if ((gateClose && this.IsCharaTypeSchoolPlayer()) || (!this.IsCharaTypeSchoolPlayer() && !this.IsCharaTypeSchoolPasser()))
                 {
                     this.ChangeSeb(2);
                 }
             }
-            if (num5 < 5f)
+            if (dis < 5f)
             {
                 this.SetSebF(0);
                 if (goalStop)
@@ -585,15 +585,15 @@ namespace game_baseball
             }
             if (goalStop)
             {
-                num = num5;
+                speed = dis;
             }
-            this.v_.x_ += (num3 * num) / num5;
-            this.v_.z_ += (num4 * num) / num5;
-            float num6 = (float) JMath.Sqrt((double) ((this.v_.x_ * this.v_.x_) + (this.v_.z_ * this.v_.z_)));
-            if (num6 > num2)
+            this.v_.x_ += (dx * speed) / dis;
+            this.v_.z_ += (dz * speed) / dis;
+            float vLen = (float) JMath.Sqrt((double) ((this.v_.x_ * this.v_.x_) + (this.v_.z_ * this.v_.z_)));
+            if (vLen > speedMax)
             {
-                this.v_.x_ = (this.v_.x_ * num2) / num6;
-                this.v_.z_ = (this.v_.z_ * num2) / num6;
+                this.v_.x_ = (this.v_.x_ * speedMax) / vLen;
+                this.v_.z_ = (this.v_.z_ * speedMax) / vLen;
             }
             return false;
         }
@@ -702,13 +702,13 @@ namespace game_baseball
                 maxValue += 1f;
                 eva_throwSpeed += 50;
             }
-            float num5 = GameUtil.RateConvert((float) eva_throwSpeed, 0f, 1000f, minValue, maxValue, true);
+            float speed = GameUtil.RateConvert((float) eva_throwSpeed, 0f, 1000f, minValue, maxValue, true);
             if ((udat_.IsMatchForm() && this.IsCatcher()) && this.gameManager_.Is_deffence_from_stealBase())
             {
-                float num6 = GameUtil.RateConvert((float) eva_throwSpeed, 0f, 1000f, 1.15f, 1.05f, true);
-                num5 *= num6;
+                float stealRate = GameUtil.RateConvert((float) eva_throwSpeed, 0f, 1000f, 1.15f, 1.05f, true);
+                speed *= stealRate;
             }
-            return num5;
+            return speed;
         }
 
         public float GetThrowDisMax()
@@ -769,28 +769,28 @@ namespace game_baseball
             Ball ball = this.gameManager_.GetBall();
             if (ball.havePlayer_ == null)
             {
-                int num = this.GetDeffenceCatchType(ball);
-                if (num == 0)
+                int catchType = this.GetDeffenceCatchType(ball);
+                if (catchType == 0)
                 {
                     this.Proc_catchBall_fly();
                 }
-                else if (num == 1)
+                else if (catchType == 1)
                 {
                     this.Proc_catchBall_base();
                 }
-                else if (num == 2)
+                else if (catchType == 2)
                 {
                     this.Proc_catchBall_baseAround();
                 }
-                else if (num == 3)
+                else if (catchType == 3)
                 {
                     this.Proc_catchBall_chara();
                 }
-                else if (num == 4)
+                else if (catchType == 4)
                 {
                     this.Proc_catchBall_charaAround();
                 }
-                else if (num == 5)
+                else if (catchType == 5)
                 {
                     this.Proc_catchBall_grounder_ver2();
                 }
@@ -804,8 +804,8 @@ namespace game_baseball
             bool flag = this.SetMoveParam(this.goalPos_);
             if (flag)
             {
-                int num = ball.paramI_[13] - ball.paramI_[9];
-                if ((num >= 20) && (this.ballHolderP_[6] == 0))
+                int framesToCatch = ball.paramI_[13] - ball.paramI_[9];
+                if ((framesToCatch >= 20) && (this.ballHolderP_[6] == 0))
                 {
                     this.ballHolderP_[6] = 1;
                     this.Regist_charaFukidashi_player(40);
@@ -827,8 +827,8 @@ namespace game_baseball
             bool flag = this.SetMoveParam(this.goalPos_);
             if (flag)
             {
-                float num = (float) Math.Sqrt((double) (((ball.pos_.x_ - this.pos_.x_) * (ball.pos_.x_ - this.pos_.x_)) + ((ball.pos_.z_ - this.pos_.z_) * (ball.pos_.z_ - this.pos_.z_))));
-                if (num > 150f)
+                float ballDis = (float) Math.Sqrt((double) (((ball.pos_.x_ - this.pos_.x_) * (ball.pos_.x_ - this.pos_.x_)) + ((ball.pos_.z_ - this.pos_.z_) * (ball.pos_.z_ - this.pos_.z_))));
+                if (ballDis > 150f)
                 {
                     this.SetDirectFrom2Pos(this.pos_, ball.pos_);
                 }
@@ -891,78 +891,78 @@ namespace game_baseball
         public void Proc_catchBall_grounder_ver2()
         {
             Ball ball = this.gameManager_.GetBall();
-            int num = 50;
-            bool flag = false;
+            int searchMax = 50;
+            bool nearBall = false;
             for (int index = ball.paramI_[9]; index < ball.paramI_[10]; index++)
             {
-                int num3 = index - ball.paramI_[9];
-                if (num3 >= num)
+                int elapsed = index - ball.paramI_[9];
+                if (elapsed >= searchMax)
                 {
                     break;
                 }
-                Vector3D vectord = ball.movePosData_[index];
-                if (vectord.y_ >= 12.5f)
+                Vector3D ballPos = ball.movePosData_[index];
+                if (ballPos.y_ >= 12.5f)
                 {
                     continue;
                 }
-                float lenFrom2Pos = GameUtil.GetLenFrom2Pos(vectord, this.pos_);
+                float lenFrom2Pos = GameUtil.GetLenFrom2Pos(ballPos, this.pos_);
                 if (lenFrom2Pos < 15f)
                 {
-                    flag = true;
+                    nearBall = true;
                     break;
                 }
             }
-            int num4 = -1;
-            int num9 = -1;
-            int num10 = -2147483647;
-            bool flag2 = this.IsInFieldPlayer();
-            if (!flag)
+            int reachIndex = -1;
+            int bestIndex = -1;
+            int bestMargin = -2147483647;
+            bool checkInField = this.IsInFieldPlayer();
+            if (!nearBall)
             {
-                for (int num5 = ball.paramI_[9]; num5 < ball.paramI_[10]; num5++)
+                for (int index = ball.paramI_[9]; index < ball.paramI_[10]; index++)
                 {
-                    int num6 = num5 - ball.paramI_[9];
-                    if (num6 >= num)
+                    int elapsed = index - ball.paramI_[9];
+                    if (elapsed >= searchMax)
                     {
-                        if (num9 == -1)
+                        if (bestIndex == -1)
                         {
-                            num9 = num5;
+                            bestIndex = index;
                         }
                         break;
                     }
-                    Vector3D vectord2 = ball.movePosData_[num5];
-                    if (vectord2.y_ >= 12.5f)
+                    Vector3D ballPos = ball.movePosData_[index];
+                    if (ballPos.y_ >= 12.5f)
                     {
                         continue;
                     }
-                    if (flag2 && !this.gameManager_.IsInField(vectord2))
+                    if (checkInField && !this.gameManager_.IsInField(ballPos))
                     {
                         continue;
                     }
-                    float lenFrom2 = GameUtil.GetLenFrom2Pos(vectord2, this.pos_);
-                    int num8 = num6 - this.GetMoveArriveTime(lenFrom2);
-                    if (num8 > num10)
+                    float len = GameUtil.GetLenFrom2Pos(ballPos, this.pos_);
+                    int margin = elapsed - this.GetMoveArriveTime(len);
+                    if (margin > bestMargin)
                     {
-                        num10 = num8;
-                        num9 = num5;
+                        bestMargin = margin;
+                        bestIndex = index;
                     }
-                    if (num8 > 0)
+                    if (margin > 0)
                     {
-                        num4 = num5;
+                        reachIndex = index;
                         break;
                     }
                 }
             }
-            if (flag)
+            if (nearBall)
             {
                 this.goalPos_.Set(ball.pos_);
             }
-            else if (num4 != -1)
+            else if (reachIndex != -1)
             {
-                this.goalPos_.Set(ball.movePosData_[num4]);
+                this.goalPos_.Set(ball.movePosData_[reachIndex]);
             }
-            else if (num9 != -1)
+            else if (bestIndex != -1)
             {
-                this.goalPos_.Set(ball.movePosData_[num9]);
+                this.goalPos_.Set(ball.movePosData_[bestIndex]);
             }
             else
             {
@@ -996,38 +996,38 @@ namespace game_baseball
             {
                 return 5;
             }
-            bool flag2 = ball.paramI_[3] == 2;
-            int num = flag2 ? 1 : 3;
+            bool toBase = ball.paramI_[3] == 2;
+            int catchType = toBase ? 1 : 3;
             this.paramI_[13] = -1;
-            Vector3D vectord = flag2 ? game.Map.POSITION_BASEPOS[ball.paramI_[6]] : this.pos_;
-            float maxValue = float.MaxValue;
-            int num2 = -1;
+            Vector3D fromPos = toBase ? game.Map.POSITION_BASEPOS[ball.paramI_[6]] : this.pos_;
+            float prevDis = float.MaxValue;
+            int catchIndex = -1;
             for (int index = ball.paramI_[9]; index < ball.paramI_[10]; index++)
             {
-                Vector3D vectord2 = ball.movePosData_[index];
-                if (vectord2.y_ >= 25f)
+                Vector3D ballPos = ball.movePosData_[index];
+                if (ballPos.y_ >= 25f)
                 {
                     continue;
                 }
-                float num4 = (float) Math.Sqrt((double) (((vectord2.x_ - vectord.x_) * (vectord2.x_ - vectord.x_)) + ((vectord2.z_ - vectord.z_) * (vectord2.z_ - vectord.z_))));
-                if (maxValue < num4)
+                float dis = (float) Math.Sqrt((double) (((ballPos.x_ - fromPos.x_) * (ballPos.x_ - fromPos.x_)) + ((ballPos.z_ - fromPos.z_) * (ballPos.z_ - fromPos.z_))));
+                if (prevDis < dis)
                 {
                     this.paramI_[13] = index - 1;
                     break;
                 }
-                maxValue = num4;
-                if (num4 < 30f)
+                prevDis = dis;
+                if (dis < 30f)
                 {
-                    num2 = index;
+                    catchIndex = index;
                     this.paramI_[13] = index;
                     break;
                 }
             }
-            if (num2 == -1)
+            if (catchIndex == -1)
             {
-                num = flag2 ? 2 : 4;
+                catchType = toBase ? 2 : 4;
             }
-            return num;
+            return catchType;
         }
 
         public void Proc_instruction_ballCatch_pitcherThrow()
