@@ -36,8 +36,8 @@ namespace game_baseball
             }
             else if (gameManager_.IsStep(15) || gameManager_.IsStep(18))
             {
-                int baseId2 = runP_[4];
-                goalPos_.Set(Map.GetPosFromBase(baseId2));
+                int baseId = runP_[4];
+                goalPos_.Set(Map.GetPosFromBase(baseId));
                 bool flag = SetMoveParam(goalPos_);
                 return;
             }
@@ -47,39 +47,39 @@ namespace game_baseball
             }
             runP_[9]++;
             int index = 0;
-            bool flag2 = true;
+            bool goalStop = true;
             if (runP_[11] == 1 && (runP_[10] == 0 || runP_[10] == -1))
             {
                 if (IsLeftHandPlayer() && runP_[2] < 1)
                 {
                     runP_[2] = 1;
                 }
-                int num = AppData.ClampMax(runP_[2], Map.RUNNER_MOVEPOINT_POS.Length - 1);
-                goalPos_.Set(Map.RUNNER_MOVEPOINT_POS[num]);
+                int movePoint = AppData.ClampMax(runP_[2], Map.RUNNER_MOVEPOINT_POS.Length - 1);
+                goalPos_.Set(Map.RUNNER_MOVEPOINT_POS[movePoint]);
                 if (game_soccer.GameUtil.Ch_movePointOver(this.pos_, this.v_, goalPos_))
                 {
                     runP_[2]++;
                 }
                 if (runP_[2] < Map.RUNNER_MOVEPOINT_POS.Length - 1)
                 {
-                    flag2 = false;
+                    goalStop = false;
                 }
             }
             else if (runP_[12] == 100)
             {
-                int num2 = (runP_[11] != -1) ? runP_[11] : 0;
-                goalPos_.Set(Map.POSITION_BASEPOS[GameManager.BASE_TO_POSITION_ID[num2]]);
+                int toBase = (runP_[11] != -1) ? runP_[11] : 0;
+                goalPos_.Set(Map.POSITION_BASEPOS[GameManager.BASE_TO_POSITION_ID[toBase]]);
             }
             else
             {
-                int num3 = (runP_[11] != -1) ? runP_[11] : 0;
-                int num4 = (runP_[10] != -1) ? runP_[10] : 0;
-                Vector3D vector3D = Map.POSITION_BASEPOS[GameManager.BASE_TO_POSITION_ID[num3]];
-                Vector3D vector3D2 = Map.POSITION_BASEPOS[GameManager.BASE_TO_POSITION_ID[num4]];
-                int num5 = runP_[12];
-                this.goalPos_.x_ = (vector3D.x_ * num5 + vector3D2.x_ * (100 - num5)) / 100f;
+                int toBase = (runP_[11] != -1) ? runP_[11] : 0;
+                int fromBase = (runP_[10] != -1) ? runP_[10] : 0;
+                Vector3D toPos = Map.POSITION_BASEPOS[GameManager.BASE_TO_POSITION_ID[toBase]];
+                Vector3D fromPos = Map.POSITION_BASEPOS[GameManager.BASE_TO_POSITION_ID[fromBase]];
+                int progress = runP_[12];
+                this.goalPos_.x_ = (toPos.x_ * progress + fromPos.x_ * (100 - progress)) / 100f;
                 goalPos_.y_ = 0f;
-                this.goalPos_.z_ = (vector3D.z_ * num5 + vector3D2.z_ * (100 - num5)) / 100f;
+                this.goalPos_.z_ = (toPos.z_ * progress + fromPos.z_ * (100 - progress)) / 100f;
             }
             if (gameManager_.IsDigest_shortCut())
             {
@@ -96,7 +96,7 @@ namespace game_baseball
             {
                 pos_.Set(goalPos_);
             }
-            bool flag3 = SetMoveParam(goalPos_, 1f, flag2);
+            bool arrived = SetMoveParam(goalPos_, 1f, goalStop);
             if (IsActSliding())
             {
                 AddScript_runnerSliding(Map.GetPosFromBase(runP_[11]), runP_[11]);
@@ -114,30 +114,30 @@ namespace game_baseball
                     }
                 }
             }
-            if (flag3)
+            if (arrived)
             {
-                bool flag4 = IsOnBase(runP_[8]);
-                bool flag5 = true;
+                bool setOnBase = IsOnBase(runP_[8]);
+                bool faceBall = true;
                 if (runP_[8] == 1)
                 {
                     if (runP_[3] == -1 || runP_[3] == 0)
                     {
                         if (runP_[2] < Map.RUNNER_MOVEPOINT_POS.Length)
                         {
-                            flag5 = false;
+                            faceBall = false;
                         }
                         if (runP_[2] < Map.RUNNER_MOVEPOINT_POS.Length)
                         {
-                            flag4 = false;
+                            setOnBase = false;
                         }
                     }
                 }
-                if (flag5)
+                if (faceBall)
                 {
                     SetDirectFrom2Pos(pos_, gameManager_.GetBall().posShadow_);
                     SetSebF(0);
                 }
-                if (flag4)
+                if (setOnBase)
                 {
                     SetRunnningOnBase(runP_[8], true);
                 }
@@ -168,15 +168,15 @@ namespace game_baseball
             else if (gameManager_.IsStep(14))
             {
                 int roleFlag = team_.deffenceRoleFlag_[paramI_[12]];
-                bool flag = false;
+                bool arrived = false;
 
                 if (BitUtil.Check(roleFlag, 1) || BitUtil.Check(roleFlag, FLAG_NOTDISP_HELMET))
                 {
                     Proc_instruction_ballCatch();
                 }else if (BitUtil.Check(roleFlag, 2)){
                     goalPos_.Set(Map.POSITION_BASEPOS[2]);
-                    flag = SetMoveParam(goalPos_);
-                    if (flag)
+                    arrived = SetMoveParam(goalPos_);
+                    if (arrived)
                     {
                         SetDirectFrom2Pos(pos_, ball.posShadow_);
                         ChangeSeb(2);
@@ -184,8 +184,8 @@ namespace game_baseball
                     }
                 }else if (BitUtil.Check(roleFlag, 4)){
                     goalPos_.Set(Map.POSITION_BASEPOS[3]);
-                    flag = SetMoveParam(goalPos_);
-                    if (flag)
+                    arrived = SetMoveParam(goalPos_);
+                    if (arrived)
                     {
                         SetDirectFrom2Pos(pos_, ball.posShadow_);
                         ChangeSeb(2);
@@ -193,8 +193,8 @@ namespace game_baseball
                     }
                 }else if (BitUtil.Check(roleFlag, 8)){
                     goalPos_.Set(Map.POSITION_BASEPOS[4]);
-                    flag = SetMoveParam(goalPos_);
-                    if (flag)
+                    arrived = SetMoveParam(goalPos_);
+                    if (arrived)
                     {
                         SetDirectFrom2Pos(pos_, ball.posShadow_);
                         ChangeSeb(2);
@@ -202,8 +202,8 @@ namespace game_baseball
                     }
                 }else if (BitUtil.Check(roleFlag, 16)){
                     goalPos_.Set(Map.POSITION_BASEPOS[1]);
-                    flag = SetMoveParam(goalPos_);
-                    if (flag)
+                    arrived = SetMoveParam(goalPos_);
+                    if (arrived)
                     {
                         SetDirectFrom2Pos(pos_, ball.posShadow_);
                         ChangeSeb(2);
@@ -218,8 +218,8 @@ namespace game_baseball
                         deffenceRolePlayer = team_.GetDeffenceRolePlayer(32);
                     }
                     goalPos_.Set(game_soccer.GameUtil.GetPosFrom2Pos_Len(pos_, deffenceRolePlayer.pos_, len));
-                    flag = SetMoveParam(goalPos_);
-                    if (flag)
+                    arrived = SetMoveParam(goalPos_);
+                    if (arrived)
                     {
                         SetDirectFrom2Pos(pos_, ball.posShadow_);
                         ChangeSeb(2);
@@ -229,8 +229,8 @@ namespace game_baseball
                     Vector3D positionPos = (ball.paramI_[9] >= ball.paramI_[13]) ? ball.posShadow_ : ball.fallPos_;
                     goalPos_.Set(team_.GetRelayPos(paramI_[12], positionPos));
                     int sebId = paramI_[7];
-                    flag = SetMoveParam(goalPos_);
-                    if (flag)
+                    arrived = SetMoveParam(goalPos_);
+                    if (arrived)
                     {
                         SetDirectFrom2Pos(pos_, ball.posShadow_);
                         ChangeSeb(2);
@@ -281,8 +281,8 @@ namespace game_baseball
             }
             else
             {
-                int roleFlag2 = team_.deffenceRoleFlag_[paramI_[12]];
-                if (BitUtil.Check(roleFlag2, 1))
+                int roleFlag = team_.deffenceRoleFlag_[paramI_[12]];
+                if (BitUtil.Check(roleFlag, 1))
                 {
                     Proc_instruction_ballCatch();
                 }
@@ -313,14 +313,14 @@ namespace game_baseball
         {
             if (team_.IsDeffenceTern())
             {
-                float num = DEFFENCE_MOVEPOSITIONPOS_DEFAULT;
-                float lenFrom2Pos3D = game_soccer.GameUtil.GetLenFrom2Pos(GetMyBenchPos(), Map.GetPosFromPosition(paramI_[12]));
-                float num2 = Map.BASE_TO_BASE_DIS * 1f / 2f;
-                float num3 = Map.BASE_TO_BASE_DIS * 3f;
-                num = game_soccer.GameUtil.RateConvert(lenFrom2Pos3D, num2, num3, DEFFENCE_MOVEPOSITIONPOS_DEFAULT, DEFFENCE_MOVEPOSITIONPOS_DEFAULT * 2f, true);
+                float speedRate = DEFFENCE_MOVEPOSITIONPOS_DEFAULT;
+                float benchDis = game_soccer.GameUtil.GetLenFrom2Pos(GetMyBenchPos(), Map.GetPosFromPosition(paramI_[12]));
+                float disMin = Map.BASE_TO_BASE_DIS * 1f / 2f;
+                float disMax = Map.BASE_TO_BASE_DIS * 3f;
+                speedRate = game_soccer.GameUtil.RateConvert(benchDis, disMin, disMax, DEFFENCE_MOVEPOSITIONPOS_DEFAULT, DEFFENCE_MOVEPOSITIONPOS_DEFAULT * 2f, true);
                 goalPos_.Set(GetMyBenchPos());
-                bool flag = SetMoveParam(goalPos_, num, true);
-                if (flag)
+                bool arrived = SetMoveParam(goalPos_, speedRate, true);
+                if (arrived)
                 {
                     ChangeDirect8((paramI_[1] != 0) ? 2 : 0);
                     SetSebF(0);
@@ -329,8 +329,8 @@ namespace game_baseball
             else if (gameManager_.paramI_[4] == 0)
             {
                 goalPos_.Set(GetMyBenchPos());
-                bool flag2 = SetMoveParam(goalPos_, DEFFENCE_MOVEPOSITIONPOS_DEFAULT * 1.3f, true);
-                if (flag2)
+                bool arrived = SetMoveParam(goalPos_, DEFFENCE_MOVEPOSITIONPOS_DEFAULT * 1.3f, true);
+                if (arrived)
                 {
                     ChangeDirect8((paramI_[1] != 0) ? 2 : 0);
                     SetSebF(0);
@@ -338,14 +338,14 @@ namespace game_baseball
             }
             else
             {
-                float num4 = DEFFENCE_MOVEPOSITIONPOS_DEFAULT;
-                float lenFrom2Pos3D2 = game_soccer.GameUtil.GetLenFrom2Pos(GetMyBenchPos(), Map.GetPosFromPosition(paramI_[12]));
-                float num5 = Map.BASE_TO_BASE_DIS * 1f / 2f;
-                float num6 = Map.BASE_TO_BASE_DIS * 3f;
-                num4 = game_soccer.GameUtil.RateConvert(lenFrom2Pos3D2, num5, num6, DEFFENCE_MOVEPOSITIONPOS_DEFAULT, DEFFENCE_MOVEPOSITIONPOS_DEFAULT * 2f, true);
-                int num7 = (int)game_soccer.GameUtil.RateConvert(lenFrom2Pos3D2, num5, num6, 0f, 100f, false);
-                bool flag3 = Proc_deffence_movePositionPos(num4);
-                if (flag3)
+                float speedRate = DEFFENCE_MOVEPOSITIONPOS_DEFAULT;
+                float benchDis = game_soccer.GameUtil.GetLenFrom2Pos(GetMyBenchPos(), Map.GetPosFromPosition(paramI_[12]));
+                float disMin = Map.BASE_TO_BASE_DIS * 1f / 2f;
+                float disMax = Map.BASE_TO_BASE_DIS * 3f;
+                speedRate = game_soccer.GameUtil.RateConvert(benchDis, disMin, disMax, DEFFENCE_MOVEPOSITIONPOS_DEFAULT, DEFFENCE_MOVEPOSITIONPOS_DEFAULT * 2f, true);
+                int disRate = (int)game_soccer.GameUtil.RateConvert(benchDis, disMin, disMax, 0f, 100f, false);
+                bool arrived = Proc_deffence_movePositionPos(speedRate);
+                if (arrived)
                 {
                     SetDirectFrom2Pos(pos_, Map.GetPosFromPosition(1));
                 }
@@ -395,28 +395,28 @@ namespace game_baseball
                 int degressFromVec = game_soccer.GameUtil.GetDegressFromVec((screen_pos2[0] - screen_pos1[0]), (screen_pos2[1] - screen_pos1[1]));
                 degressFromVec = 360 - degressFromVec;
                 degressFromVec = (degressFromVec + BALLHOLDER_EVA_THROW_RUN_BASE + 360) % 360;
-                int num = 0;
-                int num2 = 0;
+                int index8 = 0;
+                int index4 = 0;
                 for (int i = 0; i < 8; i++)
                 {
-                    int num3 = 22 + 45 * i;
-                    if (degressFromVec < num3)
+                    int limit = 22 + 45 * i;
+                    if (degressFromVec < limit)
                     {
-                        num = i;
+                        index8 = i;
                         break;
                     }
                 }
                 for (int j = 0; j < 4; j++)
                 {
-                    int num4 = 45 + BALLHOLDER_EVA_THROW_RUN_BASE * j;
-                    if (degressFromVec < num4)
+                    int limit = 45 + BALLHOLDER_EVA_THROW_RUN_BASE * j;
+                    if (degressFromVec < limit)
                     {
-                        num2 = j;
+                        index4 = j;
                         break;
                     }
                 }
-                ChangeDirect8(DIRECT8_CONVERT[num]);
-                ChangeDirect4(DIRECT4_CONVERT[num2]);
+                ChangeDirect8(DIRECT8_CONVERT[index8]);
+                ChangeDirect4(DIRECT4_CONVERT[index4]);
             }
         }
 
@@ -557,18 +557,18 @@ namespace game_baseball
             Vector3D vector3D = this.pos_;
             bool flag = batterP_[4] == 1;
             bool flag2 = batterP_[3] == 1;
-            int num2 = batterP_[2];
-            int beatShotType = BATTERPSWINGTYPE_SEB[num2];
-            int[] animeFrames = BATTERPSWINGTYPE_ANIME[num2];
-            int num3 = BATTERPSWINGTYPE_IMPACTTIME[num2];
-            int num4 = cnt2 - num3;
+            int swingType = batterP_[2];
+            int beatShotType = BATTERPSWINGTYPE_SEB[swingType];
+            int[] animeFrames = BATTERPSWINGTYPE_ANIME[swingType];
+            int impactTime = BATTERPSWINGTYPE_IMPACTTIME[swingType];
+            int swingStart = cnt2 - impactTime;
             SWING_PARAM[0] = 1;
             SWING_PARAM[1] = ((!flag) ? -1 : cnt2);
-            SWING_PARAM[2] = num4 + animeFrames[animeFrames.Length - 1];
+            SWING_PARAM[2] = swingStart + animeFrames[animeFrames.Length - 1];
             SWING_PARAM[3] = beatShotType;
             for (int i = 0; i < animeFrames.Length; i++)
             {
-                if (cnt < num4 + animeFrames[i] || i == animeFrames.Length - 1)
+                if (cnt < swingStart + animeFrames[i] || i == animeFrames.Length - 1)
                 {
                     SWING_PARAM[4] = i;
                     break;
@@ -629,10 +629,10 @@ namespace game_baseball
         public bool Proc_deffence_movePositionPos(float moveSpeedRate)
         {
             goalPos_.Set(this.team_.GetDeffencePositionPos(this.paramI_[12]));
-            bool flag = SetMoveParam(goalPos_, moveSpeedRate, true);
+            bool arrived = SetMoveParam(goalPos_, moveSpeedRate, true);
             SetDirectFrom2Pos(pos_, goalPos_);
             OffFlag(2);
-            if (flag)
+            if (arrived)
             {
                 int positionId = (!IsCatcher()) ? 1 : 0;
                 SetDirectFrom2Pos(pos_, Map.POSITION_BASEPOS[positionId]);
@@ -643,34 +643,34 @@ namespace game_baseball
                     SetSebF(0);
                 }
             }
-            return flag;
+            return arrived;
         }
 
         public void StartRunning()
         {
-            int num = 0;
+            int runOrder = 0;
             while (true)
             {
-                bool flag = false;
+                bool used = false;
                 for (int i = 0; i < team_.offencePlayerList_.Size(); i++)
                 {
                     Player player = team_.offencePlayerList_.ElementAt(i);
-                    if (player.runP_[14] == num)
+                    if (player.runP_[14] == runOrder)
                     {
-                        flag = true;
+                        used = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!used)
                 {
                     break;
                 }
-                num++;
+                runOrder++;
             }
             runP_[2] = 0;
             Set_baseStart(-1);
             runP_[4] = -1;
-            runP_[14] = num;
+            runP_[14] = runOrder;
             SetRunningNextBase(1, 0, 100);
         }
 
@@ -759,18 +759,18 @@ namespace game_baseball
             }
             AddScript_changeRunPState(1);
             runP_[28] = 0;
-            int num2 = -1;
+            int fukidashiId = -1;
             if (batterP_[2] != 6 && !IsBuntSwing())
             {
                 int ballType2 = ball.paramI_[23];
                 if (ballType2 == 4)
                 {
-                    num2 = 32;
+                    fukidashiId = 32;
                 }
             }
-            if (num2 != -1 && !BitUtil.Check(ball.paramI_[18], 32))
+            if (fukidashiId != -1 && !BitUtil.Check(ball.paramI_[18], 32))
             {
-                Regist_charaFukidashi_player(num2);
+                Regist_charaFukidashi_player(fukidashiId);
             }
             for (int i = 0; i < team_.offencePlayerList_.Size(); i++)
             {
@@ -783,8 +783,8 @@ namespace game_baseball
             enemyTeam.paramI_[2] = 0;
             for (int j = 0; j < enemyTeam.deffencePlayerAry_.Length; j++)
             {
-                Player player2 = enemyTeam.deffencePlayerAry_[j];
-                player2.ballHolderP_[6] = 0;
+                Player player = enemyTeam.deffencePlayerAry_[j];
+                player.ballHolderP_[6] = 0;
             }
         }
 
