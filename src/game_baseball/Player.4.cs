@@ -170,10 +170,10 @@ namespace game_baseball
                 int roleFlag = team_.deffenceRoleFlag_[paramI_[12]];
                 bool arrived = false;
 
-                if (BitUtil.Check(roleFlag, 1) || BitUtil.Check(roleFlag, FLAG_NOTDISP_HELMET))
+                if (BitUtil.Check(roleFlag, Team.DEFFENCEROLEFLAG_MAIN) || BitUtil.Check(roleFlag, Team.DEFFENCEROLEFLAG_MAINSUB))
                 {
                     Proc_instruction_ballCatch();
-                }else if (BitUtil.Check(roleFlag, 2)){
+                }else if (BitUtil.Check(roleFlag, Team.DEFFENCEROLEFLAG_BASECOVER_1)){
                     goalPos_.Set(Map.POSITION_BASEPOS[2]);
                     arrived = SetMoveParam(goalPos_);
                     if (arrived)
@@ -182,7 +182,7 @@ namespace game_baseball
                         ChangeSeb(2);
                         SetSebF(0);
                     }
-                }else if (BitUtil.Check(roleFlag, 4)){
+                }else if (BitUtil.Check(roleFlag, Team.DEFFENCEROLEFLAG_BASECOVER_2)){
                     goalPos_.Set(Map.POSITION_BASEPOS[3]);
                     arrived = SetMoveParam(goalPos_);
                     if (arrived)
@@ -191,7 +191,7 @@ namespace game_baseball
                         ChangeSeb(2);
                         SetSebF(0);
                     }
-                }else if (BitUtil.Check(roleFlag, 8)){
+                }else if (BitUtil.Check(roleFlag, Team.DEFFENCEROLEFLAG_BASECOVER_3)){
                     goalPos_.Set(Map.POSITION_BASEPOS[4]);
                     arrived = SetMoveParam(goalPos_);
                     if (arrived)
@@ -200,7 +200,7 @@ namespace game_baseball
                         ChangeSeb(2);
                         SetSebF(0);
                     }
-                }else if (BitUtil.Check(roleFlag, 16)){
+                }else if (BitUtil.Check(roleFlag, Team.DEFFENCEROLEFLAG_BASECOVER_H)){
                     goalPos_.Set(Map.POSITION_BASEPOS[1]);
                     arrived = SetMoveParam(goalPos_);
                     if (arrived)
@@ -209,13 +209,13 @@ namespace game_baseball
                         ChangeSeb(2);
                         SetSebF(0);
                     }
-                }else if (BitUtil.Check(roleFlag, 32) || BitUtil.Check(roleFlag, FLAG_DISP_CHARAONLY)){
+                }else if (BitUtil.Check(roleFlag, Team.DEFFENCEROLEFLAG_SUPORT) || BitUtil.Check(roleFlag, Team.DEFFENCEROLEFLAG_MAINSUB_SUPORT)){
                     float len = IsOutFieldPlayer() ? 100f : 50f;
-                    int offCatchBasePositionChangeFlag = (!BitUtil.Check(roleFlag, 32)) ? FLAG_NOTDISP_HELMET : 1;
+                    int offCatchBasePositionChangeFlag = (!BitUtil.Check(roleFlag, Team.DEFFENCEROLEFLAG_SUPORT)) ? Team.DEFFENCEROLEFLAG_MAINSUB : Team.DEFFENCEROLEFLAG_MAIN;
                     Player deffenceRolePlayer = team_.GetDeffenceRolePlayer(offCatchBasePositionChangeFlag);
                     if (deffenceRolePlayer == null)
                     {
-                        deffenceRolePlayer = team_.GetDeffenceRolePlayer(32);
+                        deffenceRolePlayer = team_.GetDeffenceRolePlayer(Team.DEFFENCEROLEFLAG_SUPORT);
                     }
                     goalPos_.Set(game_soccer.GameUtil.GetPosFrom2Pos_Len(pos_, deffenceRolePlayer.pos_, len));
                     arrived = SetMoveParam(goalPos_);
@@ -225,7 +225,7 @@ namespace game_baseball
                         ChangeSeb(2);
                         SetSebF(0);
                     }
-                }else if (BitUtil.Check(roleFlag, FLAG_HIGHTOUCHRUN)){
+                }else if (BitUtil.Check(roleFlag, Team.DEFFENCEROLEFLAG_RELAY)){
                     Vector3D positionPos = (ball.paramI_[9] >= ball.paramI_[13]) ? ball.posShadow_ : ball.fallPos_;
                     goalPos_.Set(team_.GetRelayPos(paramI_[12], positionPos));
                     int sebId = paramI_[7];
@@ -244,7 +244,7 @@ namespace game_baseball
                     {
                         paramI_[14] = 0;
                     }
-                }else if (BitUtil.Check(roleFlag, FLAG_RUNNER_OUT)){
+                }else if (BitUtil.Check(roleFlag, Team.DEFFENCEROLEFLAG_WAITING)){
                     if (IsSeb(2))
                     {
                         ChangeSeb(2);
@@ -252,7 +252,7 @@ namespace game_baseball
                     SetSebF(0);
                     SetDirectFrom2Pos(pos_, ball.posShadow_);
                 }
-                else if (BitUtil.Check(roleFlag, FLAG_NOTDISP_GLOVE))
+                else if (BitUtil.Check(roleFlag, Team.DEFFENCEROLEFLAG_CHEER))
                 {
                 }else if (this.IsOutFieldPlayer() && gameManager_.IsDeffenceStep(4) && gameManager_.IsInField(ball.pos_)){
                     Proc_deffence_movePositionPos();
@@ -282,7 +282,7 @@ namespace game_baseball
             else
             {
                 int roleFlag = team_.deffenceRoleFlag_[paramI_[12]];
-                if (BitUtil.Check(roleFlag, 1))
+                if (BitUtil.Check(roleFlag, Team.DEFFENCEROLEFLAG_MAIN))
                 {
                     Proc_instruction_ballCatch();
                 }
@@ -394,7 +394,7 @@ namespace game_baseball
             {
                 int degressFromVec = game_soccer.GameUtil.GetDegressFromVec((screen_pos2[0] - screen_pos1[0]), (screen_pos2[1] - screen_pos1[1]));
                 degressFromVec = 360 - degressFromVec;
-                degressFromVec = (degressFromVec + BALLHOLDER_EVA_THROW_RUN_BASE + 360) % 360;
+                degressFromVec = (degressFromVec + 90 + 360) % 360;
                 int index8 = 0;
                 int index4 = 0;
                 for (int i = 0; i < 8; i++)
@@ -408,7 +408,7 @@ namespace game_baseball
                 }
                 for (int j = 0; j < 4; j++)
                 {
-                    int limit = 45 + BALLHOLDER_EVA_THROW_RUN_BASE * j;
+                    int limit = 45 + 90 * j;
                     if (degressFromVec < limit)
                     {
                         index4 = j;

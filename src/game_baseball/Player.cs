@@ -85,7 +85,7 @@ namespace game_baseball {
 				}
 
 				if( isDrawShadow ) {
-					apdat_.InsertGameObject( 0, 0, depth - 1, 240, BALLHOLDER_EVA_THROW_RUN_BASE, 0, camera_pos_shadow[ 0 ], camera_pos_shadow[ 1 ], false, alpha );
+					apdat_.InsertGameObject( 0, 0, depth - 1, 240, 90, 0, camera_pos_shadow[ 0 ], camera_pos_shadow[ 1 ], false, alpha );
 				}
 
 			}
@@ -420,7 +420,7 @@ namespace game_baseball {
 			int depth = 400 + camera_pos_shadow_staticRender[ 1 ] + 1;
 			int alpha = 0;
 
-			apdat_.InsertGameObject(0, 0, depth - 1, 240, BALLHOLDER_EVA_THROW_RUN_BASE, 0, camera_pos_shadow[0], camera_pos_shadow[1], false, alpha );
+			apdat_.InsertGameObject(0, 0, depth - 1, 240, 90, 0, camera_pos_shadow[0], camera_pos_shadow[1], false, alpha );
 
 			int seb = paramI_[ 6 ];
 			int u = 0;
