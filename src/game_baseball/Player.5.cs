@@ -879,7 +879,7 @@ namespace game_baseball
 			}
 			if (MyConfig.DEBUG_CHECK_PRACTICEGROUND_SELECTABLE_TIME != -1 && !apdat_.frmBaseball_.Is_timeJudge(3))
 			{
-				result = ((GameUtil.Random(100) < Player.SCHOOLSTUDY_STUDY_NORMALRATE) ? 1 : 0);
+				result = ((GameUtil.Random(100) < 70) ? 1 : 0);
 			}
 			return result;
 		}
