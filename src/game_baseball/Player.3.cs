@@ -115,7 +115,7 @@ namespace game_baseball
             }
             if (cheerTime)
             {
-                int cheerRate = (this.IsCharaTypeSchoolManager() ? 0x46 : 0x23) & ((int) 255);
+                int cheerRate = this.IsCharaTypeSchoolManager() ? 70 : 35;
                 bool doCheer = GameUtil.Random(100) < cheerRate;
                 int fukidashiId = (this.IsCharaTypeSchoolManager() || this.IsCharaTypeSchoolTeacher()) ? 0x33 : 0x32;
                 if (doCheer)
@@ -137,7 +137,7 @@ namespace game_baseball
                     {
                         int upCount = GameUtil.GetAryRateIndex2(PRACTICEGROUNDCHEER_CHEER_UPNUM);
                         int upInterval = PRACTICEGROUNDCHEER_CHEER_UPNUM_WAIT[upCount];
-                        bool teamParamUp = GameUtil.Random(100) < (0x17 & ((int) 255));
+                        bool teamParamUp = GameUtil.Random(100) < 23;
                         int index = 0;
                         while (index < upCount)
                         {
@@ -632,7 +632,7 @@ namespace game_baseball
                     maxValue += 0.25f;
                 }
             }
-            float num3 = GameUtil.RateConvert((float) eva, 0f, 1000f, minValue, maxValue, true);
+            float num3 = GameUtil.RateConvert(eva, 0f, 1000f, minValue, maxValue, true);
             return num3;
         }
 
@@ -670,7 +670,7 @@ namespace game_baseball
                     maxValue += 0.25f;
                 }
             }
-            float num3 = GameUtil.RateConvert((float) eva, 0f, 1000f, minValue * SPEED_MAX_RATE, maxValue * SPEED_MAX_RATE, true);
+            float num3 = GameUtil.RateConvert(eva, 0f, 1000f, minValue * SPEED_MAX_RATE, maxValue * SPEED_MAX_RATE, true);
             return num3;
         }
 
@@ -702,10 +702,10 @@ namespace game_baseball
                 maxValue += 1f;
                 eva_throwSpeed += 50;
             }
-            float speed = GameUtil.RateConvert((float) eva_throwSpeed, 0f, 1000f, minValue, maxValue, true);
+            float speed = GameUtil.RateConvert(eva_throwSpeed, 0f, 1000f, minValue, maxValue, true);
             if ((udat_.IsMatchForm() && this.IsCatcher()) && this.gameManager_.Is_deffence_from_stealBase())
             {
-                float stealRate = GameUtil.RateConvert((float) eva_throwSpeed, 0f, 1000f, 1.15f, 1.05f, true);
+                float stealRate = GameUtil.RateConvert(eva_throwSpeed, 0f, 1000f, 1.15f, 1.05f, true);
                 speed *= stealRate;
             }
             return speed;
@@ -717,7 +717,7 @@ namespace game_baseball
             float maxValue = game.Map.BASE_TO_BASE_DIS * 2.2f;
             PlayerData dat = this.GetPlayerData();
             int eva_deffence = dat.GetEva_deffence();
-            float num3 = GameUtil.RateConvert((float) eva_deffence, 0f, 1000f, minValue, maxValue, true);
+            float num3 = GameUtil.RateConvert(eva_deffence, 0f, 1000f, minValue, maxValue, true);
             return num3;
         }
 

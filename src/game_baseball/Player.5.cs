@@ -57,7 +57,7 @@ namespace game_baseball
 				}
 				if (i == 0)
 				{
-					g.DrawImage(image, (float)x, (float)y);
+					g.DrawImage(image, x, y);
 				}
 				else if (i == 1)
 				{
@@ -95,8 +95,8 @@ namespace game_baseball
 				}
 				else if (i == 2)
 				{
-					g.DrawImage(apdat_.resBaseball_.img[174], (float)(x - plusWidth / 2), (float)y);
-					apdat_.Draw_plusValue(g, x + plusWidth / 2, y, (long)exp, 14, 4, 10, 0);
+					g.DrawImage(apdat_.resBaseball_.img[174], x - plusWidth / 2, y);
+					apdat_.Draw_plusValue(g, x + plusWidth / 2, y, exp, 14, 4, 10, 0);
 					PlayerData.Draw_lvParamStr(g, x - 11, y - 17, lvParamIndex);
 				}
 				else if (i == 3)
@@ -406,7 +406,7 @@ namespace game_baseball
 				if (part == 0)
 				{
 					int rn = (!isTeacher) ? 225 : 275;
-					g.DrawImage(apdat_.resBaseball_.img[rn], (float)x, (float)y);
+					g.DrawImage(apdat_.resBaseball_.img[rn], x, y);
 				}
 				else if (part == 1)
 				{
@@ -435,7 +435,7 @@ namespace game_baseball
 						{
 							apdat_.DrawSeb(g, x + 1, y, apdat_.resBaseball_.seb[124], apdat_.resBaseball_.img[334], homeworkFrame);
 						}
-						apdat_.DrawNumImage(g, 14, (long)homeworkLeft, x + 10, y + 12, 0, 4);
+						apdat_.DrawNumImage(g, 14, homeworkLeft, x + 10, y + 12, 0, 4);
 					}
 					else
 					{
@@ -471,7 +471,7 @@ namespace game_baseball
 					{
 						jumpY = -(int)GameUtil.GetParabolaValue(3f, 4, stateCnt);
 					}
-					apdat_.Draw_plusValue(g, x + 33, y + 4 + jumpY, (long)paramUp, 4, 4);
+					apdat_.Draw_plusValue(g, x + 33, y + 4 + jumpY, paramUp, 4, 4);
 				}
 			}
 		}
@@ -559,7 +559,7 @@ namespace game_baseball
 				int boxX = ox + (int)left.right - len / 2;
 				int boxY = oy + (int)left.top - 45;
 				apdat_.Draw_extendImg_yoko(gra, img_back, boxX, boxY, len, 19, 0, 0, 5, 19, 5, 0, 86, 19, 90, 0, 6, 19);
-				gra.DrawImage(apdat_.resBaseball_.img[251], (float)(boxX + len / 2 - 3 + 1), (float)(boxY + 30 - 12));
+				gra.DrawImage(apdat_.resBaseball_.img[251], boxX + len / 2 - 3 + 1, boxY + 30 - 12);
 				for (int j = 0; j < 3; j++)
 				{
 					if (j == 0)
@@ -687,7 +687,7 @@ namespace game_baseball
 			int boxX = ox + ox2 - len / 2;
 			int boxY = oy + oy2 - 58;
 			apdat_.Draw_extendImg_yoko(g, image, boxX, boxY, len, 31, 0, 0, 5, 31, 5, 0, 95, 31, 100, 0, 5, 31);
-			g.DrawImage(apdat_.resBaseball_.img[251], (float)(boxX + len / 2 - 3 + 1), (float)(boxY + 31 - 1));
+			g.DrawImage(apdat_.resBaseball_.img[251], boxX + len / 2 - 3 + 1, boxY + 31 - 1);
 			for (int j = 0; j < 3; j++)
 			{
 				if (j == 0)
@@ -774,7 +774,7 @@ namespace game_baseball
 				SubForm.Draw_icon(g, dx + 23, dy, 33, playerData.Get_deffence_specialInfo(lvParam_indexId), new int[0]);
 			}
 			apdat_.DrawSeb(g, dx + lvWidth - (10 + AppData.GetFig(lv) * 7), dy + 1 + 2, apdat_.resBaseballCom_.seb[14], apdat_.resBaseballCom_.img[15], 13);
-			apdat_.DrawNumImage(g, 12, (long)lv, dx + lvWidth, dy + 1 + 2 - 2, 0, 4);
+			apdat_.DrawNumImage(g, 12, lv, dx + lvWidth, dy + 1 + 2 - 2, 0, 4);
 		}
 
 		public void Proc_setMoveDirect_inSchool()
