@@ -175,8 +175,7 @@ namespace game_baseball
                     this.AddScript_waitStop(waitTotal);
                 }
                 int loopRate = PRACTICEGROUNDCHEER_ROOPRATE[AppData.Clamp(this.schoolParamI_[0x13], 0, PRACTICEGROUNDCHEER_ROOPRATE.Length - 1)];
-                bool loopAgain = GameUtil.Random(100) < loopRate;
-                if (loopAgain)
+                if (GameUtil.Random(100) < loopRate)
                 {
                     this.AddScript_practiceGroundCheer_wait();
                     this.schoolParamI_[0x13]++;
@@ -490,8 +489,7 @@ namespace game_baseball
             if (((this.team_ != null) && this.team_.IsOffenceTern()) && (!this.gameManager_.IsStep(20) && (this.runP_[0] == 1)))
             {
                 this.Update_baseProcess();
-                bool nearRunner = this.IsExistNearRunner(20);
-                if (nearRunner)
+                if (this.IsExistNearRunner(20))
                 {
                     this.pos_.Set(this.old_pos_);
                     this.v_.Set(0f, 0f, 0f);
@@ -632,8 +630,7 @@ namespace game_baseball
                     maxValue += 0.25f;
                 }
             }
-            float num3 = GameUtil.RateConvert(eva, 0f, 1000f, minValue, maxValue, true);
-            return num3;
+            return GameUtil.RateConvert(eva, 0f, 1000f, minValue, maxValue, true);
         }
 
         public float GetMoveSpeedMax()
@@ -670,8 +667,7 @@ namespace game_baseball
                     maxValue += 0.25f;
                 }
             }
-            float num3 = GameUtil.RateConvert(eva, 0f, 1000f, minValue * SPEED_MAX_RATE, maxValue * SPEED_MAX_RATE, true);
-            return num3;
+            return GameUtil.RateConvert(eva, 0f, 1000f, minValue * SPEED_MAX_RATE, maxValue * SPEED_MAX_RATE, true);
         }
 
         public float GetMoveSpeed_school()
@@ -717,8 +713,7 @@ namespace game_baseball
             float maxValue = game.Map.BASE_TO_BASE_DIS * 2.2f;
             PlayerData dat = this.GetPlayerData();
             int eva_deffence = dat.GetEva_deffence();
-            float num3 = GameUtil.RateConvert(eva_deffence, 0f, 1000f, minValue, maxValue, true);
-            return num3;
+            return GameUtil.RateConvert(eva_deffence, 0f, 1000f, minValue, maxValue, true);
         }
 
         public int GetDeffenceEva()
@@ -801,8 +796,7 @@ namespace game_baseball
         {
             Ball ball = this.gameManager_.GetBall();
             this.goalPos_.Set(ball.catchPos_);
-            bool flag = this.SetMoveParam(this.goalPos_);
-            if (flag)
+            if (this.SetMoveParam(this.goalPos_))
             {
                 int framesToCatch = ball.paramI_[13] - ball.paramI_[9];
                 if ((framesToCatch >= 20) && (this.ballHolderP_[6] == 0))
@@ -824,16 +818,14 @@ namespace game_baseball
         {
             Ball ball = this.gameManager_.GetBall();
             this.goalPos_.Set(game.Map.POSITION_BASEPOS[ball.paramI_[6]]);
-            bool flag = this.SetMoveParam(this.goalPos_);
-            if (flag)
+            if (this.SetMoveParam(this.goalPos_))
             {
                 float ballDis = (float) Math.Sqrt((double) (((ball.pos_.x_ - this.pos_.x_) * (ball.pos_.x_ - this.pos_.x_)) + ((ball.pos_.z_ - this.pos_.z_) * (ball.pos_.z_ - this.pos_.z_))));
                 if (ballDis > 150f)
                 {
                     this.SetDirectFrom2Pos(this.pos_, ball.pos_);
                 }
-                int index = 0;
-                this.SetSebF(index);
+                this.SetSebF(0);
                 this.ChangeDirect8(this.gameManager_.GetReverseDirect(ball.paramI_[7]));
                 this.ChangeDirect4(this.gameManager_.GetReverseDirect(ball.paramI_[8]));
             }
@@ -848,11 +840,9 @@ namespace game_baseball
             }
             else
             {
-                Vector3D vectord = ball.movePosData_[this.paramI_[13]];
-                this.goalPos_.Set(vectord);
+                this.goalPos_.Set(ball.movePosData_[this.paramI_[13]]);
             }
-            bool flag = this.SetMoveParam(this.goalPos_);
-            if (flag)
+            if (this.SetMoveParam(this.goalPos_))
             {
                 this.ChangeDirect8(this.gameManager_.GetReverseDirect(ball.paramI_[7]));
                 this.ChangeDirect4(this.gameManager_.GetReverseDirect(ball.paramI_[8]));
@@ -864,8 +854,7 @@ namespace game_baseball
             Ball ball = this.gameManager_.GetBall();
             this.ChangeDirect8(this.gameManager_.GetReverseDirect(ball.paramI_[7]));
             this.ChangeDirect4(this.gameManager_.GetReverseDirect(ball.paramI_[8]));
-            int index = 0;
-            this.SetSebF(index);
+            this.SetSebF(0);
         }
 
         public void Proc_catchBall_charaAround()
@@ -877,11 +866,9 @@ namespace game_baseball
             }
             else
             {
-                Vector3D vectord = ball.movePosData_[this.paramI_[13]];
-                this.goalPos_.Set(vectord);
+                this.goalPos_.Set(ball.movePosData_[this.paramI_[13]]);
             }
-            bool flag = this.SetMoveParam(this.goalPos_);
-            if (flag)
+            if (this.SetMoveParam(this.goalPos_))
             {
                 this.ChangeDirect8(this.gameManager_.GetReverseDirect(ball.paramI_[7]));
                 this.ChangeDirect4(this.gameManager_.GetReverseDirect(ball.paramI_[8]));
@@ -969,8 +956,7 @@ namespace game_baseball
                 this.goalPos_.Set(ball.pos_);
             }
             this.Update_deffencePos(this.goalPos_);
-            bool flag3 = this.SetMoveParam(this.goalPos_);
-            if (flag3)
+            if (this.SetMoveParam(this.goalPos_))
             {
                 this.ChangeDirect8(this.gameManager_.GetReverseDirect(ball.paramI_[7]));
                 this.ChangeDirect4(this.gameManager_.GetReverseDirect(ball.paramI_[8]));
@@ -985,8 +971,7 @@ namespace game_baseball
             }
             if (this.gameManager_.IsDeffenceStep(1))
             {
-                bool flag = this.team_.IsCatchMode_FlyToGrounder();
-                if (flag)
+                if (this.team_.IsCatchMode_FlyToGrounder())
                 {
                     return 5;
                 }
@@ -1033,8 +1018,7 @@ namespace game_baseball
         public void Proc_instruction_ballCatch_pitcherThrow()
         {
             this.goalPos_.Set(game.Map.POSITION_POS[this.paramI_[12]]);
-            bool flag = this.SetMoveParam(this.goalPos_);
-            if (flag)
+            if (this.SetMoveParam(this.goalPos_))
             {
                 this.ChangeDirect8(7);
             }

@@ -30,7 +30,7 @@ namespace game_baseball
                     {
                         goalPos_.Set(Map.GetPosFromBase(baseId));
                     }
-                    bool flag = SetMoveParam(goalPos_);
+                    SetMoveParam(goalPos_);
                     return;
                 }
             }
@@ -38,7 +38,7 @@ namespace game_baseball
             {
                 int baseId = runP_[4];
                 goalPos_.Set(Map.GetPosFromBase(baseId));
-                bool flag = SetMoveParam(goalPos_);
+                SetMoveParam(goalPos_);
                 return;
             }
             if (MyConfig.DEBUG_CHMODE_MATCH_TEST_RUNNER && runP_[6] >= 150)
@@ -319,8 +319,7 @@ namespace game_baseball
                 float disMax = Map.BASE_TO_BASE_DIS * 3f;
                 speedRate = game_soccer.GameUtil.RateConvert(benchDis, disMin, disMax, DEFFENCE_MOVEPOSITIONPOS_DEFAULT, DEFFENCE_MOVEPOSITIONPOS_DEFAULT * 2f, true);
                 goalPos_.Set(GetMyBenchPos());
-                bool arrived = SetMoveParam(goalPos_, speedRate, true);
-                if (arrived)
+                if (SetMoveParam(goalPos_, speedRate, true))
                 {
                     ChangeDirect8((paramI_[1] != 0) ? 2 : 0);
                     SetSebF(0);
@@ -329,8 +328,7 @@ namespace game_baseball
             else if (gameManager_.paramI_[4] == 0)
             {
                 goalPos_.Set(GetMyBenchPos());
-                bool arrived = SetMoveParam(goalPos_, DEFFENCE_MOVEPOSITIONPOS_DEFAULT * 1.3f, true);
-                if (arrived)
+                if (SetMoveParam(goalPos_, DEFFENCE_MOVEPOSITIONPOS_DEFAULT * 1.3f, true))
                 {
                     ChangeDirect8((paramI_[1] != 0) ? 2 : 0);
                     SetSebF(0);
@@ -344,8 +342,7 @@ namespace game_baseball
                 float disMax = Map.BASE_TO_BASE_DIS * 3f;
                 speedRate = game_soccer.GameUtil.RateConvert(benchDis, disMin, disMax, DEFFENCE_MOVEPOSITIONPOS_DEFAULT, DEFFENCE_MOVEPOSITIONPOS_DEFAULT * 2f, true);
                 int disRate = (int)game_soccer.GameUtil.RateConvert(benchDis, disMin, disMax, 0f, 100f, false);
-                bool arrived = Proc_deffence_movePositionPos(speedRate);
-                if (arrived)
+                if (Proc_deffence_movePositionPos(speedRate))
                 {
                     SetDirectFrom2Pos(pos_, Map.GetPosFromPosition(1));
                 }

@@ -199,8 +199,7 @@ namespace game_baseball
 				int homeworkTerm = Player.SCHOOLSTUDY_STUDYTYPE_HOMEWORK_TERM[studyType];
 				int luckyRate = (studyType == 0) ? 5 : 2;
 				bool lucky = GameUtil.Random(1000) < luckyRate;
-				bool homeworkDone = schoolParamI_[30] % homeworkTerm == 1 || lucky;
-				if (homeworkDone)
+				if (schoolParamI_[30] % homeworkTerm == 1 || lucky)
 				{
 					GetPlayerData().paramI_[48] = AppData.ClampMin(GetPlayerData().paramI_[48] - 1, 0);
 					if (GetPlayerData().paramI_[48] == 0)
@@ -232,8 +231,7 @@ namespace game_baseball
 				Change_schoolStudyState(nextState);
 				if (nextState == 0)
 				{
-					PlayerData playerData = GetPlayerData();
-					playerData.Add_paramStatus(7, schoolParamI_[35]);
+					GetPlayerData().Add_paramStatus(7, schoolParamI_[35]);
 					if (!GetPlayerData().Is_haveHomework())
 					{
 						GetPlayerData().paramI_[49] = 0;
@@ -992,8 +990,7 @@ namespace game_baseball
 			}
 			if (vector.Size() != 0)
 			{
-				Tenant result = vector.ElementAt(GameUtil.Random(vector.Size()));
-				return result;
+				return vector.ElementAt(GameUtil.Random(vector.Size()));
 			}
 			return null;
 		}
