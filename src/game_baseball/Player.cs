@@ -423,18 +423,18 @@ namespace game_baseball {
 			apdat_.InsertGameObject(0, 0, depth - 1, 240, 90, 0, camera_pos_shadow[0], camera_pos_shadow[1], false, alpha );
 
 			int seb = paramI_[ 6 ];
-			int u = 0;
+			int frame = 0;
 			if( seb == 0  ||  seb == 2 ) {
 				seb = seb == 0 ? 0 : 1;
 				int tempIdx = ( paramI_[ 7 ] % 16 ) / 4;
 				if( tempIdx == 2 ) tempIdx = 0;
 				else if( tempIdx == 3 ) tempIdx = 2;
-				u = paramI_[ 8 ] * 3 + tempIdx;
+				frame = paramI_[ 8 ] * 3 + tempIdx;
 			}
 			else {
-				u = paramI_[ 8 ] * 1;
+				frame = paramI_[ 8 ] * 1;
 			}
-			apdat_.InsertGameObject(9, refereeP_[ 4 ], depth, 0, seb, u, camera_pos[0], camera_pos[1], false, alpha);
+			apdat_.InsertGameObject(9, refereeP_[ 4 ], depth, 0, seb, frame, camera_pos[0], camera_pos[1], false, alpha);
 		}
 		public void Draw_referee( Graphics g, int ox, int oy, int img, int seb, int frame ) {
 			Draw_shadow( g, ox, oy );
@@ -469,11 +469,11 @@ namespace game_baseball {
 			int depth = 400 + camera_pos_shadow_staticRender[ 1 ] + 1;
 			int alpha = 0;
 
-			int seb = 16;
-			int u = 8;
+			int img = 16;
+			int seb = 8;
 			int frame = paramI_[ 8 ];
 
-			apdat_.InsertGameObject( 10, paramI_[ 2 ], depth, seb, u, frame, camera_pos[ 0 ], camera_pos[ 1 ], false, alpha );
+			apdat_.InsertGameObject( 10, paramI_[ 2 ], depth, img, seb, frame, camera_pos[ 0 ], camera_pos[ 1 ], false, alpha );
 		}
 		public void Draw_car( Graphics g, int ox, int oy, int img, int seb, int frame ) {
 			if( MyConfig.DEBUG_CHMODE_MATCH_DISP_FOULPOS ) {
