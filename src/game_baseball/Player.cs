@@ -117,9 +117,9 @@ namespace game_baseball {
 
 			if( AppData.IsLowBit(g)  &&  ! udat_.IsMatchForm()  &&  MapMain.Is_inSchool(address_) ) {
 				for( int i = 0; i < 2; i++ ) {
-					int sebId = chMode ? 7 :
+					int batcher = chMode ? 7 :
 									i == 0 ? 5 : 6;
-					apdat_.InsertGameObject(	sebId, img,
+					apdat_.InsertGameObject(	batcher, img,
 												depth + i, 0,
 												seb, frame,
 												camera_pos[ 0 ], camera_pos[ 1 ],
