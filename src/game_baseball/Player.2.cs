@@ -515,7 +515,7 @@ namespace game_baseball {
 			AddScript_changeDirect4(0);
 			AddScript_changeSeb(swingSeb);		//スイング開始
 			
-			int limitTime=FUKIDASHI_SCHOOL_TENANTOUT_PRACTICE;
+			int limitTime=60;
 			int useTime=0;
 			
 			//開始前
