@@ -549,18 +549,18 @@ namespace game_baseball
         public int[] GetBatterSwingAry(int cnt)
         {
             Ball ball = gameManager_.GetBall();
-            int cnt2 = ball.paramI_[21];
+            int homeCnt = ball.paramI_[21];
             float num = 3.40282347E+38f;
             Vector3D vector3D = this.pos_;
-            bool flag = batterP_[4] == 1;
-            bool flag2 = batterP_[3] == 1;
+            bool isSwing = batterP_[4] == 1;
+            bool isContact = batterP_[3] == 1;
             int swingType = batterP_[2];
             int beatShotType = BATTERPSWINGTYPE_SEB[swingType];
             int[] animeFrames = BATTERPSWINGTYPE_ANIME[swingType];
             int impactTime = BATTERPSWINGTYPE_IMPACTTIME[swingType];
-            int swingStart = cnt2 - impactTime;
+            int swingStart = homeCnt - impactTime;
             SWING_PARAM[0] = 1;
-            SWING_PARAM[1] = ((!flag) ? -1 : cnt2);
+            SWING_PARAM[1] = ((!isSwing) ? -1 : homeCnt);
             SWING_PARAM[2] = swingStart + animeFrames[animeFrames.Length - 1];
             SWING_PARAM[3] = beatShotType;
             for (int i = 0; i < animeFrames.Length; i++)
@@ -585,8 +585,8 @@ namespace game_baseball
             {
                 baseId = 0;
             }
-            Vector3D a = Map.POSITION_BASEPOS[GameManager.BASE_TO_POSITION_ID[baseId]];
-            float lenFrom2Pos = game_soccer.GameUtil.GetLenFrom2Pos(pos_, a);
+            Vector3D basePos = Map.POSITION_BASEPOS[GameManager.BASE_TO_POSITION_ID[baseId]];
+            float lenFrom2Pos = game_soccer.GameUtil.GetLenFrom2Pos(pos_, basePos);
             if (lenFrom2Pos < 15f)
             {
                 return true;
