@@ -46,7 +46,6 @@ namespace game_baseball
                 return;
             }
             runP_[9]++;
-            int index = 0;
             bool goalStop = true;
             if (runP_[11] == 1 && (runP_[10] == 0 || runP_[10] == -1))
             {
@@ -550,8 +549,6 @@ namespace game_baseball
         {
             Ball ball = gameManager_.GetBall();
             int homeCnt = ball.paramI_[21];
-            float num = 3.40282347E+38f;
-            Vector3D vector3D = this.pos_;
             bool isSwing = batterP_[4] == 1;
             bool isContact = batterP_[3] == 1;
             int swingType = batterP_[2];
