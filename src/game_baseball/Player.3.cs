@@ -29,10 +29,10 @@ namespace game_baseball
             float xTo = 0f;
             float zFrom = 0f;
             float zTo = 0f;
-            int marginX = 0x19;
-            int marginZ = 0x20;
-            int rangeX = 0x2d - marginX;
-            int rangeZ = 0x2d - marginZ;
+            int marginX = 25;
+            int marginZ = 32;
+            int rangeX = 45 - marginX;
+            int rangeZ = 45 - marginZ;
             if ((cheerDirect == 2) || (cheerDirect == 1))
             {
                 xFrom = 100f * address_[0];
@@ -65,10 +65,10 @@ namespace game_baseball
             }
             int x = (int) GameUtil.RateConvert(GameUtil.Random(100), 0f, 99f, xFrom, xTo, true);
             int z = (int) GameUtil.RateConvert(GameUtil.Random(100), 0f, 99f, zFrom, zTo, true);
-            schoolParamI_[0x13] = 0;
+            schoolParamI_[19] = 0;
             this.AddScript_moveGoalPos(x, z, true, 1f);
             this.AddScript_changeDirect4(cheerDirect);
-            this.AddScript_waitStop(0x1e);
+            this.AddScript_waitStop(30);
             this.AddScript_practiceGroundCheer_wait();
             return true;
         }
@@ -117,7 +117,7 @@ namespace game_baseball
             {
                 int cheerRate = this.IsCharaTypeSchoolManager() ? 70 : 35;
                 bool doCheer = GameUtil.Random(100) < cheerRate;
-                int fukidashiId = (this.IsCharaTypeSchoolManager() || this.IsCharaTypeSchoolTeacher()) ? 0x33 : 0x32;
+                int fukidashiId = (this.IsCharaTypeSchoolManager() || this.IsCharaTypeSchoolTeacher()) ? 51 : 50;
                 if (doCheer)
                 {
                     game.Tenant tenant = this.schoolManager_.GetTenant_fromUId(this.schoolParamI_[9]);
@@ -130,7 +130,7 @@ namespace game_baseball
                     this.AddScript_fukidashi(fukidashiId, 0);
                     this.AddScript_cheer_jump();
                     this.AddScript_cheer_jump();
-                    this.AddScript_waitStop(PRACTICEGROUNDCHEER_CHEER_WAITDATA[1] - 0x18);
+                    this.AddScript_waitStop(PRACTICEGROUNDCHEER_CHEER_WAITDATA[1] - 24);
                     this.AddScript_cheer_jump();
                     this.AddScript_cheer_jump();
                     if (playerSchoolId != -1)
@@ -174,11 +174,11 @@ namespace game_baseball
                     }
                     this.AddScript_waitStop(waitTotal);
                 }
-                int loopRate = PRACTICEGROUNDCHEER_ROOPRATE[AppData.Clamp(this.schoolParamI_[0x13], 0, PRACTICEGROUNDCHEER_ROOPRATE.Length - 1)];
+                int loopRate = PRACTICEGROUNDCHEER_ROOPRATE[AppData.Clamp(this.schoolParamI_[19], 0, PRACTICEGROUNDCHEER_ROOPRATE.Length - 1)];
                 if (GameUtil.Random(100) < loopRate)
                 {
                     this.AddScript_practiceGroundCheer_wait();
-                    this.schoolParamI_[0x13]++;
+                    this.schoolParamI_[19]++;
                 }
                 else
                 {
@@ -191,7 +191,7 @@ namespace game_baseball
 
         public void AddScript_practiceGroundCheer_paramUp(int tenantUid, int player_schoolId, int paramUpId, int wait)
         {
-            int[] item = new int[] { 0x33, tenantUid, player_schoolId, paramUpId, wait };
+            int[] item = new int[] { 51, tenantUid, player_schoolId, paramUpId, wait };
             this.AddScript(item);
         }
 
@@ -216,7 +216,7 @@ namespace game_baseball
 
         public void AddScript_fukidashi(int fukidashiId, int wait)
         {
-            int[] item = new int[] { 0x34, fukidashiId, wait };
+            int[] item = new int[] { 52, fukidashiId, wait };
             this.AddScript(item);
         }
 
@@ -228,7 +228,7 @@ namespace game_baseball
 
         public void AddScript_effect(int effectId, int wait)
         {
-            int[] item = new int[] { 0x35, effectId, wait };
+            int[] item = new int[] { 53, effectId, wait };
             this.AddScript(item);
         }
 
@@ -240,7 +240,7 @@ namespace game_baseball
 
         public void AddScript_setNextGoPlace(int old_goType)
         {
-            int[] item = new int[] { 0x36, old_goType };
+            int[] item = new int[] { 54, old_goType };
             this.AddScript(item);
         }
 
@@ -252,7 +252,7 @@ namespace game_baseball
 
         public void AddScript_cheer_jump()
         {
-            int[] item = new int[] { 0x37, 0 };
+            int[] item = new int[] { 55, 0 };
             this.AddScript(item);
         }
 
@@ -333,7 +333,7 @@ namespace game_baseball
             }
             if (udat_.IsMatchForm())
             {
-                apdat_.PlaySe(isPitcher ? 0x18 : 0x1c);
+                apdat_.PlaySe(isPitcher ? 24 : 28);
             }
             int[] throwBallInfo = this.GetThrowBallInfo();
             this.haveBall_.SetMoveParam(this, throwBallInfo, isExistGap);
@@ -351,7 +351,7 @@ namespace game_baseball
                 targetPosition = 1;
                 targetType = 1;
             }
-            else if (this.gameManager_.IsStep(0x12))
+            else if (this.gameManager_.IsStep(18))
             {
                 targetIndex = 0;
                 targetPosition = 0;
@@ -525,11 +525,11 @@ namespace game_baseball
             }
             else if (this.gameManager_.Is_playerDeffence(this))
             {
-                if (dat.Is_equipSkill(0x1f))
+                if (dat.Is_equipSkill(31))
                 {
                     speedEva += 100;
                 }
-                if (dat.Is_equipSkill(0x20))
+                if (dat.Is_equipSkill(32))
                 {
                     speedEva += 50;
                 }
@@ -619,12 +619,12 @@ namespace game_baseball
             else if (this.gameManager_.Is_playerDeffence(this))
             {
                 PlayerData playerData = this.GetPlayerData();
-                if (playerData.Is_equipSkill(0x1f))
+                if (playerData.Is_equipSkill(31))
                 {
                     minValue += 0.5f;
                     maxValue += 0.5f;
                 }
-                if (playerData.Is_equipSkill(0x20))
+                if (playerData.Is_equipSkill(32))
                 {
                     minValue += 0.25f;
                     maxValue += 0.25f;
@@ -656,12 +656,12 @@ namespace game_baseball
             else if (this.gameManager_.Is_playerDeffence(this))
             {
                 PlayerData playerData = this.GetPlayerData();
-                if (playerData.Is_equipSkill(0x1f))
+                if (playerData.Is_equipSkill(31))
                 {
                     minValue += 0.5f;
                     maxValue += 0.5f;
                 }
-                if (playerData.Is_equipSkill(0x20))
+                if (playerData.Is_equipSkill(32))
                 {
                     minValue += 0.25f;
                     maxValue += 0.25f;
@@ -686,13 +686,13 @@ namespace game_baseball
             int eva_throwSpeed = dat.GetEva_throwSpeed();
             float minValue = 25f;
             float maxValue = 46f;
-            if (dat.Is_equipSkill(0x1e))
+            if (dat.Is_equipSkill(30))
             {
                 minValue += 1f;
                 maxValue += 2f;
                 eva_throwSpeed += 100;
             }
-            if (dat.Is_equipSkill(0x20))
+            if (dat.Is_equipSkill(32))
             {
                 minValue += 0.5f;
                 maxValue += 1f;
@@ -736,14 +736,14 @@ namespace game_baseball
                         this.AddScript_catcherWait();
                         this.AddScript_catcherNextDecide();
                     }
-                    else if (this.gameManager_.IsStep(0x12))
+                    else if (this.gameManager_.IsStep(18))
                     {
                         this.AddScript_returnToPitcher();
                     }
                 }
                 return;
             }
-            if (this.gameManager_.IsStep(0x12))
+            if (this.gameManager_.IsStep(18))
             {
                 if (this.IsPitcher())
                 {
@@ -753,7 +753,7 @@ namespace game_baseball
                 bool isExistGap = this.paramI_[12] != 1;
                 this.AddScript_throwBall(isExistGap);
             }
-            else if (!this.IsCatcher() || !this.gameManager_.IsStep(0x13))
+            else if (!this.IsCatcher() || !this.gameManager_.IsStep(19))
             {
                 this.Proc_ballHolder();
             }
@@ -965,7 +965,7 @@ namespace game_baseball
 
         public int GetDeffenceCatchType(Ball ball)
         {
-            if (this.gameManager_.IsStep(0x12) && (ball.paramI_[4] == 1))
+            if (this.gameManager_.IsStep(18) && (ball.paramI_[4] == 1))
             {
                 return 3;
             }
@@ -1022,18 +1022,18 @@ namespace game_baseball
             {
                 this.ChangeDirect8(7);
             }
-            if (this.paramI_[6] != 0x23)
+            if (this.paramI_[6] != 35)
             {
-                this.ChangeSeb(0x23);
+                this.ChangeSeb(35);
             }
             this.SetSebF(0);
         }
 
         public void Proc_instruction_batter()
         {
-            if (!this.IsSeb(0x15) && !this.IsSeb(0x21))
+            if (!this.IsSeb(21) && !this.IsSeb(33))
             {
-                this.ChangeSeb(0x15);
+                this.ChangeSeb(21);
             }
             if (this.gameManager_.IsStep(8))
             {
