@@ -465,7 +465,7 @@ namespace game_baseball {
 			int[] releaseAnime=GetThrowBallReleaseAnime();
 			int throwCnt=0;
 			int throwTime=releaseAnime[2];
-			int throwTime2=releaseAnime[releaseAnime.Length-1];
+			int throwEndTime=releaseAnime[releaseAnime.Length-1];
 			for(int i=0;i<releaseAnime.Length;i++){
 				if(script[1]<releaseAnime[i] || i==releaseAnime.Length-1){
 					throwCnt=i;
@@ -479,7 +479,7 @@ namespace game_baseball {
 			
 			
 			
-			if(script[1]>=throwTime2) {
+			if(script[1]>=throwEndTime) {
 				ChangeSeb(0);
 				return true;
 			}
@@ -540,9 +540,9 @@ namespace game_baseball {
 			
 			
 			//終了時
-			int waitTime2=limitTime-useTime;
-			if(waitTime2>0) {
-				AddScript_waitStopSeb(waitTime2,swingSeb,0);
+			int restTime=limitTime-useTime;
+			if(restTime>0) {
+				AddScript_waitStopSeb(restTime,swingSeb,0);
 			}
 			
 			AddScript_practice_00_swing();
