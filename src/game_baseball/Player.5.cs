@@ -544,8 +544,8 @@ namespace game_baseball
 			}
 			Font font = g.GetFont(null);
 			int fontSize = 10;
-			int len_ = SubForm.Get_strLen(g, name, fontSize);
-			int len = (!isPasser) ? (24 + len_ + 2 + 11 + 2) : (7 + len_ + 4 + 3);
+			int nameLen = SubForm.Get_strLen(g, name, fontSize);
+			int len = (!isPasser) ? (24 + nameLen + 2 + 11 + 2) : (7 + nameLen + 4 + 3);
 			int dx = 0;
 			int dy = 0;
 			balloon_.Text = string.Empty;
