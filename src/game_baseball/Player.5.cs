@@ -266,7 +266,7 @@ namespace game_baseball
 			int gender = (!playerData.IsPasserData()) ? playerData.GetGender() : schoolParamI_[18];
 			int studentImg = 227 + ((gender == 1) ? 2 : 0) + ((!isSummer) ? 0 : -1);
 			int studentFrame = 0;
-			int charaFlag = BitUtil.On(0, 2560);
+			int charaFlag = BitUtil.On(0, FLAG_FACEONLY | FLAG_NOTDISP_HELMET);
 			int charaDy = 0;
 			int animeId = CharaAnimeData.Get_charaAnimeData(0).id_ + 1;
 			int bookFrame = 0;
@@ -482,7 +482,7 @@ namespace game_baseball
 			int gender = playerData.GetGender();
 			int studentImg = 227 + ((gender == 1) ? 2 : 0) + ((!isSummer) ? 0 : -1);
 			int studentFrame = 0;
-			int charaFlag = BitUtil.On(0, 2560);
+			int charaFlag = BitUtil.On(0, FLAG_FACEONLY | FLAG_NOTDISP_HELMET);
 			int charaDy = 0;
 			int animeId = CharaAnimeData.Get_charaAnimeData(0).id_ + 1;
 			studentFrame = (updateCnt % 8 / 4);
