@@ -42,9 +42,9 @@ namespace game
 				if (BitUtil.Check(tenantData.flag_, 256))
 					tenantData.Add_haveNum(3);
 			}
-			for (int index1 = 0; index1 < apdat_.sponsorData_.Length; ++index1)
+			for (int index = 0; index < apdat_.sponsorData_.Length; ++index)
 			{
-				SponsorData sponsorData = apdat_.sponsorData_[index1];
+				SponsorData sponsorData = apdat_.sponsorData_[index];
 				int st = 1;
 				sponsorData.ChangeState(st, false);
 			}
@@ -54,9 +54,9 @@ namespace game
 				clubActivityData.ChangeState(1);
 			}
 			ClubActivityData.Update_clubActivity_applicantList();
-			for (int index2 = 0; index2 < apdat_.itemData_.Length; ++index2)
+			for (int index = 0; index < apdat_.itemData_.Length; ++index)
 			{
-				ItemData itemData = apdat_.itemData_[index2];
+				ItemData itemData = apdat_.itemData_[index];
 				if (!BitUtil.Check(itemData.flag_, 16))
 				{
 					itemData.AddItem(10);
@@ -77,46 +77,46 @@ namespace game
 				dormitoryMealData.ChangeState(1);
 			foreach (SpecialConnerData specialConnerData in apdat_.specialConnerData_)
 				specialConnerData.ChangeState(1);
-			bool flag1 = false;
-			bool flag2 = false;
+			bool hasPracticeGround = false;
+			bool hasDormitory = false;
 			Vector<Tenant> tenantList = SchoolManager.GetInstance().tenantList_;
 			for (int index = 0; index < tenantList.Size(); ++index)
 			{
-				Tenant at = tenantList.ElementAt(index);
-				if (at.GetTenantData().IsData_practiceGround())
-					flag1 = true;
-				if (at.GetTenantData().IsData_dormitory())
-					flag2 = true;
+				Tenant tenant = tenantList.ElementAt(index);
+				if (tenant.GetTenantData().IsData_practiceGround())
+					hasPracticeGround = true;
+				if (tenant.GetTenantData().IsData_dormitory())
+					hasDormitory = true;
 			}
-			TenantData tenantData1 = null;
-			TenantData tenantData2 = null;
+			TenantData practiceGroundData = null;
+			TenantData dormitoryData = null;
 			for (int index = 0; index < apdat_.tenantData_.Length; ++index)
 			{
-				TenantData tenantData3 = apdat_.tenantData_[index];
-				if (BitUtil.Check(tenantData3.flag_, 4) && BitUtil.Check(tenantData3.flag_, 64))
-					tenantData1 = tenantData3;
-				if (tenantData3.IsData_dormitory())
-					tenantData2 = tenantData3;
+				TenantData tenantData = apdat_.tenantData_[index];
+				if (BitUtil.Check(tenantData.flag_, 4) && BitUtil.Check(tenantData.flag_, 64))
+					practiceGroundData = tenantData;
+				if (tenantData.IsData_dormitory())
+					dormitoryData = tenantData;
 			}
-			if (!flag1)
+			if (!hasPracticeGround)
 			{
 				int[] extendBaseAddress = MapMain.extendBaseAddressList_.ElementAt(0);
-				TenantData.Build(new int[]{ extendBaseAddress[0] - 1, extendBaseAddress[1] - 7 }, tenantData1.id_, 0, true, false);
+				TenantData.Build(new int[]{ extendBaseAddress[0] - 1, extendBaseAddress[1] - 7 }, practiceGroundData.id_, 0, true, false);
 			}
-			if (MyConfig.DEBUG_CHMODE_SCHOOL_DORMITORY && !flag2)
+			if (MyConfig.DEBUG_CHMODE_SCHOOL_DORMITORY && !hasDormitory)
 			{
 				int[] extendBaseAddress = MapMain.extendBaseAddressList_.ElementAt(0);
-				TenantData.Build(new int[]{ extendBaseAddress[0] - 10, extendBaseAddress[1] - 8 + 1 }, tenantData2.id_, 0, true, false);
+				TenantData.Build(new int[]{ extendBaseAddress[0] - 10, extendBaseAddress[1] - 8 + 1 }, dormitoryData.id_, 0, true, false);
 				apdat_.AddMoney(1000000L, 0);
-				for (int index1 = 0; index1 < this.schoolManager_.tenantList_.Size(); ++index1)
+				for (int tenantIndex = 0; tenantIndex < this.schoolManager_.tenantList_.Size(); ++tenantIndex)
 				{
-					Tenant tenant = this.schoolManager_.tenantList_.ElementAt(index1);
-					TenantData tenantData3 = tenant.GetTenantData();
-					if (tenantData3.IsData_dormitory() && !tenant.Is_dormitoryRoomMax())
+					Tenant tenant = this.schoolManager_.tenantList_.ElementAt(tenantIndex);
+					TenantData tenantData = tenant.GetTenantData();
+					if (tenantData.IsData_dormitory() && !tenant.Is_dormitoryRoomMax())
 					{
-						for (int index2 = 0; index2 < apdat_.playerData_.Length; ++index2)
+						for (int playerIndex = 0; playerIndex < apdat_.playerData_.Length; ++playerIndex)
 						{
-							PlayerData playerData = apdat_.playerData_[index2];
+							PlayerData playerData = apdat_.playerData_[playerIndex];
 							if (!playerData.IsBelongDormitory())
 							{
 								tenant.Regist_dormitoryPlayerData(playerData);
@@ -130,12 +130,12 @@ namespace game
 			}
 			if (open_gameElementType == 1 || open_gameElementType == 2)
 			{
-				for (int index1 = 0; index1 < apdat_.playerData_.Length; ++index1)
+				for (int playerIndex = 0; playerIndex < apdat_.playerData_.Length; ++playerIndex)
 				{
-					PlayerData playerData = apdat_.playerData_[index1];
-					for (int index2 = 0; index2 < apdat_.skillData_.Length; ++index2)
+					PlayerData playerData = apdat_.playerData_[playerIndex];
+					for (int skillIndex = 0; skillIndex < apdat_.skillData_.Length; ++skillIndex)
 					{
-						SkillData skillData = apdat_.skillData_[index2];
+						SkillData skillData = apdat_.skillData_[skillIndex];
 						if (skillData.type_ != 8)
 							playerData.Learn_skill(skillData.id_);
 					}
@@ -144,21 +144,21 @@ namespace game
 			}
 			if (open_gameElementType == 1)
 			{
-				for (int index1 = 0; index1 < apdat_.playerData_.Length; ++index1)
+				for (int playerIndex = 0; playerIndex < apdat_.playerData_.Length; ++playerIndex)
 				{
-					PlayerData playerData = apdat_.playerData_[index1];
-					for (int index2 = 0; index2 < 5; ++index2)
-						playerData.Set_lv(index2, 30);
+					PlayerData playerData = apdat_.playerData_[playerIndex];
+					for (int lvId = 0; lvId < 5; ++lvId)
+						playerData.Set_lv(lvId, 30);
 					playerData.Update_paramStatus();
 				}
 			}
 			else if (open_gameElementType == 2)
 			{
-				for (int index1 = 0; index1 < apdat_.playerData_.Length; ++index1)
+				for (int playerIndex = 0; playerIndex < apdat_.playerData_.Length; ++playerIndex)
 				{
-					PlayerData playerData = apdat_.playerData_[index1];
-					for (int index2 = 0; index2 < 5; ++index2)
-						playerData.Set_lv(index2, 99);
+					PlayerData playerData = apdat_.playerData_[playerIndex];
+					for (int lvId = 0; lvId < 5; ++lvId)
+						playerData.Set_lv(lvId, 99);
 					playerData.Update_paramStatus();
 				}
 				while (this.playerDataList_.Size() <= 50)
@@ -197,10 +197,10 @@ namespace game
 
 		public void Proc_rotate_yearOffInfo()
 		{
-			int num = this.paramI_[31];
+			int last = this.paramI_[31];
 			this.paramI_[31] = this.paramI_[30];
 			this.paramI_[30] = this.paramI_[29];
-			this.paramI_[29] = num;
+			this.paramI_[29] = last;
 		}
 
 		public bool Is_matchSetEva(int teamIndex)
@@ -241,129 +241,129 @@ namespace game
 		public void Update_clubIncome()
 		{
 			this.paramS_[0] = string.Empty;
-			int num1 = this.paramI_[23];
+			int otherIncome = this.paramI_[23];
 			this.semesterReportP_[2][1] = 0;
 			this.semesterReportP_[3][1] = this.paramI_[23];
-			this.paramS_[0] += "ch1 total = " + num1 + ", その他：" + AppData.CommaSeparate(this.paramI_[23]) + "円\n";
-			int num2 = 0;
-			int num3 = 0;
+			this.paramS_[0] += "ch1 total = " + otherIncome + ", その他：" + AppData.CommaSeparate(this.paramI_[23]) + "円\n";
+			int playersIncomeBefore = 0;
+			int playersIncome = 0;
 			for (int index = 0; index < 2; ++index)
 			{
-				int num4 = GameUtil.RateConvert(-4 + (index == 0 ? this.semesterReportP_[0][5] : this.playerDataList_.Size()), 0, 10, 0, 2000, false);
-				int num5 = num4 - num4 % 10;
+				int rated = GameUtil.RateConvert(-4 + (index == 0 ? this.semesterReportP_[0][5] : this.playerDataList_.Size()), 0, 10, 0, 2000, false);
+				int rounded = rated - rated % 10;
 				if (index == 0)
-					num2 = num5;
+					playersIncomeBefore = rounded;
 				else if (index == 1)
-					num3 = num5;
+					playersIncome = rounded;
 				if (index == 1)
 				{
 					this.semesterReportP_[2][5] = this.playerDataList_.Size();
-					this.semesterReportP_[3][5] = num3;
+					this.semesterReportP_[3][5] = playersIncome;
 					this.semesterReportP_[4][5] = this.playerDataList_.Size() - this.semesterReportP_[0][5];
-					this.semesterReportP_[5][5] = num3 - num2;
+					this.semesterReportP_[5][5] = playersIncome - playersIncomeBefore;
 				}
 			}
-			int num6 = num1 + num3;
-			this.paramS_[0] += "ch1 total = " + num6 + ", 選手数(" + this.playerDataList_.Size() + "人, +" + (this.playerDataList_.Size() - this.semesterReportP_[0][5]) + ")：" + AppData.CommaSeparate(num3) + "円(+" + AppData.CommaSeparate(num3 - num2) + "円)\n";
-			int num7 = 0;
-			int num8 = 0;
+			int totalAfterPlayers = otherIncome + playersIncome;
+			this.paramS_[0] += "ch1 total = " + totalAfterPlayers + ", 選手数(" + this.playerDataList_.Size() + "人, +" + (this.playerDataList_.Size() - this.semesterReportP_[0][5]) + ")：" + AppData.CommaSeparate(playersIncome) + "円(+" + AppData.CommaSeparate(playersIncome - playersIncomeBefore) + "円)\n";
+			int fansIncomeBefore = 0;
+			int fansIncome = 0;
 			for (int index = 0; index < 2; ++index)
 			{
-				int num4 = GameUtil.RateConvert(-30 + (index == 0 ? this.semesterReportP_[0][2] : this.Get_teamParam(6, new int[0])), 0, 100, 0, 300, false);
-				int num5 = AppData.ClampMin(num4 - num4 % 10, 0);
+				int rated = GameUtil.RateConvert(-30 + (index == 0 ? this.semesterReportP_[0][2] : this.Get_teamParam(6, new int[0])), 0, 100, 0, 300, false);
+				int rounded = AppData.ClampMin(rated - rated % 10, 0);
 				if (index == 0)
-					num7 = num5;
+					fansIncomeBefore = rounded;
 				else if (index == 1)
-					num8 = num5;
+					fansIncome = rounded;
 				if (index == 1)
 				{
 					this.semesterReportP_[2][2] = this.Get_teamParam(6, new int[0]);
-					this.semesterReportP_[3][2] = num8;
+					this.semesterReportP_[3][2] = fansIncome;
 					this.semesterReportP_[4][2] = this.Get_teamParam(6, new int[0]) - this.semesterReportP_[0][2];
-					this.semesterReportP_[5][2] = num8 - num7;
+					this.semesterReportP_[5][2] = fansIncome - fansIncomeBefore;
 				}
 			}
-			int num9 = num6 + num8;
-			this.paramS_[0] += "ch1 total = " + num9 + ", ファン(" + this.Get_teamParam(6, new int[0]) + "人, +" + (this.Get_teamParam(6, new int[0]) - this.semesterReportP_[0][2]) + ")：" + AppData.CommaSeparate(num8) + "円(+" + AppData.CommaSeparate(num8 - num7) + "円)\n";
-			int num10 = 0;
-			int num11 = 0;
+			int totalAfterFans = totalAfterPlayers + fansIncome;
+			this.paramS_[0] += "ch1 total = " + totalAfterFans + ", ファン(" + this.Get_teamParam(6, new int[0]) + "人, +" + (this.Get_teamParam(6, new int[0]) - this.semesterReportP_[0][2]) + ")：" + AppData.CommaSeparate(fansIncome) + "円(+" + AppData.CommaSeparate(fansIncome - fansIncomeBefore) + "円)\n";
+			int fameIncomeBefore = 0;
+			int fameIncome = 0;
 			for (int index = 0; index < 2; ++index)
 			{
-				int num4 = GameUtil.RateConvert(-10 + (index == 0 ? this.semesterReportP_[0][3] : this.Get_teamParam(2, new int[0])), 0, 100, 0, 300, false);
-				int num5 = AppData.ClampMin(num4 - num4 % 10, 0);
+				int rated = GameUtil.RateConvert(-10 + (index == 0 ? this.semesterReportP_[0][3] : this.Get_teamParam(2, new int[0])), 0, 100, 0, 300, false);
+				int rounded = AppData.ClampMin(rated - rated % 10, 0);
 				if (index == 0)
-					num10 = num5;
+					fameIncomeBefore = rounded;
 				else if (index == 1)
-					num11 = num5;
+					fameIncome = rounded;
 				if (index == 1)
 				{
 					this.semesterReportP_[2][3] = this.Get_teamParam(2, new int[0]);
-					this.semesterReportP_[3][3] = num11;
+					this.semesterReportP_[3][3] = fameIncome;
 					this.semesterReportP_[4][3] = this.Get_teamParam(2, new int[0]) - this.semesterReportP_[0][3];
-					this.semesterReportP_[5][3] = num11 - num10;
+					this.semesterReportP_[5][3] = fameIncome - fameIncomeBefore;
 				}
 			}
-			int num12 = num9 + num11;
-			this.paramS_[0] += "ch1 total = " + num12 + ", 知名度(" + this.Get_teamParam(2, new int[0]) + "pt, +" + (this.Get_teamParam(2, new int[0]) - this.semesterReportP_[0][3]) + ")：" + AppData.CommaSeparate(num11) + "円(+" + AppData.CommaSeparate(num11 - num10) + "円)\n";
-			int num13 = 0;
-			int num14 = 0;
+			int totalAfterFame = totalAfterFans + fameIncome;
+			this.paramS_[0] += "ch1 total = " + totalAfterFame + ", 知名度(" + this.Get_teamParam(2, new int[0]) + "pt, +" + (this.Get_teamParam(2, new int[0]) - this.semesterReportP_[0][3]) + ")：" + AppData.CommaSeparate(fameIncome) + "円(+" + AppData.CommaSeparate(fameIncome - fameIncomeBefore) + "円)\n";
+			int tenantsIncomeBefore = 0;
+			int tenantsIncome = 0;
 			for (int index = 0; index < 2; ++index)
 			{
-				int num4 = GameUtil.RateConvert(-6 + (index == 0 ? this.semesterReportP_[0][6] : this.schoolManager_.tenantList_.Size()), 0, 10, 0, 500, false);
-				int num5 = num4 - num4 % 10;
+				int rated = GameUtil.RateConvert(-6 + (index == 0 ? this.semesterReportP_[0][6] : this.schoolManager_.tenantList_.Size()), 0, 10, 0, 500, false);
+				int rounded = rated - rated % 10;
 				if (index == 0)
-					num13 = num5;
+					tenantsIncomeBefore = rounded;
 				else if (index == 1)
-					num14 = num5;
+					tenantsIncome = rounded;
 				if (index == 1)
 				{
 					this.semesterReportP_[2][6] = this.schoolManager_.tenantList_.Size();
-					this.semesterReportP_[3][6] = num14;
+					this.semesterReportP_[3][6] = tenantsIncome;
 					this.semesterReportP_[4][6] = this.schoolManager_.tenantList_.Size() - this.semesterReportP_[0][6];
-					this.semesterReportP_[5][6] = num14 - num13;
+					this.semesterReportP_[5][6] = tenantsIncome - tenantsIncomeBefore;
 				}
 			}
-			int num15 = num12 + num14;
-			this.paramS_[0] += "ch1 total = " + num15 + ", 施設数(" + this.schoolManager_.tenantList_.Size() + "個, +" + (this.schoolManager_.tenantList_.Size() - this.semesterReportP_[0][6]) + ")：" + AppData.CommaSeparate(num14) + "円(+" + AppData.CommaSeparate(num14 - num13) + "円)\n";
-			for (int index1 = 0; index1 < 4; ++index1)
+			int runningTotal = totalAfterFame + tenantsIncome;
+			this.paramS_[0] += "ch1 total = " + runningTotal + ", 施設数(" + this.schoolManager_.tenantList_.Size() + "個, +" + (this.schoolManager_.tenantList_.Size() - this.semesterReportP_[0][6]) + ")：" + AppData.CommaSeparate(tenantsIncome) + "円(+" + AppData.CommaSeparate(tenantsIncome - tenantsIncomeBefore) + "円)\n";
+			for (int researchType = 0; researchType < 4; ++researchType)
 			{
-				int num4 = 0;
-				int num5 = 0;
-				for (int index2 = 0; index2 < 2; ++index2)
+				int researchIncomeBefore = 0;
+				int researchIncome = 0;
+				for (int index = 0; index < 2; ++index)
 				{
-					int researchLv = index2 == 0 ? this.semesterReportP_[0][7 + index1] : this.Get_researchSchoolPoint_lv(index1);
+					int researchLv = index == 0 ? this.semesterReportP_[0][7 + researchType] : this.Get_researchSchoolPoint_lv(researchType);
 					int addValue = 0;
-					if (index1 == 0)
+					if (researchType == 0)
 					{
-						for (int index3 = 2; index3 <= researchLv; ++index3)
-							addValue += SchoolPointLvUpData.Get_schoolPointLvUp_addValue(0, index3);
+						for (int lv = 2; lv <= researchLv; ++lv)
+							addValue += SchoolPointLvUpData.Get_schoolPointLvUp_addValue(0, lv);
 					}
 					addValue -= addValue % 10;
-					if (index2 == 0)
-						num4 = addValue;
-					else if (index2 == 1)
-						num5 = addValue;
-					if (index2 == 1)
+					if (index == 0)
+						researchIncomeBefore = addValue;
+					else if (index == 1)
+						researchIncome = addValue;
+					if (index == 1)
 					{
-						this.semesterReportP_[2][7 + index1] = this.Get_researchSchoolPoint_lv(index1);
-						this.semesterReportP_[3][7 + index1] = num5;
-						this.semesterReportP_[4][7 + index1] = this.Get_researchSchoolPoint_lv(index1) - this.semesterReportP_[0][7 + index1];
-						this.semesterReportP_[5][7 + index1] = num5 - num4;
+						this.semesterReportP_[2][7 + researchType] = this.Get_researchSchoolPoint_lv(researchType);
+						this.semesterReportP_[3][7 + researchType] = researchIncome;
+						this.semesterReportP_[4][7 + researchType] = this.Get_researchSchoolPoint_lv(researchType) - this.semesterReportP_[0][7 + researchType];
+						this.semesterReportP_[5][7 + researchType] = researchIncome - researchIncomeBefore;
 					}
 				}
-				num15 += num5;
-				this.paramS_[0] += "ch1 total = " + num15 + ", 4ﾎﾟｲﾝﾄ_" + index1 + "(" + this.Get_researchSchoolPoint_value(index1) + "pt, +" + (this.Get_researchSchoolPoint_value(index1) - this.semesterReportP_[0][7 + index1]) + ")：" + AppData.CommaSeparate(num5) + "円(+" + AppData.CommaSeparate(num5 - num4) + "円)\n";
+				runningTotal += researchIncome;
+				this.paramS_[0] += "ch1 total = " + runningTotal + ", 4ﾎﾟｲﾝﾄ_" + researchType + "(" + this.Get_researchSchoolPoint_value(researchType) + "pt, +" + (this.Get_researchSchoolPoint_value(researchType) - this.semesterReportP_[0][7 + researchType]) + ")：" + AppData.CommaSeparate(researchIncome) + "円(+" + AppData.CommaSeparate(researchIncome - researchIncomeBefore) + "円)\n";
 			}
-			int num16 = 0;
-			int num17 = 0;
+			int sponsorIncomeBefore = 0;
+			int sponsorIncome = 0;
 			for (int index = 0; index < 2; ++index)
 			{
-				int num4 = 0;
-				int num5 = 0;
+				int sponsorCount = 0;
+				int sponsorIncomeSum = 0;
 				if (index == 0)
 				{
-					num4 = this.semesterReportP_[0][11];
-					num5 = this.semesterReportP_[1][11];
+					sponsorCount = this.semesterReportP_[0][11];
+					sponsorIncomeSum = this.semesterReportP_[1][11];
 				}
 				else
 				{
@@ -371,54 +371,54 @@ namespace game
 					{
 						if (sponsorData.IsContract())
 						{
-							++num4;
-							num5 += sponsorData.addClubIncome_;
+							++sponsorCount;
+							sponsorIncomeSum += sponsorData.addClubIncome_;
 						}
 					}
 				}
 				if (index == 0)
-					num16 = num5;
+					sponsorIncomeBefore = sponsorIncomeSum;
 				else if (index == 1)
-					num17 = num5;
+					sponsorIncome = sponsorIncomeSum;
 				if (index == 1)
 				{
-					this.semesterReportP_[2][11] = num4;
-					this.semesterReportP_[3][11] = num17;
-					this.semesterReportP_[4][11] = num4 - this.semesterReportP_[0][11];
-					this.semesterReportP_[5][11] = num17 - num16;
+					this.semesterReportP_[2][11] = sponsorCount;
+					this.semesterReportP_[3][11] = sponsorIncome;
+					this.semesterReportP_[4][11] = sponsorCount - this.semesterReportP_[0][11];
+					this.semesterReportP_[5][11] = sponsorIncome - sponsorIncomeBefore;
 				}
 			}
-			int num18 = num15 + num17;
-			this.paramS_[0] += "ch1 total = " + num18 + ", スポンサー(xxx個, )：" + AppData.CommaSeparate(num17) + "円(+" + AppData.CommaSeparate(num17 - num16) + "円)\n";
-			int num19 = 0;
-			int num20 = 0;
+			int totalAfterSponsors = runningTotal + sponsorIncome;
+			this.paramS_[0] += "ch1 total = " + totalAfterSponsors + ", スポンサー(xxx個, )：" + AppData.CommaSeparate(sponsorIncome) + "円(+" + AppData.CommaSeparate(sponsorIncome - sponsorIncomeBefore) + "円)\n";
+			int cleverIncomeBefore = 0;
+			int cleverIncome = 0;
 			for (int index = 0; index < 2; ++index)
 			{
 				if (index == 0)
-					num19 = 0;
+					cleverIncomeBefore = 0;
 				else if (index == 1)
-					num20 = 0;
+					cleverIncome = 0;
 				if (index == 1)
 				{
 					this.semesterReportP_[2][4] = this.Get_sumClever();
-					this.semesterReportP_[3][4] = num20;
+					this.semesterReportP_[3][4] = cleverIncome;
 					this.semesterReportP_[4][4] = this.Get_sumClever() - this.semesterReportP_[0][4];
-					this.semesterReportP_[5][4] = num20 - num19;
+					this.semesterReportP_[5][4] = cleverIncome - cleverIncomeBefore;
 				}
 			}
-			int num21 = num18 + num20;
-			this.paramS_[0] += "ch1 total = " + num21 + ", かしこさ(" + this.Get_sumClever() + ", +" + (this.Get_sumClever() - this.semesterReportP_[0][4]) + ")：" + AppData.CommaSeparate(num20) + "円(+" + AppData.CommaSeparate(num20 - num19) + "円)\n";
-			int num22 = 0;
+			int totalAfterClever = totalAfterSponsors + cleverIncome;
+			this.paramS_[0] += "ch1 total = " + totalAfterClever + ", かしこさ(" + this.Get_sumClever() + ", +" + (this.Get_sumClever() - this.semesterReportP_[0][4]) + ")：" + AppData.CommaSeparate(cleverIncome) + "円(+" + AppData.CommaSeparate(cleverIncome - cleverIncomeBefore) + "円)\n";
+			int tournamentIncome = 0;
 			foreach (TournamentData tournamentData in apdat_.tournamentData_)
 			{
 				if (BitUtil.Check(tournamentData.paramI_[3], 1))
-					num22 += tournamentData.addClubIncome_;
+					tournamentIncome += tournamentData.addClubIncome_;
 			}
-			int num23 = num21 + num22;
-			this.paramI_[23] += num22;
-			this.paramS_[0] += "ch1 total = " + num23 + ", 大会 = " + num22 + "\n";
-			this.paramI_[22] = num23;
-			this.paramS_[0] += "ch99 total = " + num23 + "\n";
+			int total = totalAfterClever + tournamentIncome;
+			this.paramI_[23] += tournamentIncome;
+			this.paramS_[0] += "ch1 total = " + total + ", 大会 = " + tournamentIncome + "\n";
+			this.paramI_[22] = total;
+			this.paramS_[0] += "ch99 total = " + total + "\n";
 		}
 
 		public void Regist_actClubActivityDataList(ClubActivityData clubActivityData)
@@ -446,21 +446,21 @@ namespace game
 		{
 			if (!MyConfig.DEBUG_CMD)
 				return;
-			for (int index1 = 0; index1 < 4; ++index1)
+			for (int researchType = 0; researchType < 4; ++researchType)
 			{
-				int num1 = this.Get_researchSchoolPoint_lv(index1);
-				int index2 = AppData.Clamp(num1, 0, apdat_.schoolPointLvUpData_.Length - 1);
-				SchoolPointLvUpData pointLvUpData = apdat_.schoolPointLvUpData_[index2];
-				int num2 = 0;
-				if (index1 == 0)
-					num2 = 1;
-				else if (index1 == 1)
-					num2 = 2;
-				else if (index1 == 2)
-					num2 = 4;
-				else if (index1 == 3)
-					num2 = 8;
-				pointLvUpData.paramI_[0] = BitUtil.On(pointLvUpData.paramI_[0], num2);
+				int lv = this.Get_researchSchoolPoint_lv(researchType);
+				int dataIndex = AppData.Clamp(lv, 0, apdat_.schoolPointLvUpData_.Length - 1);
+				SchoolPointLvUpData pointLvUpData = apdat_.schoolPointLvUpData_[dataIndex];
+				int eventBit = 0;
+				if (researchType == 0)
+					eventBit = 1;
+				else if (researchType == 1)
+					eventBit = 2;
+				else if (researchType == 2)
+					eventBit = 4;
+				else if (researchType == 3)
+					eventBit = 8;
+				pointLvUpData.paramI_[0] = BitUtil.On(pointLvUpData.paramI_[0], eventBit);
 			}
 		}
 
@@ -516,75 +516,75 @@ namespace game
 
 		public int Get_sumClever()
 		{
-			int num = 0;
+			int sum = 0;
 			for (int index = 0; index < this.playerDataList_.Size(); ++index)
 			{
-				PlayerData at = this.playerDataList_.ElementAt(index);
-				if (at.state_ == 1 || at.IsManagerData() || at.IsPasserData())
-					num += at.Get_paramStatus(7);
+				PlayerData playerData = this.playerDataList_.ElementAt(index);
+				if (playerData.state_ == 1 || playerData.IsManagerData() || playerData.IsPasserData())
+					sum += playerData.Get_paramStatus(7);
 			}
-			return num;
+			return sum;
 		}
 
 		public int Get_stamemParamAverage()
 		{
-			int num1 = 0;
+			int sum = 0;
 			for (int index = 0; index < this.startMemberData_order_.Length; ++index)
 			{
 				PlayerData playerData = this.startMemberData_order_[index];
 				if (playerData != null)
 				{
 					for (int paramStatusId = 0; paramStatusId < 8; ++paramStatusId)
-						num1 += playerData.Get_paramStatus(paramStatusId);
+						sum += playerData.Get_paramStatus(paramStatusId);
 				}
 			}
-			int num2 = num1 / 8 / this.startMemberData_order_.Length;
-			return num2;
+			int average = sum / 8 / this.startMemberData_order_.Length;
+			return average;
 		}
 
 		public object Get_teamParam_matchInfo(int teamParam_matchInfo_id, int tempValue)
 		{
 			if (teamParam_matchInfo_id == 0)
 			{
-				int num = 0;
+				int sum = 0;
 				for (int index = 0; index < this.startMemberData_order_.Length; ++index)
 				{
 					PlayerData playerData = this.startMemberData_order_[index];
 					if (playerData != null)
 					{
-						num += playerData.Get_paramStatus(1);
-						num += playerData.Get_paramStatus(2);
+						sum += playerData.Get_paramStatus(1);
+						sum += playerData.Get_paramStatus(2);
 					}
 				}
-				int num1 = num / 2 / this.startMemberData_order_.Length;
-				return PlayerData.Get_rank_param(num1);
+				int average = sum / 2 / this.startMemberData_order_.Length;
+				return PlayerData.Get_rank_param(average);
 			}
 			if (teamParam_matchInfo_id == 1)
 			{
-				int index1 = tempValue;
-				int num = 0;
-				int num1 = 0;
-				for (int index2 = 0; index2 < this.startMemberData_order_.Length; ++index2)
+				int lvId = tempValue;
+				int sum = 0;
+				int count = 0;
+				for (int index = 0; index < this.startMemberData_order_.Length; ++index)
 				{
-					PlayerData playerData = this.startMemberData_order_[index2];
+					PlayerData playerData = this.startMemberData_order_[index];
 					if (playerData != null)
 					{
-						int num2 = playerData.Get_deffenceId();
-						if (index1 != 0)
+						int deffenceId = playerData.Get_deffenceId();
+						if (lvId != 0)
 						{
-							if (index1 == 1)
+							if (lvId == 1)
 							{
-								if (num2 != 0)
+								if (deffenceId != 0)
 									continue;
 							}
-							else if (index1 == 2)
+							else if (lvId == 2)
 							{
-								if (num2 != 1)
+								if (deffenceId != 1)
 									continue;
 							}
-							else if (index1 == 3)
+							else if (lvId == 3)
 							{
-								switch (num2)
+								switch (deffenceId)
 								{
 								case 2:
 								case 3:
@@ -595,92 +595,92 @@ namespace game
 									continue;
 								}
 							}
-							else if (index1 == 4 && (num2 != 6 && num2 != 7 && num2 != 8))
+							else if (lvId == 4 && (deffenceId != 6 && deffenceId != 7 && deffenceId != 8))
 								continue;
 						}
-						num += playerData.Get_lv(index1);
-						++num1;
+						sum += playerData.Get_lv(lvId);
+						++count;
 					}
 				}
-				if (num1 == 0)
+				if (count == 0)
 					return 1;
-				int num3 = num / num1;
-				return num3;
+				int average = sum / count;
+				return average;
 			}
 			if (teamParam_matchInfo_id == 2)
 			{
-				int num1 = 0;
-				int num2 = 0;
+				int atBats = 0;
+				int hits = 0;
 				for (int index = 0; index < this.startMemberData_order_.Length; ++index)
 				{
 					PlayerData playerData = this.startMemberData_order_[index];
 					if (playerData != null)
 					{
-						num1 += playerData.Get_allRecord(7);
-						num2 += playerData.Get_allRecord(8);
+						atBats += playerData.Get_allRecord(7);
+						hits += playerData.Get_allRecord(8);
 					}
 				}
-				float num3 = num1 <= 0 ? 0.0f : (float) num2 / (float) num1;
-				return num3;
+				float battingAverage = atBats <= 0 ? 0.0f : (float) hits / (float) atBats;
+				return battingAverage;
 			}
 			if (teamParam_matchInfo_id == 3)
 			{
-				int num = 0;
+				int sum = 0;
 				for (int index = 0; index < this.startMemberData_order_.Length; ++index)
 				{
 					PlayerData playerData = this.startMemberData_order_[index];
 					if (playerData != null)
-						num += playerData.Get_allRecord(10);
+						sum += playerData.Get_allRecord(10);
 				}
-				return num;
+				return sum;
 			}
 			if (teamParam_matchInfo_id == 4)
 			{
-				int num = 0;
+				int sum = 0;
 				for (int index = 0; index < this.startMemberData_order_.Length; ++index)
 				{
 					PlayerData playerData = this.startMemberData_order_[index];
 					if (playerData != null)
-						num += playerData.Get_allRecord(9);
+						sum += playerData.Get_allRecord(9);
 				}
-				return num;
+				return sum;
 			}
 			if (teamParam_matchInfo_id == 5)
 			{
-				int num1 = this.startMemberData_deffence_[0] != null ? this.startMemberData_deffence_[0].Get_lv(1) : 0;
-				int num2 = this.startMemberData_deffence_[1] != null ? this.startMemberData_deffence_[1].Get_lv(2) : 0;
-				int num3 = 0;
-				int num4 = 0;
+				int pitcherLv = this.startMemberData_deffence_[0] != null ? this.startMemberData_deffence_[0].Get_lv(1) : 0;
+				int catcherLv = this.startMemberData_deffence_[1] != null ? this.startMemberData_deffence_[1].Get_lv(2) : 0;
+				int infieldLvSum = 0;
+				int infieldLv = 0;
 				for (int index = 0; index < 4; ++index)
 				{
-					int num5 = 2 + index;
-					if (this.startMemberData_deffence_[num5] != null)
-						num3 += this.startMemberData_deffence_[num5].Get_lv(3);
+					int position = 2 + index;
+					if (this.startMemberData_deffence_[position] != null)
+						infieldLvSum += this.startMemberData_deffence_[position].Get_lv(3);
 				}
-				num4 = num3 / 4;
-				int num6 = 0;
+				infieldLv = infieldLvSum / 4;
+				int outfieldLvSum = 0;
 				for (int index = 0; index < 3; ++index)
 				{
-					int num5 = 6 + index;
-					if (this.startMemberData_deffence_[num5] != null)
-						num6 += this.startMemberData_deffence_[num5].Get_lv(4);
+					int position = 6 + index;
+					if (this.startMemberData_deffence_[position] != null)
+						outfieldLvSum += this.startMemberData_deffence_[position].Get_lv(4);
 				}
-				int num7 = num6 / 3;
-				int num8 = Graph.Easing(0, 1000, 54, (num1 + num2 + num7 + num4) / 4, 60);
-				return PlayerData.Get_rank_param(num8);
+				int outfieldLv = outfieldLvSum / 3;
+				int rankValue = Graph.Easing(0, 1000, 54, (pitcherLv + catcherLv + outfieldLv + infieldLv) / 4, 60);
+				return PlayerData.Get_rank_param(rankValue);
 			}
 			if (teamParam_matchInfo_id != 6)
 				return null;
 			PlayerData pitcherData = this.Get_pitcherData();
-			int num9 = 0;
+			int pitchingSum = 0;
 			if (pitcherData != null)
 			{
-				num9 += pitcherData.Get_paramStatus(4);
-				num9 += pitcherData.Get_paramStatus(5);
-				num9 += pitcherData.Get_paramStatus(6);
+				pitchingSum += pitcherData.Get_paramStatus(4);
+				pitchingSum += pitcherData.Get_paramStatus(5);
+				pitchingSum += pitcherData.Get_paramStatus(6);
 			}
-			int num10 = num9 / 3;
-			return PlayerData.Get_rank_param(num10);
+			int pitchingAverage = pitchingSum / 3;
+			return PlayerData.Get_rank_param(pitchingAverage);
 		}
 
 		public void Save_startMemberList()
@@ -712,8 +712,8 @@ namespace game
 		{
 			for (int index = 0; index < this.playerDataList_.Size(); ++index)
 			{
-				PlayerData at = this.playerDataList_.ElementAt(index);
-				at.Add_schoolYear();
+				PlayerData playerData = this.playerDataList_.ElementAt(index);
+				playerData.Add_schoolYear();
 			}
 			this.Get_managerData().Add_schoolYear();
 			apdat_.AddPopupMessage(26, (string) null, new int[0]);
