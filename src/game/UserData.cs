@@ -45,8 +45,7 @@ namespace game
 			for (int index = 0; index < apdat_.sponsorData_.Length; ++index)
 			{
 				SponsorData sponsorData = apdat_.sponsorData_[index];
-				int st = 1;
-				sponsorData.ChangeState(st, false);
+				sponsorData.ChangeState(1, false);
 			}
 			for (int index = 0; index < apdat_.clubActivityData_.Length; ++index)
 			{
@@ -538,8 +537,7 @@ namespace game
 						sum += playerData.Get_paramStatus(paramStatusId);
 				}
 			}
-			int average = sum / 8 / this.startMemberData_order_.Length;
-			return average;
+			return sum / 8 / this.startMemberData_order_.Length;
 		}
 
 		public object Get_teamParam_matchInfo(int teamParam_matchInfo_id, int tempValue)
@@ -556,8 +554,7 @@ namespace game
 						sum += playerData.Get_paramStatus(2);
 					}
 				}
-				int average = sum / 2 / this.startMemberData_order_.Length;
-				return PlayerData.Get_rank_param(average);
+				return PlayerData.Get_rank_param(sum / 2 / this.startMemberData_order_.Length);
 			}
 			if (teamParam_matchInfo_id == 1)
 			{
@@ -604,8 +601,7 @@ namespace game
 				}
 				if (count == 0)
 					return 1;
-				int average = sum / count;
-				return average;
+				return sum / count;
 			}
 			if (teamParam_matchInfo_id == 2)
 			{
@@ -620,8 +616,7 @@ namespace game
 						hits += playerData.Get_allRecord(8);
 					}
 				}
-				float battingAverage = atBats <= 0 ? 0.0f : (float) hits / (float) atBats;
-				return battingAverage;
+				return atBats <= 0 ? 0.0f : (float) hits / (float) atBats;
 			}
 			if (teamParam_matchInfo_id == 3)
 			{
@@ -666,8 +661,7 @@ namespace game
 						outfieldLvSum += this.startMemberData_deffence_[position].Get_lv(4);
 				}
 				int outfieldLv = outfieldLvSum / 3;
-				int rankValue = Graph.Easing(0, 1000, 54, (pitcherLv + catcherLv + outfieldLv + infieldLv) / 4, 60);
-				return PlayerData.Get_rank_param(rankValue);
+				return PlayerData.Get_rank_param(Graph.Easing(0, 1000, 54, (pitcherLv + catcherLv + outfieldLv + infieldLv) / 4, 60));
 			}
 			if (teamParam_matchInfo_id != 6)
 				return null;
@@ -679,8 +673,7 @@ namespace game
 				pitchingSum += pitcherData.Get_paramStatus(5);
 				pitchingSum += pitcherData.Get_paramStatus(6);
 			}
-			int pitchingAverage = pitchingSum / 3;
-			return PlayerData.Get_rank_param(pitchingAverage);
+			return PlayerData.Get_rank_param(pitchingSum / 3);
 		}
 
 		public void Save_startMemberList()
