@@ -87,11 +87,11 @@ namespace game
 						float d2 = RECOMMANDEDIT_W_FORMATION [fi] [1];
 						float d3 = RECOMMANDEDIT_W_FORMATION [fi] [2];
 						int curLv = pd.Get_lv (deffenceParamId);
-						pa_defence = bririlin.unity.graph.Graph.Easing (0, CLUBINCOME_SETINITVALUE, 99, curLv, DEPTH_BASEBALL_01_GROUND2);
+						pa_defence = bririlin.unity.graph.Graph.Easing (0, 1000, 99, curLv, 100);
 						if (pd.Get_deffence_specialInfo (deffenceParamId) == 0) {
-							pa_defence += DEPTH_BASEBALL_01_GROUND2;
+							pa_defence += 100;
 						} else if (pd.Get_deffence_specialInfo (deffenceParamId) == 2) {
-							pa_defence = main.AppData.ClampMin (pa_defence - DEPTH_BASEBALL_01_GROUND2, 0);
+							pa_defence = main.AppData.ClampMin (pa_defence - 100, 0);
 						}
 						pa_eva = (pd.Get_evaParamStatus (1) + pd.Get_evaParamStatus (2) + pd.Get_evaParamStatus (3)) / 3;
 						int idCount = 0;
@@ -103,15 +103,15 @@ namespace game
 							}
 						}
 						if (lr == 1) {
-							pa_spInfo = CLUBINCOME_SETINITVALUE;
+							pa_spInfo = 1000;
 						} else if (lr == 2) {
 							int cv1 = (fi == 0) ? 4 : (fi == 1) ? 4 : 1;
 							int cv3 = (fi == 0) ? 6 : (fi == 1) ? 6 : 3;
-							pa_spInfo = game_soccer.GameUtil.RateConvert (idCount, cv1, cv3, CLUBINCOME_SETINITVALUE, 0, true);
+							pa_spInfo = game_soccer.GameUtil.RateConvert (idCount, cv1, cv3, 1000, 0, true);
 						} else {
 							int cv1 = (fi == 0) ? 4 : (fi == 1) ? 2 : 0;
 							int cv3 = (fi == 0) ? 6 : (fi == 1) ? 4 : 2;
-							pa_spInfo = game_soccer.GameUtil.RateConvert (idCount, cv1, cv3, CLUBINCOME_SETINITVALUE, 0, true);
+							pa_spInfo = game_soccer.GameUtil.RateConvert (idCount, cv1, cv3, 1000, 0, true);
 						}
 						tp = (int)((d1 * pa_defence + d2 * pa_eva + d3 * pa_spInfo) / (d1 + d2 + d3));
 						pd.value1_ = tp;
@@ -256,8 +256,8 @@ namespace game
 						int deffenceParamId = (j == 0) ? 1 : (j == 1) ? 2 : (j == 2) ? 3 : 4;
 						int pa_defence = 0;
 						int curLv = pd.Get_lv (deffenceParamId);
-						pa_defence = bririlin.unity.graph.Graph.Easing (0, CLUBINCOME_SETINITVALUE, 99, curLv, DEPTH_BASEBALL_01_GROUND2);
-						int val = DEPTH_BASEBALL_02_LINE;
+						pa_defence = bririlin.unity.graph.Graph.Easing (0, 1000, 99, curLv, 100);
+						int val = 100;
 						if (pd.Get_deffence_specialInfo (deffenceParamId) == 0) {
 							pa_defence += val;
 						} else if (pd.Get_deffence_specialInfo (deffenceParamId) == 2) {
@@ -273,7 +273,7 @@ namespace game
 						rate_max = pa_eva;
 					}
 				}
-				rate_max = rate_max * PARAMI_FORMATION_W_BATTING_C / DEPTH_BASEBALL_01_GROUND2;
+				rate_max = rate_max * 100 / 100;
 				//守備位置ごとの能力値を計算し格納.
 				for (int i = 0; i < 9; i++) {
 					//算出対象の守備位置（投→捕→一→二→三→遊→外→中→左）.
@@ -321,8 +321,8 @@ namespace game
 						float d2 = RECOMMANDEDIT_W_FORMATION_NEWVER [1] [d];
 						float d3 = RECOMMANDEDIT_W_FORMATION_NEWVER [2] [g];
 						int curLv = pd.Get_lv (deffenceParamId);
-						pa_defence = bririlin.unity.graph.Graph.Easing (0, CLUBINCOME_SETINITVALUE, 99, curLv, DEPTH_BASEBALL_01_GROUND2);
-						int val = DEPTH_BASEBALL_01_GROUND2;
+						pa_defence = bririlin.unity.graph.Graph.Easing (0, 1000, 99, curLv, 100);
+						int val = 100;
 						if (pd.Get_deffence_specialInfo (deffenceParamId) == 0) {
 							pa_defence += val;
 						} else if (pd.Get_deffence_specialInfo (deffenceParamId) == 2) {
@@ -332,7 +332,7 @@ namespace game
 						//RECOMMANDEDIT_GROW_DATA[]の参照値
 						int rate = pd.paramI_ [18] - 1;
 						pa_spInfo = RECOMMANDEDIT_GROW_DATA [rate] [g];
-						pa_spInfo = main.AppData.Clamp (pa_spInfo * rate_max / CLUBINCOME_SETINITVALUE, 0, CLUBINCOME_SETINITVALUE);
+						pa_spInfo = main.AppData.Clamp (pa_spInfo * rate_max / 1000, 0, 1000);
 						tp = (int)((d2 * pa_defence + d1 * pa_eva + d3 * pa_spInfo) / (d2 + d1 + d3));
 						pd.value1_ = tp;
 						recommandEditList2.Add (pd);

@@ -17,19 +17,19 @@ namespace game
 	{
 		// paramI_ slots (free slots; literal slots: 4-6, 22-27, 29-32, 35-37, 40-43, 55-58, 66)
 		public const int PARAMI_FORMATION_INDEX = 7;
-		public const int PARAMI_PRACTICE_RANK_BATTING = 8;		//also a colour component
+		public const int PARAMI_PRACTICE_RANK_BATTING = 8;
 		public const int PARAMI_PRACTICE_RANK_PITCHER = 9;
 		public const int PARAMI_PRACTICE_RANK_DEFFENCE = 10;
 		public const int PARAMI_NOTENOUGH_COST_MONEY = 11;		//+costType 0..4
 		public const int PARAMI_FORMATION_W_DEFFENCE_A = 44;	//+formation 0..2
-		public const int PARAMI_FORMATION_W_GROW_A = 60;		//+formation 0..2; also a pixel offset
+		public const int PARAMI_FORMATION_W_GROW_A = 60;		//+formation 0..2
 		public const int PARAMI_FORMATION_W_BATTING_A = 98;		//+formation 0..2
-		public const int PARAMI_FORMATION_W_BATTING_C = 100;	//also read as a percentage
+		public const int PARAMI_FORMATION_W_BATTING_C = 100;
 		// PlayerData.paramI_ slot: times joined the club
 		public const int PARAMI_SELECTTENANTPOPULAR_RP03 = 45;
 
-		public const int CLUBINCOME_SETINITVALUE = 1000;		//also the 0..1000 rating scale
-		public const int DEPTH_BASEBALL_01_GROUND2 = 100;		//also a percent divisor
+		public const int CLUBINCOME_SETINITVALUE = 1000;
+		public const int DEPTH_BASEBALL_01_GROUND2 = 100;
 		public const int DEPTH_BASEBALL_02_LINE = 100;
 
 		public static string[] RESEARCHP_NAME_SHORT = { "勉強", "スポーツ", "遊び", "自然" };

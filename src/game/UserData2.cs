@@ -221,7 +221,7 @@ public partial class UserData
                  else {
                     if (i == 1) {
                         title = bririlin.unity.util.Language.LT("維持費", string.Empty);
-                        c = Graphics.GetColorOfRGB(255, 2, UserData.PARAMI_PRACTICE_RANK_BATTING);
+                        c = Graphics.GetColorOfRGB(255, 2, 8);
                         value = this.monthReport_[3];
                         seb = 11;
                     }
@@ -310,8 +310,8 @@ public partial class UserData
                             int month = ysd.holdTime_;
                             int sebFrm = ((month >= 12)?(1):(0));
                             int hourOfDay = ((month % 12));
-                            apdat_.DrawSeb(g, px + UserData.PARAMI_FORMATION_W_GROW_A, py + 1, apdat_.resBaseballCom_.seb[40], apdat_.resBaseballCom_.img[2], sebFrm);
-                            apdat_.Draw_clock(g, px + UserData.PARAMI_FORMATION_W_GROW_A + 13, py, hourOfDay, 0, 1, 1, false);
+                            apdat_.DrawSeb(g, px + 60, py + 1, apdat_.resBaseballCom_.seb[40], apdat_.resBaseballCom_.img[2], sebFrm);
+                            apdat_.Draw_clock(g, px + 60 + 13, py, hourOfDay, 0, 1, 1, false);
                         }
                     }
                 }
@@ -502,10 +502,10 @@ public partial class UserData
         int JOIN_PLAYER_MAX = 15;
         float rate1 = 0.3f;
         float rate2 = 0.7f;
-        int new_clubIncome = game_soccer.GameUtil.RateConvert(month, 1, JOIN_PLAYER_MAX, 0, CLUBINCOME_SETINITVALUE, true);
-        int team_Defence = game_soccer.GameUtil.RateConvert(this.Get_teamParam(2), 0, CLUBINCOME_SETINITVALUE, 0, CLUBINCOME_SETINITVALUE, true);
+        int new_clubIncome = game_soccer.GameUtil.RateConvert(month, 1, JOIN_PLAYER_MAX, 0, 1000, true);
+        int team_Defence = game_soccer.GameUtil.RateConvert(this.Get_teamParam(2), 0, 1000, 0, 1000, true);
         int clubStrength = ((int)((rate1 * (float)new_clubIncome + rate2 * (float)team_Defence) / (rate1 + rate2)));
-        joinClubAllNum = game_soccer.GameUtil.RateConvert(clubStrength, 0, CLUBINCOME_SETINITVALUE, 3, JOIN_PLAYER_MAX, true);
+        joinClubAllNum = game_soccer.GameUtil.RateConvert(clubStrength, 0, 1000, 3, JOIN_PLAYER_MAX, true);
         joinClubAllNum = AppData.Clamp(joinClubAllNum + game_soccer.GameUtil.Random(3) - 1, 3, JOIN_PLAYER_MAX);
         int joinClubList3_num = 0;
         for (int i = 0; i < this.joinClubList1.Size(); i++) {
@@ -714,7 +714,7 @@ public partial class UserData
                 if (i == 0) {
                     per += ((tournamentData.paramI_[4] != 4)?(40):(0));
                     int targetPotential = tournamentData.Get_matchTeamData().Get_warPotential();
-                    per += game_soccer.GameUtil.RateConvert(System.Math.Abs(myPotential - targetPotential), UserData.DEPTH_BASEBALL_02_LINE, 0, 0, 30, true);
+                    per += game_soccer.GameUtil.RateConvert(System.Math.Abs(myPotential - targetPotential), 100, 0, 0, 30, true);
                     bool isExist = false;
                     for (int k = 0; k < this.tournamentScheduleAry_.Length; k++) {
                         for (int l = 0; l < this.tournamentScheduleAry_[k].Size(); l++) {
@@ -729,16 +729,16 @@ public partial class UserData
                         }
                     }
                     if (isExist) {
-                        per = per * 10 / DEPTH_BASEBALL_01_GROUND2;
+                        per = per * 10 / 100;
                     }
                 }
-                if (game_soccer.GameUtil.Random(UserData.DEPTH_BASEBALL_01_GROUND2) < per) {
+                if (game_soccer.GameUtil.Random(100) < per) {
                     int hour = 10 + game_soccer.GameUtil.Random(8);
                     this.Add_tournamentSchedule(tournamentData, year, month, hour, 0, true);
                 }
             }
         }
-        int selectedTournamentNum = (int)bririlin.unity.graph.Graph.Easing(1, 3, 99, game_soccer.GameUtil.Random(UserData.DEPTH_BASEBALL_01_GROUND2), 80);
+        int selectedTournamentNum = (int)bririlin.unity.graph.Graph.Easing(1, 3, 99, game_soccer.GameUtil.Random(100), 80);
         for (int i = this.tournamentScheduleAry_[month - 1].Size(); i < selectedTournamentNum; i++) {
             if (UserData.temp_tournamentList.Size() == 0) {
                 break;
