@@ -45,14 +45,14 @@ public partial class UserData
                         }
                     }
                 }
-                int[] si = apdat_.resBaseballCom_.seb[seb].GetSprite(0, 0);
-                int numWidth = si[4];
-                int strMaxDigitNum = 17 + AppData.GetFig(value) * numWidth;
+                int[] sprite = apdat_.resBaseballCom_.seb[seb].GetSprite(0, 0);
+                int numWidth = sprite[4];
+                int width = 17 + AppData.GetFig(value) * numWidth;
                 if (BitUtil.Check(anchor, 2)) {
-                    ox -= strMaxDigitNum / 2;
+                    ox -= width / 2;
                 }
                 if (BitUtil.Check(anchor, 4)) {
-                    ox -= strMaxDigitNum;
+                    ox -= width;
                 }
                 form.SubForm.Draw_icon(g, ox, oy - 4, 11, type, new int[0]);
                 apdat_.DrawNumImage(g, seb, ((long) (value)), ox + 17, oy);
@@ -87,48 +87,48 @@ public partial class UserData
                         || (costType == 2)) 
                         || (costType == 3)) 
                         || (costType == 4)) {
-                int i = 0;
+                int researchType = 0;
                 if (costType == 1) {
-                    i = 0;
+                    researchType = 0;
                 }
                  else {
                     if (costType == 2) {
-                        i = 1;
+                        researchType = 1;
                     }
                      else {
                         if (costType == 3) {
-                            i = 2;
+                            researchType = 2;
                         }
                          else {
                             if (costType == 4) {
-                                i = 3;
+                                researchType = 3;
                             }
                         }
                     }
                 }
-                if (this.ChPayResearchPoint(i, value)) {
+                if (this.ChPayResearchPoint(researchType, value)) {
                     if (pay) {
-                        this.SubResearchPoint(i, value);
+                        this.SubResearchPoint(researchType, value);
                     }
                     return true;
                 }
                  else {
                     this.paramI_[PARAMI_NOTENOUGH_COST_MONEY + costType]++;
                     if (actEvent) {
-                        if (i == 0) {
-                            apdat_.ExecEvent(31, form.MyFormBase.LT(RESEARCHP_NAME_POINT[i]), null);
+                        if (researchType == 0) {
+                            apdat_.ExecEvent(31, form.MyFormBase.LT(RESEARCHP_NAME_POINT[researchType]), null);
                         }
                          else {
-                            if (i == 1) {
-                                apdat_.ExecEvent(32, form.MyFormBase.LT(RESEARCHP_NAME_POINT[i]), null);
+                            if (researchType == 1) {
+                                apdat_.ExecEvent(32, form.MyFormBase.LT(RESEARCHP_NAME_POINT[researchType]), null);
                             }
                              else {
-                                if (i == 2) {
-                                    apdat_.ExecEvent(33, form.MyFormBase.LT(RESEARCHP_NAME_POINT[i]), null);
+                                if (researchType == 2) {
+                                    apdat_.ExecEvent(33, form.MyFormBase.LT(RESEARCHP_NAME_POINT[researchType]), null);
                                 }
                                  else {
-                                    if (i == 3) {
-                                        apdat_.ExecEvent(34, form.MyFormBase.LT(RESEARCHP_NAME_POINT[i]), null);
+                                    if (researchType == 3) {
+                                        apdat_.ExecEvent(34, form.MyFormBase.LT(RESEARCHP_NAME_POINT[researchType]), null);
                                     }
                                 }
                             }
@@ -165,15 +165,15 @@ public partial class UserData
         this.monthReport_[2] = this.records_[savedCurMonth][2][0];
         this.monthReport_[3] = this.records_[savedCurMonth][1][1];
         this.monthReport_[4] = (this.monthReport_[2] - this.monthReport_[3]);
-        int beforeBatting = this.Get_teamParam(6);
-        int beforePitching = this.Get_teamParam(1);
-        int beforeDefence = this.Get_teamParam(2);
-        this.monthReport_[8] = (beforeBatting - this.monthReport_[5]);
-        this.monthReport_[9] = (beforePitching - this.monthReport_[6]);
-        this.monthReport_[10] = (beforeDefence - this.monthReport_[7]);
-        this.monthReport_[5] = beforeBatting;
-        this.monthReport_[6] = beforePitching;
-        this.monthReport_[7] = beforeDefence;
+        int fans = this.Get_teamParam(6);
+        int cheer = this.Get_teamParam(1);
+        int fame = this.Get_teamParam(2);
+        this.monthReport_[8] = (fans - this.monthReport_[5]);
+        this.monthReport_[9] = (cheer - this.monthReport_[6]);
+        this.monthReport_[10] = (fame - this.monthReport_[7]);
+        this.monthReport_[5] = fans;
+        this.monthReport_[6] = cheer;
+        this.monthReport_[7] = fame;
     }
     
     public void Change_monthReportState(int nextState)
@@ -193,7 +193,7 @@ public partial class UserData
         int oy = 2;
         int px = 0;
         int py = 0;
-        Font fo = g.GetFont(null);
+        Font font = g.GetFont(null);
         int MAIN_IMAGE_SIZE = 108;
         if (this.monthReport_[0] == 2) {
             ox = game_soccer.GameUtil.RateConvert(this.monthReport_[1], 0, 6, - (MAIN_IMAGE_SIZE), 0, true);
@@ -209,38 +209,38 @@ public partial class UserData
                 px = ox + 5;
                 py = oy + 4 + i * 12;
                 string title = string.Empty;
-                int c = 0;
+                int color = 0;
                 int value = 0;
                 int seb = 0;
                 if (i == 0) {
                     title = bririlin.unity.util.Language.LT("部費", string.Empty);
-                    c = Graphics.GetColorOfRGB(0, 31, 255);
+                    color = Graphics.GetColorOfRGB(0, 31, 255);
                     value = this.monthReport_[2];
                     seb = 4;
                 }
                  else {
                     if (i == 1) {
                         title = bririlin.unity.util.Language.LT("維持費", string.Empty);
-                        c = Graphics.GetColorOfRGB(255, 2, 8);
+                        color = Graphics.GetColorOfRGB(255, 2, 8);
                         value = this.monthReport_[3];
                         seb = 11;
                     }
                      else {
                         if (i == 2) {
                             title = bririlin.unity.util.Language.LT("合計", string.Empty);
-                            c = AppData.COLOR_BLACK;
+                            color = AppData.COLOR_BLACK;
                             value = this.monthReport_[4];
                             seb = ((value >= 0)?(4):(11));
                         }
                     }
                 }
-                SubForm.DrawString_colorAndFontSize(g, title, px, py, c, 9, 1);
-                int px2 = px + 95;
+                SubForm.DrawString_colorAndFontSize(g, title, px, py, color, 9, 1);
+                int valueX = px + 95;
                 if (seb == 4) {
-                    apdat_.Draw_money(g, px2, py, ((long) (value)), seb, 4);
+                    apdat_.Draw_money(g, valueX, py, ((long) (value)), seb, 4);
                 }
                  else {
-                    apdat_.Draw_minusMoney(g, px2, py, value, seb, 4);
+                    apdat_.Draw_minusMoney(g, valueX, py, value, seb, 4);
                 }
             }
         }
@@ -264,8 +264,8 @@ public partial class UserData
                         }
                     }
                     this.Draw_teamParam(g, px, py, 0, 1, teamParamType, 0, new int[] {AppData.COLOR_BLACK, 9});
-                    int px2 = px + 95;
-                    apdat_.Draw_plusValue(g, px2, py, ((long) (this.monthReport_[8 + i])), 7, 4);
+                    int valueX = px + 95;
+                    apdat_.Draw_plusValue(g, valueX, py, ((long) (this.monthReport_[8 + i])), 7, 4);
                 }
             }
              else {
@@ -273,20 +273,20 @@ public partial class UserData
                     YearScheduleData yearSchedualData1 = null;
                     YearScheduleData yearSchedualData2 = null;
                     int possibleMonth = (apdat_.save_.ints[2] + 1) % 12;
-                    int checkedFlg_yearSchedualData = 0;
+                    int foundCount = 0;
                     for (int j = 0; j < apdat_.yearScheduleData_.Length; j++) {
                         YearScheduleData ysd = apdat_.yearScheduleData_[j];
                         if (ysd.month_ == possibleMonth) {
-                            if (checkedFlg_yearSchedualData == 0) {
+                            if (foundCount == 0) {
                                 yearSchedualData1 = ysd;
                             }
                              else {
-                                if (checkedFlg_yearSchedualData == 1) {
+                                if (foundCount == 1) {
                                     yearSchedualData2 = ysd;
                                 }
                             }
-                            checkedFlg_yearSchedualData++;
-                            if (checkedFlg_yearSchedualData >= 2) {
+                            foundCount++;
+                            if (foundCount >= 2) {
                                 break;
                             }
                         }
@@ -307,9 +307,9 @@ public partial class UserData
                             }
                             SubForm.Draw_icon(g, px, py - 3, 26, ysd.iconIndex_);
                             SubForm.DrawString_colorAndFontSize(g, ysd.Get_name(), px + 18, py, AppData.COLOR_BLACK, 9, 1);
-                            int month = ysd.holdTime_;
-                            int sebFrm = ((month >= 12)?(1):(0));
-                            int hourOfDay = ((month % 12));
+                            int holdHour = ysd.holdTime_;
+                            int sebFrm = ((holdHour >= 12)?(1):(0));
+                            int hourOfDay = ((holdHour % 12));
                             apdat_.DrawSeb(g, px + 60, py + 1, apdat_.resBaseballCom_.seb[40], apdat_.resBaseballCom_.img[2], sebFrm);
                             apdat_.Draw_clock(g, px + 60 + 13, py, hourOfDay, 0, 1, 1, false);
                         }
@@ -397,22 +397,22 @@ public partial class UserData
     
     public void Proc_joinClub(bool setXlsData, PlayerData playerData)
     {
-        bool chk = false;
-        foreach (PlayerData pl in this.playerDataList_){
-            if (pl.id_ == playerData.id_) {
-                chk = true;
+        bool isMember = false;
+        foreach (PlayerData member in this.playerDataList_){
+            if (member.id_ == playerData.id_) {
+                isMember = true;
                 break;
             }
         }
-        if (chk) {
+        if (isMember) {
             return;
         }
         playerData.ChangeState(1);
         playerData.paramI_[UserData.PARAMI_SELECTTENANTPOPULAR_RP03]++;
-        FaceImgData fid = apdat_.faceImgData_[playerData.paramI_[6]];
-        fid.ChangeState(1);
-        PlayerPersonalityData pp = playerData.Get_playerPersonalityData();
-        pp.ChangeState(1);
+        FaceImgData faceImgData = apdat_.faceImgData_[playerData.paramI_[6]];
+        faceImgData.ChangeState(1);
+        PlayerPersonalityData personalityData = playerData.Get_playerPersonalityData();
+        personalityData.ChangeState(1);
         playerData.Reset_allRecord();
         this.playerDataList_.Add(playerData);
         int startMemberIndex_deffence = -2;
@@ -479,13 +479,13 @@ public partial class UserData
         if (this.joinClubList3.Size() > 0) {
             this.joinClubList3.RemoveAllElements();
         }
-        int month = apdat_.save_.ints[1] + 1;
+        int year = apdat_.save_.ints[1] + 1;
         for (int i = 0; i < apdat_.playerData_.Length; i++) {
             PlayerData pd = apdat_.playerData_[i];
             if (this.playerDataList_.IndexOf(pd) != -1) {
                 continue;
             }
-            if (pd.init_param_[1] == month) {
+            if (pd.init_param_[1] == year) {
                 this.joinClubList1.Add(pd);
             }
         }
@@ -502,9 +502,9 @@ public partial class UserData
         int JOIN_PLAYER_MAX = 15;
         float rate1 = 0.3f;
         float rate2 = 0.7f;
-        int new_clubIncome = game_soccer.GameUtil.RateConvert(month, 1, JOIN_PLAYER_MAX, 0, 1000, true);
-        int team_Defence = game_soccer.GameUtil.RateConvert(this.Get_teamParam(2), 0, 1000, 0, 1000, true);
-        int clubStrength = ((int)((rate1 * (float)new_clubIncome + rate2 * (float)team_Defence) / (rate1 + rate2)));
+        int yearRate = game_soccer.GameUtil.RateConvert(year, 1, JOIN_PLAYER_MAX, 0, 1000, true);
+        int fameRate = game_soccer.GameUtil.RateConvert(this.Get_teamParam(2), 0, 1000, 0, 1000, true);
+        int clubStrength = ((int)((rate1 * (float)yearRate + rate2 * (float)fameRate) / (rate1 + rate2)));
         joinClubAllNum = game_soccer.GameUtil.RateConvert(clubStrength, 0, 1000, 3, JOIN_PLAYER_MAX, true);
         joinClubAllNum = AppData.Clamp(joinClubAllNum + game_soccer.GameUtil.Random(3) - 1, 3, JOIN_PLAYER_MAX);
         int joinClubList3_num = 0;
@@ -545,24 +545,24 @@ public partial class UserData
     public int[] Get_nearAddress(int[] start_address, Vector3D now_pos)
     {
         float distMin = float.MaxValue;
-        int[] ret = null;
+        int[] nearAddress = null;
         for (int i = 0; i < game_soccer.GameUtil.DIRECT.Length; i++) {
             int address_x = start_address[0] + game_soccer.GameUtil.DIRECT[i][0];
             int address_y = start_address[1] + game_soccer.GameUtil.DIRECT[i][1];
             if (!MapMain.IsInMap(address_x, address_y)) {
                 continue;
             }
-            MapchipMain checkMcm = apdat_.mapchipMain_[address_y][address_x];
+            MapchipMain mapchip = apdat_.mapchipMain_[address_y][address_x];
             GameCamera.ConvertAddressToGlobal(address_x, address_y, UserData.nearAddressPos);
             UserData.nearAddressPos.x_ += 50f;
             UserData.nearAddressPos.z_ += 50f;
             float dist = ((now_pos.x_ - UserData.nearAddressPos.x_)) * ((now_pos.x_ - UserData.nearAddressPos.x_)) + ((now_pos.z_ - UserData.nearAddressPos.z_)) * ((now_pos.z_ - UserData.nearAddressPos.z_));
             if (dist < distMin) {
                 distMin = dist;
-                ret = checkMcm.address_;
+                nearAddress = mapchip.address_;
             }
         }
-        return ret;
+        return nearAddress;
     }
     
     public void Add_tournamentSchedule(data.TournamentData tournamentData, int year, int month, int hour, int joinCost)
@@ -623,28 +623,28 @@ public partial class UserData
         }
         int presentMonth = apdat_.save_.ints[2];
         int hour = apdat_.frmBaseball_.GetTimeDayDispHour();
-        int ret = 0;
+        int count = 0;
         for (int i = 0; i < 3; i++) {
             int checkMonth = (presentMonth + i) % 12;
-            int temp_prevHour = 0;
+            int prevHour = 0;
             for (int j = 0; j < this.tournamentScheduleAry_[checkMonth].Size(); j++) {
                 int[] tournamentSchedule = this.tournamentScheduleAry_[checkMonth].ElementAt(j);
                 int tournamentId = tournamentSchedule[0];
-                bool chk = data.TournamentData.Check_joinAble(false, tournamentSchedule);
-                if (!chk) {
+                bool isJoinAble = data.TournamentData.Check_joinAble(false, tournamentSchedule);
+                if (!isJoinAble) {
                     continue;
                 }
                 if (this.Is_tournamentEntry(tournamentId)) {
                     continue;
                 }
-                if (temp_prevHour >= tournamentSchedule[3]) {
+                if (prevHour >= tournamentSchedule[3]) {
                     continue;
                 }
-                ret++;
-                temp_prevHour = tournamentSchedule[3];
+                count++;
+                prevHour = tournamentSchedule[3];
             }
         }
-        return ret;
+        return count;
     }
     
     public bool IsExist_tournamentSchedule(data.TournamentData tournamentData)
@@ -681,11 +681,11 @@ public partial class UserData
             year++;
         }
         for (int i = 0; i < this.tournamentScheduleAry_.Length; i++) {
-            bool _chk1 = false;
+            bool isWithinThreeMonths = false;
             if (i == (present_month + 0) % 12 || i == (present_month + 1) % 12 || i == (present_month + 2) % 12) {
-                _chk1 = true;
+                isWithinThreeMonths = true;
             }
-            if (_chk1) {
+            if (isWithinThreeMonths) {
                 continue;
             }
             for (int j = this.tournamentScheduleAry_[i].Size() - 1; j >= 0; j--) {
@@ -744,13 +744,13 @@ public partial class UserData
                 break;
             }
             for (int j = 0; j < UserData.temp_tournamentList.Size(); j++) {
-                data.TournamentData _curTournamentData = UserData.temp_tournamentList.ElementAt(j);
-                int _randSpotting = game_soccer.GameUtil.Random(UserData.temp_tournamentList.Size());
-                if (_randSpotting == j) {
+                data.TournamentData curTournamentData = UserData.temp_tournamentList.ElementAt(j);
+                int swapIndex = game_soccer.GameUtil.Random(UserData.temp_tournamentList.Size());
+                if (swapIndex == j) {
                     continue;
                 }
-                UserData.temp_tournamentList.SetElementAt(UserData.temp_tournamentList.ElementAt(_randSpotting), j);
-                UserData.temp_tournamentList.SetElementAt(_curTournamentData, _randSpotting);
+                UserData.temp_tournamentList.SetElementAt(UserData.temp_tournamentList.ElementAt(swapIndex), j);
+                UserData.temp_tournamentList.SetElementAt(curTournamentData, swapIndex);
             }
             for (int j = 0; j < UserData.temp_tournamentList.Size(); j++) {
                 data.TournamentData tournamentData = UserData.temp_tournamentList.ElementAt(j);
@@ -782,18 +782,18 @@ public partial class UserData
         int saveMonth = apdat_.save_.ints[2] + 1;
         for (int i = 0; i < game_baseball.SchoolManager.TOURNAMENTJOIN_CHECK_DATAS.Length; i++) {
             int targetMonth = 0;
-            int _tournamentDataId = game_baseball.SchoolManager.TOURNAMENTJOIN_CHECK_DATAS[i].id_;
+            int tournamentDataId = game_baseball.SchoolManager.TOURNAMENTJOIN_CHECK_DATAS[i].id_;
             if (ch_term && i >= 5) { //期間でのエントリーは地区大会と招待まで(5-8 の県・全国・地方は前の大会を勝ってから)
                 continue;
             }
-            if (ch_tournamentData != null && ch_tournamentData.id_ != _tournamentDataId) {
+            if (ch_tournamentData != null && ch_tournamentData.id_ != tournamentDataId) {
                 continue;
             }
-            data.TournamentData td = apdat_.tournamentData_[_tournamentDataId];
+            data.TournamentData td = apdat_.tournamentData_[tournamentDataId];
             bool isTournamentEntry = false;
             for (int j = 0; j < this.tournamentEntryList_.Size(); j++) {
                 int[] tournamentEntry = this.tournamentEntryList_.ElementAt(j);
-                if (tournamentEntry[0] == _tournamentDataId) {
+                if (tournamentEntry[0] == tournamentDataId) {
                     isTournamentEntry = true;
                     break;
                 }
@@ -843,17 +843,17 @@ public partial class UserData
                     }
                 }
             }
-            int entryMonth = apdat_.save_.ints[1] + 1;
+            int entryYear = apdat_.save_.ints[1] + 1;
             int tournamentMonth = td.hold_month_[0];
             if (apdat_.save_.ints[2] + 1 > tournamentMonth) {
-                entryMonth += 1;
+                entryYear += 1;
             }
-            this.Entry_tournament(td, entryMonth, tournamentMonth, 10, 0);
-            int _dec = 2;
+            this.Entry_tournament(td, entryYear, tournamentMonth, 10, 0);
+            int popupId = 2;
             if (!bririlin.unity.util.Language.Japanese() && !td.IsTournamentFormal()) {
-                _dec = 42;
+                popupId = 42;
             }
-            apdat_.AddPopupMessage(_dec, td.Get_name(false), new int[0]);
+            apdat_.AddPopupMessage(popupId, td.Get_name(false), new int[0]);
             if (i == 2 || i == 3 || i == 4) {
                 td.paramI_[11] = AppData.ClampMin(td.paramI_[11] - 1, 0);
             }
@@ -869,8 +869,8 @@ public partial class UserData
         }
         java.util.Vector<int[]> extendAddressList = ed.Get_extendAddressList();
         for (int i = 0; i < extendAddressList.Size(); i++) {
-            int[] _curAddress = extendAddressList.ElementAt(i);
-            GameCamera.ConvertScreenToCamera(MapMain.MAPCHIP_SPOS[_curAddress[1]][_curAddress[0]], UserData.extendArea_cpos);
+            int[] extendAddress = extendAddressList.ElementAt(i);
+            GameCamera.ConvertScreenToCamera(MapMain.MAPCHIP_SPOS[extendAddress[1]][extendAddress[0]], UserData.extendArea_cpos);
             g.DrawImage(apdat_.resBaseball_.img[157], UserData.extendArea_cpos[0], UserData.extendArea_cpos[1]);
         }
     }
