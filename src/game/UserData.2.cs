@@ -12,7 +12,7 @@ namespace game
 				return;
 			}
 			Off_menuOpenFlag (12, true);
-			int fi = (int)(paramI_ [PARAMI_FORMATION_INDEX]);
+			int fi = paramI_ [PARAMI_FORMATION_INDEX];
 			try {
 				//List1初期化.
 				if (recommandEditList1.Size () > 0) {
@@ -218,7 +218,7 @@ namespace game
 		public void Proc_setRecommandEdit_newVer ()
 		{	
 			Off_menuOpenFlag (12, true);
-			int fi = (int)(paramI_ [PARAMI_FORMATION_INDEX]);
+			int fi = paramI_ [PARAMI_FORMATION_INDEX];
 			int b = paramI_ [PARAMI_FORMATION_W_BATTING_A + fi];
 			int d = paramI_ [PARAMI_FORMATION_W_DEFFENCE_A + fi];
 			int g = paramI_ [PARAMI_FORMATION_W_GROW_A + fi];

@@ -19,7 +19,7 @@ public partial class UserData
     public void Draw_costType_value(Graphics g, int costType, int value, int ox, int oy, int seb, int anchor)
     {
         if (costType == 0) {
-            apdat_.Draw_money(g, ox, oy, ((long) (value)), seb, anchor);
+            apdat_.Draw_money(g, ox, oy, value, seb, anchor);
         }
          else {
             if ((((costType == 1) 
@@ -55,7 +55,7 @@ public partial class UserData
                     ox -= width;
                 }
                 form.SubForm.Draw_icon(g, ox, oy - 4, 11, type, new int[0]);
-                apdat_.DrawNumImage(g, seb, ((long) (value)), ox + 17, oy);
+                apdat_.DrawNumImage(g, seb, value, ox + 17, oy);
             }
         }
     }
@@ -237,7 +237,7 @@ public partial class UserData
                 SubForm.DrawString_colorAndFontSize(g, title, px, py, color, 9, 1);
                 int valueX = px + 95;
                 if (seb == 4) {
-                    apdat_.Draw_money(g, valueX, py, ((long) (value)), seb, 4);
+                    apdat_.Draw_money(g, valueX, py, value, seb, 4);
                 }
                  else {
                     apdat_.Draw_minusMoney(g, valueX, py, value, seb, 4);
@@ -265,7 +265,7 @@ public partial class UserData
                     }
                     this.Draw_teamParam(g, px, py, 0, 1, teamParamType, 0, new int[] {AppData.COLOR_BLACK, 9});
                     int valueX = px + 95;
-                    apdat_.Draw_plusValue(g, valueX, py, ((long) (this.monthReport_[8 + i])), 7, 4);
+                    apdat_.Draw_plusValue(g, valueX, py, this.monthReport_[8 + i], 7, 4);
                 }
             }
              else {
@@ -504,7 +504,7 @@ public partial class UserData
         float rate2 = 0.7f;
         int yearRate = game_soccer.GameUtil.RateConvert(year, 1, JOIN_PLAYER_MAX, 0, 1000, true);
         int fameRate = game_soccer.GameUtil.RateConvert(this.Get_teamParam(2), 0, 1000, 0, 1000, true);
-        int clubStrength = ((int)((rate1 * (float)yearRate + rate2 * (float)fameRate) / (rate1 + rate2)));
+        int clubStrength = ((int)((rate1 * yearRate + rate2 * fameRate) / (rate1 + rate2)));
         joinClubAllNum = game_soccer.GameUtil.RateConvert(clubStrength, 0, 1000, 3, JOIN_PLAYER_MAX, true);
         joinClubAllNum = AppData.Clamp(joinClubAllNum + game_soccer.GameUtil.Random(3) - 1, 3, JOIN_PLAYER_MAX);
         int joinClubList3_num = 0;
