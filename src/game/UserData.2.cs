@@ -79,7 +79,7 @@ namespace game
 					for (int p = 0; p < recommandEditList1.Size (); p++) {
 						data.PlayerData pd = recommandEditList1.ElementAt (p);
 						//能力値を評価計算.
-						int tp = 0;
+						int score = 0;
 						int pa_defence = 0;
 						int pa_eva = 0;
 						int pa_spInfo = 0;
@@ -94,27 +94,27 @@ namespace game
 							pa_defence = main.AppData.ClampMin (pa_defence - 100, 0);
 						}
 						pa_eva = (pd.Get_evaParamStatus (1) + pd.Get_evaParamStatus (2) + pd.Get_evaParamStatus (3)) / 3;
-						int idCount = 0;
-						int lr = pd.paramI_ [18];
+						int sameYearCount = 0;
+						int schoolYear = pd.paramI_ [18];
 						for (int s = 0; s < recommandEditList3_setDeffence.Size (); s++) {
 							data.PlayerData pd2 = recommandEditList3_setDeffence.ElementAt (s);
-							if (pd2.paramI_ [18] == lr) {
-								idCount += 1;
+							if (pd2.paramI_ [18] == schoolYear) {
+								sameYearCount += 1;
 							}
 						}
-						if (lr == 1) {
+						if (schoolYear == 1) {
 							pa_spInfo = 1000;
-						} else if (lr == 2) {
+						} else if (schoolYear == 2) {
 							int cv1 = (fi == 0) ? 4 : (fi == 1) ? 4 : 1;
 							int cv3 = (fi == 0) ? 6 : (fi == 1) ? 6 : 3;
-							pa_spInfo = game_soccer.GameUtil.RateConvert (idCount, cv1, cv3, 1000, 0, true);
+							pa_spInfo = game_soccer.GameUtil.RateConvert (sameYearCount, cv1, cv3, 1000, 0, true);
 						} else {
 							int cv1 = (fi == 0) ? 4 : (fi == 1) ? 2 : 0;
 							int cv3 = (fi == 0) ? 6 : (fi == 1) ? 4 : 2;
-							pa_spInfo = game_soccer.GameUtil.RateConvert (idCount, cv1, cv3, 1000, 0, true);
+							pa_spInfo = game_soccer.GameUtil.RateConvert (sameYearCount, cv1, cv3, 1000, 0, true);
 						}
-						tp = (int)((d1 * pa_defence + d2 * pa_eva + d3 * pa_spInfo) / (d1 + d2 + d3));
-						pd.value1_ = tp;
+						score = (int)((d1 * pa_defence + d2 * pa_eva + d3 * pa_spInfo) / (d1 + d2 + d3));
+						pd.value1_ = score;
 						recommandEditList2.Add (pd);
 					}
 					//List2をソート.
@@ -128,11 +128,11 @@ namespace game
 							}
 						}
 					}
-					int p_num = 0;
+					int pick = 0;
 					if (i == 0) {
-						p_num = main.AppData.Clamp (fi, 0, recommandEditList2.Size () - 1);
+						pick = main.AppData.Clamp (fi, 0, recommandEditList2.Size () - 1);
 					}
-					data.PlayerData pd_ = recommandEditList2.ElementAt (p_num);
+					data.PlayerData pd_ = recommandEditList2.ElementAt (pick);
 					recommandEditList3_setDeffence.Add (pd_);
 					recommandEditList1.RemoveElement (pd_);
 				}
@@ -159,43 +159,43 @@ namespace game
 						}
 					}
 				}
-				for (int ffflag = 0; ffflag < 9; ffflag++) {
+				for (int pickOrder = 0; pickOrder < 9; pickOrder++) {
 					for (int i = 0; i < RECOMMANDEDIT_ORDER_RATE.Length; i++) {
 						float[] rates = RECOMMANDEDIT_ORDER_RATE [i];
 						int listIndex = ((int)rates [3 + fi]) - 1;
-						if (listIndex == ffflag) {
+						if (listIndex == pickOrder) {
 							data.PlayerData pd_ = recommandEditList5_orderList [listIndex].ElementAt (0);
 							recommandEditList4_orderAry [i] = pd_;
 							//重複を弾く.
-							for (int ff = 0; ff < recommandEditList5_orderList.Length; ff++) {
-								recommandEditList5_orderList [ff].Remove (pd_);
+							for (int listNo = 0; listNo < recommandEditList5_orderList.Length; listNo++) {
+								recommandEditList5_orderList [listNo].Remove (pd_);
 							}
 							break;
 						}
 					}
 				}
-				for (int ff = 0; ff < recommandEditList3_setDeffence.Size (); ff++) {
-					data.PlayerData pd_ = recommandEditList3_setDeffence.ElementAt (ff);
+				for (int memberIndex = 0; memberIndex < recommandEditList3_setDeffence.Size (); memberIndex++) {
+					data.PlayerData pd_ = recommandEditList3_setDeffence.ElementAt (memberIndex);
 					//選手の守備位置を取得.
 					int deffenceId = 0;
 					int orderIndex = 0;
-					if (ff == 0) {
+					if (memberIndex == 0) {
 						deffenceId = 0;
-					} else if (ff == 1) {
+					} else if (memberIndex == 1) {
 						deffenceId = 1;
-					} else if (ff == 2) {
+					} else if (memberIndex == 2) {
 						deffenceId = 3;
-					} else if (ff == 3) {
+					} else if (memberIndex == 3) {
 						deffenceId = 7;
-					} else if (ff == 4) {
+					} else if (memberIndex == 4) {
 						deffenceId = 5;
-					} else if (ff == 5) {
+					} else if (memberIndex == 5) {
 						deffenceId = 8;
-					} else if (ff == 6) {
+					} else if (memberIndex == 6) {
 						deffenceId = 2;
-					} else if (ff == 7) {
+					} else if (memberIndex == 7) {
 						deffenceId = 6;
-					} else if (ff == 8) {
+					} else if (memberIndex == 8) {
 						deffenceId = 4;
 					}
 					//選手の打順を取得, 1番→9番.
@@ -313,7 +313,7 @@ namespace game
 					for (int p = 0; p < recommandEditList1.Size (); p++) {
 						data.PlayerData pd = recommandEditList1.ElementAt (p);
 						//能力値を評価計算.
-						int tp = 0;
+						int score = 0;
 						int pa_defence = 0;
 						int pa_eva = 0;
 						int pa_spInfo = 0;
@@ -330,11 +330,11 @@ namespace game
 						}
 						pa_eva = (pd.Get_evaParamStatus (1) + pd.Get_evaParamStatus (2) + pd.Get_evaParamStatus (3)) / 3;
 						//RECOMMANDEDIT_GROW_DATA[]の参照値
-						int rate = pd.paramI_ [18] - 1;
-						pa_spInfo = RECOMMANDEDIT_GROW_DATA [rate] [g];
+						int yearIndex = pd.paramI_ [18] - 1;
+						pa_spInfo = RECOMMANDEDIT_GROW_DATA [yearIndex] [g];
 						pa_spInfo = main.AppData.Clamp (pa_spInfo * rate_max / 1000, 0, 1000);
-						tp = (int)((d2 * pa_defence + d1 * pa_eva + d3 * pa_spInfo) / (d2 + d1 + d3));
-						pd.value1_ = tp;
+						score = (int)((d2 * pa_defence + d1 * pa_eva + d3 * pa_spInfo) / (d2 + d1 + d3));
+						pd.value1_ = score;
 						recommandEditList2.Add (pd);
 					}
 					//List2をソート.
@@ -348,8 +348,8 @@ namespace game
 							}
 						}
 					}
-					int p_num = 0;
-					data.PlayerData pd_ = recommandEditList2.ElementAt (p_num);
+					int pick = 0;
+					data.PlayerData pd_ = recommandEditList2.ElementAt (pick);
 					recommandEditList3_setDeffence.Add (pd_);
 					recommandEditList1.RemoveElement (pd_);
 				}
@@ -376,43 +376,43 @@ namespace game
 						}
 					}
 				}
-				for (int ff = 0; ff < 9; ff++) {
+				for (int pickOrder = 0; pickOrder < 9; pickOrder++) {
 					for (int i = 0; i < RECOMMANDEDIT_ORDER_RATE.Length; i++) {
 						float[] rates = RECOMMANDEDIT_ORDER_RATE [i];
 						int listIndex = ((int)rates [3]) - 1;
-						if (listIndex == ff) {
+						if (listIndex == pickOrder) {
 							data.PlayerData pd_ = recommandEditList5_orderList [listIndex].ElementAt (0);
 							recommandEditList4_orderAry [i] = pd_;
 							//重複を弾く.
-							for (int f = 0; f < recommandEditList5_orderList.Length; f++) {
-								recommandEditList5_orderList [f].Remove (pd_);
+							for (int listNo = 0; listNo < recommandEditList5_orderList.Length; listNo++) {
+								recommandEditList5_orderList [listNo].Remove (pd_);
 							}
 							break;
 						}
 					}
 				}
-				for (int ff = 0; ff < recommandEditList3_setDeffence.Size (); ff++) {
-					data.PlayerData pd_ = recommandEditList3_setDeffence.ElementAt (ff);
+				for (int memberIndex = 0; memberIndex < recommandEditList3_setDeffence.Size (); memberIndex++) {
+					data.PlayerData pd_ = recommandEditList3_setDeffence.ElementAt (memberIndex);
 					//選手の守備位置を取得.
 					int deffenceId = 0;
 					int orderIndex = 0;
-					if (ff == 0) {
+					if (memberIndex == 0) {
 						deffenceId = 0;
-					} else if (ff == 1) {
+					} else if (memberIndex == 1) {
 						deffenceId = 1;
-					} else if (ff == 2) {
+					} else if (memberIndex == 2) {
 						deffenceId = 3;
-					} else if (ff == 3) {
+					} else if (memberIndex == 3) {
 						deffenceId = 7;
-					} else if (ff == 4) {
+					} else if (memberIndex == 4) {
 						deffenceId = 5;
-					} else if (ff == 5) {
+					} else if (memberIndex == 5) {
 						deffenceId = 8;
-					} else if (ff == 6) {
+					} else if (memberIndex == 6) {
 						deffenceId = 2;
-					} else if (ff == 7) {
+					} else if (memberIndex == 7) {
 						deffenceId = 6;
-					} else if (ff == 8) {
+					} else if (memberIndex == 8) {
 						deffenceId = 4;
 					}
 					//選手の打順を取得, 1番→9番.
@@ -533,16 +533,16 @@ namespace game
 				tournamentJoinInfo_ [joinResultIndex] = 5;
 			} else {
 				int tournamentRoundNum = tournamentData.tournamentRoundNum_;
-				int thisParamI = tournamentData.paramI_ [8];
-				int res = 0;
-				if (thisParamI == tournamentRoundNum - 1) {
-					res = 1;
-				} else if (thisParamI == tournamentRoundNum - 2) {
-					res = 2;
+				int roundIndex = tournamentData.paramI_ [8];
+				int result = 0;
+				if (roundIndex == tournamentRoundNum - 1) {
+					result = 1;
+				} else if (roundIndex == tournamentRoundNum - 2) {
+					result = 2;
 				} else {
-					res = (tournamentRoundNum == 4 && thisParamI == 1) ? 3 : 4;
+					result = (tournamentRoundNum == 4 && roundIndex == 1) ? 3 : 4;
 				}
-				tournamentJoinInfo_ [joinResultIndex] = res;
+				tournamentJoinInfo_ [joinResultIndex] = result;
 			}
 		}
 
@@ -550,33 +550,33 @@ namespace game
 		public int Get_tournamentInfo_result (data.TournamentData tournamentData, int semesterNumber)
 		{
 			//扱えないデータの場合は0.
-			int r = 0;
+			int result = 0;
 			if (semesterNumber == 1) {
 				if (tournamentData.id_ == data.TournamentData.data_summer_tournamet_g1.id_) {
-					r = tournamentJoinInfo_ [2];
+					result = tournamentJoinInfo_ [2];
 				} else if (tournamentData.id_ == data.TournamentData.data_summer_tournamet_g2.id_) {
-					r = tournamentJoinInfo_ [3];
+					result = tournamentJoinInfo_ [3];
 				} else if (tournamentData.id_ == data.TournamentData.data_summer_tournamet_g3.id_) {
-					r = tournamentJoinInfo_ [4];
+					result = tournamentJoinInfo_ [4];
 				}
 			} else if (semesterNumber == 2) {
 				if (tournamentData.id_ == data.TournamentData.data_autumn_tournamet_g1.id_) {
-					r = tournamentJoinInfo_ [5];
+					result = tournamentJoinInfo_ [5];
 				} else if (tournamentData.id_ == data.TournamentData.data_autumn_tournamet_g2.id_) {
-					r = tournamentJoinInfo_ [6];
+					result = tournamentJoinInfo_ [6];
 				} else if (tournamentData.id_ == data.TournamentData.data_autumn_tournamet_g3.id_) {
-					r = tournamentJoinInfo_ [7];
+					result = tournamentJoinInfo_ [7];
 				}
 			} else if (semesterNumber == 3) {
 				if (tournamentData.id_ == data.TournamentData.data_spring_tournamet_g3.id_) {
-					r = tournamentJoinInfo_ [8];
+					result = tournamentJoinInfo_ [8];
 				} else if (tournamentData.id_ == data.TournamentData.data_world_tournamet.id_) {
-					r = tournamentJoinInfo_ [9];
+					result = tournamentJoinInfo_ [9];
 				} else if (tournamentData.id_ == data.TournamentData.data_bririlin_tournamet.id_) {
-					r = tournamentJoinInfo_ [10];
+					result = tournamentJoinInfo_ [10];
 				}
 			}
-			return r;
+			return result;
 		}
 
 		//時間帯データを確認.
@@ -649,8 +649,8 @@ namespace game
 
 			for (int i = 0; i < startMemberData_order_.Length; i++) {
 				data.PlayerData pd = startMemberData_order_ [i];
-				float bar = pd.Get_batter_battingRate ();
-				if (bar > 0.150f) {
+				float battingRate = pd.Get_batter_battingRate ();
+				if (battingRate > 0.150f) {
 					continue;
 				}
 				//安打率15%以下であるかどうか.
@@ -813,16 +813,16 @@ namespace game
 					if (!MapMain.Is_inSchool (j, i)) {
 						continue;	
 					}
-					MapchipMain map = apdat_ .mapchipMain_[i][j];
-					if (!map .Is_buildAble_road (tenantData.id_)) {
+					MapchipMain mapchip = apdat_ .mapchipMain_[i][j];
+					if (!mapchip .Is_buildAble_road (tenantData.id_)) {
 						continue;						
 					}
-					data.MapchipMainData md = map .Get_roadMapchipMainData ();
-					if (md == null) {
+					data.MapchipMainData roadData = mapchip .Get_roadMapchipMainData ();
+					if (roadData == null) {
 						continue;
 					}
-					data.TenantData startTd = md .Get_tenantData ();
-					if (startTd == null) {
+					data.TenantData roadTenantData = roadData .Get_tenantData ();
+					if (roadTenantData == null) {
 						continue;
 					}
 					for (int k = 0; k < 4; k++) {
@@ -836,9 +836,9 @@ namespace game
 						} else if (k == 3) {
 							paramId = 5;
 						}
-						int a = startTd.Get_param (paramId);
-						int b = tenantData.Get_param (paramId);
-						researchSchoolPoint_add [k] += b - a;
+						int oldValue = roadTenantData.Get_param (paramId);
+						int newValue = tenantData.Get_param (paramId);
+						researchSchoolPoint_add [k] += newValue - oldValue;
 					}
 				}
 			}
@@ -854,12 +854,12 @@ namespace game
 			if (!MapMain.Is_inSchool (x, y)) {
 				return;
 			}
-			MapchipMain map = apdat_ .mapchipMain_[y][x];
-			if (!map .Is_buildAble_road (tenantData.id_)) {
+			MapchipMain mapchip = apdat_ .mapchipMain_[y][x];
+			if (!mapchip .Is_buildAble_road (tenantData.id_)) {
 				return;						
 			}
-			data.MapchipMainData md = map .Get_roadMapchipMainData ();
-			data.TenantData startTd = md != null ? md .Get_tenantData () : null;
+			data.MapchipMainData roadData = mapchip .Get_roadMapchipMainData ();
+			data.TenantData roadTenantData = roadData != null ? roadData .Get_tenantData () : null;
 			for (int k = 0; k < 4; k++) {
 				int paramId = 0;
 				if (k == 0) {
@@ -871,9 +871,9 @@ namespace game
 				} else if (k == 3) {
 					paramId = 5;
 				}
-				int a = startTd != null ? startTd .Get_param (paramId) : 0;
-				int b = tenantData.Get_param (paramId);
-				researchSchoolPoint_add [k] += b - a;
+				int oldValue = roadTenantData != null ? roadTenantData .Get_param (paramId) : 0;
+				int newValue = tenantData.Get_param (paramId);
+				researchSchoolPoint_add [k] += newValue - oldValue;
 			}
 		}
 	}
