@@ -102,7 +102,7 @@ public class MapMain {
 		return Is_inSchool(address[0], address[1]);
 	}
 
-	//季節で変わるマスの項目はない(描画は空のスタンドイン)
+	//季節で変わるマスの項目はない
 	public void Update_seasonMapchip() {
 	}
 

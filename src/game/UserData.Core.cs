@@ -358,7 +358,7 @@ namespace game
 			}
 		}
 
-		// after load: entries, results and schedule are saved; this re-checks the one gap the July notice
+		// after load: entries, results and schedule are saved; this re-checks the one case the July notice
 		// (SchoolManager, month before) leaves: summer g2 won, g3 not played, no entry, and its month has come
 		public void Proc_returnSummerG3TournamentEntry()
 		{
@@ -468,7 +468,7 @@ namespace game
 			Array.Clear(researchSchoolPoint_add);
 		}
 
-		// the points' rising numbers are drawing only (renderer stand-in): no state
+		// the points' rising numbers are drawing only: no state
 		public void Update_researchSchoolPoint_effect()
 		{
 		}
