@@ -17,9 +17,9 @@ public class DelayEvent {
 		StreamUtil.WriteInt(os, time_);
 	}
 
-	public void Deserialize(InputStream var_is) {
-		eventId_ = StreamUtil.ReadInt(var_is);
-		time_ = StreamUtil.ReadInt(var_is);
+	public void Deserialize(InputStream _is) {
+		eventId_ = StreamUtil.ReadInt(_is);
+		time_ = StreamUtil.ReadInt(_is);
 	}
 }
 

@@ -57,13 +57,13 @@ public class MapMain {
 		schoolManager.tenantList_.RemoveAllElements();
 		schoolManager.tAreaList_.RemoveAllElements();
 		for (int i = 2 + h * 2; i < lines.Length; i++) {
-			string[] sa = StringUtil.Split(lines[i], " ");
-			if (sa[0] == "tenant") {
-				TenantData.Build(new int[]{ java.lang.JInteger.ParseInt(sa[2]), java.lang.JInteger.ParseInt(sa[3]) }, java.lang.JInteger.ParseInt(sa[1]), java.lang.JInteger.ParseInt(sa[4]), true, false);
-			} else if (sa[0] == "appear") {
-				APPEAR_POINT_LIST_FRONT.Add(new int[]{ java.lang.JInteger.ParseInt(sa[1]), java.lang.JInteger.ParseInt(sa[2]) });
-			} else if (sa[0] == "extend") {
-				extendBaseAddressList_.Add(new int[]{ java.lang.JInteger.ParseInt(sa[1]), java.lang.JInteger.ParseInt(sa[2]) });
+			string[] words = StringUtil.Split(lines[i], " ");
+			if (words[0] == "tenant") {
+				TenantData.Build(new int[]{ java.lang.JInteger.ParseInt(words[2]), java.lang.JInteger.ParseInt(words[3]) }, java.lang.JInteger.ParseInt(words[1]), java.lang.JInteger.ParseInt(words[4]), true, false);
+			} else if (words[0] == "appear") {
+				APPEAR_POINT_LIST_FRONT.Add(new int[]{ java.lang.JInteger.ParseInt(words[1]), java.lang.JInteger.ParseInt(words[2]) });
+			} else if (words[0] == "extend") {
+				extendBaseAddressList_.Add(new int[]{ java.lang.JInteger.ParseInt(words[1]), java.lang.JInteger.ParseInt(words[2]) });
 			}
 		}
 		//校門(greetAddressList_も設定)

@@ -65,10 +65,10 @@ public class MapchipMain {
 		StreamUtil.WriteInt(os, tenant_ != null ? tenant_.param_.ints[0] : -1);
 	}
 
-	public void Deserialize(InputStream var_is) {
-		dataId_ = StreamUtil.ReadInt(var_is);
-		roadDataId_ = StreamUtil.ReadInt(var_is);
-		deserializeFinal_tenant_uid = StreamUtil.ReadInt(var_is);
+	public void Deserialize(InputStream _is) {
+		dataId_ = StreamUtil.ReadInt(_is);
+		roadDataId_ = StreamUtil.ReadInt(_is);
+		deserializeFinal_tenant_uid = StreamUtil.ReadInt(_is);
 	}
 
 	public void Deserialize_final() {

@@ -421,9 +421,9 @@ public class Tenant {
 		for (int i = 0; i < list.Size(); i++) { StreamUtil.WriteInt(os, list.ElementAt(i).paramI_[3]); }
 	}
 
-	private static int[] Deserialize_schoolIds(InputStream var_is) {
-		int[] ids = new int[StreamUtil.ReadShort(var_is)];
-		for (int i = 0; i < ids.Length; i++) { ids[i] = StreamUtil.ReadInt(var_is); }
+	private static int[] Deserialize_schoolIds(InputStream _is) {
+		int[] ids = new int[StreamUtil.ReadShort(_is)];
+		for (int i = 0; i < ids.Length; i++) { ids[i] = StreamUtil.ReadInt(_is); }
 		return ids;
 	}
 
@@ -432,13 +432,13 @@ public class Tenant {
 		for (int i = 0; i < ids.Length; i++) { list.Add(SchoolManager.GetInstance().GetPlayer_fromSchoolId(ids[i])); }
 	}
 
-	public void Deserialize(InputStream var_is) {
-		int num = StreamUtil.ReadShort(var_is);
-		for (int i = 0; i < num; i++) { param_.ints[i] = StreamUtil.ReadInt(var_is); }
-		for (int i = 0; i < address_.Length; i++) { address_[i] = StreamUtil.ReadInt(var_is); }
-		dormitoryPlayerDatas_ = new PlayerData[StreamUtil.ReadShort(var_is)];
-		deserializeFinal_orderList_schoolId = Deserialize_schoolIds(var_is);
-		deserializeFinal_useList_schoolId = Deserialize_schoolIds(var_is);
+	public void Deserialize(InputStream _is) {
+		int count = StreamUtil.ReadShort(_is);
+		for (int i = 0; i < count; i++) { param_.ints[i] = StreamUtil.ReadInt(_is); }
+		for (int i = 0; i < address_.Length; i++) { address_[i] = StreamUtil.ReadInt(_is); }
+		dormitoryPlayerDatas_ = new PlayerData[StreamUtil.ReadShort(_is)];
+		deserializeFinal_orderList_schoolId = Deserialize_schoolIds(_is);
+		deserializeFinal_useList_schoolId = Deserialize_schoolIds(_is);
 	}
 
 	//マップチップ(MapchipMain.Deserialize_final後)と練習エリアを復元
