@@ -14,7 +14,7 @@ using main;
 public class Tenant {
 
 	//param_.ints: [0] uid, [1] state (1 使用可), [2] TenantData id, [3] inversion, [6] draw variant, [8] upkeep paid bits,
-	//[9] meal id, [10][11] item ids, [12] flags (1 = unreachable), [14] in use, [0x15] bonus items, [34] special-corner mark
+	//[9] meal id, [10][11] item ids, [12] flags (1 = unreachable), [14] in use, [21] bonus items, [34] special-corner mark
 	public const int PARAMI_MAX = 35;
 
 	//研究ポイント獲得数の抽選レート(index = 獲得数)
@@ -163,9 +163,9 @@ public class Tenant {
 				player.Draw_schoolStudy(g, temp_seat_cpos[0], temp_seat_cpos[1]);
 			}
 		}
-		if (param_.ints[0x15] > 0) {
+		if (param_.ints[21] > 0) {
 			apdat_.DrawSeb(g, x + off[0], y + off[1], seb, img, 2);
-			apdat_.DrawNumImage(g, 12, param_.ints[0x15], x + off[0] + 16, y + off[1], 0, 0);
+			apdat_.DrawNumImage(g, 12, param_.ints[21], x + off[0] + 16, y + off[1], 0, 0);
 		}
 		foreach (int[] fukidashi in fukidashiList_) {
 			if (fukidashi[1] == 0) {
@@ -185,8 +185,8 @@ public class Tenant {
 
 	//教室の席 seatNo の画面位置 (SchoolManager.Get_studyStartPlayerSPos の席の並び)
 	private void Get_studySeatCPos(int seatNo, int[] cpos) {
-		int offsetX = -102 + 0x25 * (seatNo % 4) - seatNo / 4 + 0x48;
-		int offsetY = -96 + 0x23 * (seatNo / 4) + 0x22;
+		int offsetX = -102 + 37 * (seatNo % 4) - seatNo / 4 + 72;
+		int offsetY = -96 + 35 * (seatNo / 4) + 34;
 		if (seatNo / 4 >= 2) {
 			offsetX += 2;
 			offsetY += -105;
