@@ -165,7 +165,7 @@ namespace game
 					for (int index = 0; index < apdat_.playerData_.Length; ++index)
 					{
 						PlayerData playerData = apdat_.playerData_[index];
-						if (!BitUtil.Check(playerData.flag_, 64) && !BitUtil.Check(playerData.flag_, 4) && (!BitUtil.Check(playerData.flag_, 8) && !BitUtil.Check(playerData.flag_, 16)))
+						if (!BitUtil.Check(playerData.flag_, PlayerData.FLAG_SUBWINDOWCHARA) && !BitUtil.Check(playerData.flag_, PlayerData.FLAG_PASSER) && (!BitUtil.Check(playerData.flag_, PlayerData.FLAG_MANAGER) && !BitUtil.Check(playerData.flag_, PlayerData.FLAG_CPU)))
 						{
 							this.Proc_joinClub(true, playerData);
 							playerData.new_ = false;
