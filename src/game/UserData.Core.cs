@@ -693,8 +693,8 @@ namespace game
 		//学校の時間帯: [0][4] 光(255 昼, 5-7時に明け 17-19時に暮れ 夜128), [0][5] 下校を急ぐ(部活の時間外 1)
 		public void Update_school()
 		{
-			int m = apdat_.frmBaseball_.minute_;
-			timeDay_[0][4] = m < 720 ? game_soccer.GameUtil.RateConvert(m, 300, 420, 128, 255, true) : game_soccer.GameUtil.RateConvert(m, 1020, 1140, 255, 128, true);
+			int minute = apdat_.frmBaseball_.minute_;
+			timeDay_[0][4] = minute < 720 ? game_soccer.GameUtil.RateConvert(minute, 300, 420, 128, 255, true) : game_soccer.GameUtil.RateConvert(minute, 1020, 1140, 255, 128, true);
 			timeDay_[0][5] = apdat_.frmBaseball_.Is_timeJudge(1) ? 0 : 1;
 		}
 		//夏休み: 7月の最終週と8月
