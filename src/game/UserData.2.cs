@@ -606,14 +606,12 @@ namespace game
 		//時間帯データを確認.
 		public int Get_timeDay_lightAlpha_id (game_baseball.Player player)
 		{
-			int id = 0;
-			return(id);
+			return 0;
 		}
 		
 		public int Get_timeDay_lightAlpha_id (int addressX, int addressY)
 		{
-			int id = 0;
-			return(id);
+			return 0;
 		}
 
 		public void Record_monthPlayData ()
