@@ -108,9 +108,9 @@ public class MapMain {
 
 	//保存しないマスの情報(向きごとの通行不可)を作り直す
 	//マスの通れない方向と行けない施設、施設のパラメータを数え直す
-	public void Update_mapchipBaseInfo(bool isEffect, object obj) {
+	public void Update_mapchipBaseInfo(bool isEffect, object buildTenant) {
 		SchoolManager.GetInstance().Update_isNotRoute();
-		Tenant.Update_tenantParamAll(isEffect, obj as Tenant, false);
+		Tenant.Update_tenantParamAll(isEffect, buildTenant as Tenant, false);
 	}
 }
 
