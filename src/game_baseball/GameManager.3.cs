@@ -1,5 +1,4 @@
 using UnityEngine;
-using kLib = bririlin.unity.util;
 using bririlin.unity.m3d4.util3d;
 
 namespace game_baseball
@@ -420,13 +419,13 @@ namespace game_baseball
 				}
 
 				if (!Is_deffence_from_stealBase()) {
-					kLib.Log.Info("■GameManager.cs Set_batterResult_update() ch1 データに打席結果情報を記憶");
-					kLib.Log.Info("■GameManager.cs Set_batterResult_update() ch2 result = " + BATTERRESULT_NAME[batterResultP_[3]] + ", 打点 = " + dageki);
+					bririlin.unity.util.Log.Info("■GameManager.cs Set_batterResult_update() ch1 データに打席結果情報を記憶");
+					bririlin.unity.util.Log.Info("■GameManager.cs Set_batterResult_update() ch2 result = " + BATTERRESULT_NAME[batterResultP_[3]] + ", 打点 = " + dageki);
 					Player batterPlayer2 = GetOffenceTeam().GetBatter();
 					if (batterPlayer2 == null) {
-						kLib.Log.Info("■GameManager.cs Set_batterResult_update() ch2 ★★★erorr★★★ batterPlayer == null");
+						bririlin.unity.util.Log.Info("■GameManager.cs Set_batterResult_update() ch2 ★★★erorr★★★ batterPlayer == null");
 					} else {
-						kLib.Log.Info("■GameManager.cs Set_batterResult_update() ch3 batterPlayer.name = " + batterPlayer2.GetPlayerData().GetFullName());
+						bririlin.unity.util.Log.Info("■GameManager.cs Set_batterResult_update() ch3 batterPlayer.name = " + batterPlayer2.GetPlayerData().GetFullName());
 						data.PlayerData batterPlayerData = batterPlayer2.GetPlayerData();
 						batterPlayerData.AddTodayRecord(batterResultP_[3], dageki);
 					}
