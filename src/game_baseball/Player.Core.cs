@@ -45,9 +45,7 @@ namespace game_baseball {
 
 		public const int SEB_00_STANBY = 0;
 		public const int SEB_02_GENTLEMOVE = 2;
-		public const int BALLHOLDER_EVA_THROW_RUN_BASE = 90;
 		public const int CHARATYPESCHOOL_DISPID_OFF = 1000;
-		public const int FUKIDASHI_SCHOOL_TENANTOUT_PRACTICE = 60;
 		public const int FUKIDASHI_SCHOOL_USETENANTCOMBO_RP00 = 53;
 		public const int SCHOOLSTUDY_STUDY_NORMALRATE = 70;
 
