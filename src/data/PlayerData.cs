@@ -17,7 +17,7 @@ namespace data {
 		public const int FLAG_SUBWINDOWCHARA = 64;	//サブウィンドウの立ち絵用
 
 		//paramI_: [1] 寮uid(-1 なし), [6] 顔データid, [18] 学年 1-3, [26] 体 0:制服 1:練習着,
-		//[41..44] 旧パラメータ, [45] 入部回数(UserData.PARAMI_SELECTTENANTPOPULAR_RP03), [48]/[49] 宿題 残り/全体
+		//[41..44] 旧パラメータ, [45] 入部回数, [48]/[49] 宿題 残り/全体
 		public const int PARAMI_MAX = 50;
 		public const int LV_MAX = 99;
 		public const int LVPARAM_MAX = 5;			//0:全体 1:投手 2:捕手 3:内野 4:外野

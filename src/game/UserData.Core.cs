@@ -25,12 +25,8 @@ namespace game
 		public const int PARAMI_FORMATION_W_GROW_A = 60;		//+formation 0..2
 		public const int PARAMI_FORMATION_W_BATTING_A = 98;		//+formation 0..2
 		public const int PARAMI_FORMATION_W_BATTING_C = 100;
-		// PlayerData.paramI_ slot: times joined the club
-		public const int PARAMI_SELECTTENANTPOPULAR_RP03 = 45;
 
 		public const int CLUBINCOME_SETINITVALUE = 1000;
-		public const int DEPTH_BASEBALL_01_GROUND2 = 100;
-		public const int DEPTH_BASEBALL_02_LINE = 100;
 
 		public static string[] RESEARCHP_NAME_SHORT = { "勉強", "スポーツ", "遊び", "自然" };
 		public static string[] RESEARCHP_NAME_POINT = { "勉強ポイント", "スポーツポイント", "遊びポイント", "自然ポイント" };

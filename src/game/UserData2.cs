@@ -408,7 +408,7 @@ public partial class UserData
             return;
         }
         playerData.ChangeState(1);
-        playerData.paramI_[UserData.PARAMI_SELECTTENANTPOPULAR_RP03]++;
+        playerData.paramI_[45]++;
         FaceImgData faceImgData = apdat_.faceImgData_[playerData.paramI_[6]];
         faceImgData.ChangeState(1);
         PlayerPersonalityData personalityData = playerData.Get_playerPersonalityData();
