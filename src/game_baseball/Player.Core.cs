@@ -566,7 +566,7 @@ namespace game_baseball {
 
 		const int SCRIPT_LOOP_MAX = 8;
 
-		// school scripts by id (0-7, 23-24 here; 25-55 in Player.2.cs, Player.3.cs); others are dropped
+		// school scripts by id (0-7, 23-24 here; 25-55 in Player.SchoolScripts.cs, Player.MoveAndCatch.cs); others are dropped
 		bool ProcScript_school( int[] script ) {
 			switch( script[ 0 ] ) {
 				case 0: return ProcScript_wait( script );
