@@ -798,8 +798,8 @@ namespace game_baseball
             this.goalPos_.Set(ball.catchPos_);
             if (this.SetMoveParam(this.goalPos_))
             {
-                int framesToCatch = ball.paramI_[13] - ball.paramI_[9];
-                if ((framesToCatch >= 20) && (this.ballHolderP_[6] == 0))
+                int framesToLand = ball.paramI_[13] - ball.paramI_[9];
+                if ((framesToLand >= 20) && (this.ballHolderP_[6] == 0))
                 {
                     this.ballHolderP_[6] = 1;
                     this.Regist_charaFukidashi_player(40);
