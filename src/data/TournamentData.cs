@@ -72,7 +72,7 @@ namespace data {
 		}
 
 		//公式大会の9行(固定id 0-8)と、大会お知らせの対象(イベント 83-91 と添字で対応)
-		//お知らせ順は UserData2.Proc_tournamentAutoEntry の添字に合わせる: 0 夏g1(1年目なし) 1 秋g1(夏にエントリー中はなし)
+		//お知らせ順は UserData.Proc_tournamentAutoEntry の添字に合わせる: 0 夏g1(1年目なし) 1 秋g1(夏にエントリー中はなし)
 		//2-4 春g3, 世界, ブリリン(招待の残りを使う) 5-8 夏g2, 夏g3, 秋g2, 秋g3
 		public static void Setting() {
 			TournamentData[] t = apdat_.tournamentData_;
